@@ -1,0 +1,6 @@
+internal struct CodeEntry
+{
+	public int symbol;
+
+	public int length;
+}

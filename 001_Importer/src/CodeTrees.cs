@@ -1,0 +1,9 @@
+internal sealed class CodeTrees
+{
+	internal HuffmanNode literalLengthRoot;
+	internal HuffmanNode distanceRoot;
+
+	public CodeTrees()
+	{
+	}
+}

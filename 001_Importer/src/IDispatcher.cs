@@ -1,0 +1,4 @@
+internal interface IDispatcher
+{
+	object Invoke(object target, object[] args);
+}

@@ -1,0 +1,6 @@
+internal struct IntRange
+{
+	public int start;
+
+	public int end;
+}

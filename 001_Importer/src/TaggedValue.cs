@@ -1,0 +1,6 @@
+internal struct TaggedValue
+{
+	public int tag;
+
+	public object payload;
+}

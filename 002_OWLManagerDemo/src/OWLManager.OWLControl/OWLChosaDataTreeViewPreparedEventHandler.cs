@@ -1,0 +1,10 @@
+using System;
+
+namespace OWLManager.OWLControl
+{
+    /// <summary>
+    /// Chosa Data Tree View　Preparedイベントハンドラ
+    /// </summary>
+    [Serializable()]
+    public delegate void OWLChosaDataTreeViewPreparedEventHandler(object sender, EventArgs e);
+}

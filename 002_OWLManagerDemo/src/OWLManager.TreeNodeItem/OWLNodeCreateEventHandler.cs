@@ -1,0 +1,11 @@
+using System;
+
+
+namespace OWLManager.TreeNodeItem
+{
+    /// <summary>
+    /// OWLNodeCreateイベントハンドラ
+    /// </summary>
+    [Serializable()]
+    public delegate void OWLNodeCreateEventHandler(object sender, OWLNodeCreateEventArgs e);
+}

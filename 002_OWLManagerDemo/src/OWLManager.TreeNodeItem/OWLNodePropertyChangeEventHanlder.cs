@@ -1,0 +1,10 @@
+using System;
+
+namespace OWLManager.TreeNodeItem
+{
+    /// <summary>
+    /// Node Graph Property Change event hanlder
+    /// </summary>
+    [Serializable()]
+    public delegate void OWLNodePropertyChangeEventHandler(object sender, OWLNodePropertyChangeEventArgs e);
+}

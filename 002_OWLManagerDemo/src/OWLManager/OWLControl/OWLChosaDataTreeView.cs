@@ -1,0 +1,32 @@
+using System;
+using System.Windows.Forms;
+
+
+
+using DotSpatial.Data;
+using DotSpatial.Topology;
+
+namespace OWLManager.OWLControl
+{
+    public class OWLChosaDataTreeViewDoubleClickEventArgs : EventArgs
+    {
+        private OWLManager.TreeNodeItem.OWLNode callerNode;
+
+        public OWLManager.TreeNodeItem.OWLNode CallerNode
+        {
+            get { return callerNode; }
+            set { callerNode = value; }
+        }
+    }
+
+    public class OWLChosaDataCreateEventArgs : EventArgs
+    {
+        private OWLManager.TreeNodeItem.OWLChildNode callerNode;
+
+        public OWLManager.TreeNodeItem.OWLChildNode CallerNode
+        {
+            get { return callerNode; }
+            set { callerNode = value; }
+        }
+    }
+}

@@ -1,0 +1,273 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using OWLManager.UT;
+
+namespace OWLManager.Acquisition
+{
+    public partial class ScanPosProperty : Form
+    {
+        private void ShowFirstCellDetail(object sender, EventArgs e)
+        {
+            DataGridView grid = dataGrid;
+
+            Point columnAddress = grid.CurrentCellAddress;
+            int col = columnAddress.X;
+            Point rowAddress = grid.CurrentCellAddress;
+            int row = rowAddress.Y;
+
+            string text = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueReader.ibr(grid, col, row)));
+            InstanceHolder464.jya(text);
+        }
+
+        private void ShowSecondCellDetail(object sender, EventArgs e)
+        {
+            DataGridView grid = dataGrid;
+
+            Point address = grid.CurrentCellAddress;
+            int row = address.Y;
+
+            string first = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31755), row)));
+            string second = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31891), row)));
+
+            InstanceHolder464.jya(StringFormatter.gpt(first, StringResources.gju(16470), second));
+        }
+
+        private void ShowThirdCellDetail(object sender, EventArgs e)
+        {
+            DataGridView grid = dataGrid;
+
+            Point address = grid.CurrentCellAddress;
+            int row = address.Y;
+
+            string first = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31755), row)));
+            string second = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31891), row)));
+
+            InstanceHolder464.jya(StringFormatter.gpt(second, StringResources.gju(16470), first));
+        }
+
+        private void ShowFourthCellDetail(object sender, EventArgs e)
+        {
+            DataGridView grid = dataGrid;
+
+            Point address = grid.CurrentCellAddress;
+            int row = address.Y;
+
+            string first = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31997), row)));
+            string second = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31933), row)));
+
+            InstanceHolder464.jya(StringFormatter.gpt(first, StringResources.gju(16470), second));
+        }
+
+        private void ShowFifthCellDetail(object sender, EventArgs e)
+        {
+            DataGridView grid = dataGrid;
+
+            Point address = grid.CurrentCellAddress;
+            int row = address.Y;
+
+            string first = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31755), row)));
+            string second = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31891), row)));
+
+            InstanceHolder464.jya(StringFormatter.gpt(first, StringResources.gju(25346), second));
+        }
+
+        private void ShowSixthCellDetail(object sender, EventArgs e)
+        {
+            DataGridView grid = dataGrid;
+
+            Point address = grid.CurrentCellAddress;
+            int row = address.Y;
+
+            string first = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31755), row)));
+            string second = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31891), row)));
+
+            InstanceHolder464.jya(StringFormatter.gpt(second, StringResources.gju(25346), first));
+        }
+
+        private void ShowSeventhCellDetail(object sender, EventArgs e)
+        {
+            DataGridView grid = dataGrid;
+
+            Point address = grid.CurrentCellAddress;
+            int row = address.Y;
+
+            string first = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31997), row)));
+            string second = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31933), row)));
+
+            InstanceHolder464.jya(StringFormatter.gpt(first, StringResources.gju(25346), second));
+        }
+
+        private void ApplyDisplayLayout(object sender, EventArgs e)
+        {
+            InstanceHolder424.juy(this);
+        }
+
+        private void ApplyStyleDefaults(object sender, EventArgs e)
+        {
+            InstanceHolder422.juu(this);
+        }
+
+        private void RefreshGridCells(object sender, EventArgs e)
+        {
+            DataGridView grid = dataGrid;
+
+            for (int row = 0; row < GridRowCounter.hrz(grid); row++)
+            {
+                for (int col = 0; col < InstanceHolder465.jyc(grid); col++)
+                {
+                    DataGridViewColumn column = grid.Columns[col];
+                    DataGridViewCell cell = CellValueReader.ibr(grid, col, row);
+
+                    if (column == InstanceHolder316.jmq(grid.Columns, StringResources.gju(31755)))
+                    {
+                        CellValueSetter.hnv(cell, StringResources.gju(20797));
+                        GpsData gpsData = InstanceHolder323.jne(InstanceHolder322.jnc(ChartGeoInfo), row);
+                        InstanceHolder366.jqm(gpsData, ResourceTables.GetDouble(0));
+                        InstanceHolder334.joa(this, cell, true, true);
+                    }
+                    else if (column == InstanceHolder316.jmq(grid.Columns, StringResources.gju(31891)))
+                    {
+                        CellValueSetter.hnv(cell, StringResources.gju(20797));
+                        InstanceHolder367.jqo(InstanceHolder323.jne(InstanceHolder322.jnc(ChartGeoInfo), row), ResourceTables.GetDouble(0));
+                        InstanceHolder334.joa(this, cell, true, true);
+                    }
+                    else if (column == InstanceHolder316.jmq(grid.Columns, StringResources.gju(31997)))
+                    {
+                        CellValueSetter.hnv(cell, StringResources.gju(20797));
+                        InstanceHolder369.jqs(InstanceHolder323.jne(InstanceHolder322.jnc(ChartGeoInfo), row), ResourceTables.GetDouble(0));
+                        InstanceHolder334.joa(this, cell, true, true);
+                    }
+                    else if (column == InstanceHolder316.jmq(grid.Columns, StringResources.gju(31933)))
+                    {
+                        CellValueSetter.hnv(cell, StringResources.gju(20797));
+                        InstanceHolder370.jqu(InstanceHolder323.jne(InstanceHolder322.jnc(ChartGeoInfo), row), ResourceTables.GetDouble(0));
+                        InstanceHolder334.joa(this, cell, true, true);
+                    }
+                }
+            }
+
+            IsModified = true;
+            InstanceHolder421.jus(this, 0, true);
+            InstanceHolder421.jus(this, 1, true);
+        }
+
+        private void ParseScanPositions()
+        {
+            DataGridView grid = dataGrid;
+
+            ColumnIndex = grid.CurrentCellAddress.X;
+            RowIndex = grid.CurrentCellAddress.Y;
+
+            string text = InstanceHolder466.jye();
+            text = InstanceHolder78.iui(text, StringResources.gju(25344), StringResources.gju(25359));
+            text = InstanceHolder78.iui(text, StringResources.gju(25357), StringResources.gju(25359));
+            text = InstanceHolder78.iui(text, StringResources.gju(16470), StringResources.gju(25346));
+
+            string[] lines = SplitHelper.iar(text, new char[] { (char)ResourceTables.GetInt(28) });
+
+            int skip = 0;
+            if (StringKeyChecker.hqn(lines[lines.Length - 1], ""))
+            {
+                skip = 1;
+            }
+
+            for (int i = 0; i < InstanceHolder92.ivk(lines, 0) - skip; i++)
+            {
+                string[] values = SplitHelper.iar(lines[i], new char[] { (char)ResourceTables.GetInt(5) });
+
+                int col = InstanceHolder408.jts(InstanceHolder406.jto(grid));
+                if (values.Length > 1 &&
+                    (col == InstanceHolder338.joi(this, StringResources.gju(31891)) ||
+                     col == InstanceHolder338.joi(this, StringResources.gju(31933))))
+                {
+                    col--;
+                }
+
+                int row = RowIndex + i;
+
+                if (InstanceHolder463.jxy(CellValueReader.ibr(grid, col, row)))
+                {
+                    continue;
+                }
+
+                double value = ResourceTables.GetDouble(0);
+                if (NumberParser.haf(values[0], ref value))
+                {
+                    DataGridViewCell cell = CellValueReader.ibr(grid, col, row);
+                    CellValueSetter.hnv(cell, values[0]);
+                    InstanceHolder334.joa(this, cell, true, true);
+                    InstanceHolder412.jua(this);
+                }
+
+                if (values.Length <= 1)
+                {
+                    continue;
+                }
+
+                if (col == InstanceHolder338.joi(this, StringResources.gju(31891)) ||
+                    col == InstanceHolder338.joi(this, StringResources.gju(31933)))
+                {
+                    col--;
+                }
+
+                value = ResourceTables.GetDouble(0);
+                if (!NumberParser.haf(values[1], ref value))
+                {
+                    continue;
+                }
+
+                DataGridViewCell nextCell = CellValueReader.ibr(grid, col + 1, row);
+                CellValueSetter.hnv(nextCell, values[1]);
+                InstanceHolder334.joa(this, nextCell, true, true);
+                InstanceHolder412.jua(this);
+            }
+
+            InstanceHolder358.jpw(this);
+            IsModified = true;
+            AllowNegative = true;
+        }
+
+        private void LoadGridState()
+        {
+            DataGridView grid = dataGrid;
+
+            ColumnIndex = grid.CurrentCellAddress.X;
+            RowIndex = grid.CurrentCellAddress.Y;
+            AllowNegative = true;
+
+            DataGridViewColumn column = grid.Columns[ColumnIndex];
+
+            if (column == InstanceHolder316.jmq(grid.Columns, StringResources.gju(31835)))
+            {
+                CachedValue = ObjectUnwrapper.hqx(CellValueReader.ibr(grid, ColumnIndex, RowIndex));
+                CellValueSetter.hnv(CellValueReader.ibr(grid, ColumnIndex, RowIndex), "");
+                InstanceHolder467.jyg(grid, false);
+            }
+            else if (column == InstanceHolder316.jmq(grid.Columns, StringResources.gju(31755)) ||
+                     column == InstanceHolder316.jmq(grid.Columns, StringResources.gju(31997)) ||
+                     column == InstanceHolder316.jmq(grid.Columns, StringResources.gju(31891)) ||
+                     column == InstanceHolder316.jmq(grid.Columns, StringResources.gju(31933)))
+            {
+                CachedValue = ObjectUnwrapper.hqx(CellValueReader.ibr(grid, ColumnIndex, RowIndex));
+                PrimaryValue = ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31755), RowIndex));
+                SecondaryValue = ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31891), RowIndex));
+                TertiaryValue = ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31997), RowIndex));
+                QuaternaryValue = ObjectUnwrapper.hqx(CellValueLookup.ibt(grid, StringResources.gju(31933), RowIndex));
+                CellValueSetter.hnv(CellValueReader.ibr(grid, ColumnIndex, RowIndex), StringResources.gju(20797));
+                InstanceHolder467.jyg(grid, false);
+            }
+
+            IsModified = true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

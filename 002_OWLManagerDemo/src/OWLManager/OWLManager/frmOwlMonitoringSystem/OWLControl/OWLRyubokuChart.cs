@@ -1,0 +1,196 @@
+namespace OWLManager.OWLControl
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using System.Windows.Forms.DataVisualization.Charting;
+    using OWLManager;
+    using OWLManager.Acquisition;
+    using OWLManager.UT;
+
+    public partial class OWLRyubokuChart : UserControl
+    {
+        internal sealed partial class CellEditHandler
+        {
+            public void HandleCellEdit(object sender, DataGridViewCellEventArgs e)
+            {
+                if (!this.Owner.isBusy)
+                {
+                    return;
+                }
+                int rowIndex = e.RowIndex;
+                DataGridView grid = (DataGridView)sender;
+                int columnIndex = e.ColumnIndex;
+                if (columnIndex < ResourceTables.GetInt(1))
+                {
+                    return;
+                }
+                string columnName = grid.Columns[columnIndex].Name;
+                if (columnName == OWLRyubokuChart.DiameterLabel
+                    || columnName == OWLRyubokuChart.ChosaSortColumn
+                    || columnName == OWLRyubokuChart.ColorName
+                    || columnName == OWLRyubokuChart.AxisTitle
+                    || columnName == OWLRyubokuChart.ExemptColumnAlt
+                    || columnName == OWLRyubokuChart.ExportFileName
+                    || columnName == OWLRyubokuChart.AreaColumn
+                    || columnName == OWLRyubokuChart.NumericSortKey
+                    || columnName == OWLRyubokuChart.StatusText
+                    || columnName == OWLRyubokuChart.DepthLabel)
+                {
+                    float diameter;
+                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.ChosaSortColumn, rowIndex, e), out diameter);
+                    float height;
+                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.DiameterLabel, rowIndex, e), out height);
+                    FillEmptyCell(grid, OWLRyubokuChart.AxisTitle, rowIndex, e);
+                    float reading;
+                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.ExportFileName, rowIndex, e), out reading);
+                    int grade;
+                    int.TryParse(FillEmptyCell(grid, OWLRyubokuChart.NumericSortKey, rowIndex, e), out grade);
+                    if (grade < -1)
+                    {
+                        grade = -1;
+                        grid.Rows[rowIndex].Cells[OWLRyubokuChart.NumericSortKey].Value = StringResources.GetString(30186);
+                    }
+                    float positionX;
+                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.StatusText, rowIndex, e), out positionX);
+                    float positionY;
+                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.DepthLabel, rowIndex, e), out positionY);
+
+                    int diameterClass = OwlUtility.GetKatuyakuValue(diameter, (OwlUtility.KatuyakuType)this.Owner.chosaData.KatuyakuType);
+                    grid.Rows[rowIndex].Cells[OWLRyubokuChart.AreaColumn].Value = diameterClass;
+                    int speciesIndex = (int)grid.Rows[rowIndex].Cells[OWLRyubokuChart.ColorName].Value;
+                    int category = (int)grid.Rows[rowIndex].Cells[OWLRyubokuChart.ExemptColumnAlt].Value;
+
+                    Ryuboku ryuboku = (Ryuboku)grid.Rows[rowIndex].Tag;
+                    ryuboku.Height = height;
+                    ryuboku.SpeciesIndex = speciesIndex;
+                    ryuboku.Category = category;
+                    ryuboku.Diameter = diameter;
+                    ryuboku.Reading = reading;
+                    ryuboku.Grade = grade;
+                    ryuboku.PositionX = positionX;
+                    ryuboku.PositionY = positionY;
+
+                    float roundedValue = (float)Math.Round((float)(ryuboku.Diameter * ResourceTables.GetDouble(13)), 1);
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.DefaultLabel].Value = roundedValue;
+
+                    if (speciesIndex == 0)
+                    {
+                        this.BaseValue = ResourceTables.GetDouble(0);
+                        this.MaxX = ResourceTables.GetDouble(0);
+                        this.MinY = ResourceTables.GetDouble(0);
+                        this.FourthValue = ResourceTables.GetDouble(0);
+                        ryuboku.SpeciesName = string.Empty;
+                    }
+                    else
+                    {
+                        string speciesName = Convert.ToString(this.Owner.RyubokuItems[speciesIndex - 1]);
+                        this.CalcManager.CalcVolume(this.Owner.ReportTitle, this.Owner.ReportSubtitle, speciesName, diameter, height, ref this.BaseValue);
+                        this.CalcManager.CalcVolume(this.Owner.ReportTitle, this.Owner.ReportSubtitle, speciesName, diameterClass, height, ref this.MaxX);
+                        this.CalcManager.ConvertVolume(this.BaseValue, ResourceTables.GetInt(1), speciesName, ref this.MinY);
+                        this.CalcManager.ConvertVolume(this.MaxX, ResourceTables.GetInt(1), speciesName, ref this.FourthValue);
+                        ryuboku.SpeciesName = speciesName;
+                    }
+
+                    ryuboku.Volume = (float)this.BaseValue;
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.AgeLabel].Value = ryuboku.Volume;
+                    ryuboku.ClassVolume = (float)this.MaxX;
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.DetailFileName].Value = ryuboku.ClassVolume;
+                    ryuboku.ConvertedVolume = (float)this.MinY;
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.ErrorMessageText].Value = ryuboku.ConvertedVolume;
+                    ryuboku.ClassConvertedVolume = (float)this.FourthValue;
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.InfoText].Value = ryuboku.ClassConvertedVolume;
+
+                    this.Owner.UpdateSummary();
+                    this.Owner.ryubokuPlot.Invalidate();
+                }
+                else if (columnName == OWLRyubokuChart.DialogCaption)
+                {
+                    Ryuboku ryuboku = (Ryuboku)grid.Rows[rowIndex].Tag;
+                    ryuboku.Note = (string)grid.Rows[rowIndex].Cells[OWLRyubokuChart.DialogCaption].Value;
+                }
+
+                if (this.Owner.currentColumnKey == columnName)
+                {
+                    this.Owner.SetModified(true);
+                    this.Owner.currentColumnKey = string.Empty;
+                }
+            }
+
+            // Fills an empty cell of the row with the edited cell's value and returns its text.
+            private static string FillEmptyCell(DataGridView grid, string columnName, int rowIndex, DataGridViewCellEventArgs e)
+            {
+                DataGridViewCell cell = grid.Rows[rowIndex].Cells[columnName];
+                if (string.IsNullOrEmpty((string)cell.Value))
+                {
+                    cell.Value = grid[e.ColumnIndex, e.RowIndex].Value;
+                }
+                return (string)cell.Value;
+            }
+        }
+
+        internal sealed class RyubokuRowFilter
+        {
+            public Ryuboku Target;
+
+            public bool MatchesRow(DataGridViewRow row)
+            {
+                return object.Equals(row.Cells[OWLRyubokuChart.CellNameKey].Value, (object)this.Target.Id);
+            }
+        }
+
+        internal sealed class RyubokuHolder
+        {
+            public Ryuboku Target;
+
+            public bool MatchesRyuboku(Ryuboku ryuboku)
+            {
+                return ryuboku.Id == this.Target.Id;
+            }
+        }
+
+        internal sealed class KuiListHolder
+        {
+            public List<Kui> KuiList;
+        }
+
+        internal sealed class KuiIndexFilter
+        {
+            public KuiListHolder Holder;
+            public int Index;
+
+            public bool MatchesKui(Kui kui)
+            {
+                return kui.Id == this.Holder.KuiList[this.Index].Id;
+            }
+        }
+
+        internal sealed class KuiFlagFilter
+        {
+            public bool IncludeFlag;
+
+            public bool MatchesFlag(Kui kui)
+            {
+                bool flag;
+                kui.IsVisible = flag = this.IncludeFlag;
+                return flag;
+            }
+        }
+
+        internal sealed class RyubokuListHolder
+        {
+            public List<Ryuboku> RyubokuList;
+        }
+
+        internal sealed class RyubokuIndexFilter
+        {
+            public RyubokuListHolder Holder;
+            public int Index;
+
+            public bool MatchesIndex(DataGridViewRow row)
+            {
+                return (int)row.Cells[OWLRyubokuChart.CellNameKey].Value == this.Holder.RyubokuList[this.Index].Id;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using OWLManager.UT;
+
+namespace OWLManager.OWLControl
+{
+    public partial class OWLRyubokuChart : UserControl
+    {
+
+    }
+}

@@ -1,0 +1,24 @@
+namespace OWLManager.TreeNodeItem
+{
+    using System;
+
+    /// <summary>
+    /// ファイル作成が完了した際に使用するイベントデータを表すクラスです
+    /// </summary>
+    public class OWLNodeCreateEventArgs : System.EventArgs
+    {
+        /// <summary>
+        /// 設定、取得呼出し元ノードのインスタンスを設定、取得
+        /// </summary>
+        private OWLNode CallerNodeValue;
+
+        /// <summary>
+        /// 呼出し元ノードのインスタンスを取得、設定します
+        /// </summary>
+        public OWLNode CallerNode
+        {
+            get { return CallerNodeValue; }
+            set { CallerNodeValue = value; }
+        }
+    }
+}

@@ -1,0 +1,366 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
+using OWLManager.UT;
+using OWLManager.Acquisition;
+using Point = NetTopologySuite.Geometries.Point;
+
+
+namespace OWLManager.OWLControl
+{
+    /// <summary>
+    /// Owl-Ryuboku Chart with Ryuboko List
+    /// </summary>
+    public partial class OWLRyubokuChart : UserControl
+    {
+        #region Methods
+
+        /// <summary>
+        /// Plot Ryubokus generated from Kuis
+        /// </summary>
+        /// <param name="kuiList">kui list</param>
+        private void PlotRyubokus(List<Kui> kuiList)
+        {
+            GeometryFactory geoFactory = null;
+            Point nextKuiPoint = null;
+            bool isDrawEnable = false;
+
+            int mbCounter = 0;
+            while (mbCounter < kuiList.Count)
+            {
+                Ryuboku mbRyuboku = new Ryuboku();
+                mbRyuboku.distance = 1;
+
+                if (this.ChosaData.ryubokuList.Count > 0)
+                {
+                    mbRyuboku.distance = this.ChosaData.ryubokuList.Max(r => r.distance) + 1;
+                }
+
+                mbRyuboku.ST = kuiList[mbCounter].ST;
+                mbRyuboku.ZS = kuiList[mbCounter].ZS;
+                mbRyuboku.HT = kuiList[mbCounter].HT;
+                mbRyuboku.MinScale = chartScaleMin;
+                mbRyuboku.MaxScale = chartScaleMax;
+                mbRyuboku.SetFlag(Ryuboku.Flag.GeneratedMidleRyuboku, true);
+
+                this.chosaData.kuiList.RemoveAll(k => k == kuiList[mbCounter]);
+
+                this.ChosaData.ryubokuList.Add(mbRyuboku);
+
+                geoFactory = new GeometryFactory();
+                nextKuiPoint =
+                        (Point)geoFactory.CreatePoint
+                        (new Coordinate(mbRyuboku.X, mbRyuboku.Y));
+
+                isDrawEnable = false;
+                if (this.RyubokuPlot.GeoMap != null
+                    && this.RyubokuPlot.GeoMap.IsInView(nextKuiPoint, ResourceTables.GetDouble(15)))
+                {
+                    isDrawEnable = true;
+                }
+
+                this.RefreshGridRow(mbRyuboku, isDrawEnable);
+
+                mbCounter += 1;
+            }
+        }
+
+        /// <summary>
+        /// Add Ryuboku to Grid and refresh its flags
+        /// </summary>
+        /// <param name="ryuboku">edited ryuboku</param>
+        /// <param name="isDrawn">if drawn on the map</param>
+        private void RefreshGridRow(Ryuboku ryuboku, bool isDrawn)
+        {
+            float scaledChokei = OwlUtility.Round((float)(ryuboku.Chokei * ResourceTables.GetDouble(13)), 1);
+
+            int index = ryubokuGrid.Rows.Add(ryuboku.Id,
+                                             ryuboku.No.ToString(),
+                                             ryuboku.Name,
+                                             ryuboku.GetKatuyakuText((OwlUtility.KatuyakuType)this.ChosaData.katuyakuType),
+                                             ryuboku.ST,
+                                             ryuboku.ZS,
+                                             ryuboku.ZR,
+                                             ryuboku.KA,
+                                             ryuboku.UP,
+                                             ryuboku.HT,
+                                             ryuboku.ColorIndex,
+                                             ryuboku.ExemptType,
+                                             ryuboku.BD,
+                                             ryuboku.ge,
+                                             ryuboku.Remarks,
+                                             ryuboku.Memo,
+                                             ryuboku.BaseFlag,
+                                             ryuboku.Depth,
+                                             ryuboku.Width,
+                                             ryuboku.AreaKey,
+                                             ryuboku.Modified,
+                                             ryuboku.Comment,
+                                             scaledChokei.ToString(),
+                                             ryuboku.X.ToString(""),
+                                             ryuboku.Y.ToString(""),
+                                             ryuboku.Z.ToString(""),
+                                             ryuboku.Visible);
+
+            ryuboku.SetFlag(Ryuboku.Flag.SODLineDrawn, isDrawn);
+
+            if (this.RyubokuPlot.IsClassMode)
+            {
+                int chokeiClass = ryuboku.GetChokeiClass((OwlUtility.KatuyakuType)this.ChosaData.katuyakuType);
+                ryuboku.SetFlag(Ryuboku.Flag.ChokeiOutOfRange,
+                    firstFlagBox.Checked
+                    && ((float)chokeiClass < (float)SecondRangeBar.Minimum
+                        || (float)chokeiClass > (float)SecondRangeBar.Maximum));
+            }
+            else
+            {
+                float chokei = ryuboku.Chokei;
+                ryuboku.SetFlag(Ryuboku.Flag.ChokeiOutOfRange,
+                    firstFlagBox.Checked
+                    && (chokei < SecondRangeBar.Minimum
+                        || chokei > SecondRangeBar.Maximum));
+            }
+
+            float jyuko = ryuboku.Jyuko;
+            ryuboku.SetFlag(Ryuboku.Flag.JyukoOutOfRange,
+                secondFlagBox.Checked
+                && (jyuko < (float)heightRangeBar.Minimum * heightRangeBar.Volume
+                    || jyuko > (float)heightRangeBar.Maximum * heightRangeBar.Volume));
+
+            DataGridViewRow row = ryubokuGrid.Rows[index];
+            row.Tag = ryuboku;
+            row.Selected = true;
+
+            //for view
+            ColorRyubokuList(row);
+
+            ryubokuGrid[CityLabel, index].Value = ryuboku.Id;
+
+            string sortedColumnName = ryubokuGrid.SortedColumn.Name;
+            ListSortDirection direction =
+                ryubokuGrid.SortOrder == SortOrder.Ascending
+                    ? ListSortDirection.Ascending
+                    : ListSortDirection.Descending;
+
+            ryubokuGrid.Sort(ryubokuGrid.Columns[sortedColumnName], direction);
+            ryubokuGrid.Refresh();
+        }
+
+        /// <summary>
+        /// Update Kui Selection State
+        /// </summary>
+        /// <param name="value">value</param>
+        private void UpdateSelectionState(bool value)
+        {
+            this.chosaData.kuiList.Select(kui => kui.Selected = value).ToList();
+
+            this.ryubokuPlot.Refresh();
+        }
+
+        /// <summary>
+        /// Rebuild Ryuboku Grid
+        /// </summary>
+        /// <param name="ryubokuList">changed ryuboku list</param>
+        /// <param name="isUpdating">if the caller already suspended layout</param>
+        private void RebuildGrid(List<Ryuboku> ryubokuList, bool isUpdating = false)
+        {
+            if (!isUpdating)
+            {
+                this.SetColumnsAutoSizeMode(DataGridViewAutoSizeColumnsMode.None);
+                chosaInfoListView.BeginUpdate();
+            }
+
+            for (int counter = 0; counter < ryubokuList.Count; counter++)
+            {
+                quickChangePanel.UpdateRyuboku(ryubokuList[counter]);
+
+                DataGridViewRow row = ryubokuGrid.Rows.Cast<DataGridViewRow>()
+                    .FirstOrDefault(r => r.Tag == ryubokuList[counter]);
+
+                if (row != null)
+                {
+                    row.Cells[BaseFlagColumn].Value = ryubokuList[counter].BaseFlag;
+                    row.Cells[AreaColumnKey].Value = ryubokuList[counter].AreaKey;
+                    row.Cells[ColumnTitleDepth].Value = ryubokuList[counter].Depth;
+                    row.Cells[ColumnTitleWidth].Value = ryubokuList[counter].Width;
+                    row.Cells[ColorName].Value = ryubokuList[counter].ColorIndex;
+                    row.Cells[ExemptColumnAlt].Value = ryubokuList[counter].ExemptType;
+
+                    ColorRyubokuList(row);
+                }
+            }
+
+            ryubokuGrid.Refresh();
+
+            this.RegisterRyubokuChartPoints();
+            this.UpdateSelectionState(false);
+
+            if (!isUpdating)
+            {
+                chosaInfoListView.EndUpdate();
+                this.SetColumnsAutoSizeMode(DataGridViewAutoSizeColumnsMode.AllCells);
+            }
+        }
+
+        #endregion // Methods
+
+        #region Properties
+
+        /// <summary>
+        /// Gets or Sets if File-Dialog is Opened
+        /// </summary>
+        public bool IsFileDialogOpen
+        {
+            get
+            {
+                return fileDialogOpen;
+            }
+
+            set
+            {
+                fileDialogOpen = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or Sets if Ryuboku-Property-Dialog is Opened
+        /// </summary>
+        public bool IsRyubokuPropertyDialogOpen
+        {
+            get
+            {
+                return isSorted;
+            }
+
+            set
+            {
+                isSorted = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or Sets if Ryuboku Flag is Changed
+        /// </summary>
+        public bool IsRyubokuFlagChanged
+        {
+            get
+            {
+                return flagChanged;
+            }
+
+            set
+            {
+                flagChanged = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or Sets Edited Ryuboku ID
+        /// </summary>
+        public int editedRyubokuId
+        {
+            get
+            {
+                return editedId;
+            }
+
+            set
+            {
+                editedId = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or Sets Edited Ryuboku Flag
+        /// </summary>
+        public uint editedRyubokuFlag
+        {
+            get
+            {
+                return editedFlag;
+            }
+
+            set
+            {
+                editedFlag = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets OWLGeo-Map
+        /// </summary>
+        public OWLRyubokuPlot RyubokuPlot
+        {
+            get
+            {
+                return ryubokuPlot;
+            }
+        }
+
+        #endregion // Properties
+
+        #region Other APIs
+
+        /// <summary>
+        /// IDisposable Interface : Dispose
+        /// </summary>
+        /// <param name="disposing">disposing</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Save chosa data
+        /// </summary>
+        /// <param name="savePath">save path</param>
+        /// <param name="chosaData">chosa data</param>
+        public static void SaveChosaData(string savePath, ChosaData chosaData)
+        {
+            // update file version
+            chosaData.fileVersion = Const.CHOSA_DATA_VERSION;
+
+            OwlUtility.SaveXml(savePath, typeof(ChosaData), chosaData);
+        }
+
+        /// <summary>
+        /// Load chosa data
+        /// </summary>
+        /// <param name="loadPath">load path</param>
+        /// <returns>chosa data</returns>
+        public static ChosaData LoadChosaData(string loadPath)
+        {
+            ChosaData data = OwlUtility.LoadXml(loadPath, typeof(ChosaData)) as ChosaData;
+
+            if (data == null || data.fileVersion != 0 || data.pointList == null)
+            {
+                return data;
+            }
+
+            // convert points of older files to vertex list
+            data.vertexList = new List<VertexList>();
+
+            int counter = 0;
+            while (counter < data.pointList.Count)
+            {
+                data.vertexList.Add(new VertexList(data.pointList[counter].X, data.pointList[counter].Y));
+
+                counter += 1;
+            }
+
+            return data;
+        }
+
+        #endregion // Other APIs
+    }
+}

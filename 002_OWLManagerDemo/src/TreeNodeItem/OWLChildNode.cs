@@ -1,0 +1,40 @@
+using System;
+using System.Windows.Forms;
+using OWLManager.UT;
+namespace OWLManager.TreeNodeItem
+{
+    public class OWLChildNode : OWLNode
+    {
+        public event OWLNodeCreateEventHandler ChildNodeCreateEventHandler;
+        public event OWLNodePropertyChangeEventHandler PropertyChangeEventHandler;
+        public OWLChildNode(String labelText) : base(labelText)
+        {
+            this.Name = labelText;
+            this.Text = labelText;
+            this.ContextMenuStrip = CreateContextMenuStrip();
+            this.ImageKey = OWLImageList.OWLIconKey.RYUBOKU.ToString();
+            this.SelectedImageKey = OWLImageList.OWLIconKey.RYUBOKU.ToString();
+        }
+        public override ContextMenuStrip CreateContextMenuStrip()
+        {
+            ToolStripMenuItem deleteNodeMenu;
+            OWLSetting setting = OWLSetting.getIntent();
+            string intent = OWLPropertyName.getIntentName(setting);
+            ContextMenuStrip _contextMenuStrip = new ContextMenuStrip();
+            deleteNodeMenu = new ToolStripMenuItem(intent + OWLLocalizedText.NODE_DELETE, null, (sender, e) =>
+                {
+                    OWLBaseNodeOperator.deleteNode(this, (OWLNode)((TreeView)_contextMenuStrip.SourceControl).SelectedNode);
+                });
+            _contextMenuStrip.Items.Add(deleteNodeMenu);
+            _contextMenuStrip.Items.Add((new ToolStripSeparator()));
+            ToolStripMenuItem openFolderMenu = new ToolStripMenuItem(OWLLocalizedText.OPEN_FOLDER, null, (sender, e) =>
+                {
+                    OWLNode thisNode = (OWLNode)((TreeView)_contextMenuStrip.SourceControl).SelectedNode;
+                    OWLUtils.execute(Const.SHELL_COMMAND,
+                        Const.EXPLORER_OPEN_COMMANDLINE + Const.DOUBLE_COTATIONMARK + OWLUtils.getAbsolutePath(thisNode) + Const.DOUBLE_COTATIONMARK);
+                });
+            _contextMenuStrip.Items.Add(openFolderMenu);
+            return _contextMenuStrip;
+        }
+    }
+}

@@ -1,0 +1,309 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using OWLManager.UT;
+
+namespace OWLManager.OWLControl
+{
+    public partial class OWLRyubokuChart : UserControl
+    {
+        static OWLRyubokuChart()
+        {
+            CellNameKey = StringResources.gju(1955);
+            CityLabel = StringResources.gju(2028);
+            ChosaSortColumn = StringResources.gju(2004);
+            AreaColumn = StringResources.gju(1966);
+            ExportFileName = StringResources.gju(1937);
+            NumericSortKey = StringResources.gju(2015);
+            StatusText = StringResources.gju(1999);
+            DepthLabel = StringResources.gju(1595);
+            DiameterLabel = StringResources.gju(1583);
+            HeightLabel = StringResources.gju(8014);
+            GirthLabel = StringResources.gju(8174);
+            AgeLabel = StringResources.gju(1688);
+            DetailFileName = StringResources.gju(1664);
+            ColorName = StringResources.gju(1621);
+            ExemptColumnAlt = StringResources.gju(1628);
+            AxisTitle = StringResources.gju(1560);
+            AreaColumnKey = StringResources.gju(1539);
+            ColumnTitleDepth = StringResources.gju(1577);
+            ColumnTitleWidth = StringResources.gju(1553);
+            BaseFlagColumn = StringResources.gju(1607);
+            ButtonTextCancel = StringResources.gju(1615);
+            DialogCaption = StringResources.gju(31835);
+            ErrorMessageText = StringResources.gju(1750);
+            InfoText = StringResources.gju(1776);
+            ConfirmText = StringResources.gju(1760);
+            EmptyListText = StringResources.gju(8160);
+            DefaultLabel = StringResources.gju(1587);
+            WALKTHROUGH_TMP_FILENAME = StringResources.gju(1546);
+            CSV_FILE_SCAN_POS = StringResources.gju(1661);
+            CSV_FILE_RYUBOKU = StringResources.gju(1714);
+            CSV_FILE_CALC = StringResources.gju(1706);
+            CSV_FILE_KUI = StringResources.gju(1920);
+            CSV_FILE_TAKASA_CHOKEI = StringResources.gju(2035);
+        }
+
+        /// <summary>
+        /// コンボボックス列のセルがクリックされたら編集を開始し、ドロップダウンを開く。
+        /// </summary>
+        private static void HandleComboCellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
+            if (InstanceHolder406.jto(grid) == null)
+            {
+                return;
+            }
+            if (!SingletonHolder396.lma(StringHasher2.hyz(oo.hjd(oj.hiv(grid), aay.iht(e))), typeof(DataGridViewComboBoxColumn)))
+            {
+                return;
+            }
+            InstanceHolder467.jyg(grid, true);
+            DataGridViewComboBoxEditingControl comboBox = SingletonHolder194.kwk(grid) as DataGridViewComboBoxEditingControl;
+            if (comboBox != null)
+            {
+                SingletonHolder397.lmc(comboBox, true);
+            }
+        }
+
+        private static int CompareByDepth(Acquisition.Ryuboku left, Acquisition.Ryuboku right)
+        {
+            return (int)(SingletonHolder179.kvg(left) * ResourceTables.GetFloat(27) - SingletonHolder179.kvg(right) * ResourceTables.GetFloat(27));
+        }
+
+        private void OnFirstRangeBarChanged(object sender, EventArgs e)
+        {
+            RangeBar rangeBar = (RangeBar)sender;
+            SingletonHolder239.kzw(this,
+                SingletonHolder237.kzs(rangeBar), SingletonHolder238.kzu(rangeBar),
+                SingletonHolder237.kzs(heightRangeBar), SingletonHolder238.kzu(heightRangeBar),
+                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder258.lbj(ryubokuPlot), false);
+            SingletonHolder398.lme(chosaData, SingletonHolder237.kzs(rangeBar));
+            SingletonHolder276.lct(chosaData, SingletonHolder238.kzu(rangeBar));
+            SingletonHolder284.ldj(this, false);
+            SingletonHolder129.krk(this, true);
+        }
+
+        private void OnFirstRangeBarThumbMouseUp(object sender, RangeBarThumbMouseUpEventArgs e)
+        {
+            if ((int)SingletonHolder399.lmg(e) == 2 || (int)SingletonHolder399.lmg(e) == 1)
+            {
+                SingletonHolder123.kqy(this, false);
+                SingletonHolder198.kws(this);
+            }
+        }
+
+        private void OnSecondRangeBarSettingsClick(object sender, MouseEventArgs e)
+        {
+            RangeBarSettingDialog dialog = SingletonHolder400.lmi();
+            TextSetter.gpv(dialog, StringResources.gju(1806));
+            SingletonHolder402.lmm(dialog, SingletonHolder401.lmk(SecondRangeBar));
+            SingletonHolder403.lmo(dialog, SingletonHolder237.kzs(SecondRangeBar));
+            SingletonHolder404.lmq(dialog, SingletonHolder238.kzu(SecondRangeBar));
+            SingletonHolder405.lms(dialog, SingletonHolder279.lcz(SecondRangeBar));
+            SingletonHolder406.lmu(dialog, SingletonHolder275.lcr(SecondRangeBar));
+            SingletonHolder407.lmw(dialog);
+            if (uz.hvv(dialog) != DialogResult.OK)
+            {
+                return;
+            }
+            SingletonHolder277.lcv(SecondRangeBar, (int)SingletonHolder408.lmy(dialog));
+            SingletonHolder278.lcx(SecondRangeBar, (int)SingletonHolder409.lna(dialog));
+            SingletonHolder267.lcb(SecondRangeBar, (int)SingletonHolder410.lnc(dialog));
+            SingletonHolder270.lch(SecondRangeBar, (int)SingletonHolder411.lne(dialog));
+            kb.haj(SecondRangeBar);
+            SingletonHolder239.kzw(this,
+                SingletonHolder237.kzs(SecondRangeBar), SingletonHolder238.kzu(SecondRangeBar),
+                SingletonHolder237.kzs(heightRangeBar), SingletonHolder238.kzu(heightRangeBar),
+                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder258.lbj(ryubokuPlot), true);
+            SingletonHolder284.ldj(this, false);
+            SingletonHolder123.kqy(this, false);
+            SingletonHolder198.kws(this);
+            SingletonHolder129.krk(this, true);
+            SingletonHolder398.lme(chosaData, SingletonHolder237.kzs(SecondRangeBar));
+            SingletonHolder276.lct(chosaData, SingletonHolder238.kzu(SecondRangeBar));
+            SingletonHolder412.lng(chosaData, SingletonHolder279.lcz(SecondRangeBar));
+            SingletonHolder413.lni(chosaData, SingletonHolder275.lcr(SecondRangeBar));
+        }
+
+        private void OnSecondRangeBarChanged(object sender, EventArgs e)
+        {
+            RangeBar rangeBar = (RangeBar)sender;
+            SingletonHolder239.kzw(this,
+                SingletonHolder237.kzs(SecondRangeBar), SingletonHolder238.kzu(SecondRangeBar),
+                SingletonHolder237.kzs(rangeBar), SingletonHolder238.kzu(rangeBar),
+                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder258.lbj(ryubokuPlot), false);
+            SingletonHolder414.lnk(chosaData, SingletonHolder237.kzs(rangeBar));
+            SingletonHolder283.ldh(chosaData, SingletonHolder238.kzu(rangeBar));
+            SingletonHolder284.ldj(this, false);
+            SingletonHolder129.krk(this, true);
+        }
+
+        private void OnSecondRangeBarThumbMouseUp(object sender, RangeBarThumbMouseUpEventArgs e)
+        {
+            SingletonHolder123.kqy(this, false);
+            SingletonHolder198.kws(this);
+        }
+
+        private void OnFirstRangeBarSettingsClick(object sender, MouseEventArgs e)
+        {
+            RangeBarSettingDialog dialog = SingletonHolder400.lmi();
+            TextSetter.gpv(dialog, StringResources.gju(1889));
+            SingletonHolder402.lmm(dialog, SingletonHolder401.lmk(heightRangeBar));
+            SingletonHolder403.lmo(dialog, (int)(SingletonHolder237.kzs(heightRangeBar) * SingletonHolder288.ldr(heightRangeBar)));
+            SingletonHolder404.lmq(dialog, (int)(SingletonHolder238.kzu(heightRangeBar) * SingletonHolder288.ldr(heightRangeBar)));
+            SingletonHolder405.lms(dialog, (int)(SingletonHolder279.lcz(heightRangeBar) * SingletonHolder288.ldr(heightRangeBar)));
+            SingletonHolder406.lmu(dialog, (int)(SingletonHolder275.lcr(heightRangeBar) * SingletonHolder288.ldr(heightRangeBar)));
+            SingletonHolder407.lmw(dialog);
+            if (uz.hvv(dialog) != DialogResult.OK)
+            {
+                return;
+            }
+            SingletonHolder277.lcv(heightRangeBar, (int)(SingletonHolder408.lmy(dialog) / SingletonHolder288.ldr(heightRangeBar)));
+            SingletonHolder278.lcx(heightRangeBar, (int)(SingletonHolder409.lna(dialog) / SingletonHolder288.ldr(heightRangeBar)));
+            SingletonHolder267.lcb(heightRangeBar, (int)(SingletonHolder410.lnc(dialog) / SingletonHolder288.ldr(heightRangeBar)));
+            SingletonHolder270.lch(heightRangeBar, (int)(SingletonHolder411.lne(dialog) / SingletonHolder288.ldr(heightRangeBar)));
+            kb.haj(heightRangeBar);
+            SingletonHolder239.kzw(this,
+                SingletonHolder237.kzs(SecondRangeBar), SingletonHolder238.kzu(SecondRangeBar),
+                SingletonHolder237.kzs(heightRangeBar), SingletonHolder238.kzu(heightRangeBar),
+                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder258.lbj(ryubokuPlot), true);
+            SingletonHolder284.ldj(this, false);
+            SingletonHolder123.kqy(this, false);
+            SingletonHolder198.kws(this);
+            SingletonHolder129.krk(this, true);
+            SingletonHolder414.lnk(chosaData, SingletonHolder237.kzs(heightRangeBar));
+            SingletonHolder283.ldh(chosaData, SingletonHolder238.kzu(heightRangeBar));
+            SingletonHolder415.lnm(chosaData, SingletonHolder279.lcz(heightRangeBar));
+            SingletonHolder416.lno(chosaData, SingletonHolder275.lcr(heightRangeBar));
+        }
+
+        private void OnThirdRangeBarChanged(object sender, EventArgs e)
+        {
+            RangeBar rangeBar = (RangeBar)sender;
+            SingletonHolder239.kzw(this,
+                SingletonHolder237.kzs(SecondRangeBar), SingletonHolder238.kzu(SecondRangeBar),
+                SingletonHolder237.kzs(heightRangeBar), SingletonHolder238.kzu(heightRangeBar),
+                SingletonHolder237.kzs(rangeBar), SingletonHolder238.kzu(rangeBar),
+                SingletonHolder258.lbj(ryubokuPlot), false);
+            SingletonHolder417.lnq(chosaData, SingletonHolder237.kzs(rangeBar));
+            SingletonHolder286.ldn(chosaData, SingletonHolder238.kzu(rangeBar));
+            SingletonHolder284.ldj(this, false);
+            SingletonHolder129.krk(this, true);
+        }
+
+        private void OnThirdRangeBarThumbMouseUp(object sender, RangeBarThumbMouseUpEventArgs e)
+        {
+            SingletonHolder123.kqy(this, false);
+            SingletonHolder198.kws(this);
+        }
+
+        private void OnThirdRangeBarSettingsClick(object sender, MouseEventArgs e)
+        {
+            RangeBarSettingDialog dialog = SingletonHolder400.lmi();
+            TextSetter.gpv(dialog, StringResources.gju(1856));
+            SingletonHolder402.lmm(dialog, SingletonHolder401.lmk(end));
+            SingletonHolder403.lmo(dialog, (int)(SingletonHolder237.kzs(end) * SingletonHolder288.ldr(end)));
+            SingletonHolder404.lmq(dialog, (int)(SingletonHolder238.kzu(end) * SingletonHolder288.ldr(end)));
+            SingletonHolder405.lms(dialog, (int)(SingletonHolder279.lcz(end) * SingletonHolder288.ldr(end)));
+            SingletonHolder406.lmu(dialog, (int)(SingletonHolder275.lcr(end) * SingletonHolder288.ldr(end)));
+            SingletonHolder407.lmw(dialog);
+            if (uz.hvv(dialog) != DialogResult.OK)
+            {
+                return;
+            }
+            SingletonHolder277.lcv(end, (int)(SingletonHolder408.lmy(dialog) / SingletonHolder288.ldr(end)));
+            SingletonHolder278.lcx(end, (int)(SingletonHolder409.lna(dialog) / SingletonHolder288.ldr(end)));
+            SingletonHolder267.lcb(end, (int)(SingletonHolder410.lnc(dialog) / SingletonHolder288.ldr(end)));
+            SingletonHolder270.lch(end, (int)(SingletonHolder411.lne(dialog) / SingletonHolder288.ldr(end)));
+            kb.haj(end);
+            SingletonHolder239.kzw(this,
+                SingletonHolder237.kzs(SecondRangeBar), SingletonHolder238.kzu(SecondRangeBar),
+                SingletonHolder237.kzs(heightRangeBar), SingletonHolder238.kzu(heightRangeBar),
+                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder258.lbj(ryubokuPlot), true);
+            SingletonHolder284.ldj(this, false);
+            SingletonHolder123.kqy(this, false);
+            SingletonHolder198.kws(this);
+            SingletonHolder129.krk(this, true);
+            SingletonHolder417.lnq(chosaData, SingletonHolder237.kzs(end));
+            SingletonHolder286.ldn(chosaData, SingletonHolder238.kzu(end));
+            SingletonHolder418.lns(chosaData, SingletonHolder279.lcz(end));
+            SingletonHolder419.lnu(chosaData, SingletonHolder275.lcr(end));
+        }
+
+        private static bool IsSpecialRyuboku(Acquisition.Ryuboku ryuboku)
+        {
+            if (!FlagCheckerD.hgl(ryuboku))
+            {
+                return RyubokuValidator.hgn(ryuboku);
+            }
+            return false;
+        }
+
+        private static int GetKuiOrder(Acquisition.Kui kui)
+        {
+            return SingletonHolder420.lnw(kui);
+        }
+
+        private static int GetRyubokuOrder(Acquisition.Ryuboku ryuboku)
+        {
+            return InstanceHolder242.jgy(ryuboku);
+        }
+
+        /// <summary>
+        /// チャートの一行分の値と流木。
+        /// </summary>
+        internal class ChartRow
+        {
+            private double Value;
+            private Acquisition.Ryuboku tree;
+
+            public double GetValue()
+            {
+                return Value;
+            }
+
+            public void SetValue(double value)
+            {
+                Value = value;
+            }
+
+            public Acquisition.Ryuboku GetTree()
+            {
+                return tree;
+            }
+
+            public void SetTree(Acquisition.Ryuboku ryuboku)
+            {
+                tree = ryuboku;
+            }
+        }
+
+        internal sealed class ContextMenuHandler
+        {
+            public ToolStripMenuItem ShowPlotMenuItem;
+            public ToolStripMenuItem ExportMenuItem;
+            public ToolStripMenuItem AutoScaleMenuItem;
+            public OWLRyubokuChart Chart;
+
+            public void OnMenuOpening(object sender, CancelEventArgs e)
+            {
+                SingletonHolder421.lny(ExportMenuItem, DesignTime.gvr(ke.hap(Chart.ryubokuPlot), null));
+                SingletonHolder421.lny(AutoScaleMenuItem, !SingletonHolder422.loa(Chart.mainSplitContainer));
+                SingletonHolder120.kqs(ShowPlotMenuItem, SingletonHolder344.lia(Chart.ryubokuPlot));
+            }
+        }
+
+        internal sealed partial class RyubokuSelection
+        {
+            public List<Acquisition.Ryuboku> Items;
+            public OWLRyubokuChart Owner;
+        }
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+namespace OwlMessaging
+{
+    using System.ServiceModel;
+    
+    public class WalkerClient
+    {
+        public enum ansKind { SUCCESS = 0, CONFORM = 1, ERROR = -1 }
+
+        public static ansKind SetPcdfileInfo(WalkerMessageInfo info)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
+            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                return service1.SetPcdfileInfo(info);
+
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+        }
+
+        public static ansKind SetPcdfile(string filename)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
+            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                return service1.SetPcdfile(filename);
+
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+            
+        }
+
+        public static ansKind SetRyubokuId(int id)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
+            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                service1.SetRyubokuId(id);
+                return ansKind.SUCCESS;
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+
+        }
+
+        public static ansKind SetRyubokuStatus(int id, int flag)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
+            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                return service1.SetRyubokuStatus(id, flag);
+
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+
+        }
+
+        public static ansKind SendMessage(string msg)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
+            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                return service1.AskFile(msg);
+
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+        }
+
+        public static ansKind AskOpenFile(string PcdFolderPath)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
+            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                return service1.AskOpenFile(PcdFolderPath);
+
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+        }
+        
+
+    }
+
+    public class ManagerClient
+    {
+        public enum ansKind { SUCCESS = 0, CONFORM = 1, ERROR = -1 }
+
+        public static ansKind SetPcdfileInfo(WalkerMessageInfo info)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+
+            IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                return service1.SetPcdfileInfo(info);
+
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+        }
+
+        public static ansKind SetPcdfile(string filename)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+
+            IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                return service1.SetPcdfile(filename);
+
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+
+        }
+
+        public static ansKind SetRyubokuId(int id, String folderPath)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+
+            IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                service1.SetRyubokuId(id, folderPath);
+                return ansKind.SUCCESS;
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+
+        }
+
+        public static ansKind SetRyubokuStatus(int id, int flag, bool isState, String folderPath)
+        {
+            EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+
+            IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
+
+            try
+            {
+                service1.SetRyubokuStatus(id, flag, isState, folderPath);
+                return ansKind.SUCCESS;
+            }
+            catch (EndpointNotFoundException e)
+            {
+                return ansKind.ERROR;
+            }
+
+        }
+
+    }
+}

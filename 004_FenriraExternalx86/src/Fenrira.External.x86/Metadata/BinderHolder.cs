@@ -1,0 +1,4 @@
+internal sealed class BinderHolder
+{
+	internal static BinderHolder Instance;
+}

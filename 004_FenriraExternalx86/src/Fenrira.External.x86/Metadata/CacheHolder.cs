@@ -1,0 +1,4 @@
+internal sealed class CacheHolder
+{
+	internal static CacheHolder Instance;
+}

@@ -1,0 +1,4 @@
+internal sealed class CompilerHolder
+{
+	public static CompilerHolder Instance;
+}

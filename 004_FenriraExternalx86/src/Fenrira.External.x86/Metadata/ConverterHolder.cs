@@ -1,0 +1,4 @@
+internal sealed class ConverterHolder
+{
+	public static ConverterHolder Instance;
+}

@@ -1,0 +1,4 @@
+internal sealed class DecoderHolder
+{
+	public static DecoderHolder Instance;
+}

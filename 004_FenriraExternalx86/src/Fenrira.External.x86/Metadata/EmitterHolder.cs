@@ -1,0 +1,4 @@
+internal sealed class EmitterHolder
+{
+	public static EmitterHolder Instance;
+}

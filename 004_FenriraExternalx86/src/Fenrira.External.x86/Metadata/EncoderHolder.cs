@@ -1,0 +1,4 @@
+internal sealed class EncoderHolder
+{
+	public static EncoderHolder Instance;
+}

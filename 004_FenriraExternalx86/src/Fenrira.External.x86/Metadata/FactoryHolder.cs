@@ -1,0 +1,4 @@
+internal sealed class FactoryHolder
+{
+	internal static FactoryHolder Instance;
+}

@@ -1,0 +1,4 @@
+internal sealed class FilterHolder
+{
+	public static FilterHolder Instance;
+}

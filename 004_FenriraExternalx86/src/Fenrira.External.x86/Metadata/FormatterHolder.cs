@@ -1,0 +1,4 @@
+internal sealed class FormatterHolder
+{
+	public static FormatterHolder Instance;
+}

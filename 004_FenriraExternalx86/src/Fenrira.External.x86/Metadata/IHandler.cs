@@ -1,0 +1,4 @@
+internal interface IHandler
+{
+	object Invoke(object target, object[] args);
+}

@@ -1,0 +1,4 @@
+internal sealed class LexerHolder
+{
+	public static LexerHolder Instance;
+}

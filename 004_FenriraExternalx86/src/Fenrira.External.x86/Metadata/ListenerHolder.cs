@@ -1,0 +1,4 @@
+internal sealed class ListenerHolder
+{
+	public static ListenerHolder Instance;
+}

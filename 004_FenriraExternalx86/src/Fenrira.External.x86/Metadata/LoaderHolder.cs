@@ -1,0 +1,4 @@
+internal sealed class LoaderHolder
+{
+	internal static LoaderHolder Instance;
+}

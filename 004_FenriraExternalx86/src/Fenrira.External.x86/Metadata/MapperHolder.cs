@@ -1,0 +1,4 @@
+internal sealed class MapperHolder
+{
+	internal static MapperHolder Instance;
+}

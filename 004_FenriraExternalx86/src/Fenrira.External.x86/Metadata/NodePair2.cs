@@ -1,0 +1,6 @@
+internal sealed class NodePair2
+{
+	internal TreeNode Head;
+
+	internal TreeNode Tail;
+}

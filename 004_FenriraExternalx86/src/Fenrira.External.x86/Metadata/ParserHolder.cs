@@ -1,0 +1,4 @@
+internal sealed class ParserHolder
+{
+	public static ParserHolder Instance;
+}

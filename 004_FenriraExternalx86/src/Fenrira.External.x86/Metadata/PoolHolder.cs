@@ -1,0 +1,4 @@
+internal sealed class PoolHolder
+{
+	internal static PoolHolder Instance;
+}

@@ -1,0 +1,6 @@
+internal struct Position
+{
+	public int X;
+
+	public int Y;
+}

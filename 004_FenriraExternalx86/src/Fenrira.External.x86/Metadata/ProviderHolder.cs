@@ -1,0 +1,4 @@
+internal sealed class ProviderHolder
+{
+	public static ProviderHolder Instance;
+}

@@ -1,0 +1,4 @@
+internal sealed class QueueHolder
+{
+	internal static QueueHolder Instance;
+}

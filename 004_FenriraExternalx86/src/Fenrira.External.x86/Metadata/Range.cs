@@ -1,0 +1,6 @@
+internal struct Range
+{
+	public int Start;
+
+	public int End;
+}

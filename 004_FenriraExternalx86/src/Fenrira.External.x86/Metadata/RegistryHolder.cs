@@ -1,0 +1,4 @@
+internal sealed class RegistryHolder
+{
+	public static RegistryHolder Instance;
+}

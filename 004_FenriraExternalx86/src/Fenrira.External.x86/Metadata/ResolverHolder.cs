@@ -1,0 +1,4 @@
+internal sealed class ResolverHolder
+{
+	public static ResolverHolder Instance;
+}

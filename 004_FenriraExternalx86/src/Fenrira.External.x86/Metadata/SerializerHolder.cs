@@ -1,0 +1,4 @@
+internal sealed class SerializerHolder
+{
+	internal static SerializerHolder Instance;
+}

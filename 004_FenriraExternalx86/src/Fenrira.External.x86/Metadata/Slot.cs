@@ -1,0 +1,6 @@
+internal struct Slot
+{
+	public int Id;
+
+	public object Payload;
+}

@@ -1,0 +1,10 @@
+internal sealed class TreeNode
+{
+	internal bool IsRed;
+
+	internal ushort Rank;
+
+	internal TreeNode Left;
+
+	internal TreeNode Right;
+}

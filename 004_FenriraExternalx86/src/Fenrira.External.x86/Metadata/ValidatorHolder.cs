@@ -1,0 +1,4 @@
+internal sealed class ValidatorHolder
+{
+	internal static ValidatorHolder Instance;
+}

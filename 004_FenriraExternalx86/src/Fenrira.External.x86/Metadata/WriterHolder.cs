@@ -1,0 +1,4 @@
+internal sealed class WriterHolder
+{
+	public static WriterHolder Instance;
+}

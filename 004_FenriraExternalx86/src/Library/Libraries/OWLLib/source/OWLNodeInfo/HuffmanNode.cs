@@ -1,0 +1,7 @@
+sealed class HuffmanNode
+{
+	internal bool IsLeaf;
+	internal ushort Symbol;
+	internal HuffmanNode Left;
+	internal HuffmanNode Right;
+}

@@ -1,0 +1,5 @@
+sealed class NodePair
+{
+	internal HuffmanNode First;
+	internal HuffmanNode Second;
+}

@@ -1,0 +1,552 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+using System.IO;
+
+using OpenTK;
+using OpenTK.Graphics;
+using OpenTK.Graphics.OpenGL;
+using OpenTK.Input;
+using OwlMessaging;
+
+using Owl.Walker.Data;
+using Owl.Walker.Role;
+
+namespace Owl.Walker
+{
+	public partial class View3D : UserControl
+	{
+		#region 再描画挙動関数
+
+		/// <summary>
+		/// マウス移動イベント
+		/// </summary>
+		/// <param name="e"></param>
+		/// <param name="m"></param>
+		private void OnMouseDragCamera(object e, MouseEventArgs m)
+		{
+			switch (m.Button)
+			{
+				case MouseButtons.None:
+					clickPosition = m.Location;
+
+					break;
+				case MouseButtons.Left:
+					if (!mouseHeld)
+						break;
+
+					PitchAngle = startYaw + (float)(Math.PI / 180.0) * (m.X - lastMousePosition.X);
+					YawAngle = startPitch + (float)(Math.PI / 180.0) * (m.Y - lastMousePosition.Y);
+
+					if (PitchAngle < 0)
+						PitchAngle += (float)(2.0 * Math.PI);
+					if (PitchAngle > (float)(2.0 * Math.PI))
+						PitchAngle -= (float)(2.0 * Math.PI);
+
+					if (YawAngle > (float)(Math.PI / 2.0))
+						YawAngle = (float)(Math.PI / 2.0);
+					if (YawAngle < 0)
+						YawAngle = 0;
+					break;
+				default:
+					break;
+			}
+
+			if (this.Running == false)
+				Refresh();
+		}
+		/// <summary>
+		/// マウスホイールイベント
+		/// </summary>
+		/// <param name="e"></param>
+		/// <param name="m"></param>
+		private void OnMouseWheelZoom(object e, MouseEventArgs m)
+		{
+			float camPlusPos = ZoomRate * (float)Math.Pow(1.1, -m.Delta / 120.0);
+			SetZoomRate(camPlusPos);
+			if (this.Running == false)
+				Refresh();
+		}
+		/// <summary>
+		/// マウスクリックイベント
+		/// </summary>
+		/// <param name="e"></param>
+		/// <param name="m"></param>
+		private void OnMouseClickAction(object e, MouseEventArgs m)
+		{
+			RoleManager role = RoleManager.getInstance();
+
+			if (role.checkFunction(RoleManager.ROLE_ENABLE_CHANGE_RYUBOKU_STATUS))
+			{
+				if (m.Button == MouseButtons.Left)
+				{
+					ViewFallenTree(treeIndex);
+					ChangeRyubokuStatus();
+				}
+			}
+		}
+		/// <summary>
+		/// カレントの伐倒木のステータスを反転
+		/// </summary>
+		public void ChangeRyubokuStatus()
+		{
+			if (getSelectIndex() < 0)
+			{
+				return;
+			}
+
+			if (this.status == eStatus.STOP)
+			{
+				try
+				{
+					String folderPath = Path.GetDirectoryName(dataFilePath);
+					bool change2 = false;
+					TreeInfo current = treeInfos[getSelectIndex()];
+					int statusFlag = 0;
+
+					switch (FormMain.mouseMode)
+					{
+						case 1:
+							statusFlag = 0x07;
+							break;
+						case 2:
+							statusFlag = 0x01;
+							break;
+						case 3:
+							statusFlag = 0x02;
+							break;
+						case 4:
+							statusFlag = 0x04;
+							break;
+						default:
+							workerThread = new Thread(new ParameterizedThreadStart(RunStatusWorker));
+							workerThread.Start(dataFilePath);
+							return;
+					}
+
+					if ((current.StatusFlag & statusFlag) == statusFlag)
+					{
+						change2 = false;
+					}
+					else
+					{
+						change2 = true;
+					}
+
+					OwlMessaging.ManagerClient.ansKind ret = ManagerClient.Instance.SetRyubokuStatus(GetFallenTreeId(getSelectIndex()), statusFlag, change2, folderPath);
+					if (ret != ManagerClient.ansKind.OK)
+					{
+						return;
+					}
+
+					// 直前の状態をキャッシュ（次回ステータス変更時まで状態が保持されるように
+					MemoryId.Add(GetFallenTreeId(getSelectIndex()));
+					MemoryFlag.Add(statusFlag);
+					MemoryIsState.Add(!change2);
+					MemoryFolderPath.Add(folderPath);
+					UndoCount += 1;
+
+					if (UndoCount > UndoRedo)
+					{
+						MemoryId.RemoveAt(0);
+						MemoryFlag.RemoveAt(0);
+						MemoryIsState.RemoveAt(0);
+						MemoryFolderPath.RemoveAt(0);
+						UndoCount -= 1;
+					}
+
+					if (MemoryId.Count > 0)
+					{
+						UndoEnable = true;
+					}
+					else
+					{
+						UndoEnable = false;
+					}
+				}
+				catch (Exception)
+				{
+
+				}
+			}
+
+		}
+
+
+		private void RunStatusWorker(object e)
+		{
+			OwlMessaging.ManagerClient.ansKind ret;
+
+			try
+			{
+				string fp = (string)e;
+				ret = ManagerClient.Instance.LoadRyubokuStatus(fp);
+				string folderPath = Path.GetDirectoryName(fp);
+
+				if (ret == OwlMessaging.ManagerClient.ansKind.NG)
+				{
+					return;
+				}
+
+				ManagerClient.Instance.SetPastRyubokuStatus(GetFallenTreeId(getSelectIndex()), folderPath);
+			}
+			catch
+			{
+			}
+
+		}
+
+		#endregion
+		#region 描画制御関数
+
+		/// <summary>
+		/// 描画制御メイン関数
+		/// </summary>
+		public void Render()
+		{
+            if (MainformClose)
+            {
+                return;        // メインフォーム、閉じられた！
+            }
+
+			//////////////////////////////////////////////////////////////////////////
+			// 命令受付
+			eKeyOpe viewKeyOpe = this.KeyOpe;
+			switch (viewKeyOpe)
+			{
+				case eKeyOpe.NONE:
+					// キーを離したら移動を止める
+					if (status == eStatus.MANUAL_WALK)
+					{
+						this.status = eStatus.STOP;
+					}
+					if (status == eStatus.MOVE_START)
+					{
+						status = eStatus.STOP;
+					}
+
+					break;
+				case eKeyOpe.CAMERA_UP:
+					YawAngle += (float)(Math.PI / 180.0);
+					if (YawAngle > (float)(Math.PI / 2.0))
+						YawAngle = (float)(Math.PI / 2.0);
+					break;
+				case eKeyOpe.CAMERA_DOWN:
+					YawAngle -= (float)(Math.PI / 180.0);
+					if (YawAngle < 0)
+						YawAngle = 0;
+					break;
+				case eKeyOpe.CAMERA_LEFT:
+					PitchAngle += (float)(Math.PI / 180.0);
+					if (PitchAngle > (float)(2.0 * Math.PI))
+						PitchAngle -= (float)(2.0 * Math.PI);
+
+					cameraOffset = pos_Calc(-Vector3.UnitZ, PitchAngle);
+					break;
+				case eKeyOpe.CAMERA_RIGHT:
+					PitchAngle -= (float)(Math.PI / 180.0);
+					if (PitchAngle < 0)
+						PitchAngle += (float)(2.0 * Math.PI);
+
+					cameraOffset = pos_Calc(-Vector3.UnitZ, PitchAngle);
+					break;
+				case eKeyOpe.CAMERA_ORIGINAL:
+					PitchAngle = 0;
+					YawAngle = 0;
+					break;
+				case eKeyOpe.WALK_FORWARD:
+					if (status != eStatus.STOP)
+						break;
+					status = eStatus.MANUAL_WALK;
+					break;
+				case eKeyOpe.WALK_BACKWARD:
+					break;
+				case eKeyOpe.TURN_LEFT:
+					break;
+				case eKeyOpe.TURN_RIGHT:
+					break;
+				case eKeyOpe.POSITION_ORIGINAL:
+					#region 視点位置を最初の頂点の位置に移動
+					if (!Tour())
+					{
+						cameraMatrix = Matrix4.Identity;
+						ProjectionMatrix = Matrix4.Identity;
+						SetZoomRate(1.0f);
+						scanTarget = Vector3.Zero;
+						jumpToPosType = eJumpToPosType.NONE;
+						status = eStatus.JUMP_TO_POS;
+						this.Invoke(changeComboBoxHandler, new object[] { 0, false });
+					}
+					#endregion
+					KeyOpeEnd(eKeyOpe.NONE);
+					break;
+
+				case eKeyOpe.MOVE_SCANPOS:
+					#region 視点位置をスキャン地点に移動
+					if (scanPositions != null && Tour() == false)
+					{
+						ScanPosition s = getViewInfoScanPos();
+						scanTarget = new Vector3(-s.X, -s.Z, s.Y);
+						goPosWalkType = eGoPosWalkType.WALK_FORWARD;
+
+						status = eStatus.GOPOS_WALK;
+					}
+					KeyOpeEnd(eKeyOpe.NONE);
+					break;
+				#endregion
+				case eKeyOpe.MOVE_TREE:
+					#region 視点位置を伐倒木に移動
+					if (Tour() == false)
+					{
+						treeIndex = getSelectIndex();
+						if (treeIndex >= 0)
+						{
+							TreeInfo pos = treeInfos[treeIndex];
+
+							scanTarget = new Vector3(-pos.X, -(pos.Z + 1.3f), pos.Y);
+							goPosWalkType = eGoPosWalkType.WALK_AND_TURN;
+
+							status = eStatus.GOPOS_WALK;
+						}
+					}
+					KeyOpeEnd(eKeyOpe.NONE);
+					break;
+				#endregion
+				case eKeyOpe.POSITION_TREE:
+					#region 視点位置を伐倒木にジャンプ
+					if (Tour() == false)
+					{
+						cameraMatrix = Matrix4.Identity;
+						ViewMatrix = Matrix4.Identity;
+						ProjectionMatrix = Matrix4.Identity;
+						currentPosition = Vector3.Zero;
+						treeIndex = getSelectIndex();
+						if (treeIndex >= 0)
+						{
+							TreeInfo pos = treeInfos[treeIndex];
+
+							scanTarget = new Vector3(-pos.X, -(pos.Z + 1.3f), pos.Y);
+							jumpToPosType = eJumpToPosType.JUMP;
+							status = eStatus.JUMP_TO_POS;
+						}
+					}
+					KeyOpeEnd(eKeyOpe.NONE);
+					break;
+				#endregion
+				case eKeyOpe.POSITION_SAVE:
+					#region 現在地のセーブ
+					if (Tour() == false)
+					{
+						savedPosition = currentPosition;
+					}
+					KeyOpeEnd(eKeyOpe.NONE);
+					break;
+				#endregion
+				case eKeyOpe.POSITION_LOAD:
+					#region 現在地のロード
+					if (Tour() == false)
+					{
+						scanTarget = savedPosition;
+						jumpToPosType = eJumpToPosType.PAST;
+						status = eStatus.JUMP_TO_POS;
+					}
+					else
+					{
+						status = eStatus.STOP;
+					}
+					KeyOpeEnd(eKeyOpe.NONE);
+					break;
+				#endregion
+				#region セミオートの開始
+				case eKeyOpe.RUN:
+					if (status == eStatus.STOP)
+					{
+						status = eStatus.START;
+					}
+					KeyOpeEnd(eKeyOpe.NONE);
+					break;
+				#endregion
+				case eKeyOpe.PAUSE:
+					TogglePause();
+					KeyOpeEnd(eKeyOpe.NONE);
+					break;
+				case eKeyOpe.STOP:
+					lastStatus = eStatus.STOP;
+					status = eStatus.STOP;
+					KeyOpeEnd(eKeyOpe.NONE);
+					isPaused2 = false;
+					SetRunStop();
+					if (PositionMode == eCurrentPositionType.SET_POSITION)
+						PositionMode = eCurrentPositionType.SCAN_POSITION;
+					break;
+				case eKeyOpe.MOVE_RIGHT://カーソル右移動
+				case eKeyOpe.MOVE_LEFT://カーソル左移動
+				case eKeyOpe.MOVE_UP://カーソル上移動
+				case eKeyOpe.MOVE_DOWN://カーソル下移動
+				case eKeyOpe.MOVE_FORWARD://カーソル前方移動
+				case eKeyOpe.MOVE_BACKWARD://カーソル後方移動
+					if (status != eStatus.STOP)
+						break;
+					status = eStatus.MOVE_START;
+					break;
+				case eKeyOpe.MOVE_GROUNDPOINT://接地点に移動
+					if (status == eStatus.STOP)
+					{
+						if (groundVtk != null)
+						{
+							if (isLButtonReleased())
+							{
+								if (groundPoint != -currentPosition)
+								{
+									scanTarget = -groundPoint;
+									goPosWalkType = eGoPosWalkType.GO_FORWARD_SLOWLY;
+									status = eStatus.GOPOS_WALK;
+								}
+							}
+						}
+					}
+					break;
+				default:
+					break;
+
+			}
+
+			UpdateGroundPoint();
+			UpdateCamera();
+			UpdatePositionLabel();
+
+			//////////////////////////////////////////////////////////////////////////
+			// 移動判定   常時描かれる状態になるのでRefreshの仕方を注意すること
+			switch (status)
+			{
+				case eStatus.TOUR_START:
+					executeTourStart();
+					break;
+
+				case eStatus.TOUR_TURN:
+					executeTourTurn();
+					break;
+
+				case eStatus.TOUR_WALK:
+					executeTourWalk();
+					break;
+
+				case eStatus.TOUR_WALK_AND_TURN:
+					executeTourWalkAndTurn();
+					break;
+
+				case eStatus.TOUR_RETURN:
+					executeVistaReturn();
+					break;
+
+				case eStatus.GOPOS_WALK:
+					executeGoPotionWalk();
+					break;
+
+				case eStatus.MANUAL_WALK:
+					#region 移動ベクトル
+					{
+						float side = 0f;
+						Vector3 walk;
+
+						// 向いている方向に進む
+						{
+							float sinYaw = (float)Math.Sin(YawAngle);
+							float cosYaw = (float)Math.Cos(YawAngle);
+							float tanx = (float)(side * Math.Cos(PitchAngle) - cosYaw * Math.Sin(PitchAngle));
+							float tany = sinYaw;
+							float tanz = (float)(side * Math.Sin(PitchAngle) + cosYaw * Math.Cos(PitchAngle));
+							walk = new Vector3(tanx, tany, tanz);
+						}
+						walk = Vector3.Transform(walk, ProjectionMatrix);
+
+						moveVector = (walk != Vector3.Zero) ? (0.1f * moveSpeedB) * walk.Normalized() : Vector3.Zero;
+						currentPosition = Vector3.Add(currentPosition, moveVector);
+						ViewMatrix = Matrix4.Mult(
+							ViewMatrix,
+							Matrix4.CreateTranslation(moveVector));
+					}
+					break;
+				#endregion
+				case eStatus.MOVE_START:
+					#region カーソル移動
+					{
+						float speedCar = (CursorKeyMove ? 0.5f : 1.0f);
+						float zoom;
+						if (ZoomRate > 1.0f || isAltKeyPressed())
+							zoom = ZoomRate;
+						else
+							zoom = 1.0f;
+
+						Vector3 speed = (speedCar * zoom * moveSpeedB) * MoveUnitVec;
+						moveVector = getWalkThroughMove(speed);
+						currentPosition = Vector3.Add(currentPosition, moveVector);
+						ViewMatrix = Matrix4.Mult(
+							ViewMatrix,
+							Matrix4.CreateTranslation(moveVector));
+
+						if (CursorKeyMove)
+						{
+							KeyOpeEnd(eKeyOpe.NONE);
+							status = eStatus.STOP;
+						}
+					}
+					break;
+				#endregion
+				case eStatus.JUMP_TO_POS:
+					currentPosition = scanTarget;
+					ViewMatrix = Matrix4.CreateTranslation(currentPosition);
+					status = eStatus.STOP;
+					break;
+				case eStatus.STOP:
+					break;
+				default:
+					break;
+			}
+
+			glControl.Invalidate();
+
+		}
+		#endregion
+		#region ユーザ関数
+		/// <summary>
+		/// 現在位置の状態を更新
+		/// </summary>
+		private void UpdatePositionState()
+		{
+			if (this.status == eStatus.STOP)
+			{
+				return;
+			}
+
+			if (status == eStatus.JUMP_TO_POS && jumpToPosType == eJumpToPosType.PAST)
+			{
+				return;
+			}
+
+			if ((status == eStatus.GOPOS_WALK && goPosWalkType == eGoPosWalkType.WALK_AND_TURN) || (status == eStatus.JUMP_TO_POS && jumpToPosType == eJumpToPosType.JUMP))
+			{
+				PositionMode = eCurrentPositionType.ON_THE_WAY_WALKTHROUGH_MOVE;
+			}
+			else if (status == eStatus.GOPOS_WALK && goPosWalkType == eGoPosWalkType.TURN_AND_WALK)
+			{
+				PositionMode = eCurrentPositionType.ON_THE_WAY_MOVE;
+			}
+			else if ((status == eStatus.MANUAL_WALK || status == eStatus.MOVE_START) && WalkThroughType == eWalkThroughType.ENABILITY)
+			{
+				PositionMode = eCurrentPositionType.SET_POSITION;
+			}
+			else if ((status == eStatus.GOPOS_WALK && goPosWalkType == eGoPosWalkType.WALK_FORWARD) || (status == eStatus.JUMP_TO_POS && jumpToPosType == eJumpToPosType.NONE) || (Tour() && WalkThroughType == eWalkThroughType.ENABILITY))
+			{
+				PositionMode = eCurrentPositionType.MOVE_POSITION;
+			}
+			else
+			{
+				PositionMode = eCurrentPositionType.SCAN_POSITION;
+			}
+		}
+		#endregion
+
+
+	}
+}
