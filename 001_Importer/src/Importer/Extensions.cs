@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 
-internal sealed class EmbeddedArrays
+internal sealed class ResourceTables
 {
     private delegate String NameProvider();
 
@@ -25,7 +25,7 @@ internal sealed class EmbeddedArrays
 
         private ArrayStore()
         {
-            Stream stream = bl.pr(Assembly.GetExecutingAssembly().GetManifestResourceStream(nameProvider()));
+            Stream stream = PayloadDecoder.Decode(Assembly.GetExecutingAssembly().GetManifestResourceStream(nameProvider()));
             ReadByteToInt(stream);
         }
 
@@ -64,7 +64,7 @@ internal sealed class EmbeddedArrays
         {
             MemoryStream memoryStream = new MemoryStream(data);
             BinaryFormatter binaryFormatter = new BinaryFormatter();
-            Stream stream = bl.pr(memoryStream);
+            Stream stream = PayloadDecoder.Decode(memoryStream);
             try
             {
                 Array result = (Array) binaryFormatter.Deserialize(stream);
@@ -96,4 +96,14 @@ internal sealed class EmbeddedArrays
         }
         return new String(chars);
     }
+}
+
+/// <summary>The constant pool under the names Walker calls it by.</summary>
+internal static class ResourceArrays
+{
+    public static Int32 GetInt32(Int32 index) => ResourceTables.GetInt(index);
+
+    public static Single GetSingle(Int32 index) => ResourceTables.GetFloat(index);
+
+    public static Double GetDouble(Int32 index) => ResourceTables.GetDouble(index);
 }

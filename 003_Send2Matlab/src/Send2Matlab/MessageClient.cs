@@ -11,14 +11,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
 
-            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
+                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetPcdfileInfo(info);
 
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }
@@ -28,14 +27,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
 
-            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
+                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetPcdfile(filename);
 
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }
@@ -46,14 +44,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
 
-            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
+                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 service1.SetRyubokuId(id);
                 return ansKind.SUCCESS;
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }
@@ -64,14 +61,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
 
-            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
+                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetRyubokuStatus(id, flag);
 
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }
@@ -82,14 +78,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
 
-            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
-                return service1.AskFile(msg);
+                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+                return service1.SendMessage(msg);
 
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }
@@ -99,14 +94,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
 
-            IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
+                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.AskOpenFile(PcdFolderPath);
 
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }
@@ -123,14 +117,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
 
-            IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
+                IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetPcdfileInfo(info);
 
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }
@@ -140,14 +133,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
 
-            IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
+                IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetPcdfile(filename);
 
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }
@@ -158,14 +150,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
 
-            IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
+                IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
                 service1.SetRyubokuId(id, folderPath);
                 return ansKind.SUCCESS;
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }
@@ -176,14 +167,13 @@ namespace OwlMessaging
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
 
-            IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
-
             try
             {
+                IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
                 service1.SetRyubokuStatus(id, flag, isState, folderPath);
                 return ansKind.SUCCESS;
             }
-            catch (EndpointNotFoundException e)
+            catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
             }

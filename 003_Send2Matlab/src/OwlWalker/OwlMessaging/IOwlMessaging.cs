@@ -18,3 +18,18 @@ namespace OwlMessaging
         WalkerClient.ansKind AskOpenFile(string PcdFolderPath);
     }
 }
+namespace OwlMessaging
+{
+    [ServiceContract]
+    public interface IOwlManager
+    {
+        [OperationContract]
+        ManagerClient.ansKind SetPcdfileInfo(WalkerMessageInfo info);
+        [OperationContract]
+        ManagerClient.ansKind SetPcdfile(string filename);
+        [OperationContract]
+        void SetRyubokuId(int id, string folderPath);
+        [OperationContract]
+        void SetRyubokuStatus(int id, int flag, bool isState, string folderPath);
+    }
+}

@@ -20,7 +20,7 @@ sealed class PayloadDecoder
 		MemoryStream memoryStream = new MemoryStream();
 		if (compressed)
 		{
-			StateMachine.Decompress(binaryReader.BaseStream, memoryStream);
+			DeflateDecompressor.CopyStream(binaryReader.BaseStream, memoryStream);
 		}
 		else
 		{

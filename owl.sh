@@ -1,0 +1,30 @@
+#!/usr/bin/env bash
+# OWL's commands:  ./owl.sh test            builds everything and runs the tests
+#                  ./owl.sh manager         starts OWL Manager
+#                  ./owl.sh walker FOLDER   starts Walker on a survey folder
+set -u
+cd "$(dirname "$0")"
+
+# the WCF endpoints name walker.example and manager.example: both must be this machine
+for host in walker.example manager.example; do
+  if [ "$(getent hosts "$host" | awk '{print $1}')" != "127.0.0.1" ]; then
+    line="127.0.0.1 $host"
+    if [ -w /etc/hosts ]; then echo "$line" >> /etc/hosts; else echo "$line" | sudo tee -a /etc/hosts >/dev/null; fi
+  fi
+done
+
+# without a display, run under a virtual one
+display() { if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a "$@"; fi; }
+
+case "${1:-}" in
+  test)
+    dotnet build OWL.sln || exit 1
+    runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+    display mono "$runner" bin/OWL.Tests/OWL.Tests.dll ;;
+  manager)
+    display mono bin/OWLManager/OWLManager.exe ;;
+  walker)
+    shift; display mono bin/Walker/Walker.exe "$@" ;;
+  *)
+    echo "usage: $0 test | manager | walker FOLDER"; exit 2 ;;
+esac
