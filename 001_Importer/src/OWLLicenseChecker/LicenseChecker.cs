@@ -12,6 +12,11 @@ namespace OWLLicenseChecker
         private bool _loggedIn = false;
         private Hasp _hasp;
 
+        public LicenseChecker(bool loggedIn)
+        {
+            _loggedIn = loggedIn;
+        }
+
         #region Public methods
         /// <summary>
         /// Provjerava postojanje free-user ključa na lokalnom računalu

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Owl.Walker.Core;
-using Owl.Walker.Role;
+using Zenvatec.Walker.Role;
 
 
 namespace Owl.Walker
@@ -53,7 +53,7 @@ namespace Owl.Walker
                 int tableWitdh;     // ラベルの横幅の変化量を格納する。
                 {
                     RoleManager rm = RoleManager.GetInstance();
-                    if (!rm.IsEnableRole(RoleManager.ROLE_ENABLE_CHANGE_RYUBOKU_STATUS))
+                    if (!rm.RoleCheck(RoleManager.ROLE_ENABLE_CHANGE_RYUBOKU_STATUS))
                     {
                         pictureBoxIconYogosenNormal.Image = Properties.Resources.yogosen;
 

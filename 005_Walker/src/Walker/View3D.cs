@@ -26,17 +26,17 @@ namespace Owl.Walker
 		// 視点移動方法。
 		private eJumpToPosType jumpToPosType;
 
-		public readonly float FarClipMin;
-		public readonly float[] NearClip;
-		public readonly int SpeedIndexMax;
-		public readonly int SpeedIndexMin;
+		public readonly float FarClipMin = 1.0f;
+		public readonly float[] NearClip = new float[] { 0.1f, 1.0f, 2.0f, 3.0f, 4.0f, 5.0f };
+		public readonly int SpeedIndexMax = 32;
+		public readonly int SpeedIndexMin = 0;
 
 		public bool ReadPcd;
 		public static bool DeleteNon;
-		public static List<int> MemoryId;
-		public static List<int> MemoryFlag;
-		public static List<bool> MemoryIsState;
-		public static List<string> MemoryFolderPath;
+		public static List<int> MemoryId = new List<int>();
+		public static List<int> MemoryFlag = new List<int>();
+		public static List<bool> MemoryIsState = new List<bool>();
+		public static List<string> MemoryFolderPath = new List<string>();
 		public static int UndoCount;
 		public static bool UndoEnable;
 		public static int UndoRedo;
@@ -45,7 +45,7 @@ namespace Owl.Walker
 		public Thread Thread;
 		public bool Running;
 
-		public Owl.Walker.DrawParameters.LineParameters LineParameters;
+		public Owl.Walker.DrawParameters.LineParameters LineParameters = Owl.Walker.DrawParameters.LineParamXML.setLineParameters();
 		public PointF[] AreaLinePoints;
 		public OpenTK.Vector3 MoveUnitVec;
 		public bool CursorKeyMove;
@@ -58,11 +58,16 @@ namespace Owl.Walker
 		public bool WalkThroughAlongGroundFlag;
 		public bool CalculateFlag_CurrentWalkThroughPointHeightFromGround = false;
 		public eWalkThroughType WalkThroughType;
-		public string[] WALK_THROUGH_TYPE_TEXT;
+		public string[] WALK_THROUGH_TYPE_TEXT = new string[] { "スキャン位置", "調査範囲線" };
 		public bool ChangeWalkThroughType = false;
 		public bool WalkAndTurnWalkThroughFlag = false; //歩きながら旋回
 		public bool ChangeWalkAndTurnWalkThroughFlag = false;
 		public bool ShowScanPos = false;						// スキャン位置を描く
+		public float WalkThroughRadius;							// 歩き回りの半径
+		public bool HosoriReverseFlag;
+		public bool HosoriFaceCenterFlag;
+		public bool ClipModeFlag;
+		public bool AllEnable = true;
 
 		private float ZoomRate;
 		private float YawAngle;
@@ -216,7 +221,7 @@ namespace Owl.Walker
 		private bool showContour;				// 等高線を描く
 		private float contourStep;		// 等高線の高さ間隔
 
-		public eKeyOpe KeyPressed
+		public eKeyOpe KeyOpe
 		{
 			get { return keyPressed; }
 			set { keyPressed = value; }
@@ -288,6 +293,15 @@ namespace Owl.Walker
 			get { return PositionMode; }
 		}
 
+		public eWalkThroughMode WalkThroughMode
+		{
+			get
+			{
+				if (status == eStatus.STOP) return eWalkThroughMode.None;
+				return IsWalkThroughPlaying ? eWalkThroughMode.WalkThrough : eWalkThroughMode.Move;
+			}
+		}
+
 		public int SpeedIndex
 		{
 			get { return speedIndex; }
@@ -344,7 +358,7 @@ namespace Owl.Walker
 				scanPositions = value;
 				makeScanPositionOpengl();
 				makeKujirasinContourLineSegment();
-				UpdateZoomRateMenu();
+				RaiseZoomRateMenuTitleText();
 			}
 		}
 
@@ -380,13 +394,30 @@ namespace Owl.Walker
 				makeTreeInfoOpengl();
 				makeKujirasinContourLineSegment();
 
-				UpdateZoomRateMenu();
+				RaiseZoomRateMenuTitleText();
 			}
 		}
 
-		private void RaiseZoomRateMenuTitleText()
+		internal void RaiseZoomRateMenuTitleText()
 		{
 			updateZoomRateMenuTitleTextDelegate();
+		}
+
+		public View3D()
+		{
+			InitializeComponent();
+			glControl.MouseDown += new MouseEventHandler(OnMouseMoveState);
+			glControl.MouseUp += new MouseEventHandler(OnMouseDownState);
+			glControl.MouseMove += new MouseEventHandler(OnMouseDragCamera);
+			glControl.MouseWheel += new MouseEventHandler(OnMouseWheelZoom);
+			glControl.MouseClick += new MouseEventHandler(OnMouseClickAction);
+			Paint += delegate { if (!Running) Render(); };		// 常時更新が止まっているときの描画制御
+			cameraMatrix = Matrix4.Identity;
+			ViewMatrix = Matrix4.Identity;
+			ProjectionMatrix = Matrix4.Identity;
+			ZoomRate = 1.0f;
+			ModelScale = 1.0f;
+			selectedTreeId = -1;
 		}
 
 		//フォームから、核になる機能へのデリゲートを設定。
@@ -455,10 +486,10 @@ namespace Owl.Walker
 			
 			while (Running == true) {
 				try {
-					Invalidate();
+					Render();
 					
 					Thread.Sleep(fps);
-					if (Status == eStatus.INVALID) {
+					if (Status == eStatus.STOP) {
 						Running = false;
 					}
 				}
@@ -469,7 +500,7 @@ namespace Owl.Walker
 		// キーの押下を認識
 		protected override bool ProcessDialogKey( Keys keyData )
 		{
-			if(Status != eStatus.INVALID) return base.ProcessDialogKey(keyData);
+			if(Status != eStatus.STOP) return base.ProcessDialogKey(keyData);
 			
 			Keys key = keyData & Keys.KeyCode;
 
@@ -477,7 +508,7 @@ namespace Owl.Walker
 			{
 				// 	右ボタン
 				case Keys.Right:
-					KeyPressed = eKeyOpe.R;
+					KeyOpe = eKeyOpe.MOVE_RIGHT;
 					MoveUnitVec = new OpenTK.Vector3(1, 0, 0);
 					CursorKeyMove = true;
 
@@ -487,7 +518,7 @@ namespace Owl.Walker
 					
 				// 	左ボタン
 				case Keys.Left:
-					KeyPressed = eKeyOpe.L;
+					KeyOpe = eKeyOpe.MOVE_LEFT;
 					MoveUnitVec = new OpenTK.Vector3(-1, 0, 0);
 					CursorKeyMove = true;
 					
@@ -497,7 +528,7 @@ namespace Owl.Walker
 					
 				// 	上ボタン
 				case Keys.Up:
-					KeyPressed = eKeyOpe.UP;
+					KeyOpe = eKeyOpe.MOVE_UP;
 					MoveUnitVec = new OpenTK.Vector3(0, 1, 0);
 					CursorKeyMove = true;
 					
@@ -507,7 +538,7 @@ namespace Owl.Walker
 					
 				// 	下ボタン
 				case Keys.Down:
-					KeyPressed = eKeyOpe.DOWN;
+					KeyOpe = eKeyOpe.MOVE_DOWN;
 					MoveUnitVec = new OpenTK.Vector3(0, -1, 0);
 					CursorKeyMove = true;
 					
@@ -558,15 +589,15 @@ namespace Owl.Walker
 					isPaused = true;
 
 					// 選択中の樹木へ移動
-					if (0 <= treeIndex && status == eStatus.INVALID)
+					if (0 <= treeIndex && status == eStatus.STOP)
 					{
 						TreeInfo tree = treeInfos[treeIndex];
-						float treeX = tree.X;
-						float treeZ = -tree.Y;
-						float treeY = tree.Z + ResourceArrays.GetSingle(32);
+						float treeX = -tree.X;
+						float treeZ = tree.Y;
+						float treeY = -(tree.Z + ResourceArrays.GetSingle(32));
 						scanTarget = new OpenTK.Vector3(treeX, treeY, treeZ);
-						goPosWalkType = eGoPosWalkType.LINEAR;
-						status = eStatus.GO_POS;
+						goPosWalkType = eGoPosWalkType.WALK_AND_TURN;
+						status = eStatus.GOPOS_WALK;
 						changeComboBoxIndexRyubokuIdDelegate(treeIndex, false);
 						SelectedTreeID = treeIndex;
 
@@ -574,24 +605,25 @@ namespace Owl.Walker
 					}
 
 					// 選択中のスキャン位置へ切替
-					if (0 <= selectedScanPosIndex && status == eStatus.INVALID)
+					if (0 <= selectedScanPosIndex && status == eStatus.STOP)
 					{
 						changeComboBoxHandler(selectedScanPosIndex, false);
-						KeyPressed = eKeyOpe.MOUSE_R;
+						SelectedScanPosition = scanPositions[selectedScanPosIndex];
+						KeyOpe = eKeyOpe.MOVE_SCANPOS;
 
 						if(!Running) Refresh();
 					}
 
 					// 選択中の杭へ移動
-					if (0 <= HighlightIndex && status == eStatus.INVALID)
+					if (0 <= HighlightIndex && status == eStatus.STOP)
 					{
 						KuiInfo kui = KuiInfos2[HighlightIndex];
-						float kuiX = kui.X;
-						float kuiZ = -kui.Y;
-						float kuiY = kui.Z;
+						float kuiX = -kui.X;
+						float kuiZ = kui.Y;
+						float kuiY = -kui.Z;
 						scanTarget = new OpenTK.Vector3(kuiX, kuiY, kuiZ);
-						goPosWalkType = eGoPosWalkType.CRAMP_END;
-						status = eStatus.GO_POS;
+						goPosWalkType = eGoPosWalkType.TURN_AND_WALK;
+						status = eStatus.GOPOS_WALK;
 						SelectedKuiID = HighlightIndex;
 
 						if(!Running) Refresh();
@@ -600,11 +632,11 @@ namespace Owl.Walker
 
 				case MouseButtons.Middle:
 					// 地表の指定位置へ移動
-					if (status == eStatus.INVALID && groundVtk != null && ShowGround && groundPoint != currentPosition)
+					if (status == eStatus.STOP && groundVtk != null && ShowGround && groundPoint != -currentPosition)
 					{
-						scanTarget = groundPoint;
-						goPosWalkType = eGoPosWalkType.GROUND;
-						status = eStatus.GO_POS;
+						scanTarget = -groundPoint;
+						goPosWalkType = eGoPosWalkType.GO_FORWARD_SLOWLY;
+						status = eStatus.GOPOS_WALK;
 
 						if(!Running) Refresh();
 					}

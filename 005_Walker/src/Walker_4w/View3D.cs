@@ -10,7 +10,7 @@ using OpenTK.Input;
 using OwlMessaging;
 
 using Owl.Walker.Data;
-using Owl.Walker.Role;
+using Zenvatec.Walker.Role;
 
 namespace Owl.Walker
 {
@@ -23,7 +23,7 @@ namespace Owl.Walker
 		/// </summary>
 		/// <param name="e"></param>
 		/// <param name="m"></param>
-		private void OnMouseDragCamera(object e, MouseEventArgs m)
+		private void OnMouseDragCamera(object e, System.Windows.Forms.MouseEventArgs m)
 		{
 			switch (m.Button)
 			{
@@ -60,7 +60,7 @@ namespace Owl.Walker
 		/// </summary>
 		/// <param name="e"></param>
 		/// <param name="m"></param>
-		private void OnMouseWheelZoom(object e, MouseEventArgs m)
+		private void OnMouseWheelZoom(object e, System.Windows.Forms.MouseEventArgs m)
 		{
 			float camPlusPos = ZoomRate * (float)Math.Pow(1.1, -m.Delta / 120.0);
 			SetZoomRate(camPlusPos);
@@ -72,11 +72,11 @@ namespace Owl.Walker
 		/// </summary>
 		/// <param name="e"></param>
 		/// <param name="m"></param>
-		private void OnMouseClickAction(object e, MouseEventArgs m)
+		private void OnMouseClickAction(object e, System.Windows.Forms.MouseEventArgs m)
 		{
-			RoleManager role = RoleManager.getInstance();
+			RoleManager role = RoleManager.GetInstance();
 
-			if (role.checkFunction(RoleManager.ROLE_ENABLE_CHANGE_RYUBOKU_STATUS))
+			if (role.RoleCheck(RoleManager.ROLE_ENABLE_CHANGE_RYUBOKU_STATUS))
 			{
 				if (m.Button == MouseButtons.Left)
 				{
@@ -90,7 +90,7 @@ namespace Owl.Walker
 		/// </summary>
 		public void ChangeRyubokuStatus()
 		{
-			if (getSelectIndex() < 0)
+			if (SelectedTreeID < 0)
 			{
 				return;
 			}
@@ -101,7 +101,7 @@ namespace Owl.Walker
 				{
 					String folderPath = Path.GetDirectoryName(dataFilePath);
 					bool change2 = false;
-					TreeInfo current = treeInfos[getSelectIndex()];
+					TreeInfo current = treeInfos[SelectedTreeID];
 					int statusFlag = 0;
 
 					switch (FormMain.mouseMode)
@@ -133,14 +133,14 @@ namespace Owl.Walker
 						change2 = true;
 					}
 
-					OwlMessaging.ManagerClient.ansKind ret = ManagerClient.Instance.SetRyubokuStatus(GetFallenTreeId(getSelectIndex()), statusFlag, change2, folderPath);
-					if (ret != ManagerClient.ansKind.OK)
+					OwlMessaging.ManagerClient.ansKind ret = ManagerClient.SetRyubokuStatus(convertFromTreeId(SelectedTreeID), statusFlag, change2, folderPath);
+					if (ret != ManagerClient.ansKind.SUCCESS)
 					{
 						return;
 					}
 
 					// 直前の状態をキャッシュ（次回ステータス変更時まで状態が保持されるように
-					MemoryId.Add(GetFallenTreeId(getSelectIndex()));
+					MemoryId.Add(convertFromTreeId(SelectedTreeID));
 					MemoryFlag.Add(statusFlag);
 					MemoryIsState.Add(!change2);
 					MemoryFolderPath.Add(folderPath);
@@ -180,15 +180,15 @@ namespace Owl.Walker
 			try
 			{
 				string fp = (string)e;
-				ret = ManagerClient.Instance.LoadRyubokuStatus(fp);
+				ret = ManagerClient.SetPcdfile(fp);
 				string folderPath = Path.GetDirectoryName(fp);
 
-				if (ret == OwlMessaging.ManagerClient.ansKind.NG)
+				if (ret == OwlMessaging.ManagerClient.ansKind.ERROR)
 				{
 					return;
 				}
 
-				ManagerClient.Instance.SetPastRyubokuStatus(GetFallenTreeId(getSelectIndex()), folderPath);
+				ManagerClient.SetRyubokuId(convertFromTreeId(SelectedTreeID), folderPath);
 			}
 			catch
 			{
@@ -214,7 +214,7 @@ namespace Owl.Walker
 			eKeyOpe viewKeyOpe = this.KeyOpe;
 			switch (viewKeyOpe)
 			{
-				case eKeyOpe.NONE:
+				case eKeyOpe.None:
 					// キーを離したら移動を止める
 					if (status == eStatus.MANUAL_WALK)
 					{
@@ -267,7 +267,7 @@ namespace Owl.Walker
 					break;
 				case eKeyOpe.POSITION_ORIGINAL:
 					#region 視点位置を最初の頂点の位置に移動
-					if (!Tour())
+					if (!IsWalkThroughPlaying)
 					{
 						cameraMatrix = Matrix4.Identity;
 						ProjectionMatrix = Matrix4.Identity;
@@ -278,27 +278,27 @@ namespace Owl.Walker
 						this.Invoke(changeComboBoxHandler, new object[] { 0, false });
 					}
 					#endregion
-					KeyOpeEnd(eKeyOpe.NONE);
+					KeyOpeEnd(eKeyOpe.None);
 					break;
 
 				case eKeyOpe.MOVE_SCANPOS:
 					#region 視点位置をスキャン地点に移動
-					if (scanPositions != null && Tour() == false)
+					if (scanPositions != null && IsWalkThroughPlaying == false)
 					{
-						ScanPosition s = getViewInfoScanPos();
+						ScanPosition s = SelectedScanPosition;
 						scanTarget = new Vector3(-s.X, -s.Z, s.Y);
 						goPosWalkType = eGoPosWalkType.WALK_FORWARD;
 
 						status = eStatus.GOPOS_WALK;
 					}
-					KeyOpeEnd(eKeyOpe.NONE);
+					KeyOpeEnd(eKeyOpe.None);
 					break;
 				#endregion
 				case eKeyOpe.MOVE_TREE:
 					#region 視点位置を伐倒木に移動
-					if (Tour() == false)
+					if (IsWalkThroughPlaying == false)
 					{
-						treeIndex = getSelectIndex();
+						treeIndex = SelectedTreeID;
 						if (treeIndex >= 0)
 						{
 							TreeInfo pos = treeInfos[treeIndex];
@@ -309,18 +309,18 @@ namespace Owl.Walker
 							status = eStatus.GOPOS_WALK;
 						}
 					}
-					KeyOpeEnd(eKeyOpe.NONE);
+					KeyOpeEnd(eKeyOpe.None);
 					break;
 				#endregion
 				case eKeyOpe.POSITION_TREE:
 					#region 視点位置を伐倒木にジャンプ
-					if (Tour() == false)
+					if (IsWalkThroughPlaying == false)
 					{
 						cameraMatrix = Matrix4.Identity;
 						ViewMatrix = Matrix4.Identity;
 						ProjectionMatrix = Matrix4.Identity;
 						currentPosition = Vector3.Zero;
-						treeIndex = getSelectIndex();
+						treeIndex = SelectedTreeID;
 						if (treeIndex >= 0)
 						{
 							TreeInfo pos = treeInfos[treeIndex];
@@ -330,21 +330,21 @@ namespace Owl.Walker
 							status = eStatus.JUMP_TO_POS;
 						}
 					}
-					KeyOpeEnd(eKeyOpe.NONE);
+					KeyOpeEnd(eKeyOpe.None);
 					break;
 				#endregion
 				case eKeyOpe.POSITION_SAVE:
 					#region 現在地のセーブ
-					if (Tour() == false)
+					if (IsWalkThroughPlaying == false)
 					{
 						savedPosition = currentPosition;
 					}
-					KeyOpeEnd(eKeyOpe.NONE);
+					KeyOpeEnd(eKeyOpe.None);
 					break;
 				#endregion
 				case eKeyOpe.POSITION_LOAD:
 					#region 現在地のロード
-					if (Tour() == false)
+					if (IsWalkThroughPlaying == false)
 					{
 						scanTarget = savedPosition;
 						jumpToPosType = eJumpToPosType.PAST;
@@ -354,26 +354,26 @@ namespace Owl.Walker
 					{
 						status = eStatus.STOP;
 					}
-					KeyOpeEnd(eKeyOpe.NONE);
+					KeyOpeEnd(eKeyOpe.None);
 					break;
 				#endregion
 				#region セミオートの開始
-				case eKeyOpe.RUN:
+				case eKeyOpe.WalkThroughStart:
 					if (status == eStatus.STOP)
 					{
-						status = eStatus.START;
+						status = eStatus.TOUR_START;
 					}
-					KeyOpeEnd(eKeyOpe.NONE);
+					KeyOpeEnd(eKeyOpe.None);
 					break;
 				#endregion
-				case eKeyOpe.PAUSE:
-					TogglePause();
-					KeyOpeEnd(eKeyOpe.NONE);
+				case eKeyOpe.WalkThroughPauseResume:
+					UpdatePauseState();
+					KeyOpeEnd(eKeyOpe.None);
 					break;
-				case eKeyOpe.STOP:
+				case eKeyOpe.WalkThroughStop:
 					lastStatus = eStatus.STOP;
 					status = eStatus.STOP;
-					KeyOpeEnd(eKeyOpe.NONE);
+					KeyOpeEnd(eKeyOpe.None);
 					isPaused2 = false;
 					SetRunStop();
 					if (PositionMode == eCurrentPositionType.SET_POSITION)
@@ -413,30 +413,30 @@ namespace Owl.Walker
 
 			UpdateGroundPoint();
 			UpdateCamera();
-			UpdatePositionLabel();
+			UpdatePositionState();
 
 			//////////////////////////////////////////////////////////////////////////
 			// 移動判定   常時描かれる状態になるのでRefreshの仕方を注意すること
 			switch (status)
 			{
 				case eStatus.TOUR_START:
-					executeTourStart();
+					ResetScanState();
 					break;
 
 				case eStatus.TOUR_TURN:
-					executeTourTurn();
+					ApplyRotation();
 					break;
 
 				case eStatus.TOUR_WALK:
-					executeTourWalk();
+					UpdateWalkSpeed();
 					break;
 
 				case eStatus.TOUR_WALK_AND_TURN:
-					executeTourWalkAndTurn();
+					ProcessWalkState();
 					break;
 
 				case eStatus.TOUR_RETURN:
-					executeVistaReturn();
+					StepScanIndexBack();
 					break;
 
 				case eStatus.GOPOS_WALK:
@@ -487,7 +487,7 @@ namespace Owl.Walker
 
 						if (CursorKeyMove)
 						{
-							KeyOpeEnd(eKeyOpe.NONE);
+							KeyOpeEnd(eKeyOpe.None);
 							status = eStatus.STOP;
 						}
 					}
@@ -506,6 +506,11 @@ namespace Owl.Walker
 
 			glControl.Invalidate();
 
+			// 移動が始まったら常時更新を開始
+			if (status != eStatus.STOP && !Running)
+			{
+				threadStart();
+			}
 		}
 		#endregion
 		#region ユーザ関数
@@ -530,13 +535,13 @@ namespace Owl.Walker
 			}
 			else if (status == eStatus.GOPOS_WALK && goPosWalkType == eGoPosWalkType.TURN_AND_WALK)
 			{
-				PositionMode = eCurrentPositionType.ON_THE_WAY_MOVE;
+				PositionMode = eCurrentPositionType.SetPlyerPosition;
 			}
-			else if ((status == eStatus.MANUAL_WALK || status == eStatus.MOVE_START) && WalkThroughType == eWalkThroughType.ENABILITY)
+			else if ((status == eStatus.MANUAL_WALK || status == eStatus.MOVE_START) && WalkThroughType == eWalkThroughType.ChosaAreaLine)
 			{
 				PositionMode = eCurrentPositionType.SET_POSITION;
 			}
-			else if ((status == eStatus.GOPOS_WALK && goPosWalkType == eGoPosWalkType.WALK_FORWARD) || (status == eStatus.JUMP_TO_POS && jumpToPosType == eJumpToPosType.NONE) || (Tour() && WalkThroughType == eWalkThroughType.ENABILITY))
+			else if ((status == eStatus.GOPOS_WALK && goPosWalkType == eGoPosWalkType.WALK_FORWARD) || (status == eStatus.JUMP_TO_POS && jumpToPosType == eJumpToPosType.NONE) || (IsWalkThroughPlaying && WalkThroughType == eWalkThroughType.ChosaAreaLine))
 			{
 				PositionMode = eCurrentPositionType.MOVE_POSITION;
 			}
@@ -544,6 +549,122 @@ namespace Owl.Walker
 			{
 				PositionMode = eCurrentPositionType.SCAN_POSITION;
 			}
+		}
+
+		/// <summary>
+		/// 命令の受付を終える
+		/// </summary>
+		/// <param name="next">次の命令</param>
+		private void KeyOpeEnd(eKeyOpe next)
+		{
+			KeyOpe = next;
+		}
+
+		/// <summary>
+		/// 伐倒木を選択し、立木IDのコンボボックスに表示
+		/// </summary>
+		/// <param name="index">立木リスト上の番号(なければ-1)</param>
+		private void ViewFallenTree(int index)
+		{
+			SelectedTreeID = index;
+			if (index >= 0)
+			{
+				changeComboBoxIndexRyubokuIdDelegate(index, false);
+			}
+		}
+
+		/// <summary>
+		/// 視点座標系のベクトルを視点の水平回転角に合わせて回転
+		/// </summary>
+		/// <param name="v">ベクトル</param>
+		/// <param name="angle">水平回転角</param>
+		/// <returns>回転後のベクトル</returns>
+		internal Vector3 pos_Calc(Vector3 v, float angle)
+		{
+			return Vector3.Transform(v, Matrix4.CreateRotationY(-angle));
+		}
+
+		/// <summary>
+		/// Altキーが押されているか
+		/// </summary>
+		private bool isAltKeyPressed()
+		{
+			return (Control.ModifierKeys & Keys.Alt) == Keys.Alt;
+		}
+
+		/// <summary>
+		/// マウスの左ボタンが離されているか
+		/// </summary>
+		private bool isLButtonReleased()
+		{
+			return (Control.MouseButtons & MouseButtons.Left) == MouseButtons.None;
+		}
+
+		/// <summary>
+		/// 画面上の移動方向(右・上・手前)から現在位置の移動量を求める
+		/// </summary>
+		/// <param name="speed">画面上の移動量</param>
+		/// <returns>現在位置の移動量</returns>
+		private Vector3 getWalkThroughMove(Vector3 speed)
+		{
+			return -RotateVector(speed);
+		}
+
+		/// <summary>
+		/// 「地面に沿って歩く」が切り替わったら、歩いている区間の地面からの高さを求め直す
+		/// </summary>
+		private void UpdateGroundPoint()
+		{
+			if (!CalculateFlag_CurrentWalkThroughPointHeightFromGround)
+			{
+				return;
+			}
+			CalculateFlag_CurrentWalkThroughPointHeightFromGround = false;
+			if (scanPositions2 != null)
+			{
+				BeginWalkSegment();
+			}
+		}
+
+		/// <summary>
+		/// 視線方向を更新
+		/// </summary>
+		private void UpdateCamera()
+		{
+			cameraOffset = pos_Calc(-Vector3.UnitZ, PitchAngle);
+		}
+
+		/// <summary>
+		/// 常時更新を止める
+		/// </summary>
+		private void SetRunStop()
+		{
+			Running = false;
+		}
+
+		/// <summary>
+		/// 指定位置(scanTarget)へ歩く
+		/// </summary>
+		private void executeGoPotionWalk()
+		{
+			float step = ResourceArrays.GetSingle(40) * moveSpeedA;
+			if (goPosWalkType == eGoPosWalkType.GO_FORWARD_SLOWLY)
+			{
+				step = step / ResourceArrays.GetSingle(6);
+			}
+			Vector3 direction = scanTarget - currentPosition;
+			if (direction.Length <= step)
+			{
+				currentPosition = scanTarget;
+				ViewMatrix = Matrix4.CreateTranslation(currentPosition);
+				status = eStatus.STOP;
+				return;
+			}
+			moveVector = step * direction.Normalized();
+			currentPosition = Vector3.Add(currentPosition, moveVector);
+			ViewMatrix = Matrix4.Mult(
+				ViewMatrix,
+				Matrix4.CreateTranslation(moveVector));
 		}
 		#endregion
 

@@ -21,12 +21,12 @@ namespace Owl.Walker
         /// <returns>そこに地盤はあるかどうか</returns>
         private bool IsPointToFaceG(Vector3 _point, out float height)
         {
-            int faceCount = bbx.Points.Length / ResourceArrays.GetInt32(15);
-            float rate = bev;
-            float beginX = bew;
-            float beginZ = bex;
-            int bmpWidth = beu.Width;
-            int bmpHeight = beu.Height;
+            int faceCount = groundVtk.Points.Length / ResourceArrays.GetInt32(15);
+            float rate = rangeX;
+            float beginX = rangeY;
+            float beginZ = rangeDepth;
+            int bmpWidth = canvasBitmap.Width;
+            int bmpHeight = canvasBitmap.Height;
             int bmp_x = (int)(rate * (_point.X - beginX));
             int bmp_y = (int)(rate * (_point.Z - beginZ));
 
@@ -38,7 +38,7 @@ namespace Owl.Walker
             }
 
             // ビットマップから色を求める
-            Color col = beu.GetPixel(bmp_x, bmp_y);
+            Color col = canvasBitmap.GetPixel(bmp_x, bmp_y);
             // 色から三角メッシュの番号を求める
             byte[] identify = new byte[4];
             identify[0] = col.R;
@@ -123,11 +123,11 @@ namespace Owl.Walker
         /// <returns>移動後の頂点</returns>
         private Vector3[] MoveToScanPosition(Vector3[] _vertices, int _scanPosIndex)
         {
-            ScanPosition scanPos = bby[_scanPosIndex];
+            ScanPosition scanPos = scanPositions[_scanPosIndex];
             float offsetX = scanPos.X;
             float offsetY = scanPos.Z;
             float offsetZ = -scanPos.Y;
-            float lift = bef / ResourceArrays.GetSingle(6);
+            float lift = rangeZ / ResourceArrays.GetSingle(6);
 
             Vector3[] moved = new Vector3[4];
             for (int index = 0; index < 4; ++index)
@@ -137,6 +137,41 @@ namespace Owl.Walker
                 moved[index].Z = _vertices[index].Z + offsetZ;
             }
             return moved;
+        }
+
+        //-----------------------------------------------------------------
+        /// <summary>
+        /// 点の真下(X,Z)が地盤の三角メッシュの中にあれば、その位置の地盤の高さを求める
+        /// </summary>
+        /// <param name="_point">空間中の"点"</param>
+        /// <param name="_faceNo">三角メッシュの番号</param>
+        /// <param name="height">地盤の高さ(三角メッシュの外なら_point.Y)</param>
+        /// <returns>三角メッシュの中かどうか</returns>
+        private bool IsPointInFace(Vector3 _point, int _faceNo, out float height)
+        {
+            Vector3 p0 = groundVtk.Points[groundVtk.Indices[_faceNo * 6]];
+            Vector3 p1 = groundVtk.Points[groundVtk.Indices[_faceNo * 6 + 2]];
+            Vector3 p2 = groundVtk.Points[groundVtk.Indices[_faceNo * 6 + 4]];
+            float det = (p1.X - p0.X) * (p2.Z - p0.Z) - (p2.X - p0.X) * (p1.Z - p0.Z);
+            float u = ((_point.X - p0.X) * (p2.Z - p0.Z) - (p2.X - p0.X) * (_point.Z - p0.Z)) / det;
+            float v = ((p1.X - p0.X) * (_point.Z - p0.Z) - (_point.X - p0.X) * (p1.Z - p0.Z)) / det;
+            if (!(u >= 0.0f && v >= 0.0f && u + v <= 1.0f)) {
+                height = _point.Y;
+                return false;
+            }
+            height = p0.Y + u * (p1.Y - p0.Y) + v * (p2.Y - p0.Y);
+            return true;
+        }
+
+        //-----------------------------------------------------------------
+        /// <summary>
+        /// 視線方向(画面の横方向)に合わせてベクトルを回転する
+        /// </summary>
+        /// <param name="_vector">視点座標系のベクトル</param>
+        /// <returns>空間中のベクトル</returns>
+        private Vector3 RotateVector(Vector3 _vector)
+        {
+            return Vector3.Transform(pos_Calc(_vector, PitchAngle), ProjectionMatrix);
         }
         #endregion
 
@@ -149,25 +184,25 @@ namespace Owl.Walker
         private void InitializeComponent()
         {
             // GLControl領域の生成
-            this.bgo = new OpenTK.GLControl();
+            this.glControl = new OpenTK.GLControl();
             this.SuspendLayout();
 
             #region GLControl_view
-            this.bgo.BackColor = Color.Black;
-            this.bgo.Dock = DockStyle.Fill;
-            this.bgo.Location = new System.Drawing.Point(0, 0);
-            this.bgo.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.bgo.Name = "glControl_view";
-            this.bgo.Size = new System.Drawing.Size(176, 177);
-            this.bgo.TabIndex = 0;
-            this.bgo.VSync = false;
-            this.bgo.Resize += new System.EventHandler(this.glControl_view_Resize);
-            this.bgo.Paint += new System.Windows.Forms.PaintEventHandler(this.DrawScene);
+            this.glControl.BackColor = Color.Black;
+            this.glControl.Dock = DockStyle.Fill;
+            this.glControl.Location = new System.Drawing.Point(0, 0);
+            this.glControl.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.glControl.Name = "glControl_view";
+            this.glControl.Size = new System.Drawing.Size(176, 177);
+            this.glControl.TabIndex = 0;
+            this.glControl.VSync = false;
+            this.glControl.Resize += new System.EventHandler(this.glControl_view_Resize);
+            this.glControl.Paint += new System.Windows.Forms.PaintEventHandler(this.DrawScene);
             #endregion
 
             #region View3D
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-            this.Controls.Add(this.bgo);
+            this.Controls.Add(this.glControl);
             this.Font = new System.Drawing.Font("@Arial Unicode MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "TextInput";
             this.Size = new System.Drawing.Size(176, 177);
@@ -215,31 +250,31 @@ namespace Owl.Walker
         #region 列挙型
         public enum eCurrentPositionType
         {
-            Other = 0,
-            Tree = 1,
-            Kui = 2,
-            ScanPostion = 3,
-            ScanPostionConnectLine = 4,
+            SET_POSITION = 0,
+            ON_THE_WAY_WALKTHROUGH_MOVE = 1,
+            SetPlyerPosition = 2,
+            MOVE_POSITION = 3,
+            SCAN_POSITION = 4,
         }
 
         public enum eGoPosWalkType
         {
-            Tree = 0,
-            Kui = 1,
-            ScanPostion = 2,
-            GroundPoint = 3,
+            WALK_AND_TURN = 0,
+            TURN_AND_WALK = 1,
+            WALK_FORWARD = 2,
+            GO_FORWARD_SLOWLY = 3,
         }
 
         public enum eJumpToPosType
         {
-            Origin = 0,
-            LoadPostion = 1,
-            Tree = 2,
+            NONE = 0,
+            PAST = 1,
+            JUMP = 2,
         }
 
         public enum eKeyOpe
         {
-            NONE = 0,
+            None = 0,
             CAMERA_UP = 1,
             CAMERA_DOWN = 2,
             CAMERA_LEFT = 3,
@@ -249,9 +284,9 @@ namespace Owl.Walker
             WALK_BACKWARD = 7,
             TURN_LEFT = 8,
             TURN_RIGHT = 9,
-            RUN = 10,
-            PAUSE = 11,
-            STOP = 12,
+            WalkThroughStart = 10,
+            WalkThroughPauseResume = 11,
+            WalkThroughStop = 12,
             POSITION_ORIGINAL = 13,
             POSITION_TREE = 14,
             POSITION_SAVE = 15,
@@ -286,6 +321,13 @@ namespace Owl.Walker
         {
             ScanPostion = 0,
             ChosaAreaLine = 1,
+        }
+
+        public enum eWalkThroughMode
+        {
+            None = 0,
+            WalkThrough = 1,
+            Move = 2,
         }
         #endregion
 
@@ -331,9 +373,9 @@ namespace Owl.Walker
         /// <returns>立木リスト上の番号(見つからなかったら-1)</returns>
         public int convertToTreeId(int id)
         {
-            for (int index = 0; index < this.bbz.Count; ++index)
+            for (int index = 0; index < this.treeInfos.Count; ++index)
             {
-                if (this.bbz[index].Id == id)
+                if (this.treeInfos[index].Id == id)
                 {
                     return index;
                 }
@@ -343,7 +385,7 @@ namespace Owl.Walker
 
         public int convertFromTreeId(int id)
         {
-            return this.bbz[id].Id;
+            return this.treeInfos[id].Id;
         }
 
 
@@ -353,12 +395,12 @@ namespace Owl.Walker
         public void ScreenCapture()
         {
             try{
-            System.Drawing.Size cropSize = this.bgo.Size;
+            System.Drawing.Size cropSize = this.glControl.Size;
             int x = cropSize.Width;
-            int y = this.bgo.Size.Height;
+            int y = this.glControl.Size.Height;
             using (Bitmap bitmap = new Bitmap(x, y)) {
                 Graphics graphics = Graphics.FromImage(bitmap);
-                graphics.CopyFromScreen(this.bgo.PointToScreen(new Point(0, 0)), new Point(0, 0), bitmap.Size);
+                graphics.CopyFromScreen(this.glControl.PointToScreen(new Point(0, 0)), new Point(0, 0), bitmap.Size);
                 graphics.Dispose();
                 using (SaveFileDialog saveImageFileDialog1 = new SaveFileDialog()) {
                     saveImageFileDialog1.Title = "画面キャプチャの保存先";
@@ -387,9 +429,9 @@ namespace Owl.Walker
         /// <param name="disposing"> マネージ リソースが破棄される場合 true、破棄されない場合は false です。</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (bgn != null))
+            if (disposing && (components != null))
             {
-                bgn.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -203,5 +203,215 @@ namespace Owl.Walker.Properties
             object obj = GetResourceManager().GetObject("ResourceBitmap34", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
+
+        internal static System.Drawing.Bitmap PointCloud_On {
+            get {
+                object obj = GetResourceManager().GetObject("PointCloud_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap PointCloud_Off {
+            get {
+                object obj = GetResourceManager().GetObject("PointCloud_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Ground_On {
+            get {
+                object obj = GetResourceManager().GetObject("Ground_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Ground_Off {
+            get {
+                object obj = GetResourceManager().GetObject("Ground_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap HosoriLine_On {
+            get {
+                object obj = GetResourceManager().GetObject("HosoriLine_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap HosoriLine_Off {
+            get {
+                object obj = GetResourceManager().GetObject("HosoriLine_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap HosoriCircle_On {
+            get {
+                object obj = GetResourceManager().GetObject("HosoriCircle_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap HosoriCircle_Off {
+            get {
+                object obj = GetResourceManager().GetObject("HosoriCircle_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap HosoriReverse_On {
+            get {
+                object obj = GetResourceManager().GetObject("HosoriReverse_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap HosoriReverse_Off {
+            get {
+                object obj = GetResourceManager().GetObject("HosoriReverse_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap HosoriFaceCenter_On {
+            get {
+                object obj = GetResourceManager().GetObject("HosoriFaceCenter_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap HosoriFaceCenter_Off {
+            get {
+                object obj = GetResourceManager().GetObject("HosoriFaceCenter_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap ScanPos_On {
+            get {
+                object obj = GetResourceManager().GetObject("ScanPos_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap ScanPos_Off {
+            get {
+                object obj = GetResourceManager().GetObject("ScanPos_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap ScanPosConnectLine_On {
+            get {
+                object obj = GetResourceManager().GetObject("ScanPosConnectLine_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap ScanPosConnectLine_Off {
+            get {
+                object obj = GetResourceManager().GetObject("ScanPosConnectLine_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap ClipMode_On {
+            get {
+                object obj = GetResourceManager().GetObject("ClipMode_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap ClipMode_Off {
+            get {
+                object obj = GetResourceManager().GetObject("ClipMode_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap AlongGround_On {
+            get {
+                object obj = GetResourceManager().GetObject("AlongGround_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap AlongGround_Off {
+            get {
+                object obj = GetResourceManager().GetObject("AlongGround_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap WalkAndTurn_On {
+            get {
+                object obj = GetResourceManager().GetObject("WalkAndTurn_On", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap WalkAndTurn_Off {
+            get {
+                object obj = GetResourceManager().GetObject("WalkAndTurn_Off", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap WalkThrough_Play {
+            get {
+                object obj = GetResourceManager().GetObject("WalkThrough_Play", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap WalkThrough_Pause {
+            get {
+                object obj = GetResourceManager().GetObject("WalkThrough_Pause", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap WalkThrough_Stop {
+            get {
+                object obj = GetResourceManager().GetObject("WalkThrough_Stop", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap yogosen {
+            get {
+                object obj = GetResourceManager().GetObject("yogosen", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap _1up {
+            get {
+                object obj = GetResourceManager().GetObject("1up", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap _2up {
+            get {
+                object obj = GetResourceManager().GetObject("2up", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap _1down {
+            get {
+                object obj = GetResourceManager().GetObject("1down", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap _2down {
+            get {
+                object obj = GetResourceManager().GetObject("2down", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace Owl.Walker
         /// </summary>
         private void ResetScanState()
         {
-            InitializeWalkThrough();
+            RecalculateWalkThroughPath();
             ChangeWalkThroughType = false;
             ChangeWalkAndTurnWalkThroughFlag = false;
             if (scanPositions2 == null)
@@ -31,8 +31,8 @@ namespace Owl.Walker
                 float x = scanPositions2[i].X;
                 float y = scanPositions2[i].Y;
                 float z = scanPositions2[i].Z;
-                float dx = -currentPosition.X - x;
-                float dz = -currentPosition.Z - z;
+                float dx = currentPosition.X - x;
+                float dz = currentPosition.Z - z;
                 float distance = dx * dx + dz * dz;
                 if (!(distance < minDistance))
                 {
@@ -77,7 +77,7 @@ namespace Owl.Walker
             walkDistance = walkDistance + step;
             if (Math.Abs(walkDistance) > Math.Abs(turnAmount))
             {
-                step = walkDistance - turnAmount;
+                step = step - (walkDistance - turnAmount);
                 walkDistance = 0f;
                 status = (eStatus)ResourceArrays.GetInt32(0);
                 BeginWalkSegment();
@@ -101,7 +101,7 @@ namespace Owl.Walker
             Vector2 lastDirection = new Vector2(lastLeg.X, lastLeg.Z);
             if (turnFlag)
             {
-                lastDirection = new Vector2(0f, ResourceArrays.GetSingle(17));
+                lastDirection = new Vector2(0f, ResourceArrays.GetSingle(1));
             }
             turnAmount = ComputeTurnAngle(lastDirection, nextDirection);
             pauseFlag = true;
@@ -159,7 +159,7 @@ namespace Owl.Walker
             Vector3 step = flatDirection != Vector3.Zero ? distance * flatDirection.Normalized() : Vector3.Zero;
             Vector3 next = position + step;
             float groundHeight = 0f;
-            if (!TryGetGroundHeight(next, ref groundHeight))
+            if (!GetHeightFromGround(-next, out groundHeight))
             {
                 return false;
             }
@@ -167,7 +167,7 @@ namespace Owl.Walker
             float covered = GetDistance(next - previous);
             float slope = (endValue - startValue) / segmentLength;
             float height = startValue + slope * covered;
-            step.Y = height + groundHeight - position.Y;
+            step.Y = -(height + groundHeight) - position.Y;
             moveVector = step;
             return true;
         }
@@ -191,7 +191,7 @@ namespace Owl.Walker
             status = (eStatus)ResourceArrays.GetInt32(3);
             if (ChangeWalkAndTurnWalkThroughFlag)
             {
-                ApplyPendingWalkChange();
+                ToggleTurnFlag();
                 resetCamera = true;
             }
             if (WalkAndTurnWalkThroughFlag)
@@ -279,15 +279,15 @@ namespace Owl.Walker
 
         public void leavePausedWalkThroughPoint()
         {
-            if (status == eStatus.Stop)
+            if (status == eStatus.STOP)
             {
                 return;
             }
-            if (WalkThroughIsRun())
+            if (IsWalkThroughPlaying)
             {
                 return;
             }
-            if (WalkThroughIsPause())
+            if (IsWalkThroughPaused)
             {
                 isPaused2 = true;
             }
@@ -298,21 +298,21 @@ namespace Owl.Walker
         /// </summary>
         private void UpdatePauseState()
         {
-            if (WalkThroughIsRun())
+            if (IsWalkThroughPlaying)
             {
                 lastStatus = status;
-                status = eStatus.Stop;
+                status = eStatus.STOP;
                 return;
             }
-            if (!WalkThroughIsPause())
+            if (!IsWalkThroughPaused)
             {
                 return;
             }
             status = lastStatus;
-            lastStatus = eStatus.Stop;
+            lastStatus = eStatus.STOP;
             if (isPaused2)
             {
-                ApplyPendingWalkChange();
+                ToggleTurnFlag();
                 ResumeWalkThrough();
             }
         }
@@ -331,26 +331,136 @@ namespace Owl.Walker
         private void SetWalkType()
         {
             goPosWalkType = (eGoPosWalkType)ResourceArrays.GetInt32(3);
-            RefreshWalkType();
-            if (status == eStatus.Stop)
+            RecalculateWalkThroughPath();
+            if (status == eStatus.STOP)
             {
                 SaveWalkState();
             }
         }
 
-        public bool WalkThroughIsRun()
+        public bool IsWalkThroughPlaying
         {
-            return status == (eStatus)ResourceArrays.GetInt32(2)
+            get { return status == (eStatus)ResourceArrays.GetInt32(2)
                 || status == (eStatus)ResourceArrays.GetInt32(3)
                 || status == (eStatus)ResourceArrays.GetInt32(0)
-                || status == (eStatus)ResourceArrays.GetInt32(8);
+                || status == (eStatus)ResourceArrays.GetInt32(8); }
         }
 
-        public bool WalkThroughIsPause()
+        public bool IsWalkThroughPaused
         {
-            return lastStatus == (eStatus)ResourceArrays.GetInt32(3)
+            get { return lastStatus == (eStatus)ResourceArrays.GetInt32(3)
                 || lastStatus == (eStatus)ResourceArrays.GetInt32(0)
-                || lastStatus == (eStatus)ResourceArrays.GetInt32(8);
+                || lastStatus == (eStatus)ResourceArrays.GetInt32(8); }
+        }
+
+        /// <summary>
+        /// 按漫游类型重新生成漫游路径(scanPositions2)
+        /// </summary>
+        public void RecalculateWalkThroughPath()
+        {
+            _scanPostionWalkThrough = WalkThroughType == eWalkThroughType.ScanPostion;
+            scanPositions2 = null;
+            if (_scanPostionWalkThrough && scanPositions != null)
+            {
+                scanPositions2 = new Vector3[scanPositions.Count];
+                for (int i = 0; i < scanPositions.Count; i++)
+                {
+                    scanPositions2[i] = new Vector3(-scanPositions[i].X, -scanPositions[i].Z, scanPositions[i].Y);
+                }
+            }
+            if (!_scanPostionWalkThrough && AreaLinePoints != null)
+            {
+                scanPositions2 = new Vector3[AreaLinePoints.Length];
+                for (int i = 0; i < AreaLinePoints.Length; i++)
+                {
+                    Vector3 point = new Vector3(AreaLinePoints[i].X, 0f, -AreaLinePoints[i].Y);
+                    if (groundVtk != null)
+                    {
+                        point.Y = GetHeightFromGround(point);
+                    }
+                    scanPositions2[i] = -point;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 将路径上的序号前后偏移(路径首尾相接)
+        /// </summary>
+        private int OffsetScanIndex(int index, int offset)
+        {
+            int count = scanPositions2.Length;
+            return ((index + offset) % count + count) % count;
+        }
+
+        /// <summary>
+        /// 取得路径上偏移后的点
+        /// </summary>
+        private Vector3 GetScanPositionAt(int index, int offset)
+        {
+            return scanPositions2[OffsetScanIndex(index, offset)];
+        }
+
+        /// <summary>
+        /// 从方向 from 转到方向 to 的角度(-π～π)
+        /// </summary>
+        private float ComputeTurnAngle(Vector2 from, Vector2 to)
+        {
+            float angle = (float)(Math.Atan2(-to.X, to.Y) - Math.Atan2(-from.X, from.Y));
+            if (angle > Math.PI)
+            {
+                angle -= (float)(2.0 * Math.PI);
+            }
+            if (angle < -Math.PI)
+            {
+                angle += (float)(2.0 * Math.PI);
+            }
+            return angle;
+        }
+
+        /// <summary>
+        /// 开始走向下一个点的一段路线：沿地面行走时求两端距地面的高度
+        /// </summary>
+        private void BeginWalkSegment()
+        {
+            startFlag = WalkThroughAlongGroundFlag && groundVtk != null;
+            if (!startFlag)
+            {
+                return;
+            }
+            Vector3 previous = GetScanPositionAt(scanIndex, -1);
+            startValue = -previous.Y - GetHeightFromGround(-previous);
+            endValue = -scanTarget.Y - GetHeightFromGround(-scanTarget);
+        }
+
+        /// <summary>
+        /// 走并旋转：重新累计新一段路线的转向量
+        /// </summary>
+        private void BeginWalkAndTurn()
+        {
+            walkDistance = 0f;
+        }
+
+        /// <summary>
+        /// 暂停中离开了路径点：从当前位置转向目标点继续漫游
+        /// </summary>
+        private void ResumeWalkThrough()
+        {
+            cameraMatrix = Matrix4.Identity;
+            ProjectionMatrix = Matrix4.Identity;
+            PitchAngle = 0f;
+            YawAngle = 0f;
+            walkDistance = 0f;
+            turnFlag = true;
+            pauseFlag = false;
+            status = WalkAndTurnWalkThroughFlag ? eStatus.TOUR_WALK_AND_TURN : eStatus.TOUR_TURN;
+        }
+
+        /// <summary>
+        /// 水平距离
+        /// </summary>
+        private float GetDistance(Vector3 vector)
+        {
+            return (float)Math.Sqrt(vector.X * vector.X + vector.Z * vector.Z);
         }
     }
 }

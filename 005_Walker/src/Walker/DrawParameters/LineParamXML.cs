@@ -55,4 +55,84 @@ namespace Owl.Walker.DrawParameters
         }
         #endregion
     }
+
+    internal static class LineParametersFactory
+    {
+        public static LineParameters cij() { return LineParamXML.setInitialParameters(); }
+    }
+
+    internal static class LineParametersDefaults
+    {
+        public static LineParameters cil() { return new LineParameters(); }
+    }
+
+    internal static class LinePropertyFactory
+    {
+        public static LineProperty cin() { return new LineProperty(); }
+    }
+
+    internal static class LinePropertyNameSetter
+    {
+        public static void cip(LineProperty property, string value) { property.LineColor = value; }
+    }
+
+    internal static class LinePropertyWidthSetter
+    {
+        public static void cir(LineProperty property, float value) { property.LineWidth = value; }
+    }
+
+    internal static class LinePropertyVisibleSetter
+    {
+        public static void cit(LineProperty property, bool value) { property.ChangeLineTypeFlag = value; }
+    }
+
+    internal static class LinePropertyColorSetter
+    {
+        public static void civ(LineProperty property, int value) { property.StippleFactor = value; }
+    }
+
+    internal static class LinePropertyTextSetter
+    {
+        public static void cix(LineProperty property, string value) { property.StipplePattern = value; }
+    }
+
+    internal static class LineParametersLinker
+    {
+        public static void ciz(LineParameters parameters, LineProperty value) { parameters.ChosaAreaLineProperty = value; }
+    }
+
+    internal static class LineParametersPropertySetter
+    {
+        public static void cjb(LineParameters parameters, LineProperty value) { parameters.GroundLineProperty = value; }
+    }
+
+    internal static class LineParametersPropertyAdder
+    {
+        public static void cjd(LineParameters parameters, LineProperty value) { parameters.ContourLineProperty = value; }
+    }
+
+    internal static class LineParametersWidthSetter
+    {
+        public static void cjf(LineParameters parameters, float value) { parameters.ContourIgnoredLength = value; }
+    }
+
+    internal static class LineParametersStyleSetter
+    {
+        public static void cjh(LineParameters parameters, int value) { parameters.PCD_DivisionNumber = value; }
+    }
+
+    internal static class LineParametersSizeSetter
+    {
+        public static void cjj(LineParameters parameters, float value) { parameters.HosoriLineLineWidth = value; }
+    }
+
+    internal static class LineParametersColorSetter
+    {
+        public static void cjl(LineParameters parameters, float value) { parameters.HosoriCircleLineWidth = value; }
+    }
+
+    internal static class LineParametersFontSetter
+    {
+        public static void cjn(LineParameters parameters, string value) { parameters.BackgroundColor = value; }
+    }
 }

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.ServiceModel;
 using Zenvatec.Walker.Role;
+using OWLLicenseChecker;
+using Owl.Walker;
 
 internal static class Launcher
 {
@@ -21,7 +23,7 @@ internal static class Launcher
             licenseKeys[1] = "LICENSE_KEY_2";
             licenseKeys[2] = "LICENSE_KEY_3";
 
-            int featureID = ArgumentParser.Parse(licenseKeys, false);
+            int featureID = LicenseChecker.GetFeatureID(licenseKeys, false);
             if (featureID == -1)
             {
                 featureID = 0;
@@ -98,5 +100,21 @@ internal static class Launcher
             }
             mutex.Close();
         }
+    }
+}
+
+internal static class EmptyChecker
+{
+    public static bool Check(string value)
+    {
+        return !string.IsNullOrEmpty(value);
+    }
+}
+
+internal static class StaticHolder002
+{
+    public static Form CreateMainForm(string workingPath, int featureID, bool autofit, float baseHeight)
+    {
+        return new FormMain(workingPath, featureID, autofit, baseHeight);
     }
 }

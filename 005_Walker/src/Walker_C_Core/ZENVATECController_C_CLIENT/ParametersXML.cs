@@ -1,10 +1,10 @@
 using System;
-using Zenvatec;
+using Owl.Walker.Core;
 using System.Xml.Serialization;
 using System.IO;
 using System.Windows.Forms;
 
-namespace Zenvatec.Walker
+namespace Owl.Walker
 {
 	public class ParametersXML
 	{
@@ -50,6 +50,7 @@ namespace Zenvatec.Walker
 		public static void WriteParametersFile<ParametersClass>(string parametersFileName, ParametersClass parameters) where ParametersClass : class
 		{
 			var path = GetParametersFilePath(parametersFileName);
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
 
 			// 新しいXmlSerializerクラスを作成
 			var serializer = new XmlSerializer(typeof(ParametersClass));
@@ -95,6 +96,15 @@ namespace Zenvatec.Walker
 			}
 
 			return parameters;
+		}
+
+		/// <summary>
+		/// パラメータクラスの設定項目 (プロパティ) の一覧を取得する
+		/// </summary>
+		/// <param name="parameters">設定クラス</param>
+		public static System.Reflection.PropertyInfo[] GetNumParameters<ParametersClass>(ParametersClass parameters) where ParametersClass : class
+		{
+			return typeof(ParametersClass).GetProperties();
 		}
 
 		/// <summary>

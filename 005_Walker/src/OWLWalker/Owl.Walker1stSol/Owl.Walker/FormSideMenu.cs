@@ -122,7 +122,7 @@ namespace Owl.Walker
             this.trackBarSpeedIndex.Value = this.mView3D.SpeedIndex;
 
             int a_SpeedIndex = SideMenuParametersFile.SpeedIndex(a_SideMenuParameters);
-            FormFunction.SetTrackBarValue(this.trackBarSpeedIndex, a_SpeedIndex);
+            FormFunction.CheckAndSetTrackBarValue(this.trackBarSpeedIndex, a_SpeedIndex);
 
             this.mView3D.SpeedIndex = this.trackBarSpeedIndex.Value;
         }
@@ -591,9 +591,9 @@ namespace Owl.Walker
         /// </summary>
         /// <param name="sender">  </param>
         /// <param name="e">  </param>
-        private void textBoxHosoriRadius_KeyPress(object sender, KeyPressEventArgs e)
+        private void textBoxHosoriRadius_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            FormFunction.TextBoxKeyPress(e);
+            FormFunction.CheckText_ForUnsignedFloatTextBox(e);
         }
 
         /// <summary>
@@ -633,7 +633,7 @@ namespace Owl.Walker
                 a_ConstructorArguments.UpdateTextBoxText = new TextBoxValuePlusMinusButtons.UpdateTextBoxTextDelegate(UpdateTextBoxText4Listener_HosoriRadius);
                 a_ConstructorArguments.DefaultFocusControl  = this.mView3D;
                 a_ConstructorArguments.PlusMinusButtonsTabIndex = this.labelHosoriRadiusUnit.TabIndex + 1;
-                TextBoxValuePlusMinusButtons.InitializePlusMinusButtons(a_ConstructorArguments);
+                new TextBoxValuePlusMinusButtons(a_ConstructorArguments);
             }
         }
 
@@ -647,7 +647,7 @@ namespace Owl.Walker
             float a_CurrentValue = this.mView3D.WalkThroughRadius;
             float a_Min = ResourceArrays.GetSingle(19);
             float a_Max = ResourceArrays.GetSingle(20);
-            float a_NewValue = FormFunction.GetTextBoxFloatValue(a_Text, a_CurrentValue, a_Min, a_Max);
+            float a_NewValue = FormFunction.TextToFloat_InRange(a_Text, a_CurrentValue, a_Min, a_Max);
 
             this.textBoxHosoriRadius.Text = a_NewValue.ToString(StringResources.GetString(20142));
 
@@ -666,9 +666,9 @@ namespace Owl.Walker
         /// </summary>
         /// <param name="sender">  </param>
         /// <param name="e">  </param>
-        private void textBoxFarClip_KeyPress(object sender, KeyPressEventArgs e)
+        private void textBoxFarClip_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            FormFunction.TextBoxKeyPress(e);
+            FormFunction.CheckText_ForUnsignedFloatTextBox(e);
         }
 
         /// <summary>
@@ -708,7 +708,7 @@ namespace Owl.Walker
                 a_ConstructorArguments.UpdateTextBoxText = new TextBoxValuePlusMinusButtons.UpdateTextBoxTextDelegate(UpdateTextBoxText4Listener_FarClip);
                 a_ConstructorArguments.DefaultFocusControl  = this.mView3D;
                 a_ConstructorArguments.PlusMinusButtonsTabIndex = this.labelFarClipUnit.TabIndex + 1;
-                TextBoxValuePlusMinusButtons.InitializePlusMinusButtons(a_ConstructorArguments);
+                new TextBoxValuePlusMinusButtons(a_ConstructorArguments);
             }
         }
 
@@ -725,7 +725,7 @@ namespace Owl.Walker
             float a_CurrentValue = this.mView3D.FarClip;
             float a_Min = this.mView3D.FarClipMin;
             float a_Max = ResourceArrays.GetSingle(21);
-            float a_NewValue = FormFunction.GetTextBoxFloatValue(a_Text, a_CurrentValue, a_Min, a_Max);
+            float a_NewValue = FormFunction.TextToFloat_InRange(a_Text, a_CurrentValue, a_Min, a_Max);
 
             float a_NearClip = this.mView3D.NearClip[this.mView3D.NearClipIndex];
             if (this.mView3D.NearClipIndex == 0)
@@ -775,7 +775,7 @@ namespace Owl.Walker
         /// <param name="e">  </param>
         private void speedIndexTrackBar_MouseWheel(object sender, MouseEventArgs e)
         {
-            this.mSpeedIndexTrackBarMouseWheel.MouseWheel(e.Delta);
+            FormFunction.TrackBarMouseWheelEvent(this.mSpeedIndexTrackBarMouseWheel, e.Delta);
         }
 
         /// <summary>
@@ -792,7 +792,7 @@ namespace Owl.Walker
 
             FormFunction.AdjustTrackBarValue(aTrackBar, a_OldValue, a_NewValue, this.mSpeedIndexTrackBarMouseWheel, ref a_NewValue);
 
-            aTrackBar.Value = FormFunction.GetTrackBarNewValue(a_OldValue, a_NewValue);
+            aTrackBar.Value = FormFunction.Normalize_TrackBarValueChangedAmount(a_OldValue, a_NewValue);
 
             this.mView3D.SpeedIndex = aTrackBar.Value;
         }
@@ -816,7 +816,7 @@ namespace Owl.Walker
 
             a_TrackBarWithTickLabelInitialSetArgument.MouseWheelEvent = new MouseEventHandler(this.speedIndexTrackBar_MouseWheel);
 
-            FormFunction.TrackBarWithTickLabelInitialSet(a_TrackBarWithTickLabelInitialSetArgument, ref this.mSpeedIndexTrackBarMouseWheel);
+            FormFunction.InitialSet_TrackBarWithTickLabel(a_TrackBarWithTickLabelInitialSetArgument, out this.mSpeedIndexTrackBarMouseWheel);
         }
 
         /// <summary>
@@ -826,7 +826,7 @@ namespace Owl.Walker
         /// <param name="e">  </param>
         private void nearClipTrackBar_MouseWheel(object sender, MouseEventArgs e)
         {
-            this.mNearClipTrackBarMouseWheel.MouseWheel(e.Delta);
+            FormFunction.TrackBarMouseWheelEvent(this.mNearClipTrackBarMouseWheel, e.Delta);
         }
 
         /// <summary>
@@ -843,7 +843,7 @@ namespace Owl.Walker
 
             FormFunction.AdjustTrackBarValue(aTrackBar, a_OldValue, a_NewValue, this.mNearClipTrackBarMouseWheel, ref a_NewValue);
 
-            aTrackBar.Value = FormFunction.GetTrackBarNewValue(a_OldValue, a_NewValue);
+            aTrackBar.Value = FormFunction.Normalize_TrackBarValueChangedAmount(a_OldValue, a_NewValue);
 
             this.UpdateNearClip(aTrackBar.Value);
 
@@ -884,7 +884,7 @@ namespace Owl.Walker
 
             a_TrackBarWithTickLabelInitialSetArgument.MouseWheelEvent = new MouseEventHandler(this.nearClipTrackBar_MouseWheel);
 
-            FormFunction.TrackBarWithTickLabelInitialSet(a_TrackBarWithTickLabelInitialSetArgument, ref this.mNearClipTrackBarMouseWheel);
+            FormFunction.InitialSet_TrackBarWithTickLabel(a_TrackBarWithTickLabelInitialSetArgument, out this.mNearClipTrackBarMouseWheel);
 
             this.trackBarNearClip.Value = a_TrackBarWithTickLabelInitialSetArgument.MinValue;
         }
@@ -895,7 +895,7 @@ namespace Owl.Walker
         /// <param name="newValue">  </param>
         public void SetNearClipTrackBarValue(int newValue)
         {
-            FormFunction.SetTrackBarValue(this.trackBarNearClip, newValue);
+            FormFunction.CheckAndSetTrackBarValue(this.trackBarNearClip, newValue);
         }
 
         /// <summary>
@@ -1458,7 +1458,7 @@ namespace Owl.Walker
             // FormSideMenu
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(ResourceArrays.GetSingle(15), ResourceArrays.GetSingle(15));
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.AutoScrollMargin = new System.Drawing.Size(0, ResourceArrays.GetInt32(79));
             this.ClientSize = new System.Drawing.Size(ResourceArrays.GetInt32(121), ResourceArrays.GetInt32(122));

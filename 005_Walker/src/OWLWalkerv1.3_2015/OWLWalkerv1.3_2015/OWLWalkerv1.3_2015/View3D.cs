@@ -12,6 +12,7 @@ namespace Owl.Walker
     {
         private void DrawScene(object sender, PaintEventArgs e)
         {
+            PrepareGL();
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
 
             int pickedTreeId = -1;
@@ -20,23 +21,23 @@ namespace Owl.Walker
             int segments = ResourceArrays.GetInt32(66);
 
             var up = Vector3.UnitY;
-            var eye = ModelViewPos;
-            var viewEye = GetViewEye(eye);
+            var eye = ComputeViewOffset();
+            var viewEye = ScaleVector(eye);
 
             GL.Viewport(0, 0, glControl.Width, glControl.Height);
 
             // setup Projection matrix
             GL.MatrixMode(MatrixMode.Projection);
-            if (ModelViewType.Equals(ModelViewTypeList.Ortho))
+            if (show2D)
             {
                 float nar = viewEye.Length;
                 float zf = 2.0f * nar * (float)Math.Tan(ResourceArrays.GetDouble(8));
-                Matrix4 e_o = Matrix4.CreateOrthographic(zf * glControl.AspectRatio, zf, NearClip[NearClipValueIndex], FarClip);
+                Matrix4 e_o = Matrix4.CreateOrthographic(zf * glControl.AspectRatio, zf, NearClip[NearClipIndex], FarClip);
                 GL.LoadMatrix(ref e_o);
             }
             else
             {
-                Matrix4 e_p = Matrix4.CreatePerspectiveFieldOfView(ResourceArrays.GetSingle(50), glControl.AspectRatio, NearClip[NearClipValueIndex], FarClip);
+                Matrix4 e_p = Matrix4.CreatePerspectiveFieldOfView(ResourceArrays.GetSingle(50), glControl.AspectRatio, NearClip[NearClipIndex], FarClip);
                 GL.LoadMatrix(ref e_p);
             }
 
@@ -52,10 +53,10 @@ namespace Owl.Walker
             T = Matrix4.Mult(T, cameraMatrix);
             GL.MultMatrix(ref T);
 
-            GL.DepthMask(DepthMaskState);
+            GL.DepthMask(DepthMaskState != 0);
 
             // pick trees by their ID colour
-            if (treeInfos != null && !CameraMainFlag)
+            if (treeInfos != null && ShowTreeInfo)
             {
                 for (var i = 0; i < treeInfos.Count; i++)
                 {
@@ -71,9 +72,9 @@ namespace Owl.Walker
                     if (scale < ResourceArrays.GetSingle(19)) scale = ResourceArrays.GetSingle(19);
 
                     var d = 0f;
-                    if (!(ModelViewType.Equals(ModelViewTypeList.Ortho)))
+                    if (!(show2D))
                     {
-                        d = GetCameraDistance(new Vector3(ttx, tty, ttz), scale, eye);
+                        d = ComputeContactDepth(new Vector3(ttx, tty, ttz), scale, eye);
                     }
 
                     GL.Begin(PrimitiveType.QuadStrip);
@@ -111,9 +112,9 @@ namespace Owl.Walker
 
             // pick markers
             HighlightIndex = -1;
-            if (KuiInfos2 != null && !CameraMainFlag)
+            if (KuiInfos2 != null && ShowTreeInfo)
             {
-                DrawKuiInfos(true);
+                RenderKuiInfos(true);
                 int kuiPixelX = clickPosition.X;
                 int kuiPixelY = glControl.Size.Height - clickPosition.Y;
                 var kuiPixel = default(ColorBytes);
@@ -133,10 +134,10 @@ namespace Owl.Walker
             // pick scan positions
             if (scanPositions != null && ShowScanPos)
             {
-                Vector3[] pickQuad = GetScanPosQuad(scanPosWidth, scanPosHeight);
+                Vector3[] pickQuad = GetPlaneOfGroundXYZ(scanPosWidth, scanPosHeight);
                 for (int i = 0; i < scanPositions.Count; i++)
                 {
-                    Vector3[] quad = PlaceScanPosQuad(pickQuad, i);
+                    Vector3[] quad = MoveToScanPosition(pickQuad, i);
                     int colorId = i + 1;
                     byte[] col = BitConverter.GetBytes(colorId);
                     GL.Color3(col[0], col[1], col[2]);
@@ -167,12 +168,12 @@ namespace Owl.Walker
             // pick ground triangles
             if (groundVtk != null && ShowGround)
             {
-                GL.BindBuffer(BufferTarget.ArrayBuffer, groundPickCacheA);
+                GL.BindBuffer(BufferTarget.ArrayBuffer, meshCacheA);
                 GL.VertexPointer(3, VertexPointerType.Float, 0, 0);
-                GL.BindBuffer(BufferTarget.ArrayBuffer, groundPickCacheB);
+                GL.BindBuffer(BufferTarget.ArrayBuffer, meshCacheB);
                 GL.ColorPointer(3, ColorPointerType.UnsignedByte, 0, 0);
-                GL.BindBuffer(BufferTarget.ElementArrayBuffer, groundPickCacheC);
-                GL.DrawElements(BeginMode.Triangles, groundPickVertexCount, DrawElementsType.UnsignedInt, 0);
+                GL.BindBuffer(BufferTarget.ElementArrayBuffer, meshCacheC);
+                GL.DrawElements(BeginMode.Triangles, meshVertexCount, DrawElementsType.UnsignedInt, 0);
                 GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
                 GL.BindBuffer(BufferTarget.ElementArrayBuffer, 0);
 
@@ -194,7 +195,7 @@ namespace Owl.Walker
 
             // trees
             treeIndex = -1;
-            if (treeInfos != null && !CameraMainFlag)
+            if (treeInfos != null && ShowTreeInfo)
             {
                 GL.Enable(EnableCap.Texture2D);
                 GL.DepthMask(false);
@@ -228,9 +229,9 @@ namespace Owl.Walker
 
                     scale1 += trinf.Id == pickedTreeId ? closedDifference : 0f;
 
-                    if (!(ModelViewType.Equals(ModelViewTypeList.Ortho)))
+                    if (!(show2D))
                     {
-                        d = GetCameraDistance(new Vector3(ttx1, ttz1, tty1), scale1, eye);
+                        d = ComputeContactDepth(new Vector3(ttx1, ttz1, tty1), scale1, eye);
                     }
 
                     int start = 0;
@@ -270,14 +271,14 @@ namespace Owl.Walker
                     GL.BindTexture(TextureTarget.Texture2D, 0);
 
                     // outline of the selected tree
-                    if (i == SelectedTreeIndex && (int)PositionMode == 1)
+                    if (i == SelectedTreeID && (int)PositionMode == 1)
                     {
-                        GL.LineWidth(OutlineWidth);
+                        GL.LineWidth(DepthTestMode);
                         GL.Color4(OutlineColor);
                         GL.Begin(PrimitiveType.Lines);
 
-                        float outlineScale = scale1 + treeOutlineMargin;
-                        float outlineHeight = jussi + 2f * treeOutlineMargin;
+                        float outlineScale = scale1 + LabelOffset;
+                        float outlineHeight = jussi + 2f * LabelOffset;
                         float outlineTop = ttz1 + outlineHeight / 2f;
                         float outlineBottom = ttz1 - outlineHeight / 2f;
 
@@ -323,14 +324,14 @@ namespace Owl.Walker
                     }
 
                     // marker disc
-                    if (ShowTreeList_LIS == false)
+                    if (ShowPointCloud == false)
                     {
                         scale1 = trinf.Diameter / 2f + ResourceArrays.GetSingle(4);
                         if (scale1 < ResourceArrays.GetSingle(19)) scale1 = ResourceArrays.GetSingle(19);
 
-                        if (!(ModelViewType.Equals(ModelViewTypeList.Ortho)))
+                        if (!(show2D))
                         {
-                            d = GetCameraDistance(new Vector3(ttx1, ttz1, tty1), scale1, eye);
+                            d = ComputeContactDepth(new Vector3(ttx1, ttz1, tty1), scale1, eye);
                         }
 
                         GL.Begin(PrimitiveType.TriangleFan);
@@ -354,9 +355,9 @@ namespace Owl.Walker
                 }
 
                 GL.Disable(EnableCap.Texture2D);
-                GL.DepthMask(DepthMaskState);
+                GL.DepthMask(DepthMaskState != 0);
 
-                if (ShowTreeList_LIS == false && groundVtk != null)
+                if (ShowPointCloud == false && groundVtk != null)
                 {
                     GL.BindBuffer(BufferTarget.ArrayBuffer, treeCacheA);
                     GL.VertexPointer(3, VertexPointerType.Float, 0, 0);
@@ -370,13 +371,13 @@ namespace Owl.Walker
             }
 
             // markers
-            if (KuiInfos2 != null && !CameraMainFlag)
+            if (KuiInfos2 != null && ShowTreeInfo)
             {
-                DrawKuiInfos(false);
+                RenderKuiInfos(false);
             }
 
             // grid
-            if (ShowGrid)
+            if (EnableGrid)
             {
                 GL.LineWidth(2f);
                 GL.Begin(PrimitiveType.Lines);
@@ -402,7 +403,7 @@ namespace Owl.Walker
             }
 
             // point cloud
-            if (ReadPcd && ShowTreeList_LIS)
+            if (ReadPcd && ShowPointCloud)
             {
                 for (int i = 0; i < pointBufferCount; i++)
                 {
@@ -418,13 +419,13 @@ namespace Owl.Walker
             // ground mesh
             if (groundVtk != null && ShowGround)
             {
-                float groundWidth = LineParameters.GroundLine.Width;
+                float groundWidth = LineParameters.GroundLineProperty.LineWidth;
                 GL.LineWidth(groundWidth);
-                bool groundStipple = LineParameters.GroundLine.Stipple;
+                bool groundStipple = LineParameters.GroundLineProperty.ChangeLineTypeFlag;
                 if (groundStipple)
                 {
-                    int factor = LineParameters.GroundLine.StippleFactor;
-                    int pattern = Convert.ToInt32(LineParameters.GroundLine.StipplePattern, 16);
+                    int factor = LineParameters.GroundLineProperty.StippleFactor;
+                    int pattern = Convert.ToInt32(LineParameters.GroundLineProperty.StipplePattern, 16);
                     GL.Enable(EnableCap.LineStipple);
                     GL.LineStipple(factor, (short)pattern);
                 }
@@ -433,7 +434,7 @@ namespace Owl.Walker
                 GL.BindBuffer(BufferTarget.ArrayBuffer, groundCacheB);
                 GL.ColorPointer(3, ColorPointerType.UnsignedByte, 0, 0);
                 GL.BindBuffer(BufferTarget.ElementArrayBuffer, groundCacheC);
-                GL.DrawElements(BeginMode.Lines, groundVtk.LineIndices.Length, DrawElementsType.UnsignedInt, 0);
+                GL.DrawElements(BeginMode.Lines, groundVtk.Indices.Length, DrawElementsType.UnsignedInt, 0);
                 GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
                 GL.BindBuffer(BufferTarget.ElementArrayBuffer, 0);
                 GL.LineWidth(1f);
@@ -443,7 +444,7 @@ namespace Owl.Walker
                 }
 
                 groundPoint = new Vector3(currentPosition);
-                int triangleCount = groundVtk.LineIndices.Length / 6;
+                int triangleCount = groundVtk.Indices.Length / 6;
                 for (int t = 0; t < triangleCount; t++)
                 {
                     if (t == pickedGroundIndex)
@@ -470,13 +471,13 @@ namespace Owl.Walker
             // contour lines
             if (groundVtk != null && ShowContour)
             {
-                float contourWidth = LineParameters.ContourLine.Width;
+                float contourWidth = LineParameters.ContourLineProperty.LineWidth;
                 GL.LineWidth(contourWidth);
-                bool contourStipple = LineParameters.ContourLine.Stipple;
+                bool contourStipple = LineParameters.ContourLineProperty.ChangeLineTypeFlag;
                 if (contourStipple)
                 {
-                    int factor = LineParameters.ContourLine.StippleFactor;
-                    int pattern = Convert.ToInt32(LineParameters.ContourLine.StipplePattern, 16);
+                    int factor = LineParameters.ContourLineProperty.StippleFactor;
+                    int pattern = Convert.ToInt32(LineParameters.ContourLineProperty.StipplePattern, 16);
                     GL.Enable(EnableCap.LineStipple);
                     GL.LineStipple(factor, (short)pattern);
                 }
@@ -499,7 +500,7 @@ namespace Owl.Walker
             if (AreaLinePoints != null && groundVtk != null)
             {
                 GL.DepthMask(false);
-                string areaColorName = LineParameters.AreaColor.ToString();
+                string areaColorName = LineParameters.ChosaAreaLineProperty.LineColor.ToString();
                 Color areaColor = ColorTranslator.FromHtml(areaColorName);
                 Color4 areaColor4 = new Color4(areaColor.R, areaColor.G, areaColor.B, areaColor.A);
                 GL.Color3(areaColor4.R, areaColor4.G, areaColor4.B);
@@ -521,16 +522,16 @@ namespace Owl.Walker
                 GL.End();
                 GL.Disable(EnableCap.Lighting);
                 GL.Disable(EnableCap.Light0);
-                GL.DepthMask(DepthMaskState);
+                GL.DepthMask(DepthMaskState != 0);
             }
 
             // scan positions
-            highlightedScanPos = -1;
+            selectedScanPosIndex = -1;
             if (scanPositions != null && ShowScanPos)
             {
                 GL.Enable(EnableCap.Texture2D);
                 GL.DepthMask(false);
-                Vector3[] baseQuad = GetScanPosQuad(scanPosWidth, scanPosHeight);
+                Vector3[] baseQuad = GetPlaneOfGroundXYZ(scanPosWidth, scanPosHeight);
 
                 int nextCount = 0;
                 if ((int)PositionMode == 3)
@@ -544,7 +545,7 @@ namespace Owl.Walker
                 int[] nextIds = new int[nextCount];
                 for (int k = 0; k < nextCount; k++)
                 {
-                    int nextId = CurrentScanPosition.Id + k;
+                    int nextId = SelectedScanPosition.Id + k;
                     if (nextId > scanPositions.Count - 1)
                     {
                         nextId = 0;
@@ -559,12 +560,12 @@ namespace Owl.Walker
                     float quadHeight = scanPosHeight;
                     if (i == pickedScanPosIndex)
                     {
-                        highlightedScanPos = i;
+                        selectedScanPosIndex = i;
                         quadWidth *= 2f;
                         quadHeight *= 2f;
-                        quad = GetScanPosQuad(quadWidth, quadHeight);
+                        quad = GetPlaneOfGroundXYZ(quadWidth, quadHeight);
                     }
-                    Vector3[] corners = PlaceScanPosQuad(quad, i);
+                    Vector3[] corners = MoveToScanPosition(quad, i);
 
                     GL.BindTexture(TextureTarget.Texture2D, scanPosTextureIds[i]);
                     GL.Begin(PrimitiveType.Quads);
@@ -585,10 +586,10 @@ namespace Owl.Walker
                         continue;
                     }
 
-                    float outlineWidth = quadWidth + outlineMargin;
-                    float outlineHeight = quadHeight + outlineMargin;
-                    Vector3[] outlineBase = GetScanPosQuad(outlineWidth, outlineHeight);
-                    Vector3[] outline = PlaceScanPosQuad(outlineBase, i);
+                    float outlineWidth = quadWidth + labelMargin;
+                    float outlineHeight = quadHeight + labelMargin;
+                    Vector3[] outlineBase = GetPlaneOfGroundXYZ(outlineWidth, outlineHeight);
+                    Vector3[] outline = MoveToScanPosition(outlineBase, i);
                     float innerSpan = corners[1].Y - corners[0].Y;
                     float outerSpan = outline[1].Y - outline[0].Y;
                     float spanDiff = outerSpan - innerSpan;
@@ -597,7 +598,7 @@ namespace Owl.Walker
                         outline[k].Y = outline[k].Y - spanDiff / 2f;
                     }
 
-                    GL.LineWidth(OutlineWidth);
+                    GL.LineWidth(DepthTestMode);
                     GL.Color4(OutlineColor);
                     GL.Begin(PrimitiveType.LineStrip);
                     GL.Vertex3(outline[0]);
@@ -610,7 +611,7 @@ namespace Owl.Walker
                 }
 
                 GL.Disable(EnableCap.Texture2D);
-                GL.DepthMask(DepthMaskState);
+                GL.DepthMask(DepthMaskState != 0);
 
                 GL.LineWidth(2f);
                 GL.BindBuffer(BufferTarget.ArrayBuffer, scanPosCacheA);
@@ -642,11 +643,11 @@ namespace Owl.Walker
             // hosori lines
             if (Hosori != null && ShowHosoriLine)
             {
-                float hosoriLineWidth = LineParameters.HosoriLineWidth;
+                float hosoriLineWidth = LineParameters.HosoriLineLineWidth;
                 if (hosoriLineWidth <= 0f)
                 {
                     var defaultParameters = new DrawParameters.LineParameters();
-                    hosoriLineWidth = defaultParameters.HosoriLineWidth;
+                    hosoriLineWidth = defaultParameters.HosoriLineLineWidth;
                 }
                 GL.LineWidth(hosoriLineWidth);
                 GL.BindBuffer(BufferTarget.ArrayBuffer, hosoriLineCacheA);
@@ -663,11 +664,11 @@ namespace Owl.Walker
             // hosori circles
             if (Hosori != null && ShowHosoriCircle)
             {
-                float hosoriCircleWidth = LineParameters.HosoriCircleWidth;
+                float hosoriCircleWidth = LineParameters.HosoriCircleLineWidth;
                 if (hosoriCircleWidth <= 0f)
                 {
                     var defaultParameters = new DrawParameters.LineParameters();
-                    hosoriCircleWidth = defaultParameters.HosoriCircleWidth;
+                    hosoriCircleWidth = defaultParameters.HosoriCircleLineWidth;
                 }
                 GL.LineWidth(hosoriCircleWidth);
                 GL.BindBuffer(BufferTarget.ArrayBuffer, hosoriCircleCacheA);
@@ -719,7 +720,7 @@ namespace Owl.Walker
                     Vector3 boxCenter = new Vector3(boxX, top - halfSize, boxZ);
                     Vector3 boxExtent = new Vector3(boxSize, boxSize, boxSize);
                     bool filled = true;
-                    DrawBox(boxCenter, boxExtent, boxColor, filled);
+                    RenderOutline(boxCenter, boxExtent, boxColor, filled);
                 }
 
                 if (groundVtk != null)

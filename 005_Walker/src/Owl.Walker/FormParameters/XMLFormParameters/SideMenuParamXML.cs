@@ -14,6 +14,7 @@ namespace Owl.Walker.FormParameters
         private bool walkAndTurnWalkThroughModeFlag;
         private int walkThroughTypeIndex;
         private int walkThroughSpeedIndex;
+        private float walkThroughRadius;
 
         [XmlElement("ContourStep")]
         public float ContourStep 
@@ -56,6 +57,13 @@ namespace Owl.Walker.FormParameters
             get { return walkThroughSpeedIndex; }
             set { walkThroughSpeedIndex = value; }
         }
+
+        [XmlElement("WalkThroughRadius")]
+        public float WalkThroughRadius 
+        { 
+            get { return walkThroughRadius; }
+            set { walkThroughRadius = value; }
+        }
         
     }
 
@@ -88,6 +96,7 @@ namespace Owl.Walker.FormParameters
             sideMenuParameters.WalkAndTurnWalkThroughFlag = false;
             sideMenuParameters.WalkThroughType = 0;
             sideMenuParameters.WalkThroughSpeedIndex = 16;
+            sideMenuParameters.WalkThroughRadius = 5;
 
             return sideMenuParameters;
         }
@@ -106,5 +115,49 @@ namespace Owl.Walker.FormParameters
                 return true;
             }
         }
+    }
+
+    /// <summary>
+    ///   画面横メニュー の設定値ファイル を読み書きし、設定値を取り出す/設定する クラス
+    /// </summary>
+    public static class SideMenuParametersFile
+    {
+        static SideMenuParameters sideMenuParameters;
+
+        public static SideMenuParameters ReadParameters ()
+        {
+            sideMenuParameters = SideMenuParamXML.SetSideMenuParameters ();
+            return sideMenuParameters;
+        }
+
+        public static SideMenuParameters GetParameters ()
+        {
+            return sideMenuParameters;
+        }
+
+        public static void WriteParameters (SideMenuParameters parameters)
+        {
+            sideMenuParameters = parameters;
+            SideMenuParamXML.UpdateParametersFile (parameters);
+        }
+
+        public static SideMenuParameters NewParameters ()
+        {
+            return SideMenuParamXML.SetInitialParameters ();
+        }
+
+        public static float WalkThroughRadius (SideMenuParameters parameters) { return parameters.WalkThroughRadius; }
+        public static float FarClip (SideMenuParameters parameters) { return parameters.FarClip; }
+        public static bool WalkThroughAlongGroundFlag (SideMenuParameters parameters) { return parameters.WalkThroughAlongGroundFlag; }
+        public static bool WalkAndTurnWalkThroughFlag (SideMenuParameters parameters) { return parameters.WalkAndTurnWalkThroughFlag; }
+        public static int WalkThroughTypeIndex (SideMenuParameters parameters) { return parameters.WalkThroughType; }
+        public static int SpeedIndex (SideMenuParameters parameters) { return parameters.WalkThroughSpeedIndex; }
+
+        public static void SetWalkThroughRadius (SideMenuParameters parameters, float value) { parameters.WalkThroughRadius = value; }
+        public static void SetFarClip (SideMenuParameters parameters, float value) { parameters.FarClip = value; }
+        public static void SetWalkThroughAlongGroundFlag (SideMenuParameters parameters, bool value) { parameters.WalkThroughAlongGroundFlag = value; }
+        public static void SetWalkAndTurnWalkThroughFlag (SideMenuParameters parameters, bool value) { parameters.WalkAndTurnWalkThroughFlag = value; }
+        public static void SetWalkThroughTypeIndex (SideMenuParameters parameters, int value) { parameters.WalkThroughType = value; }
+        public static void SetSpeedIndex (SideMenuParameters parameters, int value) { parameters.WalkThroughSpeedIndex = value; }
     }
 }

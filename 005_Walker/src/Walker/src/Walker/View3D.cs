@@ -120,7 +120,7 @@ namespace Owl.Walker
 			}
 		}
 
-		private void RenderOutline(Vector3 position, Vector3 size, Color4 color, bool overlay)
+		internal void RenderOutline(Vector3 position, Vector3 size, Color4 color, bool overlay)
 		{
 			if (overlay)
 			{
@@ -153,7 +153,7 @@ namespace Owl.Walker
 			}
 		}
 
-		private void BuildSegments(Vector3 center, Vector3 size, out List<Vector3[]> faces, out List<Vector3> normals)
+		internal void BuildSegments(Vector3 center, Vector3 size, out List<Vector3[]> faces, out List<Vector3> normals)
 		{
 			faces = StaticHolder316.eyn();
 			List<Vector3> normalList = VectorListBuilder.cev();
@@ -245,7 +245,7 @@ namespace Owl.Walker
 			return new Vector3(x, y, z);
 		}
 
-		private Vector3 ScaleVector(Vector3 e)
+		internal Vector3 ScaleVector(Vector3 e)
 		{
 			return StaticHolder114.eiz(this.ZoomRate * this.ModelScale, e);
 		}
@@ -298,6 +298,374 @@ namespace Owl.Walker
 				result = -result;
 			}
 			return result;
+		}
+	}
+
+	internal static class StaticHolder276
+	{
+		internal static int evl(List<KuiInfo> list)
+		{
+			return list.Count;
+		}
+	}
+
+	internal static class StaticHolder080
+	{
+		internal static KuiInfo egj(List<KuiInfo> list, int index)
+		{
+			return list[index];
+		}
+	}
+
+	internal static class ColorConverter
+	{
+		internal static Color4 cwp(System.Drawing.Color color)
+		{
+			return new Color4(color.R, color.G, color.B, color.A);
+		}
+	}
+
+	internal static class StaticHolder058
+	{
+		internal static System.Drawing.Color eer(int alpha, int red, int green, int blue)
+		{
+			return System.Drawing.Color.FromArgb(alpha, red, green, blue);
+		}
+	}
+
+	internal static class StaticHolder310
+	{
+		internal static int eyb(View3D view)
+		{
+			return view.SelectedKuiID;
+		}
+	}
+
+	internal static class StaticHolder207
+	{
+		internal static byte[] eqd(int value)
+		{
+			return System.BitConverter.GetBytes(value);
+		}
+	}
+
+	internal static class StaticHolder308
+	{
+		internal static void exx(View3D view, Vector3 position, Vector3 size, Color4 color, bool overlay)
+		{
+			view.RenderOutline(position, size, color, overlay);
+		}
+	}
+
+	internal static class StaticHolder298
+	{
+		internal static Vector3 exd(Vector3 vector, float scale)
+		{
+			return Vector3.Divide(vector, scale);
+		}
+	}
+
+	internal static class StaticHolder115
+	{
+		internal static Vector3 ejb(Vector3 a, Vector3 b)
+		{
+			return Vector3.Add(a, b);
+		}
+	}
+
+	internal static class TriangleCenter
+	{
+		internal static Vector3 cfh(Vector3 a, Vector3 b)
+		{
+			return Vector3.Subtract(a, b);
+		}
+	}
+
+	internal static class StaticHolder311
+	{
+		internal static void eyd(View3D view, Vector3 center, Vector3 size, ref List<Vector3[]> faces, ref List<Vector3> normals)
+		{
+			view.BuildSegments(center, size, out faces, out normals);
+		}
+	}
+
+	internal static class StaticHolder315
+	{
+		internal static int eyl(List<Vector3[]> list)
+		{
+			return list.Count;
+		}
+	}
+
+	internal static class StaticHolder312
+	{
+		internal static Vector3 eyf(List<Vector3> list, int index)
+		{
+			return list[index];
+		}
+	}
+
+	internal static class StaticHolder313
+	{
+		internal static bool eyh(Vector3 a, Vector3 b)
+		{
+			return a == b;
+		}
+	}
+
+	internal static class StaticHolder314
+	{
+		internal static Vector3[] eyj(List<Vector3[]> list, int index)
+		{
+			return list[index];
+		}
+	}
+
+	internal static class StaticHolder057
+	{
+		internal static Vector3 eep(Vector3 vector)
+		{
+			return -vector;
+		}
+	}
+
+	internal static class StaticHolder285
+	{
+		internal static void ewd(float width)
+		{
+			GL.LineWidth(width);
+		}
+	}
+
+	internal static class StaticHolder286
+	{
+		internal static void ewf(System.Drawing.Color color)
+		{
+			GL.Color4(color);
+		}
+	}
+
+	internal static class StaticHolder267
+	{
+		internal static void eut(PrimitiveType mode)
+		{
+			GL.Begin(mode);
+		}
+	}
+
+	internal static class StaticHolder279
+	{
+		internal static void evr(Vector3 vertex)
+		{
+			GL.Vertex3(vertex);
+		}
+	}
+
+	internal static class StaticHolder271
+	{
+		internal static void evb()
+		{
+			GL.End();
+		}
+	}
+
+	internal static class StaticHolder237
+	{
+		internal static void esl(EnableCap cap)
+		{
+			GL.Enable(cap);
+		}
+	}
+
+	internal static class StaticHolder238
+	{
+		internal static void esn(EnableCap cap)
+		{
+			GL.Disable(cap);
+		}
+	}
+
+	internal static class StaticHolder264
+	{
+		internal static void eun(int mask)
+		{
+			GL.DepthMask(mask != 0);
+		}
+	}
+
+	internal static class StaticHolder283
+	{
+		internal static void evz(float red, float green, float blue)
+		{
+			GL.Color3(red, green, blue);
+		}
+	}
+
+	internal static class StaticHolder316
+	{
+		internal static List<Vector3[]> eyn()
+		{
+			return new List<Vector3[]>();
+		}
+	}
+
+	internal static class VectorListBuilder
+	{
+		internal static List<Vector3> cev()
+		{
+			return new List<Vector3>();
+		}
+	}
+
+	internal static class StaticHolder302
+	{
+		internal static void exl(Vector3 normal)
+		{
+			GL.Normal3(normal);
+		}
+	}
+
+	internal static class StaticHolder317
+	{
+		internal static void eyp(List<Vector3[]> list, Vector3[] item)
+		{
+			list.Add(item);
+		}
+	}
+
+	internal static class LineBatch
+	{
+		internal static void cfl(List<Vector3> list, Vector3 item)
+		{
+			list.Add(item);
+		}
+	}
+
+	internal static class StaticHolder148
+	{
+		internal static bool elp(View3D view)
+		{
+			return view.InvokeRequired;
+		}
+	}
+
+	internal static class StaticHolder318
+	{
+		internal static object eyr(View3D view, System.Delegate method)
+		{
+			return view.Invoke(method);
+		}
+	}
+
+	internal static class StaticHolder319
+	{
+		internal static void eyt(View3D view)
+		{
+			view.RaiseZoomRateMenuTitleText();
+		}
+	}
+
+	internal static class SinTable
+	{
+		internal static double det(double angle)
+		{
+			return System.Math.Sin(angle);
+		}
+	}
+
+	internal static class CosTable
+	{
+		internal static double der(double angle)
+		{
+			return System.Math.Cos(angle);
+		}
+	}
+
+	internal static class StaticHolder114
+	{
+		internal static Vector3 eiz(float scale, Vector3 vector)
+		{
+			return Vector3.Multiply(vector, scale);
+		}
+	}
+
+	internal static class StaticHolder320
+	{
+		internal static float eyv(ref Matrix4 matrix)
+		{
+			return matrix.M41;
+		}
+	}
+
+	internal static class StaticHolder321
+	{
+		internal static float eyx(ref Matrix4 matrix)
+		{
+			return matrix.M43;
+		}
+	}
+
+	internal static class StaticHolder322
+	{
+		internal static float eyz(ref Matrix4 matrix)
+		{
+			return matrix.M11;
+		}
+	}
+
+	internal static class StaticHolder323
+	{
+		internal static float ezb(ref Matrix4 matrix)
+		{
+			return matrix.M31;
+		}
+	}
+
+	internal static class StaticHolder324
+	{
+		internal static float ezd(ref Matrix4 matrix)
+		{
+			return matrix.M13;
+		}
+	}
+
+	internal static class StaticHolder325
+	{
+		internal static float ezf(ref Matrix4 matrix)
+		{
+			return matrix.M33;
+		}
+	}
+
+	internal static class StaticHolder252
+	{
+		internal static Vector3 etp(View3D view, Vector3 eye)
+		{
+			return view.ScaleVector(eye);
+		}
+	}
+
+	internal static class StaticHolder326
+	{
+		internal static double ezh(double value)
+		{
+			return System.Math.Sqrt(value);
+		}
+	}
+
+	internal static class StaticHolder327
+	{
+		internal static double ezj(double value)
+		{
+			return System.Math.Acos(value);
+		}
+	}
+
+	internal static class StaticHolder098
+	{
+		internal static Vector3 eht(View3D view, Vector3 vector, float angle)
+		{
+			return view.pos_Calc(vector, angle);
 		}
 	}
 }

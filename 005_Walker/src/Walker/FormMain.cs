@@ -1,0 +1,150 @@
+using System;
+using System.Windows.Forms;
+
+namespace Owl.Walker
+{
+    /// <summary>
+    ///   Walker のメイン画面: 3次元空間表示、サイドメニュー、立木ID・走査位置の選択、メニュー
+    /// </summary>
+    public partial class FormMain : Form
+    {
+        public enum eReadFileType { Pcd, Ground, Hosori }
+
+        /// <summary>左クリックで切り替える立木状態 (1: すべて, 2〜4: 各ビット)</summary>
+        public static int mouseMode = 1;
+
+        private View3D view3D;
+        private FormSideMenu sideMenu;
+        private ToolStripComboBox comboBox_RyubokuID = new ToolStripComboBox();
+        private ToolStripComboBox comboBox_ScanPos = new ToolStripComboBox();
+        private ToolStripMenuItem zoomRateMenuItem = new ToolStripMenuItem();
+        private bool comboBoxSelectEventFlag = true;
+
+        private string workingPath;
+
+        public FormMain(string workingPath, int featureID, bool autofit, float baseHeight)
+        {
+            this.workingPath = workingPath;
+
+            this.Text = "Walker";
+            this.Size = new System.Drawing.Size(1024, 720);
+
+            this.view3D = new View3D();
+            this.view3D.Dock = DockStyle.Fill;
+            this.view3D.SetFormMainFunction(this);
+
+            this.sideMenu = new FormSideMenu();
+            this.sideMenu.TopLevel = false;
+            this.sideMenu.Dock = DockStyle.Left;
+            this.sideMenu.SetView3D(this.view3D);
+            this.sideMenu.SetSideMenuParametersValueToControl();
+
+            MenuStrip menu = new MenuStrip();
+            menu.Items.Add(new ToolStripMenuItem("表示", null, MakeToggle("立木", v => this.view3D.ShowTreeInfo = v),
+                MakeToggle("グリッド", v => this.view3D.EnableGrid = v), MakeToggle("等高線", v => this.view3D.ShowContour = v)));
+            menu.Items.Add(MakeMenu("カメラ", "上", View3D.eKeyOpe.CAMERA_UP, "下", View3D.eKeyOpe.CAMERA_DOWN,
+                "左", View3D.eKeyOpe.CAMERA_LEFT, "右", View3D.eKeyOpe.CAMERA_RIGHT, "初期位置", View3D.eKeyOpe.CAMERA_ORIGINAL));
+            menu.Items.Add(MakeMenu("移動", "原点へ", View3D.eKeyOpe.POSITION_ORIGINAL, "選択した走査位置へ歩く", View3D.eKeyOpe.MOVE_SCANPOS,
+                "選択した立木へ歩く", View3D.eKeyOpe.MOVE_TREE, "選択した立木へジャンプ", View3D.eKeyOpe.POSITION_TREE,
+                "位置を保存", View3D.eKeyOpe.POSITION_SAVE, "保存した位置へ", View3D.eKeyOpe.POSITION_LOAD));
+            menu.Items.Add(MakeMenu("ウォークスルー", "開始", View3D.eKeyOpe.WalkThroughStart, "一時停止", View3D.eKeyOpe.WalkThroughPauseResume, "停止", View3D.eKeyOpe.WalkThroughStop));
+            menu.Items.Add(new ToolStripMenuItem("画面キャプチャ", null, (s, e) => this.view3D.ScreenCapture()));
+            menu.Items.Add(new ToolStripMenuItem("ヘルプ", null, new ToolStripMenuItem("バージョン情報", null, (s, e) => new FormHelp().ShowDialog(this))));
+            menu.Items.Add(this.zoomRateMenuItem);
+
+            ToolStrip toolStrip = new ToolStrip();
+            toolStrip.Items.Add(new ToolStripLabel("立木ID"));
+            toolStrip.Items.Add(this.comboBox_RyubokuID);
+            toolStrip.Items.Add(new ToolStripLabel("走査位置"));
+            toolStrip.Items.Add(this.comboBox_ScanPos);
+            this.comboBox_RyubokuID.DropDownStyle = this.comboBox_ScanPos.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBox_RyubokuID.SelectedIndexChanged += (s, e) => SelectFromComboBox(View3D.eKeyOpe.MOVE_TREE);
+            this.comboBox_ScanPos.SelectedIndexChanged += (s, e) => SelectFromComboBox(View3D.eKeyOpe.MOVE_SCANPOS);
+
+            this.Controls.Add(this.view3D);
+            this.Controls.Add(this.sideMenu);
+            this.Controls.Add(toolStrip);
+            this.Controls.Add(menu);
+            this.MainMenuStrip = menu;
+            this.sideMenu.Show();
+            UpdateZoomRateMenuTitleText();
+
+            this.Shown += (s, e) => this.view3D.threadStart();
+            this.FormClosing += (s, e) => { this.view3D.MainformClose = true; this.view3D.Running = false; this.sideMenu.SaveSideMenuParametersToFile(); };
+        }
+
+        // メニュー項目: 名前と KeyOpe の組
+        private ToolStripMenuItem MakeMenu(string title, params object[] items)
+        {
+            ToolStripMenuItem menu = new ToolStripMenuItem(title);
+            for (int i = 0; i < items.Length; i += 2)
+            {
+                View3D.eKeyOpe keyOpe = (View3D.eKeyOpe)items[i + 1];
+                menu.DropDownItems.Add((string)items[i], null, (s, e) => SetKeyOpe(keyOpe));
+            }
+            return menu;
+        }
+
+        // 表示の切替 (初期値: 表示する)
+        private ToolStripMenuItem MakeToggle(string text, Action<bool> setter)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(text) { CheckOnClick = true, Checked = true };
+            item.CheckedChanged += (s, e) => { setter(item.Checked); this.view3D.Refresh(); };
+            setter(true);
+            return item;
+        }
+
+        // コンボボックスで選んだ立木・走査位置へ移動
+        private void SelectFromComboBox(View3D.eKeyOpe keyOpe)
+        {
+            if (!this.comboBoxSelectEventFlag)
+            {
+                return;
+            }
+            if (keyOpe == View3D.eKeyOpe.MOVE_TREE)
+            {
+                this.view3D.SelectedTreeID = this.comboBox_RyubokuID.SelectedIndex;
+            }
+            if (keyOpe == View3D.eKeyOpe.MOVE_SCANPOS && this.comboBox_ScanPos.SelectedIndex >= 0)
+            {
+                this.view3D.SelectedScanPosition = this.view3D.ScanPositions[this.comboBox_ScanPos.SelectedIndex];
+            }
+            SetKeyOpe(keyOpe);
+        }
+
+        // View3D の Render が KeyOpe を処理する。描画ループが止まっているときは再描画で処理させる
+        private void SetKeyOpe(View3D.eKeyOpe keyOpe)
+        {
+            this.view3D.KeyOpe = keyOpe;
+            if (!this.view3D.Running)
+            {
+                this.view3D.Refresh();
+            }
+        }
+
+        public static void ShowReadFileError(eReadFileType type)
+        {
+            string[] names = { "点群", "地表", "細り" };
+            MessageBox.Show(names[(int)type] + "ファイルを読み込めませんでした。", "Walker", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public void ChangeComboBoxIndex_RyubokuID(int newTreeID, bool comboBoxSelectEventFlag)
+        {
+            this.comboBoxSelectEventFlag = comboBoxSelectEventFlag;
+            this.comboBox_RyubokuID.SelectedIndex = newTreeID;
+            this.comboBoxSelectEventFlag = true;
+        }
+
+        public void ChangeComboBoxIndex_ScanPos(int newSelectedScanPosID, bool comboBoxSelectEventFlag)
+        {
+            this.comboBoxSelectEventFlag = comboBoxSelectEventFlag;
+            this.comboBox_ScanPos.SelectedIndex = newSelectedScanPosID;
+            this.comboBoxSelectEventFlag = true;
+        }
+
+        public void UpdateZoomRateMenuTitleText()
+        {
+            this.zoomRateMenuItem.Text = string.Format("表示倍率 {0:0.00}", this.view3D.Zoom);
+        }
+    }
+}
