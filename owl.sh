@@ -19,8 +19,9 @@ display() { if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a "$@"; fi; }
 case "${1:-}" in
   test)
     dotnet build OWL.sln || exit 1
-    runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-    display mono "$runner" bin/OWL.Tests/OWL.Tests.dll ;;
+    # the runner sits beside the tests, so that Application.StartupPath is where the programs' data files are copied
+    cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* bin/OWL.Tests/
+    display mono bin/OWL.Tests/xunit.console.exe bin/OWL.Tests/OWL.Tests.dll ;;
   manager)
     display mono bin/OWLManager/OWLManager.exe ;;
   walker)

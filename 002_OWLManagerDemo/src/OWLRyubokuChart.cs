@@ -330,7 +330,7 @@ namespace OWLManager.OWLControl
             // update file version
             chosaData.fileVersion = Const.CHOSA_DATA_VERSION;
 
-            OwlUtility.SaveXml(savePath, typeof(ChosaData), chosaData);
+            ConfigSaver.Serialize(savePath, typeof(ChosaData), chosaData);
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace OWLManager.OWLControl
         /// <returns>chosa data</returns>
         public static ChosaData LoadChosaData(string loadPath)
         {
-            ChosaData data = OwlUtility.LoadXml(loadPath, typeof(ChosaData)) as ChosaData;
+            ChosaData data = ConfigLoader.Deserialize(loadPath, typeof(ChosaData)) as ChosaData;
 
             if (data == null || data.fileVersion != 0 || data.pointList == null)
             {

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using OWLManager.OWLControl;
 using OwlMessaging;
 using OWLManager.UT;
-using OwlMessaging.Data;
-using OwlMessaging.Interface;
-using OwlMessaging.Exception;
 
 namespace OWLManager.Acquisition
 {
@@ -125,7 +122,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// 地点設定DataGridViewの列を生成
         /// </summary>
-        private void BuildDataGridColumns()
+        internal void BuildDataGridColumns()
         {
             this.dataGrid.ClipboardCopyMode = (DataGridViewClipboardCopyMode)ResourceTables.GetInt(4);
             float coordinateRange = ResourceTables.GetFloat(21);
@@ -263,7 +260,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// 地点名が登録済みか判定
         /// </summary>
-        private bool ContainsScanName(int scanIndex, string scanName)
+        internal bool ContainsScanName(int scanIndex, string scanName)
         {
             for (int index = ResourceTables.GetInt(1); index < InstanceHolder321.jna(this.SurveyData).Count; index += ResourceTables.GetInt(0))
             {
@@ -278,7 +275,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// 地点設定DataGridViewの行を再表示
         /// </summary>
-        private bool RefreshGridRows()
+        internal bool RefreshGridRows()
         {
             List<GpsData> gpsDataList = InstanceHolder322.jnc(this.ChartGeoInfo);
             if (gpsDataList.Count <= ResourceTables.GetInt(1))
@@ -300,7 +297,7 @@ namespace OWLManager.Acquisition
                 rowValues[ResourceTables.GetInt(14)] = lonValue.ToString(NumberFormat);
                 rowValues[ResourceTables.GetInt(17)] = mxValue.ToString(CoordinateFormat);
                 rowValues[ResourceTables.GetInt(20)] = myValue.ToString(CoordinateFormat);
-                rowValues[ResourceTables.GetInt(23)] = InstanceHolder329.jny(gpsDataList[index]);
+                rowValues[ResourceTables.GetInt(23)] = InstanceHolder329.jnq(gpsDataList[index]);
                 rowValues[ResourceTables.GetInt(26)] = InstanceHolder330.jns(this, index, this.FileNames[index]);
                 rowValues[ResourceTables.GetInt(10)] = InstanceHolder331.jnu(this.ChartGeoInfo)[index].X;
                 rowValues[ResourceTables.GetInt(5)] = InstanceHolder331.jnu(this.ChartGeoInfo)[index].Y;
@@ -429,4 +426,37 @@ namespace OWLManager.Acquisition
             return ResourceTables.GetInt(0) != 0;
         }
     }
+
+    internal static class InstanceHolder306 { internal static void jlw(ScanPosProperty form) { form.InitializeComponent(); } }
+    internal static class InstanceHolder307 { internal static void jly(ScanPosProperty form) { form.BuildDataGridColumns(); } }
+    internal static class InstanceHolder310 { internal static void jme(OWLDataGridViewFloatTextBoxColumn column, float value) { column.MinValue = value; } }
+    internal static class InstanceHolder311 { internal static void jmg(OWLDataGridViewFloatTextBoxColumn column, float value) { column.MaxValue = value; } }
+    internal static class InstanceHolder312 { internal static void jmi(OWLDataGridViewFloatTextBoxColumn column, int value) { column.MaxDigit = value; } }
+    internal static class InstanceHolder313 { internal static void jmk(OWLDataGridViewFloatTextBoxColumn column, bool value) { column.CanMinus = value; } }
+    internal static class InstanceHolder318 { internal static void jmu(DataGridViewColumn column, int value) { column.Resizable = (DataGridViewTriState)value; } }
+    internal static class InstanceHolder320 { internal static void jmy(ToolStripMenuItem item, bool value) { item.Visible = value; } }
+    internal static class InstanceHolder321 { internal static List<string> jna(ChosaData data) { return data.SelectedScanPosNameList; } }
+    internal static class StringMatcher { internal static bool hbd(string a, string b) { return string.Equals(a, b); } }
+    internal static class InstanceHolder330 { internal static bool jns(ScanPosProperty form, int scanIndex, string scanName) { return form.ContainsScanName(scanIndex, scanName); } }
+    internal static class InstanceHolder331 { internal static List<PointF> jnu(RyubokuChartGeoInfo geoInfo) { return geoInfo.OriginalOwlXYList; } }
+    internal static class InstanceHolder335 { internal static int joc(RyubokuChartGeoInfo geoInfo) { return geoInfo.PrefectureCode; } }
+    internal static class InstanceHolder337 { internal static int jog(ComboBox comboBox, string text) { return comboBox.FindStringExact(text); } }
+    internal static class ControlVisibilityHelper { internal static void gur(Control control, Color color) { control.BackColor = color; } }
+    internal static class InstanceHolder340 { internal static List<GpsData> jom(RyubokuChartGeoInfo geoInfo) { return geoInfo.OriginalGpsDataList; } }
+    internal static class CheckBoxCheckedSetter { internal static void guz(Control control, bool value) { control.Enabled = value; } }
+    internal static class InstanceHolder341 { internal static void joo(DataGridViewCell cell, bool value) { cell.ReadOnly = value; } }
+    internal static class InstanceHolder343 { internal static ChosaData jos(OWLRyubokuChart chart) { return chart.ChosaData; } }
+    internal static class InstanceHolder344 { internal static RyubokuChartGeoInfo jou() { return new RyubokuChartGeoInfo(); } }
+    internal static class InstanceHolder345 { internal static void jow(RyubokuChartGeoInfo geoInfo, ChosaData data) { geoInfo.Initialize(data); } }
+    internal static class InstanceHolder346 { internal static string joy(OWLRyubokuChart chart) { return chart.Prefecture; } }
+    internal static class InstanceHolder348 { internal static void jpc(RyubokuChartGeoInfo geoInfo, int value) { geoInfo.PrefectureCode = value; } }
+    internal static class InstanceHolder349 { internal static void jpe(RyubokuChartGeoInfo geoInfo, string value) { geoInfo.PrefectureName = value; } }
+    internal static class InstanceHolder350 { internal static string jpg(OWLRyubokuChart chart) { return chart.City; } }
+    internal static class InstanceHolder351 { internal static void jpi(RyubokuChartGeoInfo geoInfo, string value) { geoInfo.City = value; } }
+    internal static class InstanceHolder353 { internal static void jpm(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.MapAngle = value; } }
+    internal static class SurveyDataReader { internal static List<string> GetFileNames(ChosaData data) { return data.GetOwlFileName(); } }
+    internal static class InstanceHolder354 { internal static bool jpo(ScanPosProperty form) { return form.RefreshGridRows(); } }
+    internal static class InstanceHolder355 { internal static Color jpq() { return SystemColors.Control; } }
+    internal static class InstanceHolder356 { internal static int jps(List<PointF> list) { return list.Count; } }
+    internal static class InstanceHolder357 { internal static void jpu(DataGridViewCell cell, bool value) { cell.Selected = value; } }
 }

@@ -20,7 +20,7 @@ namespace OWLManager {
         private string defaultPrefecture;
 
         [XmlIgnore]
-        public string SettingFilePath {
+        public string FilePath {
             get { return this.settingFilePath; }
             set { this.settingFilePath = value; }
         }
@@ -47,52 +47,52 @@ namespace OWLManager {
         }
 
         /// <summary> 反射板1の標準挙動コード</summary>
-        public int Reflecter1BehaviorCode {
+        public int Omit_Behavior {
             get; set;
         }
 
         /// <summary> 反射板2の標準挙動コード </summary>
-        public int Reflecter2BehaviorCode {
+        public int Value_Behavior {
             get; set;
         }
 
         /// <summary> 反射板3の標準挙動コード</summary>
-        public int Reflecter3BehaviorCode {
+        public int FallBack_Behavior {
             get; set;
         }
 
         /// <summary> 反射板1の挙動備考の標準値 </summary>
-        public string Reflecter1BehaviorComment {
+        public string Omit_Value {
             get { return this.reflecter1BehaviorComment; }
             set { this.reflecter1BehaviorComment = value; }
         }
 
         /// <summary> 反射板2の挙動備考の標準値 </summary>
-        public string Reflecter2BehaviorComment {
+        public string FallBack_Value {
             get { return this.reflecter2BehaviorComment; }
             set { this.reflecter2BehaviorComment = value; }
         }
 
         /// <summary> 反射板3の挙動備考の標準値 </summary>
-        public string Reflecter3BehaviorComment {
+        public string FallBack_Display {
             get { return this.reflecter3BehaviorComment; }
             set { this.reflecter3BehaviorComment = value; }
         }
 
         /// <summary> Automaticで接続する際のworkフォルダパス </summary>
-        public string WorkForderPath {
+        public string WorkFolderPath {
             get { return this.workForderPath; }
             set { this.workForderPath = value; }
         }
 
         /// <summary> サーバに登録する親ノードのノード名 </summary>
-        public string ParentNodeName {
+        public string ParentNodeTypeName {
             get { return this.parentNodeName; }
             set { this.parentNodeName = value; }
         }
 
         /// <summary> サーバに登録する子ノードのノード名 </summary>
-        public string ChildNodeName {
+        public string ChildNodeTypeName {
             get { return this.childNodeName; }
             set { this.childNodeName = value; }
         }
@@ -105,7 +105,7 @@ namespace OWLManager {
 
         /// <summary> 調査データビューの初期表示 </summary>
         [XmlIgnore]
-        public ChosaDataViewType InitChosaDataViewType {
+        public ChosaDataViewType ChosaDataDefaultViewType {
             get; set;
         }
 
@@ -113,51 +113,51 @@ namespace OWLManager {
         private int initChosaDataViewTypeInt;
 
         public int InitChosaDataViewTypeInt {
-            get { return (int)this.InitChosaDataViewType; }
-            set { this.InitChosaDataViewType = (ChosaDataViewType)value; }
+            get { return (int)this.ChosaDataDefaultViewType; }
+            set { this.ChosaDataDefaultViewType = (ChosaDataViewType)value; }
         }
 
         /// <summary> 調査データビュー展開フラグ（親ノード） </summary>
-        public bool InitExpandParentNode {
+        public bool IsExpandParentNode {
             get; set;
         }
 
         /// <summary> 調査データビュー展開フラグ（子ノード） </summary>
-        public bool InitExpandChildNode {
+        public bool IsExpandChildNode {
             get; set;
         }
 
         #region エディタアプリ用のパラメータ
 
         public enum ChosaDataViewType {
-            New, All, Date,
+            New, ALL, YEAR, Left, Center, Daihyo,
         }
 
-        public bool IsChokeiLimit {
+        public bool IsMinChokeiEnabled {
             get; set;
         }
 
-        public float ChokeiLimitValue {
+        public float MinChokei {
             get; set;
         }
 
-        public bool IsJyukoLimit {
+        public bool IsMinJyukoEnabled {
             get; set;
         }
 
-        public float JyukoLimitValue {
+        public float MinJyuko {
             get; set;
         }
 
-        public float KaikyuSpanValue {
+        public float CountStep {
             get; set;
         }
 
-        public float KaikyuMinValue {
+        public float HenkaJikanPlus {
             get; set;
         }
 
-        public float KaikyuMaxValue {
+        public float HenkaJikan2880 {
             get; set;
         }
 
@@ -604,8 +604,468 @@ namespace OWLManager {
         }
 
         /// <summary> [OWL Manager][OWL Viewer] ファイルパス（[ファイル(F)]→[ワークフォルダを開く(O)]） </summary>
-        public List<string> WorkFolderHistoryList {
+        public List<string> WorkFolderHistories {
             get; set;
+        }
+
+        /// <summary> [OWL Manager] 点群ビューアの実行ファイルパス </summary>
+        public string ViewerExePath {
+            get; set;
+        }
+
+        /// <summary> [OWL Manager] OWL Walkerの実行ファイルパス </summary>
+        public string WalkerExePath {
+            get; set;
+        }
+
+        /// <summary> 単木解析の対象とする高さの下限 </summary>
+        public float AnalysisLowerHeight {
+            get; set;
+        }
+
+        /// <summary> 単木解析の対象とする高さの上限 </summary>
+        public float AnalysisUpperHeight {
+            get; set;
+        }
+
+        /// <summary> 単木解析で未分類の木を除外するかどうか </summary>
+        public bool IsExcludeUnclassified {
+            get; set;
+        }
+
+        /// <summary> 単木解析でサブクラスの木を含めるかどうか </summary>
+        public bool IsIncludeSubClass {
+            get; set;
+        }
+
+        /// <summary> 背景画像を表示するかどうか </summary>
+        public bool IsShowBackgroundImage {
+            get; set;
+        }
+
+        /// <summary> データ取込時の取込方式 </summary>
+        public int ImportMode {
+            get; set;
+        }
+
+        /// <summary> データ取込時の間引き間隔 </summary>
+        public double Interval {
+            get; set;
+        }
+
+        /// <summary> データ取込時の距離 </summary>
+        public double Distance {
+            get; set;
+        }
+
+        #region OWLSettingDialog用のパラメータ
+
+        public string SaidaiCount {
+            get; set;
+        }
+
+        public string RightCount {
+            get; set;
+        }
+
+        public string HanteiHinshu {
+            get; set;
+        }
+
+        public int HanteiIndex {
+            get; set;
+        }
+
+        public ChosaDataViewType ChosaDataView {
+            get; set;
+        }
+
+        public bool FlagHinshuSet {
+            get; set;
+        }
+
+        public bool FlagJushinKitouStart {
+            get; set;
+        }
+
+        public bool FlagInitializeData {
+            get; set;
+        }
+
+        public bool FlagLogin {
+            get; set;
+        }
+
+        public bool FlagKidoSetting {
+            get; set;
+        }
+
+        public bool FlagKoujiControlLock {
+            get; set;
+        }
+
+        public bool FlagIsPlatformCompanyColor {
+            get; set;
+        }
+
+        public bool FlagContinueKoujiControlInput {
+            get; set;
+        }
+
+        public bool FlagKoujiControl {
+            get; set;
+        }
+
+        public bool FlagTekkinView {
+            get; set;
+        }
+
+        public bool FlagIsTouchTenpoCharge {
+            get; set;
+        }
+
+        public bool FlagPreVisible {
+            get; set;
+        }
+
+        public bool FlagKitouView {
+            get; set;
+        }
+
+        public float KidouUser {
+            get; set;
+        }
+
+        public float KidouSaba {
+            get; set;
+        }
+
+        public float InitializeInputDate {
+            get; set;
+        }
+
+        public float InputKoujiControlDate {
+            get; set;
+        }
+
+        public float MaxKoujiCount {
+            get; set;
+        }
+
+        public float TihouSetSuikyu {
+            get; set;
+        }
+
+        public float ValueColor15 {
+            get; set;
+        }
+
+        public float ValueColor17 {
+            get; set;
+        }
+
+        public float ValueColor18 {
+            get; set;
+        }
+
+        public float ValueColor19 {
+            get; set;
+        }
+
+        public float ValueColor23 {
+            get; set;
+        }
+
+        [XmlIgnore]
+        public Color ColorKitousaiShop {
+            get; set;
+        }
+
+        public string ColorKitousaiShopText {
+            get { return ColorConverter.ColorToString(this.ColorKitousaiShop); }
+            set { this.ColorKitousaiShop = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorKitouMoyori {
+            get; set;
+        }
+
+        public string ColorKitouMoyoriText {
+            get { return ColorConverter.ColorToString(this.ColorKitouMoyori); }
+            set { this.ColorKitouMoyori = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorPlanSakiMiCharge {
+            get; set;
+        }
+
+        public string ColorPlanSakiMiChargeText {
+            get { return ColorConverter.ColorToString(this.ColorPlanSakiMiCharge); }
+            set { this.ColorPlanSakiMiCharge = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorKitouOver {
+            get; set;
+        }
+
+        public string ColorKitouOverText {
+            get { return ColorConverter.ColorToString(this.ColorKitouOver); }
+            set { this.ColorKitouOver = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorKitouIri {
+            get; set;
+        }
+
+        public string ColorKitouIriText {
+            get { return ColorConverter.ColorToString(this.ColorKitouIri); }
+            set { this.ColorKitouIri = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorMukoku {
+            get; set;
+        }
+
+        public string ColorMukokuText {
+            get { return ColorConverter.ColorToString(this.ColorMukoku); }
+            set { this.ColorMukoku = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorJushin {
+            get; set;
+        }
+
+        public string ColorJushinText {
+            get { return ColorConverter.ColorToString(this.ColorJushin); }
+            set { this.ColorJushin = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorJushinzumi {
+            get; set;
+        }
+
+        public string ColorJushinzumiText {
+            get { return ColorConverter.ColorToString(this.ColorJushinzumi); }
+            set { this.ColorJushinzumi = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorPlanSakiYobi {
+            get; set;
+        }
+
+        public string ColorPlanSakiYobiText {
+            get { return ColorConverter.ColorToString(this.ColorPlanSakiYobi); }
+            set { this.ColorPlanSakiYobi = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorPlanSakiCharge {
+            get; set;
+        }
+
+        public string ColorPlanSakiChargeText {
+            get { return ColorConverter.ColorToString(this.ColorPlanSakiCharge); }
+            set { this.ColorPlanSakiCharge = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorTekkinShuhou {
+            get; set;
+        }
+
+        public string ColorTekkinShuhouText {
+            get { return ColorConverter.ColorToString(this.ColorTekkinShuhou); }
+            set { this.ColorTekkinShuhou = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorTekkinKenpin {
+            get; set;
+        }
+
+        public string ColorTekkinKenpinText {
+            get { return ColorConverter.ColorToString(this.ColorTekkinKenpin); }
+            set { this.ColorTekkinKenpin = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorSetSuikyu {
+            get; set;
+        }
+
+        public string ColorSetSuikyuText {
+            get { return ColorConverter.ColorToString(this.ColorSetSuikyu); }
+            set { this.ColorSetSuikyu = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorKitouChu {
+            get; set;
+        }
+
+        public string ColorKitouChuText {
+            get { return ColorConverter.ColorToString(this.ColorKitouChu); }
+            set { this.ColorKitouChu = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorKitouzumi {
+            get; set;
+        }
+
+        public string ColorKitouzumiText {
+            get { return ColorConverter.ColorToString(this.ColorKitouzumi); }
+            set { this.ColorKitouzumi = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorHattyu {
+            get; set;
+        }
+
+        public string ColorHattyuText {
+            get { return ColorConverter.ColorToString(this.ColorHattyu); }
+            set { this.ColorHattyu = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorJunbi {
+            get; set;
+        }
+
+        public string ColorJunbiText {
+            get { return ColorConverter.ColorToString(this.ColorJunbi); }
+            set { this.ColorJunbi = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorKyoka {
+            get; set;
+        }
+
+        public string ColorKyokaText {
+            get { return ColorConverter.ColorToString(this.ColorKyoka); }
+            set { this.ColorKyoka = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorTyuji {
+            get; set;
+        }
+
+        public string ColorTyujiText {
+            get { return ColorConverter.ColorToString(this.ColorTyuji); }
+            set { this.ColorTyuji = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorYakinDummy {
+            get; set;
+        }
+
+        public string ColorYakinDummyText {
+            get { return ColorConverter.ColorToString(this.ColorYakinDummy); }
+            set { this.ColorYakinDummy = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorTekkinMiKenpin {
+            get; set;
+        }
+
+        public string ColorTekkinMiKenpinText {
+            get { return ColorConverter.ColorToString(this.ColorTekkinMiKenpin); }
+            set { this.ColorTekkinMiKenpin = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorTekkinMigaku {
+            get; set;
+        }
+
+        public string ColorTekkinMigakuText {
+            get { return ColorConverter.ColorToString(this.ColorTekkinMigaku); }
+            set { this.ColorTekkinMigaku = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorFumei {
+            get; set;
+        }
+
+        public string ColorFumeiText {
+            get { return ColorConverter.ColorToString(this.ColorFumei); }
+            set { this.ColorFumei = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorKitouHoshu {
+            get; set;
+        }
+
+        public string ColorKitouHoshuText {
+            get { return ColorConverter.ColorToString(this.ColorKitouHoshu); }
+            set { this.ColorKitouHoshu = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorKitouTyuji {
+            get; set;
+        }
+
+        public string ColorKitouTyujiText {
+            get { return ColorConverter.ColorToString(this.ColorKitouTyuji); }
+            set { this.ColorKitouTyuji = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color ColorKitouJunbi {
+            get; set;
+        }
+
+        public string ColorKitouJunbiText {
+            get { return ColorConverter.ColorToString(this.ColorKitouJunbi); }
+            set { this.ColorKitouJunbi = ColorConverter.StringToColor(value); }
+        }
+
+        [XmlIgnore]
+        public Color SettingColor1 {
+            get; set;
+        }
+
+        public string SettingColor1Text {
+            get { return ColorConverter.ColorToString(this.SettingColor1); }
+            set { this.SettingColor1 = ColorConverter.StringToColor(value); }
+        }
+
+        #endregion
+
+        /// <summary> 既定の環境ファイルのパス（データフォルダ内） </summary>
+        public static string SettingFilePath {
+            get { return AppPaths.GetDataFolderPath() + StringResources.GetString(23013) + Const.ENVIROMENT_XML_FILENAME; }
+        }
+
+        /// <summary> 環境ファイルを読み込む（読めない場合は初期値） </summary>
+        public static OWLSetting LoadSetting(string path) {
+            OWLSetting setting = ConfigLoader.Deserialize(path, typeof(OWLSetting)) as OWLSetting;
+            if (setting == null) {
+                setting = new OWLSetting();
+            }
+            setting.FilePath = path;
+            return setting;
+        }
+
+        /// <summary> 既定の環境ファイルを読み込む </summary>
+        public static OWLSetting LoadSetting() {
+            return LoadSetting(SettingFilePath);
         }
 
         public OWLSetting() {
@@ -616,19 +1076,19 @@ namespace OWLManager {
             this.reflecter1BehaviorComment = string.Empty;
             this.reflecter2BehaviorComment = string.Empty;
             this.reflecter3BehaviorComment = string.Empty;
-            this.WorkForderPath = string.Empty;
-            this.ParentNodeName = StringResources.GetString(2400);
-            this.ChildNodeName = StringResources.GetString(2411);
+            this.WorkFolderPath = string.Empty;
+            this.ParentNodeTypeName = StringResources.GetString(2400);
+            this.ChildNodeTypeName = StringResources.GetString(2411);
             this.DefaultPrefecture = Resources.Setting_DefaultPrefecture;
 
-            this.InitChosaDataViewType = (ChosaDataViewType)ResourceTables.GetInt(0);
+            this.ChosaDataDefaultViewType = (ChosaDataViewType)ResourceTables.GetInt(0);
             this.initChosaDataViewTypeInt = ResourceTables.GetInt(0);
 
-            this.ChokeiLimitValue = ResourceTables.GetFloat(31);
-            this.JyukoLimitValue = ResourceTables.GetFloat(31);
-            this.KaikyuSpanValue = ResourceTables.GetFloat(16);
-            this.KaikyuMinValue = ResourceTables.GetFloat(37);
-            this.KaikyuMaxValue = ResourceTables.GetFloat(38);
+            this.MinChokei = ResourceTables.GetFloat(31);
+            this.MinJyuko = ResourceTables.GetFloat(31);
+            this.CountStep = ResourceTables.GetFloat(16);
+            this.HenkaJikanPlus = ResourceTables.GetFloat(37);
+            this.HenkaJikan2880 = ResourceTables.GetFloat(38);
             this.DefaultDbhValue = ResourceTables.GetFloat(11);
 
             this.IsDeleteFumeiboku1 = ResourceTables.GetInt(0) != 0;
@@ -704,7 +1164,121 @@ namespace OWLManager {
             this.KuiFontSize = ResourceTables.GetFloat(6);
             this.KuiMarkerSize = ResourceTables.GetFloat(33);
 
-            this.WorkFolderHistoryList = StringListFactory.Create();
+            this.WorkFolderHistories = StringListFactory.Create();
+        }
+    }
+
+    internal static class BackColorSource {
+        internal static Color GetColor() {
+            return Color.White;
+        }
+    }
+
+    internal static class MarkColorSource {
+        internal static Color GetColor() {
+            return Color.Red;
+        }
+    }
+
+    internal static class ByochugaiColorSource {
+        internal static Color GetColor() {
+            return Color.Purple;
+        }
+    }
+
+    internal static class HiLightColorSource {
+        internal static Color GetColor() {
+            return Color.Yellow;
+        }
+    }
+
+    internal static class PendingColorSource {
+        internal static Color GetColor() {
+            return Color.Orange;
+        }
+    }
+
+    internal static class ListCursorColorSource {
+        internal static Color GetColor() {
+            return Color.Blue;
+        }
+    }
+
+    internal static class KyokaiColorSource {
+        internal static Color GetColor() {
+            return Color.Red;
+        }
+    }
+
+    internal static class JyukanhabaColorSource {
+        internal static Color GetColor() {
+            return Color.Green;
+        }
+    }
+
+    internal static class MeasurePosAreaColorSource {
+        internal static Color GetColor() {
+            return Color.LightBlue;
+        }
+    }
+
+    internal static class ChosaAreaRyubokuColorSource {
+        internal static Color GetColor() {
+            return Color.Red;
+        }
+    }
+
+    internal static class ChosaAreaRyubokuKariColorSource {
+        internal static Color GetColor() {
+            return Color.Pink;
+        }
+    }
+
+    internal static class ChosaAreaLineColorSource {
+        internal static Color GetColor() {
+            return Color.Red;
+        }
+    }
+
+    internal static class SingletonHolder555 {
+        internal static Color GetColor() {
+            return Color.Gray;
+        }
+    }
+
+    internal static class InstanceHolder339 {
+        internal static Color GetColor() {
+            return Color.DarkGray;
+        }
+    }
+
+    internal static class SingletonHolder186 {
+        internal static Color GetColor() {
+            return Color.LightGray;
+        }
+    }
+
+    internal static class GaugeTextColorSource {
+        internal static Color GetColor() {
+            return Color.Black;
+        }
+    }
+
+    internal static class LabelColor {
+        internal static Color GetColor() {
+            return Color.Blue;
+        }
+    }
+
+    internal static class FontSource {
+        internal static Color GetColor() {
+            return Color.Black;
+        }
+    }
+
+    internal static class StringListFactory {
+        internal static List<string> Create() {
+            return new List<string>();
         }
     }
 }

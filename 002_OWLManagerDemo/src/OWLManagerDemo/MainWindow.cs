@@ -155,7 +155,7 @@ namespace OWLManager
             try
             {
                 // オプション項目ファイルを読み込む。
-                OptionItem.GetInstance().LoadXmlFile(optionitem_xml);
+                OptionItem.OptionModelManager.GetInstance().LoadXmlFile(optionitem_xml);
             }
             catch (Exception ex)
             {
@@ -469,7 +469,7 @@ namespace OWLManager
         private void toolStripMenuItemOpenWorkFolder_Click ( object sender , EventArgs e )
         {
             Process.Start ( StringResources.GetString ( 30807 ) ,
-                Const.EXPLORER_OPEN_COMMANDLINE + StringResources.GetString ( 30808 ) + SettingsLoader.GetSetting ().WorkFolderPath + StringResources.GetString ( 30808 ) );
+                Const.EXPLORER_OPEN_COMMANDLINE + StringResources.GetString ( 30808 ) + SettingHost.GetSetting ().WorkFolderPath + StringResources.GetString ( 30808 ) );
         }
 
         private void toolStripMenuItemCopyChartImage_Click ( object sender , EventArgs e )

@@ -66,8 +66,8 @@ namespace OWLManager.TreeNodeItem
             Type objectType = null;
             NodeUtility.GetNodeTypes(ref infoType, ref objectType);
             //指定したタイプのオプションプロパティファイルを取得
-            OptionsModel options = OptionUT.GetInstance().GetOptions(Const.OPTION_DATA_MODEL_CHILD_NODE);
-            OptionItemsModel items = options.GetOptionItems(Const.OPTION_DATA_ITEM_MODEL_DEFAULT_ITEM_LIST);
+            OptionsModel options = OptionModelManager.GetInstance().GetOptionsModel(Const.OPTION_DATA_MODEL_CHILD_NODE);
+            OptionItemsModel items = options.GetItemsModel(Const.OPTION_DATA_ITEM_MODEL_DEFAULT_ITEM_LIST);
             this.optionItemProperties = items.OptionItems;
             string rootName = string.Empty;
 
@@ -83,7 +83,7 @@ namespace OWLManager.TreeNodeItem
                 rootName = NodeUtility.GetParentFilePath(callerNode);
                 this.IsCreateMode = false;
                 string fileName = NodeUtility.GetFilePath(callerNode) + "\\" + Const.OWL_INFO_FILENAME;
-                dynamic result = OwlUtility.LoadXml(fileName, objectType);
+                dynamic result = ConfigLoader.Deserialize(fileName, objectType);
                 if (result != null)
                 {
                     this.objParent = result;
@@ -91,7 +91,7 @@ namespace OWLManager.TreeNodeItem
             }
 
             rootName = rootName + "\\" + Const.OWL_INFO_FILENAME;
-            dynamic info = OwlUtility.LoadXml(rootName, infoType);
+            dynamic info = ConfigLoader.Deserialize(rootName, infoType);
             if (info != null)
             {
                 this.DepartmentName = info.DepartmentName;
@@ -101,20 +101,20 @@ namespace OWLManager.TreeNodeItem
             Type type = this.objParent.GetType();
             for (int i = 0; i < this.optionItemProperties.Count; i++)
             {
-                PropertyInfo property = type.GetProperty(this.optionItemProperties[i].Key);
+                PropertyInfo property = type.GetProperty(this.optionItemProperties[i].Name);
                 string value = (string)property.GetValue(this.objParent, null);
 
-                if (this.optionItemProperties[i].OptionItemType == COMBOBOXTYPE_COMPARE_STRING)
+                if (this.optionItemProperties[i].Format == COMBOBOXTYPE_COMPARE_STRING)
                 {
                     if (string.IsNullOrEmpty(value))
                     {
-                        ZaisekiCalcManager manager = new ZaisekiCalcManager();
-                        ArrayList list = manager.GetItemList(this.DepartmentName, this.subDepartmentName);
+                        ZaisekiCalcManager manager = ZaisekiCalcManager.GetInstance();
+                        ArrayList list = manager.GetJyushuList(this.DepartmentName, this.subDepartmentName);
                         value = list[0].ToString();
                     }
                 }
 
-                ListViewItem item = new ListViewItem(new string[] { this.optionItemProperties[i].Key, value });
+                ListViewItem item = new ListViewItem(new string[] { this.optionItemProperties[i].Name, value });
                 item.Tag = this.optionItemProperties[i];
 
                 this.listView_Propeties.Items.Add(item);
@@ -155,7 +155,7 @@ namespace OWLManager.TreeNodeItem
             ListViewItem item = listView.SelectedItems[0];
             OptionItemModel model = (OptionItemModel)item.Tag;
             bool isComboBox = false;
-            if (model.OptionItemType == COMBOBOXTYPE_COMPARE_STRING)
+            if (model.Format == COMBOBOXTYPE_COMPARE_STRING)
             {
                 isComboBox = true;
             }
@@ -174,15 +174,15 @@ namespace OWLManager.TreeNodeItem
 
             if (this.optionControl.GetType() == typeof(ComboBox))
             {
-                ZaisekiCalcManager manager = new ZaisekiCalcManager();
+                ZaisekiCalcManager manager = ZaisekiCalcManager.GetInstance();
                 ArrayList list;
                 string selectedValue;
 
-                if (model.OptionItemType == COMBOBOXTYPE_COMPARE_STRING)
+                if (model.Format == COMBOBOXTYPE_COMPARE_STRING)
                 {
                     if (!string.IsNullOrEmpty(this.DepartmentName) && !string.IsNullOrEmpty(this.subDepartmentName))
                     {
-                        list = manager.GetItemList(this.DepartmentName, this.subDepartmentName);
+                        list = manager.GetJyushuList(this.DepartmentName, this.subDepartmentName);
                         selectedValue = this.listView_Propeties.Items[1].SubItems[1].Text;
                     }
                     else
@@ -227,7 +227,7 @@ namespace OWLManager.TreeNodeItem
                 textBox.LostFocus += new EventHandler(tracker.NotifyIfChanged);
             }
 
-            this.lblPropetyInfomation.Text = model.Key;
+            this.lblPropetyInfomation.Text = model.Name;
 
             if (this.IsCreateMode)
             {
@@ -302,7 +302,7 @@ namespace OWLManager.TreeNodeItem
             {
                 OptionItemModel model = item.Tag as OptionItemModel;
 
-                if (model != null && model.OptionItemType == COMBOBOXTYPE_COMPARE_STRING && string.IsNullOrEmpty(item.SubItems[1].Text))
+                if (model != null && model.Format == COMBOBOXTYPE_COMPARE_STRING && string.IsNullOrEmpty(item.SubItems[1].Text))
                 {
                     MessageBox.Show(item.SubItems[0].Text + GUIDOC.rChildNodeDialog.PropetyName + item.SubItems[0].Text + GUIDOC.rChildNodeDialog.Input, title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -360,9 +360,9 @@ namespace OWLManager.TreeNodeItem
                 for (int j = 0; j < this.listView_Propeties.Items.Count; j++)
                 {
                     string key = this.listView_Propeties.Items[j].SubItems[0].Text;
-                    if (this.optionItemProperties[i].Key == key)
+                    if (this.optionItemProperties[i].Name == key)
                     {
-                        PropertyInfo property = type.GetProperty(this.optionItemProperties[i].Key);
+                        PropertyInfo property = type.GetProperty(this.optionItemProperties[i].Name);
                         property.SetValue(this.objParent, this.listView_Propeties.Items[j].SubItems[1].Text, null);
                         break;
                     }
@@ -372,7 +372,7 @@ namespace OWLManager.TreeNodeItem
             Type infoType = null;
             Type objectType = null;
             NodeUtility.GetNodeTypes(ref infoType, ref objectType);
-            OwlUtility.SaveXml(path + "\\" + Const.OWL_INFO_FILENAME, objectType, this.objParent);
+            ConfigSaver.Serialize(path + "\\" + Const.OWL_INFO_FILENAME, objectType, this.objParent);
 
             base.DialogResult = DialogResult.OK;
             base.Close();

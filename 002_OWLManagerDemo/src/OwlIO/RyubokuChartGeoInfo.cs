@@ -244,6 +244,109 @@ namespace OWLManager.OWLControl
         }
         private List<Kui> m_editKuiList = new List<Kui>();
 
+
+        #region 呼び出し側の名前（別名）
+
+        /// <summary>
+        /// 計算用直行原点 経度
+        /// </summary>
+        public double OriginLon
+        {
+            get { return m_CalcOriginLon; }
+            set { m_CalcOriginLon = value; }
+        }
+
+        /// <summary>
+        /// 計算用直行原点 緯度
+        /// </summary>
+        public double OriginLat
+        {
+            get { return m_CalcOriginLat; }
+            set { m_CalcOriginLat = value; }
+        }
+
+        /// <summary>
+        /// 計算用直行原点 平面直角座標X
+        /// </summary>
+        public double MxmYLon
+        {
+            get { return m_CalcOriginMx; }
+            set { m_CalcOriginMx = value; }
+        }
+
+        /// <summary>
+        /// 計算用直行原点 平面直角座標Y
+        /// </summary>
+        public double MxmYLat
+        {
+            get { return m_CalcOriginMy; }
+            set { m_CalcOriginMy = value; }
+        }
+
+        /// <summary>
+        /// 直交座標原点（都道府県コード）
+        /// </summary>
+        public int Pref
+        {
+            get { return m_PrefectureCode; }
+            set { m_PrefectureCode = value; }
+        }
+
+        /// <summary>
+        /// 地図の回転角度
+        /// </summary>
+        public double RotateAngle
+        {
+            get { return m_MapAngle; }
+            set { m_MapAngle = value; }
+        }
+
+        /// <summary>
+        /// 有効なスキャン位置のリスト
+        /// </summary>
+        public List<bool> EnableList
+        {
+            get { return m_ShinpokuList; }
+            set { m_ShinpokuList = value; }
+        }
+
+        /// <summary>
+        /// 編集したスキャン位置一覧（GPSDatas形式）
+        /// </summary>
+        public List<GpsData> SensorjData
+        {
+            get { return m_editGpsDataList; }
+            set { m_editGpsDataList = value; }
+        }
+
+        /// <summary>
+        /// 編集したスキャン位置一覧（GPSDatas形式）
+        /// </summary>
+        public List<GpsData> ScanPosList
+        {
+            get { return m_editGpsDataList; }
+            set { m_editGpsDataList = value; }
+        }
+
+        /// <summary>
+        /// 編集した頂点リスト
+        /// </summary>
+        public List<VertexList> VertexList
+        {
+            get { return m_editRyubokuSelectVertexListEx; }
+            set { m_editRyubokuSelectVertexListEx = value; }
+        }
+
+        /// <summary>
+        /// 計算用直行原点の相対座標を取得します
+        /// </summary>
+        /// <returns>相対座標</returns>
+        public PointF GetOriginPos()
+        {
+            return m_CalcOriginRelativePos;
+        }
+
+        #endregion
         #endregion
         public int Kei = -1;
         #region コンストラクタ

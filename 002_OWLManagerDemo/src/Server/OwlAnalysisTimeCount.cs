@@ -126,7 +126,7 @@ namespace OWLManager.Acquisition
         /// </summary>
         /// <param name="totalFileSize"></param>
         /// <returns></returns>
-        public int GetTanbokuPredictionTime(long totalFileSize)
+        public int GetTanbokuAnalysisTime(long totalFileSize)
         {
             double rate = (totalFileSize + Const.UNIT_KB) / Const.UNIT_KB;
 
@@ -138,7 +138,7 @@ namespace OWLManager.Acquisition
         /// </summary>
         /// <param name="totalFileSize"></param>
         /// <returns></returns>
-        public int GetMergePredictionTime(long totalFileSize)
+        public int GetMergeAnalysisTime(long totalFileSize)
         {
             double rate = (totalFileSize + Const.UNIT_KB) / Const.UNIT_KB;
 
@@ -152,7 +152,7 @@ namespace OWLManager.Acquisition
         /// <returns></returns>
         public int GetPredictionTime(long totalFileSize)
         {
-            return (GetTanbokuPredictionTime(totalFileSize) + GetMergePredictionTime(totalFileSize));
+            return (GetTanbokuAnalysisTime(totalFileSize) + GetMergeAnalysisTime(totalFileSize));
         }
     }
 }

@@ -18,7 +18,7 @@ namespace OWLManager.TreeNodeItem
         public override ContextMenuStrip CreateContextMenuStrip()
         {
             ToolStripMenuItem deleteNodeMenu;
-            OWLSetting setting = OWLSetting.getIntent();
+            OWLSetting setting = OWLSetting.LoadSetting();
             string intent = OWLPropertyName.getIntentName(setting);
             ContextMenuStrip _contextMenuStrip = new ContextMenuStrip();
             deleteNodeMenu = new ToolStripMenuItem(intent + OWLLocalizedText.NODE_DELETE, null, (sender, e) =>

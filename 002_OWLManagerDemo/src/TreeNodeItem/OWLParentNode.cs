@@ -19,7 +19,7 @@ namespace OWLManager.TreeNodeItem
         public override ContextMenuStrip CreateContextMenuStrip()
         {
             ToolStripMenuItem deleteNodeMenu;
-            OWLSetting setting = OWLSetting.getIntent();
+            OWLSetting setting = OWLSetting.LoadSetting();
             string className = OWLUtils.getSettingName(setting);
             ContextMenuStrip _contextMenuStrip = new ContextMenuStrip();
             deleteNodeMenu = new ToolStripMenuItem(className + OWLLocalizedText.NODE_DELETE, null, (sender, e) =>

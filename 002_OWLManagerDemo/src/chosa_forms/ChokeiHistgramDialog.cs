@@ -61,7 +61,7 @@ namespace OWLManager.Acquisition
 			List<Ryuboku> ryubokuList
 			)
 		{
-			OWLSetting setting = OWLSetting.GetInstance();
+			OWLSetting setting = OWLSetting.LoadSetting();
 
 			this.barWidth = setting.CountStep;
 			int minRank = (int)setting.HenkaJikanPlus;
@@ -78,7 +78,7 @@ namespace OWLManager.Acquisition
 					)
 				{
 					double time = 0.0;
-					if (roleMgr.IsEnabled(RoleManager.ROLE_ENABLE_VERIFY) || !this.verify)
+					if (roleMgr.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.verify)
 					{
 						time = ryubokuList[i].Time;
 					}

@@ -23,7 +23,7 @@ namespace OWLManager.OWLControl
         return;
       }
 
-      RoleManager role = RoleManagerProvider.GetInstance();
+      RoleManager role = RoleManager.GetInstance();
 
       int left = ResourceTables.GetInt(0);
       int top = ResourceTables.GetInt(0);
@@ -450,7 +450,7 @@ namespace OWLManager.OWLControl
       }
       else if ((int)ryubokuView == ResourceTables.GetInt(26))
       {
-        if (!RoleChecker.HasRole(RoleManagerProvider.GetInstance(), RoleManager.ROLE_ENABLE_VERIFY))
+        if (!RoleChecker.HasRole(RoleManager.GetInstance(), RoleManager.ROLE_ENABLE_VERIFY))
         {
           if (SingletonHolder535.lwt(this))
           {

@@ -741,6 +741,44 @@ namespace OWLManager.UT
         }
 
         /// <summary>
+        /// 系の原点取得（平面直角座標系 第1系～第19系）
+        /// </summary>
+        /// <param name="kei">系番号</param>
+        /// <param name="lon">原点の経度</param>
+        /// <param name="lat">原点の緯度</param>
+        /// <returns></returns>
+        public static bool GetKeiPoint(int kei, out double lon, out double lat)
+        {
+            //系ごとの原点（度, 分）
+            int[,] keiPoint = new int[,] {
+                { 33, 0, 129, 30 }, { 33, 0, 131, 0 }, { 36, 0, 132, 10 }, { 33, 0, 133, 30 }, { 36, 0, 134, 20 },
+                { 36, 0, 136, 0 }, { 36, 0, 137, 10 }, { 36, 0, 138, 30 }, { 36, 0, 139, 50 }, { 40, 0, 140, 50 },
+                { 44, 0, 140, 15 }, { 44, 0, 142, 15 }, { 44, 0, 144, 15 }, { 26, 0, 142, 0 }, { 26, 0, 127, 30 },
+                { 26, 0, 124, 0 }, { 26, 0, 131, 0 }, { 20, 0, 136, 0 }, { 26, 0, 154, 0 }
+            };
+
+            lon = 0.0;
+            lat = 0.0;
+
+            try
+            {
+                if (kei < 1 || kei > 19)
+                {
+                    throw new Exception("内部エラー");
+                }
+
+                Hex2DecDegree(keiPoint[kei - 1, 0], keiPoint[kei - 1, 1], 0.0, out lat);
+                Hex2DecDegree(keiPoint[kei - 1, 2], keiPoint[kei - 1, 3], 0.0, out lon);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+
+            return true;
+        }
+
+        /// <summary>
         /// 度分秒指定で小数点表示に変換
         /// </summary>
         /// <param name="degreesHex">度</param>

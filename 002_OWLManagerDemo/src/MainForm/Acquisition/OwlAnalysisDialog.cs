@@ -536,7 +536,7 @@ namespace OWLManager.Acquisition
                     loopState.Stop();
                 }
 
-                OWLSetting setting = OWLSetting.Load();
+                OWLSetting setting = OWLSetting.LoadSetting();
                 RoleManager roleManager = RoleManager.GetInstance();
                 if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) && !isReflectMergeMode_)
                 {
@@ -876,7 +876,7 @@ namespace OWLManager.Acquisition
                             LoadKuiResult(resultFolder + StringResources.GetString(23013) + KuiResultFileName, kuiToRyuboku_, saveFolder, dataName);
 
                             float heightOffset = (float)(baseDbh - analyzeDbh);
-                            OWLSetting setting = OWLSetting.Load();
+                            OWLSetting setting = OWLSetting.LoadSetting();
 
                             string pcdSource = resultFolder + StringResources.GetString(23013) + Const.PCD_FILENAME;
                             string pcdDest = callerNode.GetChildFolderPath(dataName) + StringResources.GetString(23013) + Const.PCD_FILENAME;
@@ -1034,7 +1034,7 @@ namespace OWLManager.Acquisition
         /// </summary>
         private bool LoadAnalysisResult(string resultFolder, string saveFolder, string dataName)
         {
-            OWLSetting setting = OWLSetting.Load();
+            OWLSetting setting = OWLSetting.LoadSetting();
             chosaData.Ryubokus.Clear();
             chosaData.ScanPoints.Clear();
             chosaData.ScanHeights.Clear();
@@ -1085,11 +1085,11 @@ namespace OWLManager.Acquisition
                 fileRows[2].Add(Convert.ToString(fileLines[2][i]).Split(new char[] { (char)ResourceTables.GetInt(37) }).Where(s => s != "").ToArray());
             }
 
-            OWLSetting limitSetting = OWLSetting.Load();
+            OWLSetting limitSetting = OWLSetting.LoadSetting();
             float minChokei = limitSetting.IsMinChokeiEnabled ? limitSetting.MinChokei : ResourceTables.GetFloat(3);
             float minJyuko = limitSetting.IsMinJyukoEnabled ? limitSetting.MinJyuko : ResourceTables.GetFloat(3);
             float heightOffset = (float)(baseDbh - analyzeDbh);
-            ZaisekiCalcManager calcManager = new ZaisekiCalcManager();
+            ZaisekiCalcManager calcManager = ZaisekiCalcManager.GetInstance();
             ArrayList jyushuList = calcManager.GetJyushuList(prefecture, city);
 
             for (int row = 0; row < fileLines[0].Count; ++row)
@@ -1399,7 +1399,7 @@ namespace OWLManager.Acquisition
                 hosori.HosoriItems.Add(item);
             }
 
-            OwlUtility.SerializeXml(saveFolder + StringResources.GetString(30677), typeof(Hosori), hosori);
+            ConfigSaver.Serialize(saveFolder + StringResources.GetString(30677), typeof(Hosori), hosori);
         }
 
     }

@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace OWLManager
 {
-    public class OWLSettingHelper
+    public class SettingHost
     {
         /// <summary>
         /// 配置类中的数据容器
@@ -16,14 +16,14 @@ namespace OWLManager
         /// <summary>
         /// 构造函数
         /// </summary>
-        private OWLSettingHelper()
+        private SettingHost()
         {
         }
         /// <summary>
         /// 得到配置类操作辅助类的实例
         /// </summary>
         /// <returns></returns>
-        public static OWLSettingHelper GetInstance()
+        public static SettingHost GetInstance()
         {
             return instance;
         }
@@ -33,9 +33,9 @@ namespace OWLManager
         /// <returns></returns>
         public static OWLSetting GetSetting()
         {
-            return OWLSettingHelper.GetInstance().setting;
+            return SettingHost.GetInstance().setting;
         }
         // Private Singleton implementation
-        private static OWLSettingHelper instance = new OWLSettingHelper();
+        private static SettingHost instance = new SettingHost();
     }
 }

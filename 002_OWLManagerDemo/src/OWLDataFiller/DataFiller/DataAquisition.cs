@@ -166,7 +166,7 @@ namespace OWLManager.Acquisition
             checkBoxShowRyubokuNo.Checked = true;
             checkBoxShowRyubokuLabel.Checked = true;
             checkBoxShowRyubokuLabel.Enabled = checkBoxShowRyubokuNo.Checked;
-            OWLSetting setting = OWLSetting.Load();
+            OWLSetting setting = OWLSetting.LoadSetting();
             checkBoxShowBackground.Checked = setting.IsShowBackgroundImage;
             #endregion
 
@@ -288,8 +288,8 @@ namespace OWLManager.Acquisition
                     e.Cancel = true;
                 }
             }
-            OWLSetting setting = OWLSetting.Load();
-            OwlUtility.SaveXml(setting.FilePath, typeof(OWLSetting), setting);
+            OWLSetting setting = OWLSetting.LoadSetting();
+            ConfigSaver.Serialize(setting.FilePath, typeof(OWLSetting), setting);
         }
 
         #endregion
@@ -672,7 +672,7 @@ namespace OWLManager.Acquisition
         private void checkBoxShowBackground_CheckedChanged(object sender, EventArgs e)
         {
             controlRyuboku.IsShowBackgroundImage = ((CheckBox)sender).Checked;
-            OWLSetting setting = OWLSetting.Load();
+            OWLSetting setting = OWLSetting.LoadSetting();
             setting.IsShowBackgroundImage = controlRyuboku.IsShowBackgroundImage;
         }
 

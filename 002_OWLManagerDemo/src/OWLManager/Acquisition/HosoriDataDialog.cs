@@ -72,7 +72,7 @@ namespace OWLManager.Acquisition
         /// <param name="e">イベントハンドラ</param>
         private void FormHosoriData_Shown(object sender, EventArgs e)
         {
-            this.hosoriData = (Hosori)ObjectDataSerializer.Deserialize(Path.Combine(ChosaDataFilePath, HosoriFileName), typeof(Hosori));
+            this.hosoriData = (Hosori)ConfigLoader.Deserialize(Path.Combine(ChosaDataFilePath, HosoriFileName), typeof(Hosori));
 
             // 対象データがない場合
             if (hosoriData == null)
@@ -251,7 +251,7 @@ namespace OWLManager.Acquisition
                 x.JissokuChokei = isConverted == false ? 0f : hrdm * 0.01f;
                 return x;
             });
-            ObjectDataSerializer.Serialize(Path.Combine(ChosaDataFilePath, HosoriFileName), typeof(Hosori), hosoriData);
+            ConfigSaver.Serialize(Path.Combine(ChosaDataFilePath, HosoriFileName), typeof(Hosori), hosoriData);
         }
         #endregion
 
@@ -751,6 +751,61 @@ namespace OWLManager.Acquisition
                 visible = value;
             }
         }
+
+        /// <summary>
+        /// 角度（度）
+        /// </summary>
+        public float AngleDeg { get; set; }
+
+        /// <summary>
+        /// 種別
+        /// </summary>
+        public int Type { get; set; }
+
+        /// <summary>
+        /// 測点
+        /// </summary>
+        public string ST { get; set; }
+
+        /// <summary>
+        /// 測点間距離
+        /// </summary>
+        public string ZS { get; set; }
+
+        /// <summary>
+        /// 高さ
+        /// </summary>
+        public string HT { get; set; }
+
+        /// <summary>
+        /// 選択されているか
+        /// </summary>
+        [XmlIgnore]
+        public bool Selected { get; set; }
+
+        [XmlIgnore]
+        public int No { get { return kuiId; } set { kuiId = value; } }
+
+        [XmlIgnore]
+        public int Id { get { return kuiId; } set { kuiId = value; } }
+
+        [XmlIgnore]
+        public float X { get { return posX; } set { posX = value; } }
+
+        [XmlIgnore]
+        public float Y { get { return posY; } set { posY = value; } }
+
+        [XmlIgnore]
+        public float Z { get { return groundZ; } set { groundZ = value; } }
+
+        [XmlIgnore]
+        public double MX { get { return mercatorX; } set { mercatorX = value; } }
+
+        [XmlIgnore]
+        public double MY { get { return mercatorY; } set { mercatorY = value; } }
+
+        [XmlIgnore]
+        public bool IsVisible { get { return visible; } set { visible = value; } }
 
         public Kui()
         {

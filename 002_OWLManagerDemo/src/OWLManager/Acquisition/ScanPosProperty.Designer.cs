@@ -4,7 +4,7 @@ namespace OWLManager.Acquisition
     {
         public enum ERROR_KIND : int
         {
-            ERROR_NON = 0,
+            NONE = 0,
             ERROR_DIGIT = 1,
             ERROR_RANGE = 2,
             ERROR_DECIMAL = 3,
@@ -16,7 +16,7 @@ namespace OWLManager.Acquisition
             ERROR_ZEROVALUE = -1,
         }
 
-        private void InitializeComponent()
+        internal void InitializeComponent()
         {
             this.components = new global::System.ComponentModel.Container();
             this.contextMenuFirstItem = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -459,4 +459,9 @@ namespace OWLManager.Acquisition
             CoordinateFormat = StringResources.gju(28940) + Const.MXMY_ROUND_DIGIT;
         }
     }
+
+    internal static class qp { internal static global::System.Drawing.Color hnb() { return global::System.Drawing.Color.Red; } }
+    internal static class InstanceHolder483 { internal static global::System.Drawing.Color jzm() { return global::System.Drawing.Color.Yellow; } }
+    internal static class RangeBarSourceFactory { internal static global::System.Drawing.Color gzd() { return global::System.Drawing.Color.Pink; } }
+    internal static class InstanceHolder484 { internal static global::System.Drawing.Color jzo() { return global::System.Drawing.Color.LightGray; } }
 }

@@ -108,13 +108,13 @@ namespace OWLManager.OWLControl
             ColorDialog cd = new ColorDialog();
             cd.Color = this.label.BackColor;
             cd.AnyColor = false;
-            cd.CustomColors = (int[])ConfigLoader.Load(this.customColorFilePath, cd.CustomColors.GetType());
+            cd.CustomColors = (int[])ConfigLoader.Deserialize(this.customColorFilePath, cd.CustomColors.GetType());
 
             result = cd.ShowDialog();
             if (result == DialogResult.OK)
             {
                 this.label.BackColor = cd.Color;
-                ConfigSaver.Save(this.customColorFilePath, cd.CustomColors.GetType(), cd.CustomColors);
+                ConfigSaver.Serialize(this.customColorFilePath, cd.CustomColors.GetType(), cd.CustomColors);
             }
         }
     }

@@ -24,6 +24,7 @@ namespace OWLManager.OWLControl
         private float minValue;
         private Boolean canMinus;
         private string decimalFormat = "0.00";
+        private int maxDigit;
 
         /// <summary>
         /// TextBox max length를 설정합니다.
@@ -61,6 +62,11 @@ namespace OWLManager.OWLControl
         {
             get { return decimalFormat; }
             set { decimalFormat = value; }
+        }
+        public int MaxDigit
+        {
+            get { return maxDigit; }
+            set { maxDigit = value; }
         }
 
         public OWLDataGridViewFloatTextBoxColumn()

@@ -15,7 +15,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// DataGridViewに入力された値に対する属性及び範囲チェックをします
         /// </summary>
-        private ERROR_KIND ValidateCell(DataGridViewCell e, bool fromValue, bool showError = true)
+        internal ERROR_KIND ValidateCell(DataGridViewCell e, bool fromValue, bool showError = true)
         {
             #region 経緯度セルの場合の属性・範囲チェック
 
@@ -40,7 +40,7 @@ namespace OWLManager.Acquisition
                 }
             }
 
-            err = LonLatDataGridValueCheck(str, e.ColumnIndex);
+            err = CheckInputValue(str, e.ColumnIndex);
 
             #region 属性・範囲エラー時
 
@@ -116,10 +116,10 @@ namespace OWLManager.Acquisition
 
                         break;
                     }
-                case ERROR_KIND.ERROR_NON:
+                case ERROR_KIND.NONE:
                 default:
                     {
-                        err = ERROR_KIND.ERROR_NON;
+                        err = ERROR_KIND.NONE;
 
                         break;
                     }
@@ -128,7 +128,7 @@ namespace OWLManager.Acquisition
             if (showError)
             {
                 if (err == ERROR_KIND.ERROR_ZEROVALUE ||
-                    err == ERROR_KIND.ERROR_NON)
+                    err == ERROR_KIND.NONE)
                 {
                     ToolTipPosition = new Point(ResourceTables.GetInt(210), ResourceTables.GetInt(210));
 
@@ -174,7 +174,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// DataGridViewに入力された経緯値度を判定します
         /// </summary>
-        public ERROR_KIND LonLatDataGridValueCheck(string target, int columnIndex)
+        public ERROR_KIND CheckInputValue(string target, int columnIndex)
         {
             OWLDataGridViewFloatTextBoxColumn LonLatColumn = dataGrid.Columns[columnIndex] as OWLDataGridViewFloatTextBoxColumn;
 
@@ -234,7 +234,7 @@ namespace OWLManager.Acquisition
                 return ERROR_KIND.ERROR_ZEROVALUE;
             }
 
-            return ERROR_KIND.ERROR_NON;
+            return ERROR_KIND.NONE;
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// グリッドデータより座標 (x, y) を実行順序を保持して、地理情報へセットします。
         /// </summary>
-        private bool LoadChartData()
+        internal bool LoadChartData()
         {
             try
             {
@@ -454,4 +454,22 @@ namespace OWLManager.Acquisition
             return true;
         }
     }
+
+    internal static class InstanceHolder404 { internal static void jtk(DataGridViewCell cell, DataGridViewCellStyle style) { cell.Style = style; } }
+    internal static class InstanceHolder451 { internal static DataGridViewCellStyle jxa(DataGridViewCellStyle style) { return new DataGridViewCellStyle(style); } }
+    internal static class InstanceHolder436 { internal static void jvw(RyubokuChartGeoInfo geoInfo, List<GpsData> list) { geoInfo.EditGpsDataList = list; } }
+    internal static class InstanceHolder438 { internal static void jwa(RyubokuChartGeoInfo geoInfo, List<PointF> list) { geoInfo.EditOwlXYList = list; } }
+    internal static class InstanceHolder432 { internal static List<bool> jvo() { return new List<bool>(); } }
+    internal static class InstanceHolder433 { internal static void jvq(RyubokuChartGeoInfo geoInfo, List<bool> list) { geoInfo.ShinpokuList = list; } }
+    internal static class InstanceHolder113 { internal static int ixa(string value) { return Convert.ToInt32(value); } }
+    internal static class InstanceHolder458 { internal static void jxo(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginLat = value; } }
+    internal static class InstanceHolder459 { internal static void jxq(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginLon = value; } }
+    internal static class InstanceHolder460 { internal static void jxs(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginMx = value; } }
+    internal static class InstanceHolder461 { internal static void jxu(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginMy = value; } }
+    internal static class InstanceHolder462 { internal static void jxw(RyubokuChartGeoInfo geoInfo, PointF value) { geoInfo.CalcOriginRelativePos = value; } }
+    internal static class InstanceHolder368 { internal static void jqq(GpsData gps, string value) { gps.Kei = value; } }
+    internal static class InstanceHolder395 { internal static List<PointF> jss(RyubokuChartGeoInfo geoInfo) { return geoInfo.EditOwlXYList; } }
+    internal static class InstanceHolder434 { internal static List<bool> jvs(RyubokuChartGeoInfo geoInfo) { return geoInfo.ShinpokuList; } }
+    internal static class InstanceHolder435 { internal static void jvu(List<bool> list, bool item) { list.Add(item); } }
+    internal static class InstanceHolder329 { internal static string jnq(GpsData gps) { return gps.Kei; } }
 }

@@ -199,12 +199,12 @@ namespace OWLManager.OWLControl
             SingletonHolder114.kqg(this, false);
 
             string infoPath = StringFormatter.gpt(ph.hkl(chosaNode), StringResources.gju(23013), Const.OWL_INFO_FILENAME);
-            chartAnalysisResult = ConfigLoader.hkt(infoPath, infoType);
+            chartAnalysisResult = ConfigLoader.Deserialize(infoPath, infoType);
             ReportTitle = GetDynamicString(chartAnalysisResult, StringResources.gju(23011));
             ReportSubtitle = GetDynamicString(chartAnalysisResult, StringResources.gju(22998));
             RyubokuItems = RecordListBuilder.hzf(RecordContext.hzd(), ReportTitle, ReportSubtitle);
             string historyPath = StringFormatter.gpt(pi.hkn(chosaNode), StringResources.gju(23013), Const.OWL_INFO_FILENAME);
-            chartHistoryResult = ConfigLoader.hkt(historyPath, historyType);
+            chartHistoryResult = ConfigLoader.Deserialize(historyPath, historyType);
             SingletonHolder115.kqi(this);
             isInitialized = false;
         }

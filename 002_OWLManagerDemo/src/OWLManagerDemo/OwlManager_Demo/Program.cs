@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Threading;
 
 using OWLManager;
-using OWLManager.UT.RoleManager;
+using OWLManager.UT; using static OWLManager.UT.RoleManager;
 
 
 static class Program

@@ -67,11 +67,11 @@ namespace OWLManager.TreeNodeItem
             {
                 toolStripMenuItemWorkFolderHistory.DropDownItems.Clear();
 
-                WorkFolderHistory WorkFolderHistory = new OWLConfigurationFileManager().ReadWorkFolderHistory();
+                WorkFolderHistory WorkFolderHistory = WorkFolderHistory.GetInstance();
 
                 int i = 0;
 
-                IEnumerable<string> selects = WorkFolderHistory.Select();
+                IEnumerable<string> selects = WorkFolderHistory.Histories;
 
                 foreach (string s in selects)
                 {

@@ -1,4 +1,4 @@
-using OWLManager.UT.RoleManager;
+using static OWLManager.UT.RoleManager;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
@@ -69,7 +69,7 @@ namespace OWLManager.OptionItem
         /// itemマップ
         /// </summary>
         [XmlElement("Item")]
-        public List<OptionItemModel> OptionItemList
+        public List<OptionItemModel> OptionItems
         {
             get { return m_OptionItemList; }
             set { m_OptionItemList = value; }
@@ -165,6 +165,8 @@ namespace OWLManager.OptionItem
         /// </summary>
         String m_Reflect;
 
+        String m_Hidden;
+
         #endregion
 
         #region プロパティ
@@ -173,7 +175,7 @@ namespace OWLManager.OptionItem
         /// 項目名称
         /// </summary>
         [XmlAttribute("itemName")]
-        public String ItemName
+        public String Name
         {
             get { return m_ItemName; }
             set { m_ItemName = value; }
@@ -183,7 +185,7 @@ namespace OWLManager.OptionItem
         /// エイリアス
         /// </summary>
         [XmlAttribute("alias")]
-        public String Alias
+        public String Description
         {
             get { return m_Alias; }
             set { m_Alias = value; }
@@ -203,7 +205,7 @@ namespace OWLManager.OptionItem
         /// コントロール種別
         /// </summary>
         [XmlAttribute("controlType")]
-        public String ControlType
+        public String Format
         {
             get { return m_ControlType; }
             set { m_ControlType = value; }
@@ -287,6 +289,16 @@ namespace OWLManager.OptionItem
         {
             get { return m_Reflect; }
             set { m_Reflect = value; }
+        }
+
+        /// <summary>
+        /// 一覧に表示しない項目かどうか（"true"/"false"）
+        /// </summary>
+        [XmlAttribute("hidden")]
+        public String Hidden
+        {
+            get { return m_Hidden; }
+            set { m_Hidden = value; }
         }
 
         #endregion

@@ -9,7 +9,7 @@ namespace OWLManager.OptionItem
     /// 機能名　：OptionManager<br/>
     /// 処理内容：オプションマネージャークラス
     /// </summary>
-    public class OptionManager
+    public class OptionModelManager
     {
         /// <summary>
         /// 機能名　：OptionXMLの内容<br/>
@@ -27,7 +27,7 @@ namespace OWLManager.OptionItem
         /// 内部グローバルインスタンス変数
         /// </summary>
 
-        private static OptionManager gm_Instance = new OptionManager();
+        private static OptionModelManager gm_Instance = new OptionModelManager();
 
         /// <summary>
         /// 機能名　　　：OptionManagerのオプションを取得<br/>
@@ -36,7 +36,7 @@ namespace OWLManager.OptionItem
         /// 戻り値　　　：OptionManagerの値
         /// 補足説明　　：
         /// </summary>
-        public static OptionManager GetInstance()
+        public static OptionModelManager GetInstance()
         {
             return gm_Instance;
         }
@@ -44,7 +44,7 @@ namespace OWLManager.OptionItem
         /// <summary>
         /// コントロールクラス引数なしコンストラクタ
         /// </summary>
-        private OptionManager()
+        private OptionModelManager()
         {
         }
 
@@ -52,7 +52,7 @@ namespace OWLManager.OptionItem
         /// 指定したxmlファイルからmap要素をロードしてオブジェクトマップに追加する。
         /// </summary>
         /// <param name="xmlFilePath">xmlファイルのパス</param>
-        public bool LoadXML(string xmlFilePath)
+        public bool LoadXmlFile(string xmlFilePath)
         {
             System.Xml.Serialization.XmlSerializer cXmlSerializer;
 
@@ -85,7 +85,7 @@ namespace OWLManager.OptionItem
         /// 指定されたoptionが存在しない場合、nullを返す。
         /// </summary>
         /// <param name="optionName">optionの名前</param>
-        public OptionsModel GetOptionModel(string optionName)
+        public OptionsModel GetOptionsModel(string optionName)
         {
             return m_OptionDefine.GetOptionsModel(optionName);
         }

@@ -118,7 +118,7 @@ namespace OWLManager.OWLControl
             {
                 float area = ResourceTables.GetFloat(3);
                 float.TryParse((string)grid[ChosaSortColumn, row].Value, out area);
-                int areaValue = OwlUtility.GetAreaClass(area, (OwlUtility.KatuyakuType)this.chosaData.KatuyakuType);
+                int areaValue = OwlUtility.GetKatuyakuValue(area, (OwlUtility.KatuyakuType)this.chosaData.KatuyakuType);
                 grid[AreaColumn, row].Value = areaValue;
             }
 
@@ -181,15 +181,15 @@ namespace OWLManager.OWLControl
                 double usableVolume = ResourceTables.GetDouble(0);
                 double weight = ResourceTables.GetDouble(0);
                 double usableWeight = ResourceTables.GetDouble(0);
-                ZaisekiCalcManager calcManager = new ZaisekiCalcManager();
+                ZaisekiCalcManager calcManager = ZaisekiCalcManager.GetInstance();
 
                 if (ryuboku.Jyushu != Const.RYUBOKU_JYUSHU_FUMEI)
                 {
                     string jyushu = Convert.ToString(this.RyubokuItems[ryuboku.Jyushu - 1]);
-                    calcManager.CalcVolume(this.ReportTitle, this.ReportSubtitle, jyushu, ryuboku.Chokei, ryuboku.Jyuko, ref volume);
-                    calcManager.CalcVolume(this.ReportTitle, this.ReportSubtitle, jyushu, ryuboku.GetChokei((OwlUtility.KatuyakuType)this.CurrentChosaData.KatuyakuType), ryuboku.Jyuko, ref usableVolume);
-                    calcManager.CalcWeight(volume, 0, jyushu, ref weight);
-                    calcManager.CalcWeight(usableVolume, 0, jyushu, ref usableWeight);
+                    calcManager.CalcZaiseki(this.ReportTitle, this.ReportSubtitle, jyushu, ryuboku.Chokei, ryuboku.Jyuko, ref volume);
+                    calcManager.CalcZaiseki(this.ReportTitle, this.ReportSubtitle, jyushu, ryuboku.GetChokei((OwlUtility.KatuyakuType)this.CurrentChosaData.KatuyakuType), ryuboku.Jyuko, ref usableVolume);
+                    calcManager.CalcTanso(volume, 0, jyushu, ref weight);
+                    calcManager.CalcTanso(usableVolume, 0, jyushu, ref usableWeight);
                 }
 
                 ryuboku.Volume = (float)volume;

@@ -113,16 +113,16 @@ namespace OWLManager.TreeNodeItem
             this.descriptionTextBox.Hide();
 
             // デフォルト値を取得
-            OptionsModel defaultItemList = OptionModelManager.Instance.GetModel(Const.OPTION_DATA_MODEL_PARENT_NODE);
-            OptionItemsModel itemModelList = defaultItemList.GetItemModel(Const.OPTION_DATA_ITEM_MODEL_DEFAULT_ITEM_LIST);
-            this.itemModelList = itemModelList.ItemModelList;
+            OptionsModel defaultItemList = OptionModelManager.GetInstance().GetOptionsModel(Const.OPTION_DATA_MODEL_PARENT_NODE);
+            OptionItemsModel itemModelList = defaultItemList.GetItemsModel(Const.OPTION_DATA_ITEM_MODEL_DEFAULT_ITEM_LIST);
+            this.itemModelList = itemModelList.OptionItems;
             
             // オプション定義モジュールを取得
             string owlInfoModelFile = Path.Combine(this.callerNode.getSrThisName(), Const.OWL_INFO_FILENAME);
             Type objectType = null;
             Type objectAs = null;
             ReflectionUtil.LoadModel(ref objectType, ref objectAs);
-            this.itemObject = OwlInfomation.GetModuleAccessor(owlInfoModelFile, objectType);
+            this.itemObject = ConfigLoader.Deserialize(owlInfoModelFile, objectType);
             if (this.itemObject != null) {
                 this.IsNewInformation = false;
             }
@@ -204,7 +204,7 @@ namespace OWLManager.TreeNodeItem
                 this.optionControl.Dispose();
             }
             
-            this.optionControl = OptionControlFactory.CreateOptionControl(optionModel, item.SubItems[1].Text);
+            this.optionControl = OptionUT.GetOptionControl(optionModel, item.SubItems[1].Text);
             this.optionControl.Enabled = this.IsCreateMode || !isListItem;
             this.viewGroupBox.Controls.Add(this.optionControl);
             this.optionControl.Location = this.descriptionTextBox.Location;
@@ -212,7 +212,7 @@ namespace OWLManager.TreeNodeItem
             this.optionControl.Tag = optionModel;
 
             if (this.optionControl.GetType().FullName == typeof(ComboBox).FullName) {
-                ZaisekiCalcManager calcManager = new ZaisekiCalcManager();
+                ZaisekiCalcManager calcManager = ZaisekiCalcManager.GetInstance();
                 ArrayList valueList;
                 string currentValue;
                 if (optionModel.Format == ParentNodeDialog.ParentListFormatName) {
@@ -390,7 +390,7 @@ namespace OWLManager.TreeNodeItem
             Type objectType = null;
             Type objectAs = null;
             ReflectionUtil.LoadModel(ref objectType, ref objectAs);
-            OwlUtility.SaveObject(Path.Combine(nodePath, Const.OWL_INFO_FILENAME), objectType, this.itemObject);
+            ConfigSaver.Serialize(Path.Combine(nodePath, Const.OWL_INFO_FILENAME), objectType, this.itemObject);
 
             this.DialogResult = DialogResult.OK;
             this.Close();
@@ -406,8 +406,8 @@ namespace OWLManager.TreeNodeItem
             }
 
             OptionItemModel item = (OptionItemModel)this.optionControl.Tag;
-            string value = OptionItemType.GetValue(this.optionControl, item);
-            if (!OptionItemType.SetValue(this.optionControl, item, value)) {
+            string value = OptionUT.GetOptionValue(this.optionControl, item);
+            if (!OptionUT.ValidateOptionValue(this.optionControl, item, value)) {
                 return;
             }
             
@@ -418,7 +418,7 @@ namespace OWLManager.TreeNodeItem
 
                 vItem.SubItems[1].Text = value;
                 if (item.Format == ParentNodeDialog.ParentListFormatName) {
-                    ArrayList childList = new ZaisekiCalcManager().GetChildValueList(vItem.SubItems[1].Text);
+                    ArrayList childList = ZaisekiCalcManager.GetInstance().GetChildValueList(vItem.SubItems[1].Text);
                     this.optionListView.Items[2].SubItems[1].Text = Convert.ToString(childList[0]);
                 }
 

@@ -282,7 +282,7 @@ namespace OWLManager.Acquisition
         }
 
         //都道府県リストを取得する
-        public System.Collections.ArrayList GetPrefecturefList()
+        public System.Collections.ArrayList GetParentValueList()
         {
             ArrayList list = new ArrayList();
 
@@ -300,7 +300,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// 指定都道府県の地域リストを取得する
         /// </summary>
-        public System.Collections.ArrayList GetCityList(string prof)
+        public System.Collections.ArrayList GetChildValueList(string prof)
         {
             ArrayList list = new ArrayList();
 
@@ -350,7 +350,7 @@ namespace OWLManager.Acquisition
             return list;
         }
 
-        public bool CalcZaiseki(string prof, string area, String jyushu, float chokei, float jyuko, out double zaiseki)
+        public bool CalcZaiseki(string prof, string area, String jyushu, float chokei, float jyuko, ref double zaiseki)
         {
             //計算式タイプ
             int plusJyushuType;
@@ -440,7 +440,7 @@ namespace OWLManager.Acquisition
             if (plusJyushuType == Constants.Chokukubun_FOUR)
             {
                 double surplus = 0.0;
-                bool result = CalcZaiseki(prof, area, Constants.DEFAULT_JYUSHU_CALC_JIGYOKU, chokei, jyuko, out surplus);
+                bool result = CalcZaiseki(prof, area, Constants.DEFAULT_JYUSHU_CALC_JIGYOKU, chokei, jyuko, ref surplus);
 
                 if (result)
                 {
@@ -468,7 +468,7 @@ namespace OWLManager.Acquisition
             return false;
         }
 
-        public void CalcBiomass(double zaiseki, int rinrei, string jyushu, out double biomass)
+        public void CalcTanso(double zaiseki, int rinrei, string jyushu, ref double biomass)
         {
             double expansion;
 

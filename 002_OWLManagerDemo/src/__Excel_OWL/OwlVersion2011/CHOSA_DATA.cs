@@ -67,6 +67,10 @@ namespace OWLManager.Acquisition
         private bool mShowDeleteRyuboku;
 
         private List<string> m_SelectedScanPosNameList = new List<string>();
+        private bool mLinerConvexHull;
+        private double mInterval;
+        private int mTimeInterval;
+        private double mDistance;
 
         public int DataVersion
         {
@@ -314,8 +318,176 @@ namespace OWLManager.Acquisition
             set { m_SelectedScanPosNameList = value; }
         }
 
+        public bool LinerConvexHull
+        {
+            get { return mLinerConvexHull; }
+            set { mLinerConvexHull = value; }
+        }
+
+        public double Interval
+        {
+            get { return mInterval; }
+            set { mInterval = value; }
+        }
+
+        public int TimeInterval
+        {
+            get { return mTimeInterval; }
+            set { mTimeInterval = value; }
+        }
+
+        public double Distance
+        {
+            get { return mDistance; }
+            set { mDistance = value; }
+        }
+
+        #region 呼び出し側の名前（別名）
+
+        [XmlIgnore]
+        public string Name { get { return DataName; } set { DataName = value; } }
+
+        [XmlIgnore]
+        public int fileVersion { get { return DataVersion; } set { DataVersion = value; } }
+
+        [XmlIgnore]
+        public List<string> FileNames { get { return UseMeasureFilename; } set { UseMeasureFilename = value; } }
+
+        [XmlIgnore]
+        public List<string> DataFileNameList { get { return UseMeasureFilename; } set { UseMeasureFilename = value; } }
+
+        [XmlIgnore]
+        public List<string> ImportFiles { get { return UseMeasureFilename; } set { UseMeasureFilename = value; } }
+
+        [XmlIgnore]
+        public List<GpsData> Gpss { get { return LonLatList; } set { LonLatList = value; } }
+
+        [XmlIgnore]
+        public List<GpsData> GpsDatas { get { return LonLatList; } set { LonLatList = value; } }
+
+        [XmlIgnore]
+        public List<GpsData> GpsDataList { get { return LonLatList; } set { LonLatList = value; } }
+
+        [XmlIgnore]
+        public int GpsDataCount { get { return LonLatList.Count; } }
+
+        [XmlIgnore]
+        public List<PointF> ScanPoints { get { return XyList; } set { XyList = value; } }
+
+        [XmlIgnore]
+        public List<PointF> CourseList { get { return XyList; } set { XyList = value; } }
+
+        [XmlIgnore]
+        public List<float> ScanHeights { get { return ZList; } set { ZList = value; } }
+
+        [XmlIgnore]
+        public List<Ryuboku> Ryubokus { get { return RyubokuList; } set { RyubokuList = value; } }
+
+        [XmlIgnore]
+        public List<Ryuboku> ryubokuList { get { return RyubokuList; } set { RyubokuList = value; } }
+
+        [XmlIgnore]
+        public List<Ryuboku> AllRyuboku { get { return RyubokuList; } set { RyubokuList = value; } }
+
+        [XmlIgnore]
+        public List<PointF> pointList { get { return RyubokuSelectVertexList; } set { RyubokuSelectVertexList = value; } }
+
+        [XmlIgnore]
+        public List<VertexList> VertexList { get { return RyubokuSelectVertexListEx; } set { RyubokuSelectVertexListEx = value; } }
+
+        [XmlIgnore]
+        public List<VertexList> VertexLists { get { return RyubokuSelectVertexListEx; } set { RyubokuSelectVertexListEx = value; } }
+
+        [XmlIgnore]
+        public List<VertexList> vertexList { get { return RyubokuSelectVertexListEx; } set { RyubokuSelectVertexListEx = value; } }
+
+        [XmlIgnore]
+        public List<VertexList> TrackList { get { return RyubokuSelectVertexListEx; } set { RyubokuSelectVertexListEx = value; } }
+
+        [XmlIgnore]
+        public bool IsInputArea { get { return IsProjectionAreaInput; } set { IsProjectionAreaInput = value; } }
+
+        [XmlIgnore]
+        public double ChosaWidth { get { return ProjectionAreaInputWidth; } set { ProjectionAreaInputWidth = value; } }
+
+        [XmlIgnore]
+        public double ChosaLength { get { return ProjectionAreaInputHeight; } set { ProjectionAreaInputHeight = value; } }
+
+        [XmlIgnore]
+        public double Angle { get { return MapAngle; } set { MapAngle = value; } }
+
+        [XmlIgnore]
+        public int KatuyakuType { get { return UseKatuyakuType; } set { UseKatuyakuType = value; } }
+
+        [XmlIgnore]
+        public int katuyakuType { get { return UseKatuyakuType; } set { UseKatuyakuType = value; } }
+
+        [XmlIgnore]
+        public List<Kui> Kuis { get { return KuiList; } set { KuiList = value; } }
+
+        [XmlIgnore]
+        public List<Kui> kuiList { get { return KuiList; } set { KuiList = value; } }
+
+        [XmlIgnore]
+        public List<string> SelectedItems { get { return SelectedScanPosNameList; } set { SelectedScanPosNameList = value; } }
+
+        public List<GpsData> GetGpsDataList()
+        {
+            return LonLatList;
+        }
+
+        public List<Ryuboku> GetRyubokuList()
+        {
+            return RyubokuList;
+        }
+
+        public List<PointF> GetKakusyuKansokuXYList()
+        {
+            return XyList;
+        }
+
+        public List<VertexList> GetKakusyuRyuBokuSelectVertexListEx()
+        {
+            return RyubokuSelectVertexListEx;
+        }
+
+        public List<string> GetOwlFileName()
+        {
+            return UseMeasureFilename;
+        }
+
+        public List<Kui> GetKuiList()
+        {
+            return KuiList;
+        }
+
+        #endregion
+
         public ChosaData()
         {
+        }
+
+        /// <summary>
+        /// 調査データを読み込みます（旧形式の頂点リストは変換します）
+        /// </summary>
+        /// <param name="loadPath">ファイルパス</param>
+        /// <returns>調査データ</returns>
+        public static ChosaData Load(string loadPath)
+        {
+            ChosaData data = ConfigLoader.Deserialize(loadPath, typeof(ChosaData)) as ChosaData;
+
+            if (data == null || data.DataVersion != 0 || data.RyubokuSelectVertexList == null)
+            {
+                return data;
+            }
+
+            data.RyubokuSelectVertexListEx = new List<VertexList>();
+            foreach (PointF point in data.RyubokuSelectVertexList)
+            {
+                data.RyubokuSelectVertexListEx.Add(new VertexList(point.X, point.Y));
+            }
+
+            return data;
         }
 
         public int GetSelectedRyubokuCount(bool isValidJyushu = false)
@@ -326,7 +498,7 @@ namespace OWLManager.Acquisition
 
             for (int i = 0; i < tempRybList.Count; i++)
             {
-                if (!Ryuboku.IsSelected(tempRybList[i]))
+                if (!tempRybList[i].IsSelected)
                     continue;
 
                 if (Ryuboku.IsDelete(tempRybList[i]))
@@ -429,6 +601,14 @@ namespace OWLManager.Acquisition
                 jyukoMin = Math.Max(Ryuboku.GetJyuko(tempRybList[i]), jyukoMin);
                 jyukoMax = Math.Max(Ryuboku.GetJyuko(tempRybList[i]), jyukoMax);
             }
+        }
+    }
+
+    internal static class Ry_Calc
+    {
+        public static float CalcChokeiFromKatuyaku(Ryuboku ryuboku, OwlUtility.KatuyakuType katuyakuType)
+        {
+            return ryuboku.GetKatuyakuChokei(katuyakuType);
         }
     }
 }

@@ -501,7 +501,7 @@ namespace OWLManager
             //色設定
             _OWLSetting.SettingColor1 = this.colorSetDefaultColor.Color;   //色設定１
 
-            ConfigSaver.Save(SettingsKeyBuilder.GetKey(_OWLSetting), typeof(OWLSetting), _OWLSetting);
+            ConfigSaver.Serialize(SettingsKeyBuilder.GetKey(_OWLSetting), typeof(OWLSetting), _OWLSetting);
 
             if (this.OWLSettingChanged != null)
             {

@@ -43,7 +43,7 @@ namespace OWLManager.Acquisition
 
         private void OnBrowseClick(object sender, EventArgs e)
         {
-            OWLSetting current = SettingsLoader.gvt();
+            OWLSetting current = SettingHost.GetSetting();
             string caption = StringResources.gju(22729);
             FolderBrowserDialog dialog = new FolderBrowserDialog();
             dialog.Description = "Select source session folder";
@@ -84,7 +84,7 @@ namespace OWLManager.Acquisition
                 this.PathBox.Text = EmptyPathText;
             }
             tc.hsb(current, dialog.SelectedPath);
-            ConfigSaver.hax(SettingsKeyBuilder.hav(current), typeof(OWLSetting), current);
+            ConfigSaver.Serialize(SettingsKeyBuilder.GetKey(current), typeof(OWLSetting), current);
             this.FirstCheckBox.Checked = false;
             this.div.Refresh();
         }

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using OWLManager.UT;
+using System.Collections.Generic;
+using OWLManager.OWLControl;
 
 namespace OWLManager.Acquisition
 {
@@ -152,7 +154,7 @@ namespace OWLManager.Acquisition
             InstanceHolder421.jus(this, 1, true);
         }
 
-        private void ParseScanPositions()
+        internal void pPasteDateFromClipBoard()
         {
             DataGridView grid = dataGrid;
 
@@ -228,7 +230,7 @@ namespace OWLManager.Acquisition
             AllowNegative = true;
         }
 
-        private void LoadGridState()
+        internal void pDeleteSelectedCells()
         {
             DataGridView grid = dataGrid;
 
@@ -270,4 +272,31 @@ namespace OWLManager.Acquisition
             base.Dispose(disposing);
         }
     }
+
+    internal static class ObjectUnwrapper { internal static object hqx(DataGridViewCell cell) { return cell.Value; } }
+    internal static class CellValueReader { internal static DataGridViewCell ibr(DataGridView grid, int columnIndex, int rowIndex) { return grid[columnIndex, rowIndex]; } }
+    internal static class CellValueLookup { internal static DataGridViewCell ibt(DataGridView grid, string columnName, int rowIndex) { return grid[columnName, rowIndex]; } }
+    internal static class CellValueSetter { internal static void hnv(DataGridViewCell cell, object value) { cell.Value = value; } }
+    internal static class InstanceHolder464 { internal static void jya(string text) { Clipboard.SetText(text); } }
+    internal static class StringFormatter { internal static string gpt(string str0, string str1, string str2) { return string.Concat(str0, str1, str2); } }
+    internal static class InstanceHolder424 { internal static void juy(ScanPosProperty form) { form.pPasteDateFromClipBoard(); } }
+    internal static class InstanceHolder422 { internal static void juu(ScanPosProperty form) { form.pDeleteSelectedCells(); } }
+    internal static class GridRowCounter { internal static int hrz(DataGridView grid) { return grid.RowCount; } }
+    internal static class InstanceHolder465 { internal static int jyc(DataGridView grid) { return grid.ColumnCount; } }
+    internal static class InstanceHolder316 { internal static DataGridViewColumn jmq(DataGridViewColumnCollection columns, string columnName) { return columns[columnName]; } }
+    internal static class InstanceHolder322 { internal static List<GpsData> jnc(RyubokuChartGeoInfo geoInfo) { return geoInfo.EditGpsDataList; } }
+    internal static class InstanceHolder334 { internal static ScanPosProperty.ERROR_KIND joa(ScanPosProperty form, DataGridViewCell cell, bool fromValue, bool showError) { return form.ValidateCell(cell, fromValue, showError); } }
+    internal static class InstanceHolder421 { internal static void jus(ScanPosProperty form, int kind, bool force) { form.RefreshRowValues(kind, force); } }
+    internal static class InstanceHolder466 { internal static string jye() { return Clipboard.GetText(); } }
+    internal static class SplitHelper { internal static string[] iar(string text, char[] separator) { return text.Split(separator); } }
+    internal static class StringKeyChecker { internal static bool hqn(string a, string b) { return a == b; } }
+    internal static class InstanceHolder92 { internal static int ivk(Array array, int dimension) { return array.GetLength(dimension); } }
+    internal static class InstanceHolder406 { internal static Point jto(DataGridView grid) { return grid.CurrentCellAddress; } }
+    internal static class InstanceHolder408 { internal static int jts(Point point) { return point.X; } }
+    internal static class InstanceHolder338 { internal static int joi(ScanPosProperty form, string columnName) { return form.GetColumnIndex(columnName); } }
+    internal static class InstanceHolder463 { internal static bool jxy(DataGridViewCell cell) { return cell.ReadOnly; } }
+    internal static class NumberParser { internal static bool haf(string text, ref double value) { return double.TryParse(text, out value); } }
+    internal static class InstanceHolder412 { internal static void jua(ScanPosProperty form) { form.Refresh(); } }
+    internal static class InstanceHolder358 { internal static bool jpw(ScanPosProperty form) { return form.LoadChartData(); } }
+    internal static class InstanceHolder467 { internal static bool jyg(DataGridView grid, bool selectAll) { return grid.BeginEdit(selectAll); } }
 }

@@ -78,7 +78,7 @@ namespace OWLManager.OWLControl
         private void initialize()
         {
             this.initializeControls(this._OWLSetting.ChosaDataDefaultViewType);
-            this.prepareChosaDataTreeViewControl(this._OWLSetting.PresentWorkFolderPath);
+            this.prepareChosaDataTreeViewControl(this._OWLSetting.WorkFolderPath);
             this.assignEventToTreeView();
         }
 
@@ -474,12 +474,12 @@ namespace OWLManager.OWLControl
 
         public void ChangeWorkFolder()
         {
-            this.prepareChosaDataTreeViewControl(this._OWLSetting.PresentWorkFolderPath);
+            this.prepareChosaDataTreeViewControl(this._OWLSetting.WorkFolderPath);
         }
 
         private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.prepareChosaDataTreeViewControl(this._OWLSetting.PresentWorkFolderPath);
+            this.prepareChosaDataTreeViewControl(this._OWLSetting.WorkFolderPath);
         }
 
         private void radioButton_CheckedChanged(object sender, EventArgs e)
@@ -498,7 +498,7 @@ namespace OWLManager.OWLControl
             this.comboBox_YearFrom.Enabled = isEnabled;
             this.comboBox_YearTo.Enabled = isEnabled;
 
-            this.prepareChosaDataTreeViewControl(this._OWLSetting.PresentWorkFolderPath);
+            this.prepareChosaDataTreeViewControl(this._OWLSetting.WorkFolderPath);
         }
 
         private void OWLChosaDataTreeView_Load(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using OWLManager.UT;
+using System.Xml.Serialization;
 
 namespace OWLManager.Acquisition
 {
@@ -70,7 +71,24 @@ namespace OWLManager.Acquisition
 			FILTER_YADAKA = 512,
             MOVING = 1024,
             REFLECTOR = 4096,
-            ADDED = 8192
+            ADDED = 8192,
+            VISIBLE = 2048,
+            Hit = 16384,
+            SODLineDrawn = 32768,
+            ChokeiOutOfRange = 65536,
+            JyukoOutOfRange = 131072,
+            GeneratedMidleRyuboku = 262144,
+            OWL_SORT_RYUBOKU = 524288,
+            Kuikigai = 1048576,
+            Kui = 2097152,
+            Target = 4194304,
+            Exclude = 8388608,
+            Flag4_IsMousuLine = 4,
+            Selected = SELECTED,
+            Kanbatsu = KANBATU,
+            Sakujo = DELETE,
+            Horyu = PENDING,
+            Moved = MOVING
 		}
 
 		public static int RYUBOKU_COMMENT_MAX = 64;
@@ -371,6 +389,19 @@ namespace OWLManager.Acquisition
         /// <param name="posX">投影座標X</param>
         /// <param name="posY">投影座標Y</param>
         /// <param name="chokei">直径</param>
+        public Ryuboku(float posX, float posY, float chokei)
+        {
+            this._posX = posX;
+            this._posY = posY;
+            this._chokei = chokei;
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="posX">投影座標X</param>
+        /// <param name="posY">投影座標Y</param>
+        /// <param name="chokei">直径</param>
         /// <param name="jyuko">樹高</param>
         public Ryuboku(float posX, float posY, float chokei, float jyuko)
             : this(posX, posY, chokei)
@@ -382,9 +413,9 @@ namespace OWLManager.Acquisition
         /// 立木が選択されているかどうか
         /// </summary>
         /// <returns>選択されているかどうか</returns>
-        public bool IsSelected()
+        public bool IsSelected
         {
-            return ((this._statusFlag & (uint)Flag.SELECTED) != 0);
+            get { return ((this._statusFlag & (uint)Flag.SELECTED) != 0); }
         }
 
         /// <summary>
@@ -418,9 +449,9 @@ namespace OWLManager.Acquisition
         /// 立木が削除されているかどうか
         /// </summary>
         /// <returns>立木が削除されているかどうか</returns>
-        public bool IsDeleted()
+        public bool IsDeleted
         {
-            return ((this._statusFlag & (uint)Flag.DELETE) != 0);
+            get { return ((this._statusFlag & (uint)Flag.DELETE) != 0); }
         }
 
         /// <summary>
@@ -522,6 +553,363 @@ namespace OWLManager.Acquisition
                 this._statusFlag &= ~(uint)flagType;
             }
         }
+
+        #region 呼び出し側の名前（別名）
+
+        /// <summary>投影座標X</summary>
+        [XmlIgnore]
+        public float X { get { return _posX; } set { _posX = value; } }
+        /// <summary>投影座標Y</summary>
+        [XmlIgnore]
+        public float Y { get { return _posY; } set { _posY = value; } }
+        /// <summary>投影座標X</summary>
+        [XmlIgnore]
+        public float PositionX { get { return _posX; } set { _posX = value; } }
+        /// <summary>投影座標Y</summary>
+        [XmlIgnore]
+        public float PositionY { get { return _posY; } set { _posY = value; } }
+        /// <summary>投影座標X</summary>
+        [XmlIgnore]
+        public float DbXCenter { get { return _posX; } set { _posX = value; } }
+        /// <summary>投影座標Y</summary>
+        [XmlIgnore]
+        public float DbYCenter { get { return _posY; } set { _posY = value; } }
+        /// <summary>投影座標X（オフセット座標）</summary>
+        [XmlIgnore]
+        public float OffsetPosX { get { return _posX; } set { _posX = value; } }
+        /// <summary>投影座標Y（オフセット座標）</summary>
+        [XmlIgnore]
+        public float OffsetPosY { get { return _posY; } set { _posY = value; } }
+        /// <summary>標高</summary>
+        [XmlIgnore]
+        public float Z { get { return _groundZ; } set { _groundZ = value; } }
+        /// <summary>経度</summary>
+        [XmlIgnore]
+        public double MxLon { get { return _lon; } set { _lon = value; } }
+        /// <summary>緯度</summary>
+        [XmlIgnore]
+        public double MxLat { get { return _lat; } set { _lat = value; } }
+        /// <summary>平面直角座標X</summary>
+        [XmlIgnore]
+        public double MxPosX { get { return _mx; } set { _mx = value; } }
+        /// <summary>平面直角座標Y</summary>
+        [XmlIgnore]
+        public double MxPosY { get { return _my; } set { _my = value; } }
+        /// <summary>立木ID</summary>
+        [XmlIgnore]
+        public int Id { get { return _ryubokuId; } set { _ryubokuId = value; } }
+        /// <summary>立木ID</summary>
+        [XmlIgnore]
+        public int ID { get { return _ryubokuId; } set { _ryubokuId = value; } }
+        /// <summary>立木番号</summary>
+        [XmlIgnore]
+        public int No { get { return _ryubokuId; } set { _ryubokuId = value; } }
+        /// <summary>立木番号</summary>
+        [XmlIgnore]
+        public int NO { get { return _ryubokuId; } set { _ryubokuId = value; } }
+        /// <summary>立木番号</summary>
+        [XmlIgnore]
+        public int Number { get { return _ryubokuId; } set { _ryubokuId = value; } }
+        /// <summary>立木番号</summary>
+        [XmlIgnore]
+        public int Ryubokuno { get { return _ryubokuId; } set { _ryubokuId = value; } }
+        /// <summary>樹種ID</summary>
+        [XmlIgnore]
+        public int Jyushu { get { return _jyushuId; } set { _jyushuId = value; } }
+        /// <summary>樹種ID</summary>
+        [XmlIgnore]
+        public int JyushuNo { get { return _jyushuId; } set { _jyushuId = value; } }
+        /// <summary>樹種ID</summary>
+        [XmlIgnore]
+        public int SpeciesIndex { get { return _jyushuId; } set { _jyushuId = value; } }
+        /// <summary>樹種名</summary>
+        [XmlIgnore]
+        public string SpeciesName { get { return _jyushuName; } set { _jyushuName = value; } }
+        /// <summary>状態ID</summary>
+        [XmlIgnore]
+        public int Status { get { return _statusId; } set { _statusId = value; } }
+        /// <summary>状態フラグ</summary>
+        [XmlIgnore]
+        public uint Flags { get { return _statusFlag; } set { _statusFlag = value; } }
+        /// <summary>直径</summary>
+        [XmlIgnore]
+        public float Diameter { get { return _chokei; } set { _chokei = value; } }
+        /// <summary>樹高</summary>
+        [XmlIgnore]
+        public float Height { get { return _jyuko; } set { _jyuko = value; } }
+        /// <summary>材積</summary>
+        [XmlIgnore]
+        public float Volume { get { return _zaiseki; } set { _zaiseki = value; } }
+        /// <summary>利用材積（括約直径による材積）</summary>
+        [XmlIgnore]
+        public float UsableVolume { get { return _katuyakuZaiseki; } set { _katuyakuZaiseki = value; } }
+        /// <summary>利用材積（括約直径による材積）</summary>
+        [XmlIgnore]
+        public float RiyoZaiseki { get { return _katuyakuZaiseki; } set { _katuyakuZaiseki = value; } }
+        /// <summary>バイオマス（重量・炭素量）</summary>
+        [XmlIgnore]
+        public float Weight { get { return _biomass; } set { _biomass = value; } }
+        /// <summary>バイオマス（重量・炭素量）</summary>
+        [XmlIgnore]
+        public float Tanso { get { return _biomass; } set { _biomass = value; } }
+        /// <summary>バイオマス（重量・炭素量）</summary>
+        [XmlIgnore]
+        public float Jyuryou { get { return _biomass; } set { _biomass = value; } }
+        /// <summary>利用バイオマス</summary>
+        [XmlIgnore]
+        public float UsableWeight { get { return _katuyakuBiomass; } set { _katuyakuBiomass = value; } }
+        /// <summary>利用バイオマス</summary>
+        [XmlIgnore]
+        public float RiyoTanso { get { return _katuyakuBiomass; } set { _katuyakuBiomass = value; } }
+        /// <summary>コメント</summary>
+        [XmlIgnore]
+        public string Remark { get { return this.Comment; } set { this.Comment = value; } }
+        /// <summary>コメント</summary>
+        [XmlIgnore]
+        public string Remarks { get { return this.Comment; } set { this.Comment = value; } }
+        /// <summary>コメント</summary>
+        [XmlIgnore]
+        public string Memo { get { return this.Comment; } set { this.Comment = value; } }
+        /// <summary>コメント</summary>
+        [XmlIgnore]
+        public string Note { get { return this.Comment; } set { this.Comment = value; } }
+        /// <summary>削除されているかどうか</summary>
+        [XmlIgnore]
+        public bool flgDelete { get { return this.IsDeleted; } }
+        /// <summary>削除されているかどうか</summary>
+        [XmlIgnore]
+        public bool IsKanryo { get { return this.IsDeleted; } }
+        /// <summary>枯損木かどうか</summary>
+        [XmlIgnore]
+        public bool IsKeruDead { get { return IsDead(this); } }
+        /// <summary>直径</summary>
+        [XmlIgnore]
+        public double Time { get { return _chokei; } }
+        /// <summary>立木位置の範囲</summary>
+        [XmlIgnore]
+        public NetTopologySuite.Geometries.Envelope Bounds { get { return new NetTopologySuite.Geometries.Envelope(_posX, _posX, _posY, _posY); } }
+        /// <summary>調査対象かどうか</summary>
+        [XmlIgnore]
+        public bool IsTarget { get { return ((this._statusFlag & (uint)Flag.Target) != 0); } }
+        /// <summary>調査対象外かどうか</summary>
+        [XmlIgnore]
+        public bool IsExcluded { get { return ((this._statusFlag & (uint)Flag.Exclude) != 0); } }
+        /// <summary>区域外かどうか</summary>
+        [XmlIgnore]
+        public bool IsOutOfArea { get { return ((this._statusFlag & (uint)Flag.Kuikigai) != 0); } }
+
+        public void SetFlag(Flag flagType, bool isState)
+        {
+            this.SetStatusFlag(flagType, isState);
+        }
+
+        public int GetFlag(Flag flagType)
+        {
+            return ((this._statusFlag & (uint)flagType) != 0) ? 1 : 0;
+        }
+
+        public int GetStatus()
+        {
+            return this._statusId;
+        }
+
+        public int GetJyusyu()
+        {
+            return this._jyushuId;
+        }
+
+        public float GetZaiseki()
+        {
+            return this._zaiseki;
+        }
+
+        public float GetRiyoZaiseki()
+        {
+            return this._katuyakuZaiseki;
+        }
+
+        public float GetEdaka()
+        {
+            return this._edashitako;
+        }
+
+        public int GetChokeiKeta()
+        {
+            return this._ChokeiDigit;
+        }
+
+        public int GetJyukoKeta()
+        {
+            return this._JyukoDigit;
+        }
+
+        public int GetEdakaKeta()
+        {
+            return this._EdashitakoDigit;
+        }
+
+        public int GetZaisekiKeta()
+        {
+            return this._ZaisekiDigit;
+        }
+
+        public int GetChokei(UT.OwlUtility.KatuyakuType katuyakuType)
+        {
+            return this.GetKatuyakuChokei(katuyakuType);
+        }
+
+        public int GetChokeiClass(UT.OwlUtility.KatuyakuType katuyakuType)
+        {
+            return this.GetKatuyakuChokei(katuyakuType);
+        }
+
+        public string GetKatuyakuText(UT.OwlUtility.KatuyakuType katuyakuType)
+        {
+            return this.GetKatuyakuChokeiString(katuyakuType);
+        }
+
+        public double GetHenkaJikanDoubleByType(UT.OwlUtility.KatuyakuType katuyakuType)
+        {
+            return this.GetKatuyakuChokei(katuyakuType);
+        }
+
+        public static bool IsDelete(Ryuboku ryuboku)
+        {
+            return ryuboku.IsDeleted;
+        }
+
+        public static bool IsDead(Ryuboku ryuboku)
+        {
+            return ryuboku.StatusId == Const.RYUBOKU_STATUS_KOSON;
+        }
+
+        public static float GetChokei(Ryuboku ryuboku)
+        {
+            return ryuboku.Chokei;
+        }
+
+        public static float GetJyuko(Ryuboku ryuboku)
+        {
+            return ryuboku.Jyuko;
+        }
+
+        public static float GetJyukoM(Ryuboku ryuboku)
+        {
+            return ryuboku.Jyuko;
+        }
+
+        #endregion
+
+        #region 立木の付加情報
+
+        /// <summary>移動前の投影座標X</summary>
+        public float OldPositionX { get; set; }
+        /// <summary>移動前の投影座標Y</summary>
+        public float OldPositionY { get; set; }
+        /// <summary>根元の高さ</summary>
+        public float BaseZ { get; set; }
+        /// <summary>樹冠直径</summary>
+        public float CrownDiameter { get; set; }
+        /// <summary>反射材番号</summary>
+        public int ReflectorNo { get; set; }
+        /// <summary>前回直径</summary>
+        public float PreviousChokei { get; set; }
+        /// <summary>タグ番号</summary>
+        public int TagNo { get; set; }
+        /// <summary>名称</summary>
+        public string Name { get; set; }
+        /// <summary>角度（度）</summary>
+        public float AngleDeg { get; set; }
+        /// <summary>種別</summary>
+        public int Type { get; set; }
+        /// <summary>大きさ</summary>
+        public float Size { get; set; }
+        /// <summary>深さ</summary>
+        public float Depth { get; set; }
+        /// <summary>幅</summary>
+        public float Width { get; set; }
+        /// <summary>方向</summary>
+        public float Direction { get; set; }
+        /// <summary>強さ</summary>
+        public float Power { get; set; }
+        /// <summary>動き</summary>
+        public float Motion { get; set; }
+        /// <summary>個数</summary>
+        public int Count { get; set; }
+        /// <summary>傾斜の大きさ</summary>
+        public float DipSize { get; set; }
+        /// <summary>傾斜の強さ（左）</summary>
+        public float DipStrengthL { get; set; }
+        /// <summary>傾斜の強さ（右）</summary>
+        public float DipStrengthR { get; set; }
+        /// <summary>傾斜の距離</summary>
+        public float DipDistance { get; set; }
+        /// <summary>傾斜の行</summary>
+        public int DipRow { get; set; }
+        /// <summary>傾斜の列</summary>
+        public int DipColumn { get; set; }
+        /// <summary>傾斜（3D）</summary>
+        public float Dip3D { get; set; }
+        /// <summary>輪郭の幅</summary>
+        public float ContourWdith { get; set; }
+        /// <summary>輪郭の高さ</summary>
+        public float ContourHeight { get; set; }
+        /// <summary>測点</summary>
+        public string ST { get; set; }
+        /// <summary>測点間距離</summary>
+        public string ZS { get; set; }
+        /// <summary>高さ</summary>
+        public string HT { get; set; }
+        /// <summary>ZR</summary>
+        public string ZR { get; set; }
+        /// <summary>KA</summary>
+        public string KA { get; set; }
+        /// <summary>UP</summary>
+        public string UP { get; set; }
+        /// <summary>BD</summary>
+        public string BD { get; set; }
+        /// <summary>ge</summary>
+        public string ge { get; set; }
+        /// <summary>表示色番号</summary>
+        public int ColorIndex { get; set; }
+        /// <summary>除外種別</summary>
+        public int ExemptType { get; set; }
+        /// <summary>基準フラグ</summary>
+        public int BaseFlag { get; set; }
+        /// <summary>エリアキー</summary>
+        public string AreaKey { get; set; }
+        /// <summary>変更されたか</summary>
+        public bool Modified { get; set; }
+        /// <summary>表示するか</summary>
+        public bool Visible { get; set; }
+        /// <summary>杭からの通し番号</summary>
+        public int distance { get; set; }
+        /// <summary>チャートの最小スケール</summary>
+        public float MinScale { get; set; }
+        /// <summary>チャートの最大スケール</summary>
+        public float MaxScale { get; set; }
+        /// <summary>区分</summary>
+        public int Category { get; set; }
+        /// <summary>等級</summary>
+        public float Grade { get; set; }
+        /// <summary>読み値</summary>
+        public float Reading { get; set; }
+        /// <summary>括約材積</summary>
+        public float ClassVolume { get; set; }
+        /// <summary>換算材積</summary>
+        public float ConvertedVolume { get; set; }
+        /// <summary>括約換算材積</summary>
+        public float ClassConvertedVolume { get; set; }
+        /// <summary>所属する調査単位</summary>
+        public int BelongChosaUnit { get; set; }
+        /// <summary>一覧上の番号</summary>
+        public int Index { get; set; }
+        /// <summary>フラグビット</summary>
+        public ulong FlagBit { get; set; }
+        /// <summary>OWL立木種別</summary>
+        public int OwlRyuboku { get; set; }
+
+        #endregion
 
 		public float GetFloorChokei()
 		{
@@ -652,7 +1040,7 @@ namespace OWLManager.Acquisition
         public int GetKatuyakuChokei(UT.OwlUtility.KatuyakuType katuyakuType)
         {
             float flTemp = this.GetFloorChokei();
-            return UT.MathHelper.GetValueAsRoundType0(flTemp, katuyakuType);
+            return UT.OwlUtility.GetKatuyakuValue(flTemp, katuyakuType);
         }
 
 		public string GetKatuyakuChokeiString(UT.OwlUtility.KatuyakuType katuyakuType)
@@ -692,7 +1080,7 @@ namespace OWLManager.Acquisition
 
 		private float GetFloor(float target, int digit)
 		{
-			float max = (float)UT.MathHelper.Exponentiation(10, digit);
+			float max = (float)Math.Pow(10, digit);
 
 			float temp = (float)(target * max);
 

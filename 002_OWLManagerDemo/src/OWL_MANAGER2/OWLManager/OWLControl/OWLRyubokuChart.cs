@@ -141,7 +141,7 @@ namespace OWLManager.OWLControl
             riyoZaisekiSum = (float)(int)((riyoZaisekiSum + ResourceTables.GetDouble(5)) * roundScale) / (float)roundScale;
 
             optionsModel = Program.Options.GetOption(Const.OPTION_DATA_MODEL_CHOSA_DATA);
-            optionList = optionsModel.GetItemList(Const.OPTION_DATA_ITEM_MODEL_DEFAULT_ITEM_LIST);
+            optionList = optionsModel.GetItemsModel(Const.OPTION_DATA_ITEM_MODEL_DEFAULT_ITEM_LIST);
             optionList.Update();
 
             Ryuboku ryuboku_check = new Ryuboku();
@@ -203,7 +203,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7696)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
                     {
                         if (hasRatio)
                         {
@@ -218,7 +218,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7681)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
                     {
                         if (hasRatio)
                         {
@@ -233,7 +233,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7783)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
                     {
                         if (count > 0)
                         {
@@ -249,7 +249,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7764)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
                     {
                         if (count > 0)
                         {
@@ -289,7 +289,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7831)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
                     {
                         if (hasRatio)
                         {
@@ -303,7 +303,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7811)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
                     {
                         if (hasRatio)
                         {
@@ -352,7 +352,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7460)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
                     {
                         if (kenteiCount > 0)
                         {
@@ -366,7 +366,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7454)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
                     {
                         if (kenteiCount > 0)
                         {
@@ -391,7 +391,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7531)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
                     {
                         if (kosonCount > 0)
                         {
@@ -405,7 +405,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7491)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
                     {
                         if (kosonCount > 0)
                         {
@@ -430,7 +430,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7578)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || !this.histgramCheckBox.Checked)
                     {
                         if (byochugaiCount > 0)
                         {
@@ -444,7 +444,7 @@ namespace OWLManager.OWLControl
                 }
                 else if (opname.Equals(StringResources.GetString(7666)))
                 {
-                    if (roleManager.AvailableRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
+                    if (roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY) || this.histgramCheckBox.Checked)
                     {
                         if (byochugaiCount > 0)
                         {

@@ -458,8 +458,8 @@ namespace OWLManager.UT
                                     // 平面直角座標系
                                     if (isJapan)
                                     {
-                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
-                                        FeatureSetWriter.nnc(pointAreaSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointAreaSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
                                     }
                                     else
                                     {
@@ -476,8 +476,8 @@ namespace OWLManager.UT
                                     // 緯度経度系
                                     if (isJapan)
                                     {
-                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
-                                        FeatureSetWriter.nnc(pointAreaSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointAreaSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
                                     }
                                     else
                                     {
@@ -562,7 +562,7 @@ namespace OWLManager.UT
                                 {
                                     if (isJapan)
                                     {
-                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
                                     }
                                     else
                                     {
@@ -575,7 +575,7 @@ namespace OWLManager.UT
                                 {
                                     if (isJapan)
                                     {
-                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
                                     }
                                     else
                                     {
@@ -641,7 +641,7 @@ namespace OWLManager.UT
                                     // 平面直角座標系
                                     if (isJapan)
                                     {
-                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
                                     }
                                     else
                                     {
@@ -654,7 +654,7 @@ namespace OWLManager.UT
                                 {
                                     if (isJapan)
                                     {
-                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
                                     }
                                     else
                                     {
@@ -711,7 +711,7 @@ namespace OWLManager.UT
                                     // 平面直角座標系
                                     if (isJapan)
                                     {
-                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntMxMy, StringResources.gju(8332) })));
                                     }
                                     else
                                     {
@@ -724,7 +724,7 @@ namespace OWLManager.UT
                                 {
                                     if (isJapan)
                                     {
-                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.hvj(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
+                                        FeatureSetWriter.nnc(pointSet, ByteArrayReader.nna(JsonFormatter.htz(new object[] { AppPaths.GetDataFolderPath(), StringResources.gju(8322), epsgIntLonlat, StringResources.gju(8332) })));
                                     }
                                     else
                                     {
@@ -1613,4 +1613,174 @@ namespace OWLManager.UT
 
 
     }
+	internal static class ChosaDataFactory { internal static ChosaData hhx() { return new ChosaData(); } }
+	internal static class InstanceHolder171 { internal static List<GpsData> jbm(ChosaData data) { return data.LonLatList; } }
+	internal static class InstanceHolder167 { internal static List<System.Drawing.PointF> jbe(ChosaData data) { return data.XyList; } }
+	internal static class MaskBlockReader { internal static List<Ryuboku> gwn(ChosaData data) { return data.RyubokuList; } }
+	internal static class InstanceHolder224 { internal static List<Kui> jfo(ChosaData data) { return data.KuiList; } }
+	internal static class MaskPairReader { internal static List<VertexList> gtx(ChosaData data) { return data.RyubokuSelectVertexListEx; } }
+	internal static class ScanListReader { internal static List<string> hnf(ChosaData data) { return data.UseMeasureFilename; } }
+	internal static class InstanceHolder352 { internal static double jpk(ChosaData data) { return data.MapAngle; } }
+	internal static class GpsListSetter { internal static void noi(ChosaData data, List<GpsData> list) { data.LonLatList = list; } }
+	internal static class IrohaListSetter { internal static void nok(ChosaData data, List<System.Drawing.PointF> list) { data.XyList = list; } }
+	internal static class RyubokuListSetter { internal static void nom(ChosaData data, List<Ryuboku> list) { data.RyubokuList = list; } }
+	internal static class SingletonHolder311 { internal static void lfm(ChosaData data, List<VertexList> list) { data.RyubokuSelectVertexListEx = list; } }
+	internal static class KuiListSetter { internal static void noo(ChosaData data, List<Kui> list) { data.KuiList = list; } }
+	internal static class InstanceHolder401 { internal static void jte(ChosaData data, double angle) { data.MapAngle = angle; } }
+
+	internal static class GpsListFactory { internal static List<GpsData> hgz() { return new List<GpsData>(); } }
+	internal static class PointListFactory2 { internal static List<System.Drawing.PointF> hhb() { return new List<System.Drawing.PointF>(); } }
+	internal static class RyubokuListFactory { internal static List<Ryuboku> hhf() { return new List<Ryuboku>(); } }
+	internal static class VertexListFactory { internal static List<VertexList> hhh() { return new List<VertexList>(); } }
+	internal static class KuiListFactory { internal static List<Kui> hhj() { return new List<Kui>(); } }
+	internal static class InstanceHolder210 { internal static GpsData jem() { return new GpsData(); } }
+	internal static class InstanceHolder184 { internal static Ryuboku jcm() { return new Ryuboku(); } }
+	internal static class InstanceHolder226 { internal static Kui jfs() { return new Kui(); } }
+	internal static class SingletonHolder312 { internal static VertexList lfo(float posX, float posY) { return new VertexList(posX, posY); } }
+	internal static class InstanceHolder211 { internal static void jeo(List<GpsData> list, GpsData item) { list.Add(item); } }
+	internal static class InstanceHolder208 { internal static void jei(List<System.Drawing.PointF> list, System.Drawing.PointF item) { list.Add(item); } }
+	internal static class InstanceHolder205 { internal static void jec(List<Ryuboku> list, Ryuboku item) { list.Add(item); } }
+	internal static class SingletonHolder313 { internal static void lfq(List<VertexList> list, VertexList item) { list.Add(item); } }
+	internal static class InstanceHolder232 { internal static void jge(List<Kui> list, Kui item) { list.Add(item); } }
+	internal static class SingletonHolder246 { internal static void lak(List<System.Drawing.PointF> list, int index, System.Drawing.PointF item) { list[index] = item; } }
+
+	internal static class InstanceHolder212 { internal static int jeq(List<GpsData> list) { return list.Count; } }
+	internal static class InstanceHolder323 { internal static GpsData jne(List<GpsData> list, int index) { return list[index]; } }
+	internal static class ListCounter2 { internal static int gwt(List<Ryuboku> list) { return list.Count; } }
+	internal static class RyubokuAccess { internal static Ryuboku gwp(List<Ryuboku> list, int index) { return list[index]; } }
+	internal static class InstanceHolder390 { internal static int jsi(List<Kui> list) { return list.Count; } }
+	internal static class InstanceHolder380 { internal static Kui jro(List<Kui> list, int index) { return list[index]; } }
+	internal static class VertexCounter { internal static int gtz(List<VertexList> list) { return list.Count; } }
+	internal static class SingletonHolder251 { internal static VertexList lav(List<VertexList> list, int index) { return list[index]; } }
+	internal static class InstanceHolder332 { internal static System.Drawing.PointF jnw(List<System.Drawing.PointF> list, int index) { return list[index]; } }
+	internal static class ScanNameGetter { internal static string hnx(List<string> list, int index) { return list[index]; } }
+	internal static class SingletonHolder243 { internal static Array lae(Type enumType) { return Enum.GetValues(enumType); } }
+
+	internal static class InstanceHolder324 { internal static double jng(GpsData gps) { return gps.PosLon; } }
+	internal static class InstanceHolder326 { internal static double jnk(GpsData gps) { return gps.PosLat; } }
+	internal static class InstanceHolder327 { internal static double jnm(GpsData gps) { return gps.MX; } }
+	internal static class InstanceHolder328 { internal static double jno(GpsData gps) { return gps.MY; } }
+	internal static class InstanceHolder366 { internal static void jqm(GpsData gps, double value) { gps.PosLon = value; } }
+	internal static class InstanceHolder367 { internal static void jqo(GpsData gps, double value) { gps.PosLat = value; } }
+	internal static class InstanceHolder369 { internal static void jqs(GpsData gps, double value) { gps.MX = value; } }
+	internal static class InstanceHolder370 { internal static void jqu(GpsData gps, double value) { gps.MY = value; } }
+
+	internal static class InstanceHolder372 { internal static double jqy(Ryuboku ryuboku) { return ryuboku.Lat; } }
+	internal static class InstanceHolder374 { internal static double jrc(Ryuboku ryuboku) { return ryuboku.Lon; } }
+	internal static class InstanceHolder376 { internal static double jrg(Ryuboku ryuboku) { return ryuboku.Mx; } }
+	internal static class InstanceHolder378 { internal static double jrk(Ryuboku ryuboku) { return ryuboku.My; } }
+	internal static class InstanceHolder373 { internal static void jra(Ryuboku ryuboku, double value) { ryuboku.Lat = value; } }
+	internal static class InstanceHolder375 { internal static void jre(Ryuboku ryuboku, double value) { ryuboku.Lon = value; } }
+	internal static class InstanceHolder377 { internal static void jri(Ryuboku ryuboku, double value) { ryuboku.Mx = value; } }
+	internal static class InstanceHolder379 { internal static void jrm(Ryuboku ryuboku, double value) { ryuboku.My = value; } }
+	internal static class InstanceHolder279 { internal static float jju(Ryuboku ryuboku) { return ryuboku.PosX; } }
+	internal static class InstanceHolder275 { internal static float jjm(Ryuboku ryuboku) { return ryuboku.PosY; } }
+	internal static class InstanceHolder186 { internal static void jcq(Ryuboku ryuboku, float value) { ryuboku.PosX = value; } }
+	internal static class InstanceHolder187 { internal static void jcs(Ryuboku ryuboku, float value) { ryuboku.PosY = value; } }
+	internal static class InstanceHolder242 { internal static int jgy(Ryuboku ryuboku) { return ryuboku.RyubokuId; } }
+	internal static class SingletonHolder095 { internal static int kou(Ryuboku ryuboku) { return ryuboku.YachoRyubokuNo; } }
+	internal static class RyubokuCounter { internal static int hgp(Ryuboku ryuboku) { return ryuboku.JyushuId; } }
+	internal static class RyubokuStatus { internal static int hgr(Ryuboku ryuboku) { return ryuboku.StatusId; } }
+	internal static class SingletonHolder085 { internal static bool koa(Ryuboku ryuboku) { return ryuboku.IsKanbatu(); } }
+	internal static class SingletonHolder086 { internal static bool koc(Ryuboku ryuboku) { return ryuboku.IsPending(); } }
+	internal static class SingletonHolder087 { internal static bool koe(Ryuboku ryuboku) { return ryuboku.IsKyokai(); } }
+	internal static class FlagCheckerD { internal static bool hgl(Ryuboku ryuboku) { return ryuboku.IsDeleted; } }
+	internal static class Predicates { internal static bool gxj(Ryuboku ryuboku) { return ryuboku.IsSelected; } }
+	internal static class SingletonHolder094 { internal static string kos(Ryuboku ryuboku) { return ryuboku.Comment; } }
+	internal static class SingletonHolder166 { internal static float kug(Ryuboku ryuboku) { return ryuboku.Chokei; } }
+	internal static class SingletonHolder167 { internal static float kui(Ryuboku ryuboku) { return ryuboku.Jyuko; } }
+	internal static class SingletonHolder437 { internal static float lpf(Ryuboku ryuboku) { return ryuboku.Yadaka; } }
+	internal static class SingletonHolder168 { internal static float kuk(Ryuboku ryuboku) { return ryuboku.Zaiseki; } }
+	internal static class ChokeiValues { internal static float hht(Ryuboku ryuboku) { return ryuboku.Chokei; } }
+
+	internal static class InstanceHolder382 { internal static double jrs(Kui kui) { return kui.Lat; } }
+	internal static class InstanceHolder384 { internal static double jrw(Kui kui) { return kui.Lon; } }
+	internal static class InstanceHolder386 { internal static double jsa(Kui kui) { return kui.MercatorX; } }
+	internal static class InstanceHolder388 { internal static double jse(Kui kui) { return kui.MercatorY; } }
+	internal static class InstanceHolder383 { internal static void jru(Kui kui, double value) { kui.Lat = value; } }
+	internal static class InstanceHolder385 { internal static void jry(Kui kui, double value) { kui.Lon = value; } }
+	internal static class InstanceHolder387 { internal static void jsc(Kui kui, double value) { kui.MercatorX = value; } }
+	internal static class InstanceHolder389 { internal static void jsg(Kui kui, double value) { kui.MercatorY = value; } }
+	internal static class SingletonHolder247 { internal static float lam(Kui kui) { return kui.PosX; } }
+	internal static class SingletonHolder248 { internal static float lao(Kui kui) { return kui.PosY; } }
+	internal static class InstanceHolder228 { internal static void jfw(Kui kui, float value) { kui.PosX = value; } }
+	internal static class InstanceHolder229 { internal static void jfy(Kui kui, float value) { kui.PosY = value; } }
+	internal static class SingletonHolder420 { internal static int lnw(Kui kui) { return kui.KuiId; } }
+	internal static class KuiIdReader { internal static float nla(Kui kui) { return kui.Height; } }
+
+	internal static class SingletonHolder252 { internal static float lax(VertexList vertex) { return vertex.PosX; } }
+	internal static class SingletonHolder253 { internal static float laz(VertexList vertex) { return vertex.PosY; } }
+	internal static class SingletonHolder254 { internal static void lbb(VertexList vertex, float value) { vertex.PosX = value; } }
+	internal static class SingletonHolder255 { internal static void lbd(VertexList vertex, float value) { vertex.PosY = value; } }
+	internal static class VertexLonReader { internal static double nko(VertexList vertex) { return vertex.Lon; } }
+	internal static class VertexLatReader { internal static double nkq(VertexList vertex) { return vertex.Lat; } }
+	internal static class VertexMxReader { internal static double nks(VertexList vertex) { return vertex.MX; } }
+	internal static class VertexMyReader { internal static double nku(VertexList vertex) { return vertex.MY; } }
+	internal static class VertexLonWriter { internal static void njm(VertexList vertex, double value) { vertex.Lon = value; } }
+	internal static class VertexLatWriter { internal static void njo(VertexList vertex, double value) { vertex.Lat = value; } }
+	internal static class VertexMxWriter { internal static void njq(VertexList vertex, double value) { vertex.MX = value; } }
+	internal static class VertexMyWriter { internal static void njs(VertexList vertex, double value) { vertex.MY = value; } }
+
+	internal static class CoordinateKindConverter { internal static string nni(OWLManager.OWLControl.RyubokuChartGeoInfo geoInfo) { return geoInfo.PrefectureName; } }
+	internal static class RoundDigitProvider { internal static string nnk(OWLManager.OWLControl.RyubokuChartGeoInfo geoInfo) { return geoInfo.City; } }
+	internal static class InstanceHolder347 { internal static int jpa(string value) { return int.Parse(value); } }
+	internal static class InstanceHolder336 { internal static bool joe(int prefCode, double lon, double lat, ref int kei) { return GeoOwl.GetKeiNo(prefCode, lon, lat, out kei); } }
+	internal static class InstanceHolder419 { internal static bool juo(double lon, double lat, int kei, ref double mX, ref double mY, bool isJapan) { return GeoOwl.CalcMXMY(lon, lat, kei, out mX, out mY, isJapan); } }
+	internal static class MxMyCalculator { internal static double nlq(double lon, double lat, bool isJapan) { return GeoOwl.Longitude(lon, lat, isJapan); } }
+	internal static class LonLatCalculator { internal static double nls(double lon, double lat, bool isJapan) { return GeoOwl.Latitude(lon, lat, isJapan); } }
+	internal static class RecordContext { internal static ZaisekiCalcManager hzd() { return ZaisekiCalcManager.GetInstance(); } }
+	internal static class RecordListBuilder { internal static System.Collections.ArrayList hzf(ZaisekiCalcManager manager, string pref, string area) { return manager.GetJyushuList(pref, area); } }
+	internal static class ListIndexer { internal static object hzl(System.Collections.ArrayList list, int index) { return list[index]; } }
+	internal static class StringChecks { internal static bool huh(string a, string b) { return a != b; } }
+
+	internal static class InstanceHolder325 { internal static double jni(double value, int digits) { return Math.Round(value, digits); } }
+	internal static class InstanceHolder17 { internal static float ipq(float value, int digits) { return (float)Math.Round(value, digits); } }
+	internal static class IntFormatter { internal static string hft(ref int value) { return value.ToString(); } }
+	internal static class InstanceHolder134 { internal static string iyq(ref float value) { return value.ToString(); } }
+	internal static class InstanceHolder291 { internal static float jks(ref System.Drawing.PointF point) { return point.X; } }
+	internal static class InstanceHolder292 { internal static float jku(ref System.Drawing.PointF point) { return point.Y; } }
+	internal static class MessageFormatter { internal static string inj(object a, object b, object c) { return string.Concat(a, b, c); } }
+	internal static class MessageFormatter2 { internal static string gql(string a, string b) { return string.Concat(a, b); } }
+	internal static class JsonFormatter { internal static string htz(object[] values) { return string.Concat(values); } }
+	internal static class InstanceHolder217 { internal static string jfa(string a, string b, string c, string d) { return string.Concat(a, b, c, d); } }
+	internal static class ListFactory { internal static List<object> nma() { return new List<object>(); } }
+	internal static class ListAdder { internal static void nmc(List<object> list, object value) { list.Add(value); } }
+	internal static class ListItemGetter { internal static object nmi(List<object> list, int index) { return list[index]; } }
+
+	internal static class InstanceHolder78 { internal static string iui(string path, string oldValue, string newValue) { return path.Replace(oldValue, newValue); } }
+	internal static class DirectoryChecker { internal static bool hrl(string path) { return System.IO.Directory.Exists(path); } }
+	internal static class InstanceHolder123 { internal static System.IO.DirectoryInfo ixu(string path) { return System.IO.Directory.CreateDirectory(path); } }
+	internal static class InstanceHolder109 { internal static System.Text.Encoding iws(string name) { return System.Text.Encoding.GetEncoding(name); } }
+	internal static class StreamOpener { internal static System.IO.StreamWriter nmm(string path, bool append, System.Text.Encoding encoding) { return new System.IO.StreamWriter(path, append, encoding); } }
+	internal static class TextWriter { internal static void hwr(System.IO.StreamWriter writer, string value) { writer.WriteLine(value); } }
+	internal static class LineWriter { internal static void nmo(System.IO.StreamWriter writer, string value) { writer.Write(value); } }
+	internal static class WriterCloser { internal static void hwt(System.IO.StreamWriter writer) { writer.Close(); } }
+
+	internal static class SingletonHolder090 { internal static System.Data.DataColumnCollection kok(System.Data.DataTable table) { return table.Columns; } }
+	internal static class DataColumnCreator { internal static System.Data.DataColumn noq(string columnName) { return new System.Data.DataColumn(columnName); } }
+	internal static class ColumnAdder { internal static void nos(System.Data.DataColumnCollection columns, System.Data.DataColumn column) { columns.Add(column); } }
+	internal static class SingletonHolder092 { internal static System.Data.DataRowCollection koo(System.Data.DataTable table) { return table.Rows; } }
+	internal static class ListCounter { internal static int ndn(System.Data.DataRowCollection rows) { return rows.Count; } }
+	internal static class ShapeRecordGetter { internal static System.Data.DataRow nmg(System.Data.DataRowCollection rows, int index) { return rows[index]; } }
+	internal static class ShapeRecordWriter { internal static void nmk(System.Data.DataRow row, string columnName, object value) { row[columnName] = value; } }
+
+	internal static class FeatureSetCreator { internal static FeatureSet nmu(FeatureType featureType) { return new FeatureSet(featureType); } }
+	internal static class CoordinateCreator { internal static Coordinate nmw() { return new Coordinate(); } }
+	internal static class CoordinateFactory { internal static Coordinate nlu(double x, double y) { return new Coordinate(x, y); } }
+	internal static class PointFactory { internal static Point nlw(Coordinate coordinate) { return new Point(coordinate); } }
+	internal static class FeatureSetAdder { internal static Feature nly(FeatureSet featureSet, Geometry geometry) { return featureSet.AddFeature(geometry); } }
+	internal static class ShapeGeometryReader { internal static System.Data.DataTable nme(FeatureSet featureSet) { return featureSet.DataTable; } }
+	internal static class FeatureSetWriter { internal static void nnc(FeatureSet featureSet, DotSpatial.Projections.ProjectionInfo projection) { featureSet.Projection = projection; } }
+	internal static class ShapeFileWriter { internal static DotSpatial.Projections.ProjectionInfo nne(int epsgCode) { return DotSpatial.Projections.ProjectionInfo.FromEpsgCode(epsgCode); } }
+	internal static class ByteArrayReader { internal static DotSpatial.Projections.ProjectionInfo nna(string prjFilename) { return DotSpatial.Projections.ProjectionInfo.Open(prjFilename); } }
+	internal static class FeatureSetSaver { internal static void nnq(FeatureSet featureSet, string fileName, bool overwrite) { featureSet.SaveAs(fileName, overwrite); } }
+	internal static class PointListFactory { internal static List<Coordinate> nns() { return new List<Coordinate>(); } }
+	internal static class PointListAdder { internal static void nnu(List<Coordinate> list, Coordinate coordinate) { list.Add(coordinate); } }
+	internal static class FeatureCounter { internal static FeatureList nnw(FeatureSet featureSet) { return featureSet.Features; } }
+	internal static class PointListSaver { internal static Feature nny(FeatureList features, List<Coordinate> shell) { return features.Add(new Polygon(shell)); } }
+}
+
+namespace OWLManager
+{
+	internal static class StringConverter { internal static string gqd(object value) { return Convert.ToString(value); } }
 }

@@ -85,10 +85,10 @@ namespace OWLManager.OWLControl
                     else
                     {
                         string speciesName = Convert.ToString(this.Owner.RyubokuItems[speciesIndex - 1]);
-                        this.CalcManager.CalcVolume(this.Owner.ReportTitle, this.Owner.ReportSubtitle, speciesName, diameter, height, ref this.BaseValue);
-                        this.CalcManager.CalcVolume(this.Owner.ReportTitle, this.Owner.ReportSubtitle, speciesName, diameterClass, height, ref this.MaxX);
-                        this.CalcManager.ConvertVolume(this.BaseValue, ResourceTables.GetInt(1), speciesName, ref this.MinY);
-                        this.CalcManager.ConvertVolume(this.MaxX, ResourceTables.GetInt(1), speciesName, ref this.FourthValue);
+                        this.CalcManager.CalcZaiseki(this.Owner.ReportTitle, this.Owner.ReportSubtitle, speciesName, diameter, height, ref this.BaseValue);
+                        this.CalcManager.CalcZaiseki(this.Owner.ReportTitle, this.Owner.ReportSubtitle, speciesName, diameterClass, height, ref this.MaxX);
+                        this.CalcManager.CalcTanso(this.BaseValue, ResourceTables.GetInt(1), speciesName, ref this.MinY);
+                        this.CalcManager.CalcTanso(this.MaxX, ResourceTables.GetInt(1), speciesName, ref this.FourthValue);
                         ryuboku.SpeciesName = speciesName;
                     }
 

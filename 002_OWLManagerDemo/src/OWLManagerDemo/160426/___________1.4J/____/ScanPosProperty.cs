@@ -62,12 +62,12 @@ namespace OWLManager.Acquisition
             // cell取得
             cell = targetGrd[e.ColumnIndex, e.RowIndex];
             // 入力制限処理
-            Error = pErrorRestrictLockValue(cell, true, true);
+            Error = ValidateCell(cell, true, true);
             // 値の取得
             str = cell.Value as string;
             if (Error == (ERROR_KIND)ResourceTables.GetInt(14))
             {
-                pErrorRestrictLockValue(cell, false, true);
+                ValidateCell(cell, false, true);
             }
 
             double.TryParse(str, out ntValue);
@@ -241,7 +241,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// 列名から列インデックスを取得する
         /// </summary>
-        private int GetColumnIndex(string name)
+        internal int GetColumnIndex(string name)
         {
             return this.dataGrid.Columns[name].Index;
         }
@@ -282,7 +282,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// マウス処理終了時に選択セルの値を検証し、経緯度・XYを求値する
         /// </summary>
-        private void OnGridMouseUp()
+        private void pEditScanPos()
         {
             int iRow;                   // 行
             int iCol;                   // 列
@@ -316,7 +316,7 @@ namespace OWLManager.Acquisition
                 }
 
                 // 入力制限処理
-                Error = pErrorRestrictLockValue(this.dataGrid[iCol, iRow], true, true);
+                Error = ValidateCell(this.dataGrid[iCol, iRow], true, true);
                 dZero = ResourceTables.GetDouble(0);
 
                 if (Error == ERROR_KIND.NONE)
@@ -338,8 +338,8 @@ namespace OWLManager.Acquisition
                         Y = dZero;
                         if (targLat != dZero &&
                             targLon != dZero &&
-                            pCheckInputValue(scanPos.Lat.ToString(), LatColumnIndex) == ERROR_KIND.NONE &&
-                            pCheckInputValue(scanPos.Lon.ToString(), LonColumnIndex) == ERROR_KIND.NONE)
+                            CheckInputValue(scanPos.Lat.ToString(), LatColumnIndex) == ERROR_KIND.NONE &&
+                            CheckInputValue(scanPos.Lon.ToString(), LonColumnIndex) == ERROR_KIND.NONE)
                         {
                             if (GeoConverter.LatLonToXY(targLat, targLon, iUnit, ref X, ref Y, false))
                             {
@@ -365,8 +365,8 @@ namespace OWLManager.Acquisition
                         Y = scanPos.My;
                         if (X != dZero &&
                             Y != dZero &&
-                            pCheckInputValue(scanPos.Mx.ToString(), MxColumnIndex) == ERROR_KIND.NONE &&
-                            pCheckInputValue(scanPos.My.ToString(), CountKind) == ERROR_KIND.NONE)
+                            CheckInputValue(scanPos.Mx.ToString(), MxColumnIndex) == ERROR_KIND.NONE &&
+                            CheckInputValue(scanPos.My.ToString(), CountKind) == ERROR_KIND.NONE)
                         {
                             if (GeoConverter.XYToLatLon(X, Y, iUnit, ref targLat, ref targLon, false))
                             {
@@ -412,7 +412,7 @@ namespace OWLManager.Acquisition
         /// </summary>
         /// <param name="kind">1:Lon・X列、それ以外:Lat・Y列</param>
         /// <param name="force">エラー表示中のセルも更新するフラグ</param>
-        private void RefreshRowValues(int kind, bool force = false)
+        internal void RefreshRowValues(int kind, bool force = false)
         {
             int degreeColumn;       // 経緯度列
             int metricColumn;       // XY列
@@ -453,10 +453,16 @@ namespace OWLManager.Acquisition
 
                 this.dataGrid[degreeColumn, iRow].Value = Math.Round(degreeValue, Const.LONLAT_ROUND_DIGIT);
                 this.dataGrid[metricColumn, iRow].Value = Math.Round(metricValue, Const.MXMY_ROUND_DIGIT);
-                pErrorRestrictLockValue(this.dataGrid[degreeColumn, iRow], true, true);
-                pErrorRestrictLockValue(this.dataGrid[metricColumn, iRow], true, true);
+                ValidateCell(this.dataGrid[degreeColumn, iRow], true, true);
+                ValidateCell(this.dataGrid[metricColumn, iRow], true, true);
             }
         }
         #endregion
+    }
+
+    internal static class GeoConverter
+    {
+        internal static bool LatLonToXY(double lat, double lon, int kei, ref double x, ref double y, bool isJapan) { return GeoOwl.CalcMXMY(lon, lat, kei, out x, out y, isJapan); }
+        internal static bool XYToLatLon(double x, double y, int kei, ref double lat, ref double lon, bool isJapan) { return GeoOwl.CalcLatLon(x, y, kei, out lon, out lat, isJapan); }
     }
 }

@@ -61,6 +61,59 @@ namespace OWLManager.OWLControl
             set { _zaisekiHa = value; }
         }
 
+        /// <summary>周囲長</summary>
+        private double _perimeter = 0;
+        /// <summary>周囲長</summary>
+        public double Perimeter
+        {
+            get { return _perimeter; }
+            set { _perimeter = value; }
+        }
+
+        /// <summary>最大対法</summary>
+        private double _maxTaihou = 0;
+        /// <summary>最大対法</summary>
+        public double MaxTaihou
+        {
+            get { return _maxTaihou; }
+            set { _maxTaihou = value; }
+        }
+
+        /// <summary>描画面積</summary>
+        public double SelectedArea
+        {
+            get { return _area; }
+            set { _area = value; }
+        }
+
+        /// <summary>立木数</summary>
+        public int RyuubokuSuu
+        {
+            get { return _ryubokuNum; }
+            set { _ryubokuNum = value; }
+        }
+
+        /// <summary>立木数</summary>
+        public int Count
+        {
+            get { return _ryubokuNum; }
+            set { _ryubokuNum = value; }
+        }
+
+        /// <summary>在積(合計)</summary>
+        public double GokeiJyuuryou
+        {
+            get { return _zaisekiSum; }
+            set { _zaisekiSum = value; }
+        }
+
+        /// <summary>在積(合計)</summary>
+        public double Volume
+        {
+            get { return _zaisekiSum; }
+            set { _zaisekiSum = value; }
+        }
+
         /// <summary>
         /// コンストラクタ
         /// </summary>

@@ -50,6 +50,36 @@ namespace OWLManager.OWLControl
             get { return this._selectedRyubokuList; }
         }
 
+        /// <summary>コントロールキーが下がっているか</summary>
+        public bool ControlPressed
+        {
+            get { return this._isCtrlKeyDown; }
+            set { this._isCtrlKeyDown = value; }
+        }
+
+        /// <summary>コントロールキーが下がっているか</summary>
+        public bool CtrlPressed
+        {
+            get { return this._isCtrlKeyDown; }
+            set { this._isCtrlKeyDown = value; }
+        }
+
+        /// <summary>シフトキーが下がっているか</summary>
+        public bool ShiftPressed
+        {
+            get { return this._isShiftKeyDown; }
+            set { this._isShiftKeyDown = value; }
+        }
+
+        /// <summary>立木をドラッグ中か</summary>
+        bool _dragging = false;
+        /// <summary>立木をドラッグ中か</summary>
+        public bool Dragging
+        {
+            get { return this._dragging; }
+            set { this._dragging = value; }
+        }
+
         #region コンストラクタ
 
         /// <summary>

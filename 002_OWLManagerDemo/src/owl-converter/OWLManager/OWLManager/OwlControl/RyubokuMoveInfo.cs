@@ -19,6 +19,14 @@ namespace OWLManager.OWLControl
         }
 
         /// <summary>
+        /// 移動させた立木
+        /// </summary>
+        public Acquisition.Ryuboku Ryuboku
+        {
+            get { return _moveRyuboku; }
+        }
+
+        /// <summary>
         /// 移動前の位置
         /// </summary>
         private float _originalPosX;
@@ -38,6 +46,32 @@ namespace OWLManager.OWLControl
             this._originalPosY = this._moveRyuboku.Y;
             //移動状態にする
             this._moveRyuboku.SetFlag(Acquisition.Ryuboku.Flag.Moved, true);
+        }
+
+        /// <summary>
+        /// コンストラクタ（選択された立木の先頭を移動させる）
+        /// </summary>
+        public RyubokuMoveInfo(System.Collections.Generic.List<Acquisition.Ryuboku> moveRyubokuList)
+            : this(moveRyubokuList[0])
+        {
+        }
+
+        /// <summary>
+        /// 移動を取り消す
+        /// </summary>
+        public void Cancel()
+        {
+            this.ResetPosition();
+        }
+
+        /// <summary>
+        /// 指定位置へ移動する
+        /// </summary>
+        /// <param name="newPosX">設定X位置</param>
+        /// <param name="newPosY">設定Y位置</param>
+        public void MoveTo(float newPosX, float newPosY)
+        {
+            this.SetNewPosition(newPosX, newPosY);
         }
 
         /// <summary>

@@ -16,6 +16,13 @@ namespace OWLManager.OWLControl
         }
 
 
+        /// <summary>追加位置 X+Y</summary>
+        public PointF Coordinate
+        {
+            get { return _addPos; }
+            set { _addPos = value; }
+        }
+
         public RyubokuShokurinEventArgs(PointF addPos)
         {
             this._addPos = addPos;

@@ -37,6 +37,13 @@ namespace OWLManager.OWLControl
             set { _selectedScanPosList = value; }
         }
 
+        /// <summary>選択されたスキャン位置リスト</summary>
+        public List<int> Coordinate
+        {
+            get { return _selectedScanPosList; }
+            set { _selectedScanPosList = value; }
+        }
+
         /// <summary>調査位置XYリスト</summary>
         private List<PointF> _chosaXYList = new List<PointF>();
         /// <summary>調査位置XYリスト</summary>

@@ -111,7 +111,7 @@ namespace OWLManager.Acquisition
             Type actualType = null;
             Type isListType = null;
             OWLSetting.GetOWLSetSetting(out actualType, out isListType);
-            dynamic settings = OWLSetting.GetSettingList(xmlFilePath, actualType);
+            dynamic settings = ConfigLoader.Deserialize(xmlFilePath, actualType);
 
             ChosaFolder = settings.GetType().InvokeMember(StringResources.GetString(23011),
                 System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public,
@@ -138,7 +138,7 @@ namespace OWLManager.Acquisition
             FirstComboBox.SelectedIndexChanged += OnSecondComboChanged;
 
             // 設定に応じて各項目を表示状態にする
-            OWLSetting setting = OWLSetting.GetSetting();
+            OWLSetting setting = OWLSetting.LoadSetting();
 
             EighthTextBox.Text = setting.FallBack_Display;
             ThirdComboBox.SelectedIndex = setting.FallBack_Behavior;
@@ -152,7 +152,7 @@ namespace OWLManager.Acquisition
             FirstComboBox.SelectedIndex = setting.Omit_Behavior;
             FirstValueBox.Enabled = (FirstComboBox.SelectedIndex == Const.REFLECTER_BEHAVIOR_COMMENT);
 
-            OWLSetting.GetSetting();
+            OWLSetting.LoadSetting();
 
             if (RootNode is OWLChosaNode)
             {
@@ -228,8 +228,8 @@ namespace OWLManager.Acquisition
                 Chosa = new ChosaData();
                 FirstCheckBox.Enabled = (CountImportTargets(true) > 0);
 
-                OWLSetting chosaSetting = OWLSetting.GetSetting();
-                TextBoxConfigurator.SetNumericInput(FifthTextBox, 3, false, false, false);
+                OWLSetting chosaSetting = OWLSetting.LoadSetting();
+                    UT.OwlUtility.SetNumericTextBox(FifthTextBox, 3, false, false, false);
                 FifthTextBox.Text = chosaSetting.Interval.ToString(StringResources.GetString(20797));
                 Chosa.TimeInterval = ResourceTables.GetInt(60);
                 Chosa.Distance = chosaSetting.Distance;
@@ -261,7 +261,7 @@ namespace OWLManager.Acquisition
                 }
 
                 string jyushuFilePath = string.Concat(RootNode.ChosaPath, StringResources.GetString(23013), Const.OWL_INFO_FILENAME);
-                dynamic jyushuSetting = OWLSetting.GetSettingList(jyushuFilePath, isListType);
+                dynamic jyushuSetting = ConfigLoader.Deserialize(jyushuFilePath, isListType);
                 if (jyushuSetting != null)
                 {
                     JyushuCode = jyushuSetting.GetType().InvokeMember(StringResources.GetString(22753),
@@ -283,7 +283,7 @@ namespace OWLManager.Acquisition
             // オプション項目の一覧を設定する
             OptionsModel optionsModel = OptionModelManager.GetInstance().GetOptionsModel(Const.OPTION_DATA_MODEL_CHOSA_DATA);
             OptionItemsModel itemsModel = optionsModel.GetItemsModel(Const.OPTION_DATA_ITEM_MODEL_DEFAULT_ITEM_LIST);
-            List<OptionItemModel> items = itemsModel.Items;
+            List<OptionItemModel> items = itemsModel.OptionItems;
             ListView.ListViewItemCollection listItems = FileListView.Items;
             for (int i = 0; i < items.Count; i++)
             {
@@ -299,16 +299,16 @@ namespace OWLManager.Acquisition
 
                 if (IsEditMode)
                 {
-                    Chosa.OptionData.Add(items[i].Key, string.Empty);
-                    if (items[i].Key == Const.OPTION_DATA_KEY_JYUSHU && !string.IsNullOrEmpty(JyushuCode))
+                    Chosa.OptionData.Add(items[i].Name, string.Empty);
+                    if (items[i].Name == Const.OPTION_DATA_KEY_JYUSHU && !string.IsNullOrEmpty(JyushuCode))
                     {
                         listItem.SubItems[1].Text = JyushuCode;
                         Chosa.OptionData[Const.OPTION_DATA_KEY_JYUSHU] = JyushuCode;
                     }
                 }
-                else if (Chosa != null && Chosa.OptionData.ContainsKey(items[i].Key))
+                else if (Chosa != null && Chosa.OptionData.ContainsKey(items[i].Name))
                 {
-                    listItem.SubItems[1].Text = Chosa.OptionData[items[i].Key];
+                    listItem.SubItems[1].Text = Chosa.OptionData[items[i].Name];
                 }
             }
             FileListView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);

@@ -116,7 +116,7 @@ namespace OWLManager.OWLControl
 
             //権限チェック処理============
             RoleManager roleManager = RoleManager.GetInstance();
-            if (!roleManager.CheckRoleCode(RoleManager.ROLE_ENABLE_VERIFY))
+            if (!roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY))
             {
                 this.Width = this.Width - ResourceTables.GetInt(51);
             }
@@ -124,7 +124,7 @@ namespace OWLManager.OWLControl
             chosaData = masterMeasureData;
 
             this.btnErrorCheck.Enabled = (this.chosaData != null);
-            this.btnErrorCheck.Visible = roleManager.CheckRoleCode(RoleManager.ROLE_ENABLE_VERIFY);
+            this.btnErrorCheck.Visible = roleManager.HasRole(RoleManager.ROLE_ENABLE_VERIFY);
 
             //番号========================
             this.textBoxId.Text = (this.ryuboku.ID).ToString();
