@@ -391,7 +391,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// 地点設定画面の初期化
         /// </summary>
-        public bool Initialize(OWLRyubokuChart owlRyubokuChart, System.Collections.Generic.List<int> selectedScanPosList, String folderPath)
+        public bool GoScanPos(OWLRyubokuChart owlRyubokuChart, System.Collections.Generic.List<int> selectedScanPosList, String folderPath)
         {
             this.ryubokuChart = owlRyubokuChart;
             this.SurveyData = InstanceHolder343.jos(owlRyubokuChart);
@@ -459,4 +459,5 @@ namespace OWLManager.Acquisition
     internal static class InstanceHolder355 { internal static Color jpq() { return SystemColors.Control; } }
     internal static class InstanceHolder356 { internal static int jps(List<PointF> list) { return list.Count; } }
     internal static class InstanceHolder357 { internal static void jpu(DataGridViewCell cell, bool value) { cell.Selected = value; } }
+    internal static class InstanceHolder339 { internal static Font jok() { return Control.DefaultFont; } }
 }

@@ -13,12 +13,12 @@ namespace OWLManager.Acquisition
         private void OnExportClick(object e, EventArgs x)
         {
             string messageTitle = "DataExport Confirm";
-            if (!Program.Ok2ProceedWithoutSaving(this))
+            if (!InstanceHolder358.jpw(this))
             {
                 MessageBox.Show("File Out Error : TranCoordinates Error", messageTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            if (this.ChartGeoInfo.SensorjData.Count > 1 && this.IsModified && !this.ConfirmUnsavedChanges(messageTitle))
+            if (this.ChartGeoInfo.SensorjData.Count > 1 && this.IsModified && !this.ProcessChosaData(messageTitle))
             {
                 return;
             }
@@ -53,12 +53,12 @@ namespace OWLManager.Acquisition
                 string shp_jgd2011 = string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_J, StringResources.gju(23013), OutputGeoData.TMP_SHAPE_FILENAME);
                 ChosaData setdata = this.CreateSurveyCopy();
 
-                if (!Meshi.TranCoordinates(setdata, this.ChartGeoInfo, shpWGS, false))
+                if (!OutputGeoData.CreatePointShapefile(setdata, this.ChartGeoInfo, shpWGS, false))
                 {
                     MessageBox.Show("File Out Error : TranCoordinates Error", messageTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                if (!Meshi.TranCoordinates(setdata, this.ChartGeoInfo, shp_jgd2011, true))
+                if (!OutputGeoData.CreatePointShapefile(setdata, this.ChartGeoInfo, shp_jgd2011, true))
                 {
                     MessageBox.Show("File Out Error : TranCoordinates Error", messageTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
@@ -83,7 +83,7 @@ namespace OWLManager.Acquisition
 
         private void ApplyGridEdits(object e, EventArgs x)
         {
-            if (!Program.Ok2ProceedWithoutSaving(this))
+            if (!InstanceHolder358.jpw(this))
             {
                 MessageBox.Show("Unsaved Data", "Caution", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -92,25 +92,27 @@ namespace OWLManager.Acquisition
             {
                 this.SurveyData.Gpss[y].Latitude = this.ChartGeoInfo.SensorjData[y].Latitude;
                 this.SurveyData.Gpss[y].Longitude = this.ChartGeoInfo.SensorjData[y].Longitude;
-                this.SurveyData.Gpss[y].ElevationH = this.ChartGeoInfo.SensorjData[y].ElevationH;
-                this.SurveyData.Gpss[y].ElevationOrthometricH = this.ChartGeoInfo.SensorjData[y].ElevationOrthometricH;
-                this.SurveyData.Gpss[y].ElevationOrthometricH2 = this.ChartGeoInfo.SensorjData[y].ElevationOrthometricH2;
+                this.SurveyData.Gpss[y].MercatorX = this.ChartGeoInfo.SensorjData[y].MercatorX;
+                this.SurveyData.Gpss[y].MercatorY = this.ChartGeoInfo.SensorjData[y].MercatorY;
+                this.SurveyData.Gpss[y].Kei = this.ChartGeoInfo.SensorjData[y].Kei;
             }
 
-            for (int z = 0; z < this.SurveyData.RyubokuChartList.Count; z += 1)
+            for (int z = 0; z < this.SurveyData.Ryubokus.Count; z += 1)
             {
-                this.SurveyData.RyubokuChartList[z].X = this.ChartGeoInfo.RyubokuChartList[z].X;
-                this.SurveyData.RyubokuChartList[z].Y = this.ChartGeoInfo.RyubokuChartList[z].Y;
-                this.SurveyData.RyubokuChartList[z].Distance = this.ChartGeoInfo.RyubokuChartList[z].Distance;
-                this.SurveyData.RyubokuChartList[z].Attitude = this.ChartGeoInfo.RyubokuChartList[z].Attitude;
+                this.SurveyData.Ryubokus[z].X = this.ChartGeoInfo.EditRyubokuList[z].X;
+                this.SurveyData.Ryubokus[z].Y = this.ChartGeoInfo.EditRyubokuList[z].Y;
+                this.SurveyData.Ryubokus[z].Lon = this.ChartGeoInfo.EditRyubokuList[z].Lon;
+                this.SurveyData.Ryubokus[z].Lat = this.ChartGeoInfo.EditRyubokuList[z].Lat;
+                this.SurveyData.Ryubokus[z].Mx = this.ChartGeoInfo.EditRyubokuList[z].Mx;
+                this.SurveyData.Ryubokus[z].My = this.ChartGeoInfo.EditRyubokuList[z].My;
             }
 
-            for (int w = 0; w < this.SurveyData.Sensors.Count; w += 1)
+            for (int w = 0; w < this.SurveyData.Kuis.Count; w += 1)
             {
-                this.SurveyData.Sensors[w].AccX = this.ChartGeoInfo.SensorData[w].AccX;
-                this.SurveyData.Sensors[w].AccY = this.ChartGeoInfo.SensorData[w].AccY;
-                this.SurveyData.Sensors[w].AccZ = this.ChartGeoInfo.SensorData[w].AccZ;
-                this.SurveyData.Sensors[w].AngX = this.ChartGeoInfo.SensorData[w].AngX;
+                this.SurveyData.Kuis[w].Lon = this.ChartGeoInfo.EditKuiList[w].Lon;
+                this.SurveyData.Kuis[w].Lat = this.ChartGeoInfo.EditKuiList[w].Lat;
+                this.SurveyData.Kuis[w].MercatorX = this.ChartGeoInfo.EditKuiList[w].MercatorX;
+                this.SurveyData.Kuis[w].MercatorY = this.ChartGeoInfo.EditKuiList[w].MercatorY;
             }
 
             this.SurveyData.SelectedItems.Clear();
@@ -140,17 +142,28 @@ namespace OWLManager.Acquisition
 
         private void EmptyHandler() { }
 
-        private ChosaData CreateSurveyCopy()
+        internal ChosaData CreateSurveyCopy()
         {
             ChosaData copy = new ChosaData();
-            CopyDataHandler.CopyDeepGpsDataClass(this.ChartGeoInfo.SensorjData, copy.Gpss);
-            ProtetypeCopy.CopyDeepRyubokuChartInfosClass(this.ChartGeoInfo.RyubokuChartList, copy.RyubokuChartList);
-            CopyDataHandler.CopyDeepBasicDataClass(this.ChartGeoInfo.RyubokuChartInfo1, copy.BasicData);
-            CopyDataHandler.CopyDeepVertexListsClass(this.ChartGeoInfo.VertexList, copy.VertexList);
-            CopyDataHandler.CopyDeepSensorDataClass(this.ChartGeoInfo.SensorData, copy.Sensors);
+            CollectionUtil.CopyList(this.ChartGeoInfo.SensorjData, copy.Gpss);
+            CollectionUtil.CopyList(this.ChartGeoInfo.EditRyubokuList, copy.Ryubokus);
+            CollectionUtil.CopyList(this.ChartGeoInfo.EditOwlXYList, copy.ScanPoints);
+            CollectionUtil.CopyList(this.ChartGeoInfo.VertexList, copy.VertexList);
+            CollectionUtil.CopyList(this.ChartGeoInfo.EditKuiList, copy.Kuis);
             copy.FileNames = this.FileNames;
-            copy.PosType = this.ChartGeoInfo.PosType;
+            copy.MapAngle = this.ChartGeoInfo.MapAngle;
             return copy;
+        }
+
+        /// <summary>
+        /// 出力したスキャン位置のテキスト（CSV形式、kind 0:経緯度 それ以外:平面直角座標）がGISデータフォルダにあるか確認します
+        /// </summary>
+        private bool UpdateCsv(int kind)
+        {
+            string csvName = kind == 0
+                ? string.Concat(OutputGeoData.FOLDERNAME_WKT_LONLAT, OutputGeoData.FILENAME_SCAN_WKT_LONLAT)
+                : string.Concat(OutputGeoData.FOLDERNAME_WKT_MXMY, OutputGeoData.FILENAME_SCAN_WKT_MXMY);
+            return File.Exists(string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_W, StringResources.gju(23013), csvName));
         }
 
         private void InitializeColumns(object e, EventArgs x)
@@ -164,7 +177,7 @@ namespace OWLManager.Acquisition
             {
                 for (int i = 0; i < columnNames.Length; i += 1)
                 {
-                    this.ApplyCellStyle(this.dataGrid[columnNames[i], row], true, true);
+                    this.ValidateCell(this.dataGrid[columnNames[i], row], true, true);
                 }
             }
         }
@@ -217,7 +230,8 @@ namespace OWLManager.Acquisition
                 this.dataGrid[StringResources.gju(31997), this.RowIndex].Value = this.TertiaryValue;
                 this.dataGrid[StringResources.gju(31933), this.RowIndex].Value = this.QuaternaryValue;
                 this.dataGrid[this.ColumnIndex, this.RowIndex].Value = this.CachedValue;
-                this.UpdatePositionDisplay();
+                this.RefreshRowValues(0, true);
+                this.RefreshRowValues(1, true);
                 return;
             }
             bool isDigit = num >= ResourceTables.GetInt(33) && num <= ResourceTables.GetInt(172);
@@ -237,7 +251,8 @@ namespace OWLManager.Acquisition
                 this.dataGrid[StringResources.gju(31997), this.RowIndex].Value = this.TertiaryValue;
                 this.dataGrid[StringResources.gju(31933), this.RowIndex].Value = this.QuaternaryValue;
                 this.dataGrid[this.ColumnIndex, this.RowIndex].Value = this.CachedValue;
-                this.UpdatePositionDisplay();
+                this.RefreshRowValues(0, true);
+                this.RefreshRowValues(1, true);
                 return;
             }
             bool isDigit = num >= ResourceTables.GetInt(33) && num <= ResourceTables.GetInt(172);

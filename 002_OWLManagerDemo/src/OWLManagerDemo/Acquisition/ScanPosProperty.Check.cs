@@ -139,7 +139,7 @@ namespace OWLManager.Acquisition
                     e.Style.Padding = new Padding(0, 0, 0, 0);
 
                     Point current = this.dataGrid.CurrentCellAddress;
-                    e.Style.BackColor = this.dataGrid["X", current.Y].Style.BackColor;
+                    e.Style.BackColor = this.dataGrid[StringResources.gju(31864), current.Y].Style.BackColor;
 
                     if (ValueToolTip != null)
                     {
@@ -240,13 +240,13 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// チェックされた行の件数を返します。
         /// </summary>
-        private int CountUncheckedRows()
+        internal int CountUncheckedRows()
         {
             int count = 0;
 
             for (int i = 0; i < dataGrid.RowCount; i++)
             {
-                if ((bool)dataGrid["IsScope", i].Value)
+                if ((bool)dataGrid[StringResources.gju(31924), i].Value)
                 {
                     count++;
                 }
@@ -278,7 +278,7 @@ namespace OWLManager.Acquisition
 
                 for (int i = 0; i < dataGrid.RowCount; i++)
                 {
-                    if ((bool)dataGrid["IsScope", i].Value)
+                    if ((bool)dataGrid[StringResources.gju(31924), i].Value)
                     {
                         checkedRow = i;
                         break;
@@ -287,19 +287,19 @@ namespace OWLManager.Acquisition
 
                 if (checkedRow >= 0)
                 {
-                    x = Convert.ToDouble(Convert.ToString(dataGrid["X", checkedRow].Value));
+                    x = Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31864), checkedRow].Value));
 
-                    y = Convert.ToDouble(Convert.ToString(dataGrid["Y", checkedRow].Value));
+                    y = Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31872), checkedRow].Value));
 
                     rcg.Kei = InstanceHolder113.ixa(Convert.ToString(sourceComboBox.Items[sourceComboBox.SelectedIndex]));
 
-                    InstanceHolder458.jxo(rcg, Convert.ToDouble(Convert.ToString(dataGrid["Lat", checkedRow].Value)));
+                    InstanceHolder458.jxo(rcg, Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31755), checkedRow].Value)));
 
-                    InstanceHolder459.jxq(rcg, Convert.ToDouble(Convert.ToString(dataGrid["Lon", checkedRow].Value)));
+                    InstanceHolder459.jxq(rcg, Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31891), checkedRow].Value)));
 
-                    InstanceHolder460.jxs(rcg, Convert.ToDouble(Convert.ToString(dataGrid["MX", checkedRow].Value)));
+                    InstanceHolder460.jxs(rcg, Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31997), checkedRow].Value)));
 
-                    InstanceHolder461.jxu(rcg, Convert.ToDouble(Convert.ToString(dataGrid["MY", checkedRow].Value)));
+                    InstanceHolder461.jxu(rcg, Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31933), checkedRow].Value)));
 
                     InstanceHolder462.jxw(rcg, new PointF((float)x, (float)y));
                 }
@@ -308,27 +308,27 @@ namespace OWLManager.Acquisition
                 {
                     GpsData gps = new GpsData();
 
-                    InstanceHolder366.jqm(gps, Convert.ToDouble(Convert.ToString(dataGrid["Lat", i].Value)));
+                    InstanceHolder366.jqm(gps, Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31755), i].Value)));
 
-                    InstanceHolder367.jqo(gps, Convert.ToDouble(Convert.ToString(dataGrid["Lon", i].Value)));
+                    InstanceHolder367.jqo(gps, Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31891), i].Value)));
 
-                    InstanceHolder369.jqs(gps, Convert.ToDouble(Convert.ToString(dataGrid["MX", i].Value)));
+                    InstanceHolder369.jqs(gps, Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31997), i].Value)));
 
-                    InstanceHolder370.jqu(gps, Convert.ToDouble(Convert.ToString(dataGrid["MY", i].Value)));
+                    InstanceHolder370.jqu(gps, Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31933), i].Value)));
 
-                    InstanceHolder368.jqq(gps, Convert.ToString(dataGrid.Rows[i].Cells["Kei"].Value));
+                    InstanceHolder368.jqq(gps, Convert.ToString(dataGrid.Rows[i].Cells[StringResources.gju(31835)].Value));
 
                     InstanceHolder211.jeo(InstanceHolder322.jnc(rcg), gps);
 
-                    double px = Convert.ToDouble(Convert.ToString(dataGrid["X", i].Value));
+                    double px = Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31864), i].Value));
 
-                    double py = Convert.ToDouble(Convert.ToString(dataGrid["Y", i].Value));
+                    double py = Convert.ToDouble(Convert.ToString(dataGrid[StringResources.gju(31872), i].Value));
 
                     PointF point = new PointF((float)px, (float)py);
 
                     InstanceHolder208.jei(InstanceHolder395.jss(rcg), point);
 
-                    InstanceHolder435.jvu(InstanceHolder434.jvs(rcg), (bool)dataGrid["IsScope", i].Value);
+                    InstanceHolder435.jvu(InstanceHolder434.jvs(rcg), (bool)dataGrid[StringResources.gju(31924), i].Value);
                 }
             }
             catch (Exception ex)
@@ -344,7 +344,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// 取得データから各セルに表示を行います。
         /// </summary>
-        private bool FillGrid(ChosaData t_acqution)
+        internal bool FillGrid(ChosaData t_acqution)
         {
             try
             {
@@ -352,29 +352,29 @@ namespace OWLManager.Acquisition
 
                 for (i = 0; i < dataGrid.RowCount; i++)
                 {
-                    dataGrid["Lat", i].Value = Math.Round(InstanceHolder324.jng(InstanceHolder171.jbm(t_acqution)[i]), Const.LONLAT_ROUND_DIGIT);
+                    dataGrid[StringResources.gju(31755), i].Value = Math.Round(InstanceHolder324.jng(InstanceHolder171.jbm(t_acqution)[i]), Const.LONLAT_ROUND_DIGIT);
 
-                    dataGrid["Lon", i].Value = Math.Round(InstanceHolder326.jnk(InstanceHolder171.jbm(t_acqution)[i]), Const.LONLAT_ROUND_DIGIT);
+                    dataGrid[StringResources.gju(31891), i].Value = Math.Round(InstanceHolder326.jnk(InstanceHolder171.jbm(t_acqution)[i]), Const.LONLAT_ROUND_DIGIT);
 
-                    dataGrid["MX", i].Value = Math.Round(InstanceHolder327.jnm(InstanceHolder171.jbm(t_acqution)[i]), Const.MXMY_ROUND_DIGIT);
+                    dataGrid[StringResources.gju(31997), i].Value = Math.Round(InstanceHolder327.jnm(InstanceHolder171.jbm(t_acqution)[i]), Const.MXMY_ROUND_DIGIT);
 
-                    dataGrid["MY", i].Value = Math.Round(InstanceHolder328.jno(InstanceHolder171.jbm(t_acqution)[i]), Const.MXMY_ROUND_DIGIT);
+                    dataGrid[StringResources.gju(31933), i].Value = Math.Round(InstanceHolder328.jno(InstanceHolder171.jbm(t_acqution)[i]), Const.MXMY_ROUND_DIGIT);
 
-                    dataGrid["Kei", i].Value = InstanceHolder329.jnq(InstanceHolder171.jbm(t_acqution)[i]);
+                    dataGrid[StringResources.gju(31835), i].Value = InstanceHolder329.jnq(InstanceHolder171.jbm(t_acqution)[i]);
 
                     PointF point = InstanceHolder167.jbe(t_acqution)[i];
 
-                    dataGrid["X", i].Value = point.X;
+                    dataGrid[StringResources.gju(31864), i].Value = point.X;
 
-                    dataGrid["Y", i].Value = point.Y;
+                    dataGrid[StringResources.gju(31872), i].Value = point.Y;
 
-                    ValidateCell(dataGrid["Lat", i], true, true);
+                    ValidateCell(dataGrid[StringResources.gju(31755), i], true, true);
 
-                    ValidateCell(dataGrid["Lon", i], true, true);
+                    ValidateCell(dataGrid[StringResources.gju(31891), i], true, true);
 
-                    ValidateCell(dataGrid["MX", i], true, true);
+                    ValidateCell(dataGrid[StringResources.gju(31997), i], true, true);
 
-                    ValidateCell(dataGrid["MY", i], true, true);
+                    ValidateCell(dataGrid[StringResources.gju(31933), i], true, true);
                 }
             }
             catch (Exception ex)
@@ -390,7 +390,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// 入力チェックします。
         /// </summary>
-        private bool ValidateRows(int mode = 0)
+        internal bool ValidateRows(int mode = 0)
         {
             try
             {
@@ -405,13 +405,13 @@ namespace OWLManager.Acquisition
                     d3 = 0;
                     d4 = 0;
 
-                    Double.TryParse(Convert.ToString(dataGrid["Lat", i].Value), out d1);
+                    Double.TryParse(Convert.ToString(dataGrid[StringResources.gju(31755), i].Value), out d1);
 
-                    Double.TryParse(Convert.ToString(dataGrid["Lon", i].Value), out d2);
+                    Double.TryParse(Convert.ToString(dataGrid[StringResources.gju(31891), i].Value), out d2);
 
-                    Double.TryParse(Convert.ToString(dataGrid["MX", i].Value), out d3);
+                    Double.TryParse(Convert.ToString(dataGrid[StringResources.gju(31997), i].Value), out d3);
 
-                    Double.TryParse(Convert.ToString(dataGrid["MY", i].Value), out d4);
+                    Double.TryParse(Convert.ToString(dataGrid[StringResources.gju(31933), i].Value), out d4);
 
                     switch (mode)
                     {
@@ -462,8 +462,8 @@ namespace OWLManager.Acquisition
     internal static class InstanceHolder432 { internal static List<bool> jvo() { return new List<bool>(); } }
     internal static class InstanceHolder433 { internal static void jvq(RyubokuChartGeoInfo geoInfo, List<bool> list) { geoInfo.ShinpokuList = list; } }
     internal static class InstanceHolder113 { internal static int ixa(string value) { return Convert.ToInt32(value); } }
-    internal static class InstanceHolder458 { internal static void jxo(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginLat = value; } }
-    internal static class InstanceHolder459 { internal static void jxq(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginLon = value; } }
+    internal static class InstanceHolder458 { internal static void jxo(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginLon = value; } }
+    internal static class InstanceHolder459 { internal static void jxq(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginLat = value; } }
     internal static class InstanceHolder460 { internal static void jxs(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginMx = value; } }
     internal static class InstanceHolder461 { internal static void jxu(RyubokuChartGeoInfo geoInfo, double value) { geoInfo.CalcOriginMy = value; } }
     internal static class InstanceHolder462 { internal static void jxw(RyubokuChartGeoInfo geoInfo, PointF value) { geoInfo.CalcOriginRelativePos = value; } }

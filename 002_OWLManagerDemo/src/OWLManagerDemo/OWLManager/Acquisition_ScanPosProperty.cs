@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
+using OWLManager.OWLControl;
+using OWLManager.UT;
 
 namespace OWLManager.Acquisition
 {
@@ -189,7 +193,7 @@ namespace OWLManager.Acquisition
 			CheckBoxCheckedReader.gux(allCheckBox);
 		}
 
-		private bool ProcessChosaData(string caption = "座標自動算出")
+		internal bool ProcessChosaData(string caption = "座標自動算出")
 		{
 			int state = InstanceHolder430.jvk(this);
 			if (state != 2)
@@ -240,4 +244,28 @@ namespace OWLManager.Acquisition
 			IsModified = true;
 		}
 	}
+
+	internal static class InstanceHolder418 { internal static string jum(DataGridViewCell cell) { return cell.ErrorText; } }
+	internal static class InstanceHolder420 { internal static bool juq(double mX, double mY, int kei, ref double lon, ref double lat, bool isJapan) { return GeoOwl.CalcLatLon(mX, mY, kei, out lon, out lat, isJapan); } }
+	internal static class InstanceHolder364 { internal static bool jqi(ScanPosProperty form, int mode) { return form.ValidateRows(mode); } }
+	internal static class InstanceHolder359 { internal static bool jpy(ScanPosProperty form, string caption) { return form.ProcessChosaData(caption); } }
+	internal static class CheckBoxCheckedReader { internal static bool gux(CheckBox checkBox) { return checkBox.Checked; } }
+	internal static class InstanceHolder430 { internal static int jvk(ScanPosProperty form) { return form.CountUncheckedRows(); } }
+	internal static class InstanceHolder362 { internal static ChosaData jqe(ScanPosProperty form) { return form.CreateSurveyCopy(); } }
+	internal static class InstanceHolder431 { internal static bool jvm(ChosaData data, RyubokuChartGeoInfo geoInfo, ref double rotateAngle, bool isJapan) { return GeoOwl.CoordinateAllocation(data, geoInfo, out rotateAngle, isJapan); } }
+	internal static class InstanceHolder437 { internal static void jvy(RyubokuChartGeoInfo geoInfo, List<Ryuboku> list) { geoInfo.EditRyubokuList = list; } }
+	internal static class InstanceHolder439 { internal static void jwc(RyubokuChartGeoInfo geoInfo, List<VertexList> list) { geoInfo.EditRyubokuSelectVertexListEx = list; } }
+	internal static class InstanceHolder440 { internal static void jwe(RyubokuChartGeoInfo geoInfo, List<Kui> list) { geoInfo.EditKuiList = list; } }
+	internal static class InstanceHolder441 { internal static PointF jwg(RyubokuChartGeoInfo geoInfo) { return geoInfo.CalcOriginRelativePos; } }
+	internal static class InstanceHolder442 { internal static bool jwi(ChosaData data, double changeAngle, PointF originPos) { return GeoOwl.CalcAngleValue(data, changeAngle, originPos); } }
+	internal static class InstanceHolder393 { internal static void jso(List<GpsData> from, List<GpsData> to) { CollectionUtil.CopyList(from, to); } }
+	internal static class InstanceHolder394 { internal static void jsq(List<Ryuboku> from, List<Ryuboku> to) { CollectionUtil.CopyList(from, to); } }
+	internal static class InstanceHolder371 { internal static List<Ryuboku> jqw(RyubokuChartGeoInfo geoInfo) { return geoInfo.EditRyubokuList; } }
+	internal static class InstanceHolder396 { internal static void jsu(List<PointF> from, List<PointF> to) { CollectionUtil.CopyList(from, to); } }
+	internal static class InstanceHolder398 { internal static void jsy(List<VertexList> from, List<VertexList> to) { CollectionUtil.CopyList(from, to); } }
+	internal static class InstanceHolder397 { internal static List<VertexList> jsw(RyubokuChartGeoInfo geoInfo) { return geoInfo.EditRyubokuSelectVertexListEx; } }
+	internal static class InstanceHolder399 { internal static void jta(List<Kui> from, List<Kui> to) { CollectionUtil.CopyList(from, to); } }
+	internal static class InstanceHolder381 { internal static List<Kui> jrq(RyubokuChartGeoInfo geoInfo) { return geoInfo.EditKuiList; } }
+	internal static class InstanceHolder443 { internal static bool jwk(ScanPosProperty form, ChosaData data) { return form.FillGrid(data); } }
+	internal static class InstanceHolder444 { internal static bool jwm(List<bool> list, int index) { return list[index]; } }
 }

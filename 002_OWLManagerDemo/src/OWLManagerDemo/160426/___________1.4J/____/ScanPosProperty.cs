@@ -77,11 +77,11 @@ namespace OWLManager.Acquisition
             var scanPos = this.ChartGeoInfo.ScanPosList[e.RowIndex];
             if (e.ColumnIndex == LatColumnIndex)
             {
-                scanPos.Lat = ntValue;
+                scanPos.Lon = ntValue;
             }
             else if (e.ColumnIndex == LonColumnIndex)
             {
-                scanPos.Lon = ntValue;
+                scanPos.Lat = ntValue;
             }
             else if (e.ColumnIndex == MxColumnIndex)
             {
@@ -98,18 +98,18 @@ namespace OWLManager.Acquisition
             {
                 if (e.ColumnIndex == LatColumnIndex)
                 {
-                    scanPos.Lat = ntValue;
-                    if (Error == ERROR_KIND.ERROR_ZEROVALUE)
-                    {
-                        scanPos.Lon = dZero;
-                    }
-                }
-                else if (e.ColumnIndex == LonColumnIndex)
-                {
                     scanPos.Lon = ntValue;
                     if (Error == ERROR_KIND.ERROR_ZEROVALUE)
                     {
                         scanPos.Lat = dZero;
+                    }
+                }
+                else if (e.ColumnIndex == LonColumnIndex)
+                {
+                    scanPos.Lat = ntValue;
+                    if (Error == ERROR_KIND.ERROR_ZEROVALUE)
+                    {
+                        scanPos.Lon = dZero;
                     }
                 }
                 else if (e.ColumnIndex == MxColumnIndex)
@@ -338,8 +338,8 @@ namespace OWLManager.Acquisition
                         Y = dZero;
                         if (targLat != dZero &&
                             targLon != dZero &&
-                            CheckInputValue(scanPos.Lat.ToString(), LatColumnIndex) == ERROR_KIND.NONE &&
-                            CheckInputValue(scanPos.Lon.ToString(), LonColumnIndex) == ERROR_KIND.NONE)
+                            CheckInputValue(scanPos.Lat.ToString(), LonColumnIndex) == ERROR_KIND.NONE &&
+                            CheckInputValue(scanPos.Lon.ToString(), LatColumnIndex) == ERROR_KIND.NONE)
                         {
                             if (GeoConverter.LatLonToXY(targLat, targLon, iUnit, ref X, ref Y, false))
                             {
@@ -442,12 +442,12 @@ namespace OWLManager.Acquisition
                 var scanPos = this.ChartGeoInfo.ScanPosList[iRow];
                 if (kind != 1)
                 {
-                    degreeValue = scanPos.Lat;
+                    degreeValue = scanPos.Lon;
                     metricValue = scanPos.My;
                 }
                 else
                 {
-                    degreeValue = scanPos.Lon;
+                    degreeValue = scanPos.Lat;
                     metricValue = scanPos.Mx;
                 }
 
