@@ -40,7 +40,7 @@ namespace Owl.Walker
 		private Vector3[] areaNormals = new Vector3[0];
 		private Vector3[] areaVertices = new Vector3[0];
 
-		// 細掘の線・円・パイプ
+		// 細りの線・円・パイプ
 		private int hosoriLineCacheA;
 		private int hosoriLineCacheB;
 		private int hosoriLineCacheC;

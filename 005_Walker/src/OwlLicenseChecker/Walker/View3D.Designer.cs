@@ -149,9 +149,9 @@ namespace Owl.Walker
         /// <returns>三角メッシュの中かどうか</returns>
         private bool IsPointInFace(Vector3 _point, int _faceNo, out float height)
         {
-            Vector3 p0 = groundVtk.Points[groundVtk.Indices[_faceNo * 6]];
-            Vector3 p1 = groundVtk.Points[groundVtk.Indices[_faceNo * 6 + 2]];
-            Vector3 p2 = groundVtk.Points[groundVtk.Indices[_faceNo * 6 + 4]];
+            Vector3 p0 = groundVertices[_faceNo * 3];
+            Vector3 p1 = groundVertices[_faceNo * 3 + 1];
+            Vector3 p2 = groundVertices[_faceNo * 3 + 2];
             float det = (p1.X - p0.X) * (p2.Z - p0.Z) - (p2.X - p0.X) * (p1.Z - p0.Z);
             float u = ((_point.X - p0.X) * (p2.Z - p0.Z) - (p2.X - p0.X) * (_point.Z - p0.Z)) / det;
             float v = ((p1.X - p0.X) * (_point.Z - p0.Z) - (_point.X - p0.X) * (p1.Z - p0.Z)) / det;
