@@ -75,7 +75,11 @@ namespace OWLManager.UT
 
             private RoleManagerInfo()
             {
-                this.optionDefine = ConfigLoader.Deserialize(Path.Combine(Application.StartupPath, Const.OPTION_ITEM_XML_FILENAME), typeof(OptionDefine)) as OptionDefine;
+                OptionModelManager optionModelManager = OptionModelManager.GetInstance();
+                if (optionModelManager.LoadXmlFile(Path.Combine(Application.StartupPath, Const.OPTION_ITEM_XML_FILENAME)))
+                {
+                    this.optionDefine = optionModelManager.OptionDefine;
+                }
             }
 
             public static RoleManagerInfo GetInstance()
