@@ -69,7 +69,6 @@ namespace Owl.Walker
             this.sideMenu.Show();
             UpdateZoomRateMenuTitleText();
 
-            this.Shown += (s, e) => this.view3D.threadStart();
             this.FormClosing += (s, e) => { this.view3D.MainformClose = true; this.view3D.Running = false; this.sideMenu.SaveSideMenuParametersToFile(); };
         }
 
