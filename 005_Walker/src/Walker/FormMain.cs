@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using Owl.Walker.Data;
 
 namespace Owl.Walker
 {
@@ -70,6 +72,55 @@ namespace Owl.Walker
             UpdateZoomRateMenuTitleText();
 
             this.FormClosing += (s, e) => { this.view3D.MainformClose = true; this.view3D.Running = false; this.sideMenu.SaveSideMenuParametersToFile(); };
+
+            if (Directory.Exists(workingPath))     // フォルダの指定がなければ "DEFAULT_PATH"
+            {
+                OpenFolder(workingPath);
+            }
+        }
+
+        /// <summary>
+        ///   調査データフォルダを開く: 点群、地盤、細り、調査区域、立木、計測位置、杭
+        /// </summary>
+        public void OpenFolder(string folder)
+        {
+            string pcdPath = Path.Combine(folder, SurveyFiles.PCD_FILE_NAME);
+            PointCloud pointCloud = new PointCloud(pcdPath);
+            if (pointCloud.CreateStepPcd)
+            {
+                pointCloud.ParsePcdFile(pcdPath);   // ステップ化した点群を読み直す
+            }
+            if (pointCloud.ReadPcd && pointCloud.Points != null)
+            {
+                this.view3D.SetPointCloud(pointCloud);
+            }
+
+            this.view3D.AreaLinePoints = SurveyFiles.ReadAreaLine(folder);
+            string groundPath = Path.Combine(folder, SurveyFiles.GROUND_FILE_NAME);
+            if (File.Exists(groundPath))
+            {
+                GroundVtk ground = null;
+                try { ground = new GroundVtk(groundPath); } catch (Exception) { }
+                if (ground != null && ground.CheckReadGroundVtkData()) this.view3D.GroundVtkData = ground;
+                else ShowReadFileError(eReadFileType.Ground);
+            }
+            if (File.Exists(Path.Combine(folder, HosoriXML.HOSORI_FILE_NAME)))
+            {
+                Hosori hosori = HosoriXML.readHosoriFile(folder);
+                if (hosori != null && hosori.HosoriItems != null) this.view3D.Hosori = HosoriXML.ConvertPos(hosori);
+                else ShowReadFileError(eReadFileType.Hosori);
+            }
+
+            this.view3D.TreeInfos = SurveyFiles.ReadTrees(folder);
+            this.view3D.ScanPositions = SurveyFiles.ReadScanPositions(folder);
+            this.view3D.KuiInfos = SurveyFiles.ReadKuis(folder);
+            this.comboBoxSelectEventFlag = false;
+            this.comboBox_RyubokuID.Items.Clear();
+            this.comboBox_RyubokuID.Items.AddRange(this.view3D.TreeInfos.ToArray());
+            this.comboBox_ScanPos.Items.Clear();
+            this.comboBox_ScanPos.Items.AddRange(this.view3D.ScanPositions.ToArray());
+            this.comboBoxSelectEventFlag = true;
+            this.view3D.Refresh();
         }
 
         // メニュー項目: 名前と KeyOpe の組

@@ -217,6 +217,22 @@ namespace Owl.Walker
 		#region 描画の補助
 
 		/// <summary>
+		/// 近接クリップ距離: クリップONのときは設定値、OFFのときは最小値。
+		/// </summary>
+		private float ClipNear
+		{
+			get { return ClipModeFlag ? NearClip[NearClipIndex] : NearClip[0]; }
+		}
+
+		/// <summary>
+		/// 遠方クリップ距離: クリップONのときは設定値、OFFのときは最大値。
+		/// </summary>
+		private float ClipFar
+		{
+			get { return ClipModeFlag ? FarClip : ResourceArrays.GetSingle(21); }
+		}
+
+		/// <summary>
 		/// 中心から、角度(angle + 視線補正d)の方向へlengthだけ離れた点（高さは中心と同じ）。
 		/// </summary>
 		private Vector3 GetEndVector3(Vector3 center, float length, float angle, float d)
@@ -691,6 +707,52 @@ namespace Owl.Walker
 			}
 			areaVertices = vertices;
 			areaNormals = normals;
+		}
+
+		/// <summary>
+		/// 細りの描画データ（断面の中心を結ぶ線、断面の直径の円）を作る。
+		/// </summary>
+		private void makeHosoriOpengl()
+		{
+			if (hosori == null || hosori.HosoriItems == null)
+			{
+				return;
+			}
+			const int segments = 24;
+			List<Vector3> lines = new List<Vector3>();
+			List<Vector3> circles = new List<Vector3>();
+			foreach (HosoriItem item in hosori.HosoriItems)
+			{
+				List<TakasaChokei> sections = item.TakasaChokeis ?? new List<TakasaChokei>();
+				for (int i = 0; i < sections.Count; i++)
+				{
+					Vector3 center = new Vector3(sections[i].X, sections[i].Y, sections[i].Z);
+					if (i > 0)
+					{
+						lines.Add(new Vector3(sections[i - 1].X, sections[i - 1].Y, sections[i - 1].Z));
+						lines.Add(center);
+					}
+					for (int k = 0; k < segments; k++)
+					{
+						circles.Add(GetEndVector3(center, sections[i].Chokei / 2f, (float)(k * 2.0 * Math.PI / segments), 0f));
+						circles.Add(GetEndVector3(center, sections[i].Chokei / 2f, (float)((k + 1) * 2.0 * Math.PI / segments), 0f));
+					}
+				}
+			}
+			Vector3[] lineVertices = lines.ToArray();
+			int[] lineIndices = SequentialIndices(lineVertices.Length);
+			SetLineBuffers(lineVertices, RepeatColor(Color.Yellow, lineVertices.Length), lineIndices, delegate(int a, int b, int c)
+			{
+				hosoriLineCacheA = a; hosoriLineCacheB = b; hosoriLineCacheC = c;
+				hosoriLineVertexCount = lineIndices.Length;
+			}, hosoriLineCacheA, hosoriLineCacheB, hosoriLineCacheC);
+			Vector3[] circleVertices = circles.ToArray();
+			int[] circleIndices = SequentialIndices(circleVertices.Length);
+			SetLineBuffers(circleVertices, RepeatColor(Color.Cyan, circleVertices.Length), circleIndices, delegate(int a, int b, int c)
+			{
+				hosoriCircleCacheA = a; hosoriCircleCacheB = b; hosoriCircleCacheC = c;
+				hosoriCircleVertexCount = circleIndices.Length;
+			}, hosoriCircleCacheA, hosoriCircleCacheB, hosoriCircleCacheC);
 		}
 
 		#endregion

@@ -49,7 +49,8 @@ namespace Owl.Walker
 		public PointF[] AreaLinePoints;
 		public OpenTK.Vector3 MoveUnitVec;
 		public bool CursorKeyMove;
-		public Owl.Walker.Data.Hosori Hosori;
+		public Owl.Walker.Data.Hosori Hosori { get { return hosori; } set { hosori = value; makeHosoriOpengl(); } }
+		private Owl.Walker.Data.Hosori hosori;
 		public bool ShowHosoriLine;
 		public bool ShowHosoriCircle;
 		public bool ShowHosoriPipe;
@@ -418,6 +419,7 @@ namespace Owl.Walker
 			ZoomRate = 1.0f;
 			ModelScale = 1.0f;
 			selectedTreeId = -1;
+			showPointCloud = showGround = ShowScanPos = true;		// サイドメニューのチェックボックスの初期状態
 		}
 
 		//フォームから、核になる機能へのデリゲートを設定。

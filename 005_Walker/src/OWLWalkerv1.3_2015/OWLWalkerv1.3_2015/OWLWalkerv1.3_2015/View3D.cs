@@ -32,12 +32,12 @@ namespace Owl.Walker
             {
                 float nar = viewEye.Length;
                 float zf = 2.0f * nar * (float)Math.Tan(ResourceArrays.GetDouble(8));
-                Matrix4 e_o = Matrix4.CreateOrthographic(zf * glControl.AspectRatio, zf, NearClip[NearClipIndex], FarClip);
+                Matrix4 e_o = Matrix4.CreateOrthographic(zf * glControl.AspectRatio, zf, ClipNear, ClipFar);
                 GL.LoadMatrix(ref e_o);
             }
             else
             {
-                Matrix4 e_p = Matrix4.CreatePerspectiveFieldOfView(ResourceArrays.GetSingle(50), glControl.AspectRatio, NearClip[NearClipIndex], FarClip);
+                Matrix4 e_p = Matrix4.CreatePerspectiveFieldOfView(ResourceArrays.GetSingle(50), glControl.AspectRatio, ClipNear, ClipFar);
                 GL.LoadMatrix(ref e_p);
             }
 
