@@ -144,13 +144,9 @@ namespace Owl.Walker
             return item;
         }
 
-        // コンボボックスで選んだ立木・走査位置へ移動
+        // コンボボックスで選んだ立木・走査位置を選択し、利用者が選んだときはそこへ移動
         private void SelectFromComboBox(View3D.eKeyOpe keyOpe)
         {
-            if (!this.comboBoxSelectEventFlag)
-            {
-                return;
-            }
             if (keyOpe == View3D.eKeyOpe.MOVE_TREE)
             {
                 this.view3D.SelectedTreeID = this.comboBox_RyubokuID.SelectedIndex;
@@ -159,7 +155,10 @@ namespace Owl.Walker
             {
                 this.view3D.SelectedScanPosition = this.view3D.ScanPositions[this.comboBox_ScanPos.SelectedIndex];
             }
-            SetKeyOpe(keyOpe);
+            if (this.comboBoxSelectEventFlag)
+            {
+                SetKeyOpe(keyOpe);
+            }
         }
 
         // View3D の Render が KeyOpe を処理する。描画ループが止まっているときは再描画で処理させる

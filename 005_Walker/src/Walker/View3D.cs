@@ -419,6 +419,9 @@ namespace Owl.Walker
 			ZoomRate = 1.0f;
 			ModelScale = 1.0f;
 			selectedTreeId = -1;
+			labelMargin = LabelOffset = 0.1f;		// 選択中の枠: 余白、線幅、色
+			DepthTestMode = 3;
+			OutlineColor = Color.Yellow;
 			showPointCloud = showGround = ShowScanPos = true;		// サイドメニューのチェックボックスの初期状態
 		}
 

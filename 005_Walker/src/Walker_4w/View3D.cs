@@ -304,6 +304,10 @@ namespace Owl.Walker
 							TreeInfo pos = treeInfos[treeIndex];
 
 							scanTarget = new Vector3(-pos.X, -(pos.Z + 1.3f), pos.Y);
+							Vector3 back = currentPosition - scanTarget;		// 立木の手前、歩き回りの半径の位置で止まる
+							back.Y = 0f;
+							if (back.Length > WalkThroughRadius)
+								scanTarget += WalkThroughRadius * back.Normalized();
 							goPosWalkType = eGoPosWalkType.WALK_AND_TURN;
 
 							status = eStatus.GOPOS_WALK;

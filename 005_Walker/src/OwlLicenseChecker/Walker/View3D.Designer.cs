@@ -410,11 +410,11 @@ namespace Owl.Walker
                             bitmap.Save(saveImageFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Png);
                         }
                         catch {
-                        }
                         MessageBox.Show("ファイルの書き込みに失敗しました。",
                             "書き込みエラー",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Warning);
+                        }
                     }
                 }
             }

@@ -97,6 +97,17 @@ namespace Owl.Walker
             Vector3 beforePrevious = GetScanPositionAt(index, ResourceArrays.GetInt32(133));
             Vector3 nextLeg = target - previous;
             Vector3 lastLeg = previous - beforePrevious;
+            if (HosoriFaceCenterFlag)
+            {
+                // 中心向き: 経路の中心を向く
+                Vector3 center = Vector3.Zero;
+                foreach (Vector3 point in scanPositions2)
+                {
+                    center += point / scanPositions2.Length;
+                }
+                nextLeg = center - previous;
+                lastLeg = center - beforePrevious;
+            }
             Vector2 nextDirection = new Vector2(nextLeg.X, nextLeg.Z);
             Vector2 lastDirection = new Vector2(lastLeg.X, lastLeg.Z);
             if (turnFlag)
@@ -388,6 +399,10 @@ namespace Owl.Walker
         /// </summary>
         private int OffsetScanIndex(int index, int offset)
         {
+            if (HosoriReverseFlag)
+            {
+                offset = -offset;   // 逆回り
+            }
             int count = scanPositions2.Length;
             return ((index + offset) % count + count) % count;
         }
