@@ -119,6 +119,10 @@ namespace Owl.Walker
             this.comboBox_RyubokuID.Items.AddRange(this.view3D.TreeInfos.ToArray());
             this.comboBox_ScanPos.Items.Clear();
             this.comboBox_ScanPos.Items.AddRange(this.view3D.ScanPositions.ToArray());
+            if (this.comboBox_ScanPos.Items.Count > 0)
+            {
+                this.comboBox_ScanPos.SelectedIndex = 0;    // 最初の計測位置を選択する (移動はしない)
+            }
             this.comboBoxSelectEventFlag = true;
             this.view3D.Refresh();
         }
