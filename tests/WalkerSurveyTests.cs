@@ -154,8 +154,11 @@ namespace OWL.Tests
             Assert.Null(error);
         }
 
-        [Fact]
-        public void WalkThroughMovesFromTheFirstScanPositionToTheNext()
+        // the tour starts at the scan position nearest the camera (scan1 at the origin) and walks to the next one
+        [Theory]
+        [InlineData(false, "scan2.owl")]
+        [InlineData(true, "scan4.owl")]
+        public void WalkThroughMovesFromTheFirstScanPositionToTheNext(bool reverse, string next)
         {
             FormMain form = null;
             View3D view = null;
@@ -166,16 +169,17 @@ namespace OWL.Tests
                 form.Show();
                 Application.DoEvents();
                 Assert.Equal("scan1.owl", view.SelectedScanPosition.PosName);
+                view.HosoriReverseFlag = reverse;
                 view.KeyOpe = View3D.eKeyOpe.WalkThroughStart;
                 view.Refresh();
             }, () =>
             {
-                if (view.SelectedScanPosition.PosName != "scan2.owl") return false;
+                if (view.SelectedScanPosition.PosName != next) return false;
                 Assert.True(view.IsWalkThroughPlaying);
                 form.Close();
                 return true;
             }, 30);
-            Assert.Equal("scan2.owl", view.SelectedScanPosition.PosName);
+            Assert.Equal(next, view.SelectedScanPosition.PosName);
         }
 
         [Fact]
