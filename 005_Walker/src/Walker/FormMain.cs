@@ -23,10 +23,12 @@ namespace Owl.Walker
         private bool comboBoxSelectEventFlag = true;
 
         private string workingPath;
+        private bool autofit;
 
         public FormMain(string workingPath, int featureID, bool autofit, float baseHeight)
         {
             this.workingPath = workingPath;
+            this.autofit = autofit;
 
             this.Text = "Walker";
             this.Size = new System.Drawing.Size(1024, 720);
@@ -124,6 +126,10 @@ namespace Owl.Walker
                 this.comboBox_ScanPos.SelectedIndex = 0;    // 最初の計測位置を選択する (移動はしない)
             }
             this.comboBoxSelectEventFlag = true;
+            if (this.autofit)
+            {
+                this.view3D.FitToGround();
+            }
             this.view3D.Refresh();
         }
 

@@ -710,6 +710,24 @@ namespace Owl.Walker
 		}
 
 		/// <summary>
+		/// 地表の全体が見えるように、斜め上から見下ろす角度と倍率にする（起動時の自動調整）。
+		/// </summary>
+		public void FitToGround()
+		{
+			if (groundVtk == null)
+			{
+				return;
+			}
+			float radius = 0f;
+			foreach (Vector3 p in groundVtk.Points)
+			{
+				radius = Math.Max(radius, new Vector2(p.X, p.Z).Length);
+			}
+			YawAngle = (float)(Math.PI / 4.0);
+			SetZoomRate(radius * 2f);
+		}
+
+		/// <summary>
 		/// 細りの描画データ（断面の中心を結ぶ線、断面の直径の円）を作る。
 		/// </summary>
 		private void makeHosoriOpengl()
