@@ -68,12 +68,12 @@ internal static class Launcher
                 for (int i = argIndex; i < argv.Length; i += 1)
                 {
                     string arg = argv[i].ToLower();
-                    if (arg.IndexOf("NO_AUTOFIT_OPTION") >= 0)
+                    if (arg.IndexOf("no_autofit_option") >= 0)
                     {
                         autofit = false;
                     }
 
-                    string baseHeightOption = "BASE_HEIGHT_OPTION";
+                    string baseHeightOption = "base_height_option";
                     int position = arg.IndexOf(baseHeightOption);
                     if (position < 0)
                     {
