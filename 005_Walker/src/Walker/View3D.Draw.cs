@@ -759,7 +759,7 @@ namespace Owl.Walker
 			}
 			Vector3[] lineVertices = lines.ToArray();
 			int[] lineIndices = SequentialIndices(lineVertices.Length);
-			SetLineBuffers(lineVertices, RepeatColor(Color.Yellow, lineVertices.Length), lineIndices, delegate(int a, int b, int c)
+			SetLineBuffers(lineVertices, RepeatColor(Color.Orange, lineVertices.Length), lineIndices, delegate(int a, int b, int c)
 			{
 				hosoriLineCacheA = a; hosoriLineCacheB = b; hosoriLineCacheC = c;
 				hosoriLineVertexCount = lineIndices.Length;
