@@ -3,7 +3,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using RoleManager = walker::Zenvatec.Walker.Role.RoleManager;
@@ -16,8 +15,7 @@ namespace OWL.Tests
         // Runs Launcher.Main as the command line does, inspects the first top-level form when it shows, then closes it.
         static void StartWalker(string[] args, Action<Form> inspect)
         {
-            Exception error = null;
-            Thread thread = new Thread(() =>
+            WalkerSurveyTests.RunUi(() =>
             {
                 EventHandler onIdle = null;
                 onIdle = (s, e) =>
@@ -25,21 +23,13 @@ namespace OWL.Tests
                     Form main = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.TopLevel);
                     if (main == null) return;
                     Application.Idle -= onIdle;
-                    try { inspect(main); } catch (Exception x) { error = x; }
-                    main.Close();
+                    try { inspect(main); }
+                    finally { main.Close(); }
                 };
                 Application.Idle += onIdle;
-                try
-                {
-                    MethodInfo main = typeof(walker::Launcher).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-                    main.Invoke(null, new object[] { args });
-                }
-                catch (Exception e) { error = error ?? e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(60000), "Walker did not close");
-            Assert.Null(error);
+                MethodInfo launcher = typeof(walker::Launcher).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+                launcher.Invoke(null, new object[] { args });
+            }, () => true, 0);
         }
 
         // the licence check refuses (no dongle), the role is demo, the main window opens

@@ -119,19 +119,21 @@ namespace OWL.Tests
             Assert.Equal(new[] { "scan1.owl", "scan2.owl", "scan3.owl", "scan4.owl" }, positions.Select(p => p.PosName));
             Assert.Equal(new[] { 5f, 0f, 0.25f }, new[] { positions[1].X, positions[1].Y, positions[1].Z });
 
-            var kuis = SurveyFiles.ReadKuis(Survey);
+            var chosaData = SurveyFiles.LoadChosaData(Survey);
+            var kuis = SurveyFiles.ReadKuis(chosaData);
             Assert.Equal(4, kuis.Count);
             Assert.Equal(new[] { -6f, 6f, -0.3f }, new[] { kuis[1].X, kuis[1].Y, kuis[1].Z });
-            Assert.Equal(4, SurveyFiles.ReadAreaLine(Survey).Length);
+            Assert.Equal(4, SurveyFiles.ReadAreaLine(chosaData).Length);
 
             string empty = TempFolder();
             Assert.Empty(SurveyFiles.ReadTrees(empty));
-            Assert.Empty(SurveyFiles.ReadKuis(empty));
-            Assert.Null(SurveyFiles.ReadAreaLine(empty));
+            Assert.Null(SurveyFiles.LoadChosaData(empty));
+            Assert.Empty(SurveyFiles.ReadKuis(null));
+            Assert.Null(SurveyFiles.ReadAreaLine(null));
         }
 
-        // Runs on an STA thread with a message loop until done() or the time is up.
-        static void RunUi(Action start, Func<bool> done, int seconds)
+        // Runs start() on an STA thread, then a message loop until done() or the time is up.
+        internal static void RunUi(Action start, Func<bool> done, int seconds)
         {
             Exception error = null;
             Thread thread = new Thread(() =>
@@ -150,7 +152,7 @@ namespace OWL.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
+            Assert.True(thread.Join(60000 + seconds * 1000), "the UI thread did not end");
             Assert.Null(error);
         }
 

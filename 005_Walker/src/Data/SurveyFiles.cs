@@ -63,11 +63,10 @@ namespace Owl.Walker.Data
 		}
 
 		/// <summary>
-		/// 調査データ(フォルダ名.xml, Manager の ChosaData)の杭 (KuiList/Kui: PosX, PosY, GroundZ)
+		/// 調査データ(LoadChosaData)の杭 (KuiList/Kui: PosX, PosY, GroundZ)
 		/// </summary>
-		public static List<KuiInfo> ReadKuis(string folder)
+		public static List<KuiInfo> ReadKuis(XDocument chosaData)
 		{
-			XDocument chosaData = LoadChosaData(folder);
 			if (chosaData == null)
 			{
 				return new List<KuiInfo>();
@@ -81,11 +80,10 @@ namespace Owl.Walker.Data
 		}
 
 		/// <summary>
-		/// 調査データの調査区域の頂点 (RyubokuSelectVertexList/PointF: X, Y)。なければ null
+		/// 調査データ(LoadChosaData)の調査区域の頂点 (RyubokuSelectVertexList/PointF: X, Y)。なければ null
 		/// </summary>
-		public static PointF[] ReadAreaLine(string folder)
+		public static PointF[] ReadAreaLine(XDocument chosaData)
 		{
-			XDocument chosaData = LoadChosaData(folder);
 			if (chosaData == null)
 			{
 				return null;
@@ -95,7 +93,10 @@ namespace Owl.Walker.Data
 			return points.Length > 0 ? points : null;
 		}
 
-		private static XDocument LoadChosaData(string folder)
+		/// <summary>
+		/// 調査データ(フォルダ名.xml, Manager の ChosaData)を読む。なければ null
+		/// </summary>
+		public static XDocument LoadChosaData(string folder)
 		{
 			string path = Path.Combine(folder, Path.GetFileName(folder.TrimEnd(Path.DirectorySeparatorChar)) + ".xml");
 			return File.Exists(path) ? XDocument.Load(path) : null;

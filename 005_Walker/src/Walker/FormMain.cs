@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Owl.Walker.Data;
 
 namespace Owl.Walker
@@ -97,7 +98,8 @@ namespace Owl.Walker
                 this.view3D.SetPointCloud(pointCloud);
             }
 
-            this.view3D.AreaLinePoints = SurveyFiles.ReadAreaLine(folder);
+            XDocument chosaData = SurveyFiles.LoadChosaData(folder);
+            this.view3D.AreaLinePoints = SurveyFiles.ReadAreaLine(chosaData);
             string groundPath = Path.Combine(folder, SurveyFiles.GROUND_FILE_NAME);
             if (File.Exists(groundPath))
             {
@@ -115,7 +117,7 @@ namespace Owl.Walker
 
             this.view3D.TreeInfos = SurveyFiles.ReadTrees(folder);
             this.view3D.ScanPositions = SurveyFiles.ReadScanPositions(folder);
-            this.view3D.KuiInfos = SurveyFiles.ReadKuis(folder);
+            this.view3D.KuiInfos = SurveyFiles.ReadKuis(chosaData);
             this.comboBoxSelectEventFlag = false;
             this.comboBox_RyubokuID.Items.Clear();
             this.comboBox_RyubokuID.Items.AddRange(this.view3D.TreeInfos.ToArray());
