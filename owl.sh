@@ -5,10 +5,12 @@
 set -u
 cd "$(dirname "$0")"
 
-# the WCF endpoints name walker.example and manager.example: both must be this machine
-for host in walker.example manager.example; do
-  if [ "$(getent hosts "$host" | awk '{print $1}')" != "127.0.0.1" ]; then
-    line="127.0.0.1 $host"
+# the WCF endpoints name walker.example and manager.example: both must be this machine, on two loopback addresses,
+# as both services listen on port 808
+for pair in walker.example=127.0.0.1 manager.example=127.0.0.2; do
+  host=${pair%=*}; address=${pair#*=}
+  if [ "$(getent hosts "$host" | awk '{print $1}')" != "$address" ]; then
+    line="$address $host"
     if [ -w /etc/hosts ]; then echo "$line" >> /etc/hosts; else echo "$line" | sudo tee -a /etc/hosts >/dev/null; fi
   fi
 done

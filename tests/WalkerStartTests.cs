@@ -13,7 +13,7 @@ namespace OWL.Tests
     public class WalkerStartTests
     {
         // Runs Launcher.Main as the command line does, inspects the first top-level form when it shows, then closes it.
-        static void StartWalker(string[] args, Action<Form> inspect)
+        internal static void StartWalker(string[] args, Action<Form> inspect)
         {
             WalkerSurveyTests.RunUi(() =>
             {

@@ -22,6 +22,11 @@ namespace OwlMessaging
 
             _pcdReceiveHost.Open();
         }
+
+        public static void Close()
+        {
+            _pcdReceiveHost.Close();
+        }
     }
 
 

@@ -1,15 +1,18 @@
 using System;
 using System.IO;
+using System.ServiceModel;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Owl.Walker.Data;
+using OwlMessaging;
 
 namespace Owl.Walker
 {
     /// <summary>
     ///   Walker のメイン画面: 3次元空間表示、サイドメニュー、立木ID・走査位置の選択、メニュー
     /// </summary>
-    public partial class FormMain : Form
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    public partial class FormMain : Form, IOwlWalker
     {
         public enum eReadFileType { Pcd, Ground, Hosori }
 
@@ -75,6 +78,8 @@ namespace Owl.Walker
             UpdateZoomRateMenuTitleText();
 
             this.FormClosing += (s, e) => { this.view3D.MainformClose = true; this.view3D.Running = false; this.sideMenu.SaveSideMenuParametersToFile(); };
+            this.Load += (s, e) => WalkerService.Open(this);      // Manager からの呼び出しを受ける
+            this.FormClosed += (s, e) => WalkerService.Close();
 
             if (Directory.Exists(workingPath))     // フォルダの指定がなければ "DEFAULT_PATH"
             {
@@ -87,16 +92,7 @@ namespace Owl.Walker
         /// </summary>
         public void OpenFolder(string folder)
         {
-            string pcdPath = Path.Combine(folder, SurveyFiles.PCD_FILE_NAME);
-            PointCloud pointCloud = new PointCloud(pcdPath);
-            if (pointCloud.CreateStepPcd)
-            {
-                pointCloud.ParsePcdFile(pcdPath);   // ステップ化した点群を読み直す
-            }
-            if (pointCloud.ReadPcd && pointCloud.Points != null)
-            {
-                this.view3D.SetPointCloud(pointCloud);
-            }
+            OpenPointCloud(Path.Combine(folder, SurveyFiles.PCD_FILE_NAME));
 
             XDocument chosaData = SurveyFiles.LoadChosaData(folder);
             this.view3D.AreaLinePoints = SurveyFiles.ReadAreaLine(chosaData);
@@ -134,6 +130,80 @@ namespace Owl.Walker
             }
             this.view3D.Refresh();
         }
+
+        /// <summary>
+        ///   点群ファイルを読んで表示する
+        /// </summary>
+        public void OpenPointCloud(string pcdPath)
+        {
+            PointCloud pointCloud = new PointCloud(pcdPath);
+            if (pointCloud.CreateStepPcd)
+            {
+                pointCloud.ParsePcdFile(pcdPath);   // ステップ化した点群を読み直す
+            }
+            if (pointCloud.ReadPcd && pointCloud.Points != null)
+            {
+                this.view3D.SetPointCloud(pointCloud);
+            }
+        }
+
+        #region Manager からの呼び出し (IOwlWalker)
+
+        public WalkerClient.ansKind SetPcdfileInfo(WalkerMessageInfo info)
+        {
+            PointCloud.SetPcdStep(info.PcdStep);
+            return SetPcdfile(info.PcdFilePath);
+        }
+
+        public WalkerClient.ansKind SetPcdfile(string filename)
+        {
+            return RunOnFormThread(() => { OpenPointCloud(filename); this.view3D.Refresh(); });
+        }
+
+        public WalkerClient.ansKind SetRyubokuId(int id)
+        {
+            return RunOnFormThread(() =>
+            {
+                int index = this.view3D.TreeInfos == null ? -1 : this.view3D.convertToTreeId(id);
+                if (index >= 0)
+                {
+                    ChangeComboBoxIndex_RyubokuID(index, false);
+                    SetKeyOpe(View3D.eKeyOpe.MOVE_TREE);    // 選択した立木へ歩く
+                }
+            });
+        }
+
+        public WalkerClient.ansKind SetRyubokuStatus(int id, int flag)
+        {
+            return RunOnFormThread(() =>
+            {
+                int index = this.view3D.TreeInfos == null ? -1 : this.view3D.convertToTreeId(id);
+                if (index >= 0)
+                {
+                    this.view3D.TreeInfos[index].StatusFlag = flag;
+                    this.view3D.Refresh();
+                }
+            });
+        }
+
+        public WalkerClient.ansKind SendMessage(string msg)
+        {
+            return RunOnFormThread(() => MessageBox.Show(this, msg, "Walker"));
+        }
+
+        public WalkerClient.ansKind AskOpenFile(string PcdFolderPath)
+        {
+            return RunOnFormThread(() => OpenFolder(PcdFolderPath));
+        }
+
+        // 呼び出しは WCF のスレッドで届く: 画面の処理は画面のスレッドで行い、Manager を待たせない
+        private WalkerClient.ansKind RunOnFormThread(MethodInvoker action)
+        {
+            this.BeginInvoke(action);
+            return WalkerClient.ansKind.SUCCESS;
+        }
+
+        #endregion
 
         // メニュー項目: 名前と KeyOpe の組
         private ToolStripMenuItem MakeMenu(string title, params object[] items)

@@ -303,6 +303,7 @@ namespace Owl.Walker
 		/// </summary>
 		public void SetPointCloud(PointCloud pointCloud)
 		{
+			this.dataFilePath = pointCloud.PcdFilename;   // 立木状態を Manager に送るときの調査データフォルダ
 			Vector3[] points = pointCloud.Points;
 			ByteColor[] colors = pointCloud.Colors;
 			int division = LineParameters != null && LineParameters.PCD_DivisionNumber > 0 ? LineParameters.PCD_DivisionNumber : 1;
