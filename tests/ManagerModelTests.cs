@@ -105,5 +105,32 @@ namespace OWL.Tests
                 File.Delete(path);
             }
         }
+
+        // The node dialogs write a folder's OWLInfo.txt from the option models; the tree reads it back to make the
+        // folder a parent or a child node, under the work folder the root node stands for.
+        [Fact]
+        public void NodeInfoWrittenAsTheDialogsDoIsReadBackAsItsNodeLevel()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "owl-work-" + System.Guid.NewGuid().ToString("N"));
+            var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work);
+            var parent = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
+            var child = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
+            // a node's path is its tree path with the root replaced by the work folder (the tree's separator: this system's)
+            new System.Windows.Forms.TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() }.Nodes.Add(root);
+            root.Nodes.Add(parent);
+            parent.Nodes.Add(child);
+            Assert.Equal(Path.Combine(work, "林班1", "小班1"), child.NodePath);
+
+            System.Type parentInfo = null, childInfo = null;
+            manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
+            foreach (var node in new manager::OWLManager.TreeNodeItem.OWLNode[] { parent, child })
+            {
+                System.Type info = node == parent ? parentInfo : childInfo;
+                Directory.CreateDirectory(node.NodePath);
+                manager::OWLManager.ConfigSaver.Serialize(Path.Combine(node.NodePath, manager::OWLManager.Const.OWL_INFO_FILENAME), info, System.Activator.CreateInstance(info));
+            }
+            Assert.Equal(manager::OWLManager.Const.NODE_LEVEL_PARENT, manager::OWLManager.TreeNodeItem.OWLNode.JustJudgeNodeType(null, parent.NodePath));
+            Assert.Equal(manager::OWLManager.Const.NODE_LEVEL_CHILD, manager::OWLManager.TreeNodeItem.OWLNode.JustJudgeNodeType(null, child.NodePath));
+        }
     }
 }

@@ -1,11 +1,7 @@
-using AxGisApplication.Setting;
-using MapCommons.UI.WindowForm;
 using Microsoft.CSharp.RuntimeBinder;
 using OWLManager.Acquisition;
-using OWLManager.GisOperationUtility.OWLMapManager;
 using OWLManager.OptionItem;
 using OWLManager.UT;
-using OwlNodeMaker;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,18 +35,6 @@ namespace OWLManager.TreeNodeItem
         private ColumnHeader ColumnHeader_Value;
         private GroupBox groupBox3;
         private TextBox txtDescription;
-        public string CreateNodeName
-        {
-            get
-            {
-                return this.nodeName;
-            }
-            set
-            {
-                this.nodeName = value;
-            }
-        }
-        private string nodeName = string.Empty;
 
         public ChildNodeDialog(OWLNode callerNode)
         {
@@ -64,7 +48,7 @@ namespace OWLManager.TreeNodeItem
             this.txtDescription.Hide();
             Type infoType = null;
             Type objectType = null;
-            NodeUtility.GetNodeTypes(ref infoType, ref objectType);
+            ReflectionUtil.LoadModel(ref infoType, ref objectType);
             //指定したタイプのオプションプロパティファイルを取得
             OptionsModel options = OptionModelManager.GetInstance().GetOptionsModel(Const.OPTION_DATA_MODEL_CHILD_NODE);
             OptionItemsModel items = options.GetItemsModel(Const.OPTION_DATA_ITEM_MODEL_DEFAULT_ITEM_LIST);
@@ -74,15 +58,15 @@ namespace OWLManager.TreeNodeItem
             if (callerNode is OWLParentNode)
             {
                 this.IsCreateMode = true;
-                rootName = NodeUtility.GetFilePath(callerNode);
+                rootName = callerNode.GetPhysicalPath();
                 objParent = Activator.CreateInstance(objectType);
             }
             else
             if (callerNode is OWLChildNode)
             {
-                rootName = NodeUtility.GetParentFilePath(callerNode);
+                rootName = callerNode.GetParentPhysicalPath();
                 this.IsCreateMode = false;
-                string fileName = NodeUtility.GetFilePath(callerNode) + "\\" + Const.OWL_INFO_FILENAME;
+                string fileName = callerNode.GetPhysicalPath() + "\\" + Const.OWL_INFO_FILENAME;
                 dynamic result = ConfigLoader.Deserialize(fileName, objectType);
                 if (result != null)
                 {
@@ -127,8 +111,8 @@ namespace OWLManager.TreeNodeItem
         {
             if (this.IsCreateMode)
             {
-                this.Text = this.CreateNodeName + " - Create";
-                this.txtNodeName.Text = this.CreateNodeName;
+                this.Text = this.NodeTypeName + " - Create";
+                this.txtNodeName.Text = this.NodeTypeName;
                 return;
             }
 
@@ -319,23 +303,23 @@ namespace OWLManager.TreeNodeItem
             {
                 if (this.IsCreateMode)
                 {
-                    if (!NodeUtility.CheckNodeName(name, this.callerNode))
+                    if (!OwlUtility.CheckNodeName(name, this.callerNode))
                     {
                         return;
                     }
-                    path = NodeUtility.GetNodeFilePath(this.callerNode, name);
+                    path = OwlUtility.GetNodePath(this.callerNode, name);
                     Directory.CreateDirectory(path);
-                    this.CreateNodeName = name;
+                    this.NodeName = name;
                 }
                 else
                 {
                     OWLNode parentNode = (OWLNode)this.callerNode.Parent;
-                    string oldPath = NodeUtility.GetFilePath(this.callerNode);
-                    path = NodeUtility.GetNodeFilePath(parentNode, name);
+                    string oldPath = this.callerNode.GetPhysicalPath();
+                    path = OwlUtility.GetNodePath(parentNode, name);
 
                     if (oldPath != path)
                     {
-                        if (!NodeUtility.CheckNodeName(name, parentNode))
+                        if (!OwlUtility.CheckNodeName(name, parentNode))
                         {
                             return;
                         }
@@ -350,7 +334,7 @@ namespace OWLManager.TreeNodeItem
             }
             catch (Exception exception)
             {
-                MessageBox.Show(GUIDOC.rChildNodeDialog.FailureToCreateNodes + ExceptionUtility.GetMessage(exception), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(GUIDOC.rChildNodeDialog.FailureToCreateNodes + LogUtility.GetExcpMessageAll(exception), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -371,7 +355,7 @@ namespace OWLManager.TreeNodeItem
 
             Type infoType = null;
             Type objectType = null;
-            NodeUtility.GetNodeTypes(ref infoType, ref objectType);
+            ReflectionUtil.LoadModel(ref infoType, ref objectType);
             ConfigSaver.Serialize(path + "\\" + Const.OWL_INFO_FILENAME, objectType, this.objParent);
 
             base.DialogResult = DialogResult.OK;

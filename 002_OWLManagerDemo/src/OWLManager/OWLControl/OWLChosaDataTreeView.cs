@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 
 
-using DotSpatial.Data;
-using DotSpatial.Topology;
 
 namespace OWLManager.OWLControl
 {

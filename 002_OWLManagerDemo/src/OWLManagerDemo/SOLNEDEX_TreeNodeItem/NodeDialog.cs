@@ -31,6 +31,11 @@ namespace OWLManager.TreeNodeItem
         /// </summary>
         private string _defaultNodeName;
 
+        /// <summary>
+        /// 作成したノード名
+        /// </summary>
+        private string _nodeName = string.Empty;
+
         #endregion
 
         #region "プロパティ"
@@ -40,7 +45,7 @@ namespace OWLManager.TreeNodeItem
         /// 処理内容　　：追加用OWLエンティティするか判定を設定する<br/>
         /// 注意・補足　：
         /// </summary>
-        public bool IsCreate
+        public bool IsCreateMode
         {
             set { this._isCreate = value; }
             get { return this._isCreate; }
@@ -52,10 +57,21 @@ namespace OWLManager.TreeNodeItem
         /// 処理内容　　：既定のノード名を取得する<br/>
         /// 注意・補足　：
         /// </summary>
-        public string DefaultNodeName
+        public string NodeTypeName
         {
             set { this._defaultNodeName = value; }
             get { return this._defaultNodeName; }
+        }
+
+        /// <summary>
+        /// 機能名　　　：作成したノード名を取得する<br/>
+        /// 処理内容　　：作成したノード名を取得する<br/>
+        /// 注意・補足　：
+        /// </summary>
+        public string NodeName
+        {
+            set { this._nodeName = value; }
+            get { return this._nodeName; }
         }
 
         #endregion

@@ -6,7 +6,6 @@ namespace OWLManager.TreeNodeItem
     using System.Windows.Forms;
     using OWLManager.Acquisition;
     using OWLManager.UT;
-    using util;
 
     /// <summary>
     /// 「調査」フォルダを対象にする、ツリー要素を表すクラスです

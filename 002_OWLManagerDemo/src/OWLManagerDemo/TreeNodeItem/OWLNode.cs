@@ -60,6 +60,56 @@ namespace OWLManager.TreeNodeItem
         {
         }
 
+        public OWLNode(string text) : base(text)
+        {
+        }
+
+        /// <summary>
+        /// ツリーコンテキストメニューを作成します（ノードの種類ごとに作る）
+        /// </summary>
+        public virtual ContextMenuStrip CreateContextMenuStrip()
+        {
+            return this.ContextMenuStrip;
+        }
+
+        /// <summary>ノード名（フォルダ名）</summary>
+        public string NodeName { get { return this.Text; } }
+
+        /// <summary>物理パス</summary>
+        public string NodePath { get { return this.GetPhysicalPath(); } }
+
+        /// <summary>親ノードの物理パス</summary>
+        public string ParentNodePath { get { return this.GetParentPhysicalPath(); } }
+
+        /// <summary>物理パス（ノードの名前変更の前後の比較に使う）</summary>
+        public string getSrThisName()
+        {
+            return this.GetPhysicalPath();
+        }
+
+        /// <summary>
+        /// 子ノードの物理パスを返します
+        /// </summary>
+        /// <param name="childName">子ノード名（フォルダ名）</param>
+        public string GetChildNodePath(string childName)
+        {
+            return this.GetPhysicalPath() + Path.DirectorySeparatorChar + childName;
+        }
+
+        /// <summary>
+        /// フォルダの OWLInfo.txt（ノード情報の XML）からノードの種類を判定します
+        /// </summary>
+        /// <returns>Const.NODE_LEVEL_PARENT、Const.NODE_LEVEL_CHILD（どちらでもなければ -1）</returns>
+        public static int JustJudgeNodeType(object sender, string folderPath)
+        {
+            string infoType = System.Xml.Linq.XDocument.Load(Path.Combine(folderPath, Const.OWL_INFO_FILENAME)).Root.Name.LocalName;
+            if (infoType == "ParentNodeInfo")
+            {
+                return Const.NODE_LEVEL_PARENT;
+            }
+            return infoType == "ChildNodeInfo" ? Const.NODE_LEVEL_CHILD : -1;
+        }
+
         /// <summary>
         /// ノード名と表示名を変更します
         /// </summary>
@@ -88,7 +138,7 @@ namespace OWLManager.TreeNodeItem
 
             if (rootNode != null)
             {
-                return this.FullPath.Replace(Const.NODE_NAME_ROOT, rootNode.FolderPath);
+                return this.FullPath.Replace(Const.NODE_NAME_ROOT, rootNode.PhysicalPath);
             }
             else
             {
@@ -114,7 +164,7 @@ namespace OWLManager.TreeNodeItem
 
             if (rootNode != null)
             {
-                return this.Parent.FullPath.Replace(Const.NODE_NAME_ROOT, rootNode.FolderPath);
+                return this.Parent.FullPath.Replace(Const.NODE_NAME_ROOT, rootNode.PhysicalPath);
             }
             else
             {
@@ -157,7 +207,7 @@ namespace OWLManager.TreeNodeItem
 
             if (rootNode != null)
             {
-                return this.Parent.Parent.FullPath.Replace(Const.NODE_NAME_ROOT, rootNode.FolderPath);
+                return this.Parent.Parent.FullPath.Replace(Const.NODE_NAME_ROOT, rootNode.PhysicalPath);
             }
             else
             {
@@ -187,7 +237,7 @@ namespace OWLManager.TreeNodeItem
         /// </summary>
         /// <param name="targetNode">削除対象ノード</param>
         /// <returns>成否</returns>
-        protected bool deleteNode(OWLNode targetNode)
+        protected internal bool deleteNode(OWLNode targetNode)
         {
             bool ret = false;
 

@@ -82,7 +82,7 @@ namespace OWLManager.TreeNodeItem
                             {
                                 ToolStripMenuItem clickedMenuItem = (ToolStripMenuItem)clickedToolStripMenuItem;
                                 OWLWorkFolderChangeEventArgs oWLWorkFolderChangeEventArgs = new OWLWorkFolderChangeEventArgs();
-                                oWLWorkFolderChangeEventArgs.TargetWorkFolder = clickedMenuItem.Tag.ToString();
+                                oWLWorkFolderChangeEventArgs.ChangeWorkForderPath = clickedMenuItem.Tag.ToString();
                                 this.workFolderChangeEventHandler(this, oWLWorkFolderChangeEventArgs);
                             }
                         }));

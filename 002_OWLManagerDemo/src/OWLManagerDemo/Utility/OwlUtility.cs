@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using OWLManager.Acquisition;
+using OWLManager.TreeNodeItem;
 
 namespace OWLManager.UT
 {
@@ -86,6 +88,45 @@ namespace OWLManager.UT
                     e.Handled = true;
                 }
             };
+        }
+
+        /// <summary>
+        /// ノード名がフォルダ名として使えて、親ノードのフォルダ内に同名のフォルダが無いか確認する。使えない場合は警告を表示して false を返す。
+        /// </summary>
+        /// <param name="name">ノード名</param>
+        /// <param name="parent">親ノード</param>
+        public static bool CheckNodeName(string name, OWLNode parent)
+        {
+            string message = null;
+            if (name.Trim().Length == 0)
+            {
+                message = "名前を入力してください。";
+            }
+            else if (name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            {
+                message = "名前に使用できない文字が含まれています。";
+            }
+            else if (Directory.Exists(GetNodePath(parent, name)))
+            {
+                message = "同じ名前のフォルダが既に存在します。";
+            }
+
+            if (message == null)
+            {
+                return true;
+            }
+            MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
+        }
+
+        /// <summary>
+        /// 親ノードのフォルダ内にある指定した名前のノードの物理パスを返す。
+        /// </summary>
+        /// <param name="parent">親ノード</param>
+        /// <param name="name">ノード名</param>
+        public static string GetNodePath(OWLNode parent, string name)
+        {
+            return parent.GetChildNodePath(name);
         }
     }
 }

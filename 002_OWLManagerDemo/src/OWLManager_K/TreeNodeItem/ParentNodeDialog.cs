@@ -9,7 +9,6 @@ namespace OWLManager.TreeNodeItem
     using Microsoft.VisualBasic.FileIO;
     using OWLManager.Acquisition;
     using OWLManager.OptionItem;
-    using OWLManager.OptionItem.OptionControl;
     using OWLManager.UT;
     
     public partial class ParentNodeDialog : NodeDialog
@@ -72,15 +71,10 @@ namespace OWLManager.TreeNodeItem
         /// <summary>
         /// 作成するノード名
         /// </summary>
-        private string createNodeName = string.Empty;
-        
-        /// <summary>
-        /// 作成するノード名
-        /// </summary>
         public string CreateNodeName
         {
-            get { return this.createNodeName; }
-            set { this.createNodeName = value; }
+            get { return this.NodeName; }
+            set { this.NodeName = value; }
         }
 
         /// <summary>
@@ -124,11 +118,11 @@ namespace OWLManager.TreeNodeItem
             ReflectionUtil.LoadModel(ref objectType, ref objectAs);
             this.itemObject = ConfigLoader.Deserialize(owlInfoModelFile, objectType);
             if (this.itemObject != null) {
-                this.IsNewInformation = false;
+                this.IsCreateMode = false;
             }
             else {
                 this.itemObject = Activator.CreateInstance(objectType);
-                this.IsNewInformation = true;
+                this.IsCreateMode = true;
             }
 
             Type optionType = this.itemObject.GetType();

@@ -122,7 +122,7 @@ namespace OWLManager.OWLControl
         /// <param name="rootNode"></param>
         private void createParentNodes(OWLRootNode rootNode)
         {
-            DirectoryInfo rootDirectory = new DirectoryInfo(rootNode.WorkFolderPath);
+            DirectoryInfo rootDirectory = new DirectoryInfo(rootNode.PhysicalPath);
 
             foreach (DirectoryInfo folder in rootDirectory.GetDirectories())
             {
@@ -215,7 +215,7 @@ namespace OWLManager.OWLControl
                     string jsonString = childNode.GetChildNodePath(strlFolders[i].Name) + @"\" + strlFolders[i].Name + OWL_JSON.ChosaDataJsonAt;
                     if (!jsonString.Equals(OWL_JSON.ChosaDataJsonAt))
                     {
-                        data = JsonConvert.Json2Type(jsonString, typeof(ChosaData)) as ChosaData;
+                        data = ConfigLoader.Deserialize(jsonString, typeof(ChosaData)) as ChosaData;
                         if (data != null)
                         {
                             chosaDataList.Add(data);
@@ -303,8 +303,8 @@ namespace OWLManager.OWLControl
         {
             OWLRootNode param = new OWLRootNode(path);
             this.treeView.Nodes.Add(param);
-            param.WorkFolderPath = path;
-            param.NodeCreateEventHandler += new OWLNodeCreateEventHandler(RootNode_NodeCreateEventHandler);
+            param.PhysicalPath = path;
+            param.ChildNodeCreateEventHandler += new OWLNodeCreateEventHandler(RootNode_NodeCreateEventHandler);
             param.WorkFolderChangeEventHandler += new OWLWorkFolderChangeEventHandler(RootNode_WorkFolderChangeEventHandler);
             return param;
         }
@@ -319,8 +319,8 @@ namespace OWLManager.OWLControl
         {
             OWLParentNode param = new OWLParentNode(parentNodeName);
             node.Nodes.Add(param);
-            param.NodeCreateEventHandler += new OWLNodeCreateEventHandler(ParentNode_NodeCreateEventHandler);
-            param.NodePropertyChangeEventHandler += new OWLNodePropertyChangeEventHandler(ParentNode_NodePropertyChangeEventHandler);
+            param.ChildNodeCreateEventHandler += new OWLNodeCreateEventHandler(ParentNode_NodeCreateEventHandler);
+            param.PropertyChangeEventHandler += new OWLNodePropertyChangeEventHandler(ParentNode_NodePropertyChangeEventHandler);
             param.NodeDeleteEventHandler += new OWLNodeDeleteEventHandler(delegate(object sender, OWLNodeDeleteEventArgs e)
             {
                 for (int i = 0; i < param.Nodes.Count; i++)
@@ -340,7 +340,7 @@ namespace OWLManager.OWLControl
                         if (this.ChosaNodeDeleteEventHandler != null)
                         {
                             OWLNodeDeleteEventArgs delete = new OWLNodeDeleteEventArgs();
-                            delete.Node = chosaNode;
+                            delete.CallerNode = chosaNode;
                             this.ChosaNodeDeleteEventHandler(this.treeView, delete);
                         }
                     }
@@ -360,8 +360,8 @@ namespace OWLManager.OWLControl
             node.GetChildNodePath(childNodeName);
             OWLChildNode param = new OWLChildNode(childNodeName);
             node.Nodes.Add(param);
-            param.NodeCreateEventHandler += new OWLNodeCreateEventHandler(ChildNode_NodeCreateEventHandler);
-            param.NodePropertyChangeEventHandler += new OWLNodePropertyChangeEventHandler(ChildNode_NodePropertyChangeEventHandler);
+            param.ChildNodeCreateEventHandler += new OWLNodeCreateEventHandler(ChildNode_NodeCreateEventHandler);
+            param.PropertyChangeEventHandler += new OWLNodePropertyChangeEventHandler(ChildNode_NodePropertyChangeEventHandler);
             param.NodeDeleteEventHandler += new OWLNodeDeleteEventHandler(delegate(object sender, OWLNodeDeleteEventArgs e)
             {
                 for (int i = 0; i < param.Nodes.Count; i++)
@@ -374,7 +374,7 @@ namespace OWLManager.OWLControl
                     if (this.ChosaNodeDeleteEventHandler != null)
                     {
                         OWLNodeDeleteEventArgs delete = new OWLNodeDeleteEventArgs();
-                        delete.Node = chosaNode;
+                        delete.CallerNode = chosaNode;
                         this.ChosaNodeDeleteEventHandler(this.treeView, delete);
                     }
                 }
@@ -399,20 +399,20 @@ namespace OWLManager.OWLControl
                 if (this.ChosaNodeDeleteEventHandler != null)
                 {
                     OWLNodeDeleteEventArgs eventArgs = new OWLNodeDeleteEventArgs();
-                    eventArgs.Node = chosaNode;
+                    eventArgs.CallerNode = chosaNode;
                     this.ChosaNodeDeleteEventHandler(this.treeView, eventArgs);
                 }
             });
-            chosaNode.ChosaNodeDataOpenEventHandler += new OWLChosaNodeDataOpenEventhandler(delegate(object sender, OWLChosaNodeDataOpenEventArgs e)
+            chosaNode.ChosaNodeDataOpenEventhandler += new OWLChosaNodeDataOpenEventhandler(delegate(object sender, OWLChosaNodeDataOpenEventArgs e)
             {
                 if (this.ChosaDataOpenEventHandler != null)
                 {
                     OWLChosaNodeDataOpenEventArgs chosaNodeDataOpenEventArgs = new OWLChosaNodeDataOpenEventArgs();
-                    chosaNodeDataOpenEventArgs.ChosaNode = chosaNode;
+                    chosaNodeDataOpenEventArgs.CallerNode = chosaNode;
                     this.ChosaDataOpenEventHandler(this.treeView, chosaNodeDataOpenEventArgs);
                 }
             });
-            chosaNode.OpenPCLViewerEventHandler += new OWLOpenPCLViewerEventhandler(ChosaNode_OpenPCLViewerEventHandler);
+            chosaNode.OpenPCLViewerEventhandler += new OWLOpenPCLViewerEventhandler(ChosaNode_OpenPCLViewerEventHandler);
             return chosaNode;
         }
 
@@ -693,7 +693,7 @@ namespace OWLManager.OWLControl
             if (this.DataTreeViewDoubleClickEventHanlder != null)
             {
                 OWLChosaDataTreeViewDoubleClickEventArgs eventArgs = new OWLChosaDataTreeViewDoubleClickEventArgs();
-                eventArgs.ChosaNode = node;
+                eventArgs.CallerNode = node;
                 this.DataTreeViewDoubleClickEventHanlder(this.treeView, eventArgs);
             }
         }
@@ -721,7 +721,7 @@ namespace OWLManager.OWLControl
             else
             {
                 OWLChosaNode source = e.Data.GetData(typeof(OWLChosaNode)) as OWLChosaNode;
-                if (source != null && source.IsModified)
+                if (source != null && source.IsOpen)
                 {
                     e.Effect = DragDropEffects.None;
                 }
@@ -829,7 +829,7 @@ namespace OWLManager.OWLControl
                         File.Delete(jsonPath);
                     }
                     chosaData.Name = chosaDataName;
-                    JsonConvert.Type2Json(destinationPath + @"\" + chosaDataName + OWL_JSON.ChosaDataJsonAt, typeof(ChosaData), chosaData);
+                    ConfigSaver.Serialize(destinationPath + @"\" + chosaDataName + OWL_JSON.ChosaDataJsonAt, typeof(ChosaData), chosaData);
 
                     OWLChosaNode newChosaNode = this.CreateChosaNode(childNode, chosaDataName, chosaData);
                     newChosaNode.EnsureVisible();
@@ -859,7 +859,7 @@ namespace OWLManager.OWLControl
         private void RootNode_NodeCreateEventHandler(object sender, OWLNodeCreateEventArgs e)
         {
             OWLSetting setting = OWLSetting.LoadSetting();
-            ParentNodeDialog dialog = new ParentNodeDialog(e.Node);
+            ParentNodeDialog dialog = new ParentNodeDialog(e.CallerNode);
             dialog.NodeTypeName = setting.ParentNodeTypeName;
 
             if (dialog.ShowDialog() != DialogResult.OK)
@@ -867,7 +867,7 @@ namespace OWLManager.OWLControl
                 return;
             }
 
-            OWLParentNode parentNode = this.justCreateParentNode(e.Node, dialog.NodeName);
+            OWLParentNode parentNode = this.justCreateParentNode(e.CallerNode, dialog.NodeName);
             parentNode.EnsureVisible();
             parentNode.TreeView.SelectedNode = parentNode;
         }
@@ -883,7 +883,7 @@ namespace OWLManager.OWLControl
         private void ParentNode_NodeCreateEventHandler(object sender, OWLNodeCreateEventArgs e)
         {
             OWLSetting setting = OWLSetting.LoadSetting();
-            ChildNodeDialog dialog = new ChildNodeDialog(e.Node);
+            ChildNodeDialog dialog = new ChildNodeDialog(e.CallerNode);
             dialog.NodeTypeName = setting.ChildNodeTypeName;
 
             if (dialog.ShowDialog() != DialogResult.OK)
@@ -891,7 +891,7 @@ namespace OWLManager.OWLControl
                 return;
             }
 
-            OWLChildNode childNode = this.justCreateChildNode(e.Node, dialog.NodeName);
+            OWLChildNode childNode = this.justCreateChildNode(e.CallerNode, dialog.NodeName);
             childNode.EnsureVisible();
             childNode.TreeView.SelectedNode = childNode;
         }
@@ -909,7 +909,7 @@ namespace OWLManager.OWLControl
             if (this.ChosaDataCreateEvenetHanlder != null)
             {
                 OWLChosaDataCreateEventArgs eventArgs = new OWLChosaDataCreateEventArgs();
-                eventArgs.ChildNode = e.Node as OWLChildNode;
+                eventArgs.CallerNode = e.CallerNode as OWLChildNode;
                 this.ChosaDataCreateEvenetHanlder(this.treeView, eventArgs);
             }
         }
@@ -924,14 +924,14 @@ namespace OWLManager.OWLControl
 
         private static void ChosaNode_OpenPCLViewerEventHandler(object sender, OWLOpenPCLViewerEventArgs e)
         {
-            if (e.IsDirectory)
+            if (e.IsWalkerMode)
             {
-                OWLPCLViewer.OpenDirectory(e.FilePath, true);
+                OWLPCLViewer.OpenDirectory(e.PcdFilePath, true);
                 return;
             }
 
             bool isControlPressed = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-            OWLPCLViewer.Open(e.FilePath, e.OpenMode, !isControlPressed);
+            OWLPCLViewer.Open(e.PcdFilePath, e.ShowOWLNo, !isControlPressed);
         }
 
     }

@@ -9,5 +9,14 @@ namespace OWLManager.Properties {
         internal static string Setting_DefaultPrefecture {
             get { return string.Empty; }
         }
+
+        // ツリーのアイコン: 空白の画像（元の画像はない）
+        internal static System.Drawing.Bitmap RootNode { get { return new System.Drawing.Bitmap(16, 16); } }
+        internal static System.Drawing.Bitmap ParentNode { get { return new System.Drawing.Bitmap(16, 16); } }
+        internal static System.Drawing.Bitmap ParentNodeOpen { get { return new System.Drawing.Bitmap(16, 16); } }
+        internal static System.Drawing.Bitmap ChildNode { get { return new System.Drawing.Bitmap(16, 16); } }
+        internal static System.Drawing.Bitmap ChildNodeOpen { get { return new System.Drawing.Bitmap(16, 16); } }
+        internal static System.Drawing.Bitmap ChosaNode { get { return new System.Drawing.Bitmap(16, 16); } }
+        internal static System.Drawing.Bitmap ChosaNodeModified { get { return new System.Drawing.Bitmap(16, 16); } }
     }
 }

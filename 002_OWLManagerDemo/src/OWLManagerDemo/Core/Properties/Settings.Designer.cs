@@ -7,8 +7,8 @@ namespace OWLManager.Properties {
         
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         
-        public static Settings GetDefault() {
-            return defaultInstance;
+        public static Settings Default {
+            get { return defaultInstance; }
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
@@ -20,6 +20,18 @@ namespace OWLManager.Properties {
             }
             set {
                 this["BetaVersion"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string DefaultListValue {
+            get {
+                return ((string)(this["DefaultListValue"]));
+            }
+            set {
+                this["DefaultListValue"] = value;
             }
         }
     }
