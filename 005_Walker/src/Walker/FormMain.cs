@@ -164,7 +164,7 @@ namespace Owl.Walker
         {
             return RunOnFormThread(() =>
             {
-                int index = this.view3D.TreeInfos == null ? -1 : this.view3D.convertToTreeId(id);
+                int index = TreeIndex(id);
                 if (index >= 0)
                 {
                     ChangeComboBoxIndex_RyubokuID(index, false);
@@ -177,7 +177,7 @@ namespace Owl.Walker
         {
             return RunOnFormThread(() =>
             {
-                int index = this.view3D.TreeInfos == null ? -1 : this.view3D.convertToTreeId(id);
+                int index = TreeIndex(id);
                 if (index >= 0)
                 {
                     this.view3D.TreeInfos[index].StatusFlag = flag;
@@ -194,6 +194,12 @@ namespace Owl.Walker
         public WalkerClient.ansKind AskOpenFile(string PcdFolderPath)
         {
             return RunOnFormThread(() => OpenFolder(PcdFolderPath));
+        }
+
+        // Manager の立木IDから立木リスト上の番号を得る (立木が読まれていなければ -1)
+        private int TreeIndex(int id)
+        {
+            return this.view3D.TreeInfos == null ? -1 : this.view3D.convertToTreeId(id);
         }
 
         // 呼び出しは WCF のスレッドで届く: 画面の処理は画面のスレッドで行い、Manager を待たせない
