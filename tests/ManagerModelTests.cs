@@ -121,6 +121,8 @@ namespace OWL.Tests
             parent.Nodes.Add(child);
             Assert.Equal(Path.Combine(work, "林班1", "小班1"), child.NodePath);
 
+            // the option lists as the Manager loads them at start
+            Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, manager::OWLManager.Const.OPTION_ITEM_XML_FILENAME)));
             System.Type parentInfo = null, childInfo = null;
             manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
             foreach (var node in new manager::OWLManager.TreeNodeItem.OWLNode[] { parent, child })
