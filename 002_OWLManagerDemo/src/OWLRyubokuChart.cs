@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using OWLManager.UT;
 using OWLManager.Acquisition;
@@ -37,9 +36,9 @@ namespace OWLManager.OWLControl
                 Ryuboku mbRyuboku = new Ryuboku();
                 mbRyuboku.distance = 1;
 
-                if (this.ChosaData.ryubokuList.Count > 0)
+                if (this.ChosaData.RyubokuList.Count > 0)
                 {
-                    mbRyuboku.distance = this.ChosaData.ryubokuList.Max(r => r.distance) + 1;
+                    mbRyuboku.distance = this.ChosaData.RyubokuList.Max(r => r.distance) + 1;
                 }
 
                 mbRyuboku.ST = kuiList[mbCounter].ST;
@@ -47,20 +46,20 @@ namespace OWLManager.OWLControl
                 mbRyuboku.HT = kuiList[mbCounter].HT;
                 mbRyuboku.MinScale = chartScaleMin;
                 mbRyuboku.MaxScale = chartScaleMax;
-                mbRyuboku.SetFlag(Ryuboku.Flag.GeneratedMidleRyuboku, true);
+                mbRyuboku.SetStatusFlag(Ryuboku.Flag.GeneratedMidleRyuboku, true);
 
-                this.chosaData.kuiList.RemoveAll(k => k == kuiList[mbCounter]);
+                this.chosaData.KuiList.RemoveAll(k => k == kuiList[mbCounter]);
 
-                this.ChosaData.ryubokuList.Add(mbRyuboku);
+                this.ChosaData.RyubokuList.Add(mbRyuboku);
 
                 geoFactory = new GeometryFactory();
                 nextKuiPoint =
                         (Point)geoFactory.CreatePoint
-                        (new Coordinate(mbRyuboku.X, mbRyuboku.Y));
+                        (new Coordinate(mbRyuboku.PosX, mbRyuboku.PosY));
 
                 isDrawEnable = false;
-                if (this.RyubokuPlot.GeoMap != null
-                    && this.RyubokuPlot.GeoMap.IsInView(nextKuiPoint, ResourceTables.GetDouble(15)))
+                if (this.RyubokuPlot.ReferencePolygon != null
+                    && this.RyubokuPlot.ReferencePolygon.IsWithinDistance(nextKuiPoint, ResourceTables.GetDouble(15)))
                 {
                     isDrawEnable = true;
                 }
@@ -80,10 +79,10 @@ namespace OWLManager.OWLControl
         {
             float scaledChokei = OwlUtility.Round((float)(ryuboku.Chokei * ResourceTables.GetDouble(13)), 1);
 
-            int index = ryubokuGrid.Rows.Add(ryuboku.Id,
+            int index = ryubokuGrid.Rows.Add(ryuboku.RyubokuId,
                                              ryuboku.No.ToString(),
                                              ryuboku.Name,
-                                             ryuboku.GetKatuyakuText((OwlUtility.KatuyakuType)this.ChosaData.katuyakuType),
+                                             ryuboku.GetKatuyakuText((OwlUtility.KatuyakuType)this.ChosaData.UseKatuyakuType),
                                              ryuboku.ST,
                                              ryuboku.ZS,
                                              ryuboku.ZR,
@@ -103,17 +102,17 @@ namespace OWLManager.OWLControl
                                              ryuboku.Modified,
                                              ryuboku.Comment,
                                              scaledChokei.ToString(),
-                                             ryuboku.X.ToString(""),
-                                             ryuboku.Y.ToString(""),
+                                             ryuboku.PosX.ToString(""),
+                                             ryuboku.PosY.ToString(""),
                                              ryuboku.Z.ToString(""),
                                              ryuboku.Visible);
 
-            ryuboku.SetFlag(Ryuboku.Flag.SODLineDrawn, isDrawn);
+            ryuboku.SetStatusFlag(Ryuboku.Flag.SODLineDrawn, isDrawn);
 
             if (this.RyubokuPlot.IsClassMode)
             {
-                int chokeiClass = ryuboku.GetChokeiClass((OwlUtility.KatuyakuType)this.ChosaData.katuyakuType);
-                ryuboku.SetFlag(Ryuboku.Flag.ChokeiOutOfRange,
+                int chokeiClass = ryuboku.GetChokeiClass((OwlUtility.KatuyakuType)this.ChosaData.UseKatuyakuType);
+                ryuboku.SetStatusFlag(Ryuboku.Flag.ChokeiOutOfRange,
                     firstFlagBox.Checked
                     && ((float)chokeiClass < (float)SecondRangeBar.Minimum
                         || (float)chokeiClass > (float)SecondRangeBar.Maximum));
@@ -121,26 +120,26 @@ namespace OWLManager.OWLControl
             else
             {
                 float chokei = ryuboku.Chokei;
-                ryuboku.SetFlag(Ryuboku.Flag.ChokeiOutOfRange,
+                ryuboku.SetStatusFlag(Ryuboku.Flag.ChokeiOutOfRange,
                     firstFlagBox.Checked
                     && (chokei < SecondRangeBar.Minimum
                         || chokei > SecondRangeBar.Maximum));
             }
 
             float jyuko = ryuboku.Jyuko;
-            ryuboku.SetFlag(Ryuboku.Flag.JyukoOutOfRange,
+            ryuboku.SetStatusFlag(Ryuboku.Flag.JyukoOutOfRange,
                 secondFlagBox.Checked
-                && (jyuko < (float)heightRangeBar.Minimum * heightRangeBar.Volume
-                    || jyuko > (float)heightRangeBar.Maximum * heightRangeBar.Volume));
+                && (jyuko < (float)heightRangeBar.Minimum * heightRangeBar.ValueRatio
+                    || jyuko > (float)heightRangeBar.Maximum * heightRangeBar.ValueRatio));
 
             DataGridViewRow row = ryubokuGrid.Rows[index];
             row.Tag = ryuboku;
             row.Selected = true;
 
             //for view
-            ColorRyubokuList(row);
+            ApplyRowStyle(row);
 
-            ryubokuGrid[CityLabel, index].Value = ryuboku.Id;
+            ryubokuGrid[CityLabel, index].Value = ryuboku.RyubokuId;
 
             string sortedColumnName = ryubokuGrid.SortedColumn.Name;
             ListSortDirection direction =
@@ -158,9 +157,19 @@ namespace OWLManager.OWLControl
         /// <param name="value">value</param>
         private void UpdateSelectionState(bool value)
         {
-            this.chosaData.kuiList.Select(kui => kui.Selected = value).ToList();
+            this.chosaData.KuiList.Select(kui => kui.Selected = value).ToList();
 
             this.ryubokuPlot.Refresh();
+        }
+
+        /// <summary>
+        /// Register the points of the chosa data (scan points, Ryubokus, Kuis) to the plot
+        /// </summary>
+        private void RegisterRyubokuChartPoints()
+        {
+            this.ryubokuPlot.ChosaXYPoints = this.chosaData.XyList;
+            this.ryubokuPlot.RyubokuList = this.chosaData.RyubokuList;
+            this.ryubokuPlot.KuiList = this.chosaData.KuiList;
         }
 
         /// <summary>
@@ -168,17 +177,17 @@ namespace OWLManager.OWLControl
         /// </summary>
         /// <param name="ryubokuList">changed ryuboku list</param>
         /// <param name="isUpdating">if the caller already suspended layout</param>
-        private void RebuildGrid(List<Ryuboku> ryubokuList, bool isUpdating = false)
+        internal void RebuildGrid(List<Ryuboku> ryubokuList, bool isUpdating = false)
         {
             if (!isUpdating)
             {
-                this.SetColumnsAutoSizeMode(DataGridViewAutoSizeColumnsMode.None);
+                this.SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.None);
                 chosaInfoListView.BeginUpdate();
             }
 
             for (int counter = 0; counter < ryubokuList.Count; counter++)
             {
-                quickChangePanel.UpdateRyuboku(ryubokuList[counter]);
+                quickChangePanel.ChangeRyubokuStatus(ryubokuList[counter]);
 
                 DataGridViewRow row = ryubokuGrid.Rows.Cast<DataGridViewRow>()
                     .FirstOrDefault(r => r.Tag == ryubokuList[counter]);
@@ -192,7 +201,7 @@ namespace OWLManager.OWLControl
                     row.Cells[ColorName].Value = ryubokuList[counter].ColorIndex;
                     row.Cells[ExemptColumnAlt].Value = ryubokuList[counter].ExemptType;
 
-                    ColorRyubokuList(row);
+                    ApplyRowStyle(row);
                 }
             }
 
@@ -204,7 +213,7 @@ namespace OWLManager.OWLControl
             if (!isUpdating)
             {
                 chosaInfoListView.EndUpdate();
-                this.SetColumnsAutoSizeMode(DataGridViewAutoSizeColumnsMode.AllCells);
+                this.SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.AllCells);
             }
         }
 
@@ -328,7 +337,7 @@ namespace OWLManager.OWLControl
         public static void SaveChosaData(string savePath, ChosaData chosaData)
         {
             // update file version
-            chosaData.fileVersion = Const.CHOSA_DATA_VERSION;
+            chosaData.DataVersion = Const.CHOSA_DATA_VERSION;
 
             ConfigSaver.Serialize(savePath, typeof(ChosaData), chosaData);
         }
@@ -342,18 +351,18 @@ namespace OWLManager.OWLControl
         {
             ChosaData data = ConfigLoader.Deserialize(loadPath, typeof(ChosaData)) as ChosaData;
 
-            if (data == null || data.fileVersion != 0 || data.pointList == null)
+            if (data == null || data.DataVersion != 0 || data.RyubokuSelectVertexList == null)
             {
                 return data;
             }
 
             // convert points of older files to vertex list
-            data.vertexList = new List<VertexList>();
+            data.RyubokuSelectVertexListEx = new List<VertexList>();
 
             int counter = 0;
-            while (counter < data.pointList.Count)
+            while (counter < data.RyubokuSelectVertexList.Count)
             {
-                data.vertexList.Add(new VertexList(data.pointList[counter].X, data.pointList[counter].Y));
+                data.RyubokuSelectVertexListEx.Add(new VertexList(data.RyubokuSelectVertexList[counter].X, data.RyubokuSelectVertexList[counter].Y));
 
                 counter += 1;
             }

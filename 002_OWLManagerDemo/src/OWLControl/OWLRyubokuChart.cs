@@ -10,7 +10,6 @@ using DotSpatial.Projections;
 using System.Collections.Generic;
 using OWLManager.Acquisition;
 using OWLManager.OWLControl;
-using OWLManager.Yuragi;
 using OWLManager.UT;
 
 namespace OWLManager.OWLControl
@@ -276,4 +275,61 @@ namespace OWLManager.OWLControl
             public OWLRyubokuChart Owner;
         }
     }
+
+    internal static class SingletonHolder349 { internal static bool lik(OWLRyubokuChart chart) { return chart.IsRyubokuPropertyDialogOpen; } }
+    internal static class SingletonHolder360 { internal static void ljg(OWLRyubokuChart chart, bool value) { chart.IsRyubokuPropertyDialogOpen = value; } }
+    internal static class SingletonHolder424 { internal static List<int> loe(RyubokuHitTestEventArgs args) { return args.SelectedRyubokuList; } }
+    internal static class InstanceHolder125 { internal static int ixy(List<int> list) { return list.Count; } }
+    internal static class adq { internal static int inb(List<int> list, int index) { return list[index]; } }
+    internal static class SingletonHolder440 { internal static bool lpl(List<int> list, int item) { return list.Contains(item); } }
+    internal static class SingletonHolder425 { internal static bool log(RyubokuHitTestEventArgs args) { return args.IsCtrlKeyDown; } }
+    internal static class SingletonHolder427 { internal static bool lok(RyubokuHitTestEventArgs args) { return args.IsShiftKeyDown; } }
+    internal static class SingletonHolder426 { internal static bool loi(RyubokuQuickChangePanel panel) { return panel.ValidateQuickChange(); } }
+    internal static class SingletonHolder373 { internal static void lkg(OWLRyubokuChart chart, List<Ryuboku> ryubokuList, bool isUpdating) { chart.RebuildGrid(ryubokuList, isUpdating); } }
+    internal static class MessageBoxService { internal static DialogResult gwv(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon); } }
+    internal static class RowHighlighter { internal static void ibb(DataGridViewRow row, bool value) { row.Selected = value; } }
+    internal static class SingletonHolder428 { internal static int lom(DataGridView grid, bool includePartialRow) { return grid.DisplayedRowCount(includePartialRow); } }
+    internal static class SingletonHolder429 { internal static void lop(DataGridView grid, int rowIndex) { grid.FirstDisplayedScrollingRowIndex = rowIndex; } }
+    internal static class SingletonHolder430 { internal static RyubokuPropertyDialog lor(string chosaDataFilePath) { return new RyubokuPropertyDialog(chosaDataFilePath); } }
+    internal static class SingletonHolder431 { internal static ChosaData lot(OWLRyubokuChart chart) { return chart.MasterMeasureChosaData; } }
+    internal static class SingletonHolder432 { internal static void lov(RyubokuPropertyDialog dialog, List<Ryuboku> ryubokuList, List<int> selectIDList, System.Collections.ArrayList jyushuArayList, ChosaData masterMasureData) { dialog.Initialize(ryubokuList, selectIDList, jyushuArayList, masterMasureData); } }
+    internal static class SingletonHolder359 { internal static void lje(RyubokuPropertyDialog dialog, string value) { dialog.PcdFolderPath = value; } }
+    internal static class SingletonHolder361 { internal static List<Ryuboku> lji(RyubokuPropertyDialog dialog) { return dialog.EditedRyubokuList; } }
+    internal static class SingletonHolder221 { internal static void kym(OWLRyubokuChart chart, DataGridViewAutoSizeColumnsMode mode) { chart.SetColumnAutoSize(mode); } }
+    internal static class SingletonHolder434 { internal static bool loz(Ryuboku ryuboku) { return ryuboku.ConvertRyubokuToKui; } }
+    internal static class SingletonHolder435 { internal static void lpb(OWLRyubokuChart chart, Ryuboku ryuboku, int rowIndex) { chart.AddKuiToRyuboku(ryuboku, rowIndex); } }
+    internal static class SingletonHolder082 { internal static string knu(Ryuboku ryuboku) { return ryuboku.GetFloorChokeiString(); } }
+    internal static class SingletonHolder083 { internal static string knw(Ryuboku ryuboku) { return ryuboku.GetFloorJyukoString(); } }
+    internal static class SingletonHolder084 { internal static string kny(Ryuboku ryuboku) { return ryuboku.GetFloorEdashitakoString(); } }
+    internal static class SingletonHolder176 { internal static string kva(Ryuboku ryuboku) { return ryuboku.GetFloorMeasuredChokeiString(); } }
+    internal static class SingletonHolder177 { internal static string kvc(Ryuboku ryuboku) { return ryuboku.GetFloorRinjyakuChoString(); } }
+    internal static class SingletonHolder178 { internal static string kve(Ryuboku ryuboku) { return ryuboku.GetFloorRinjyakuTanString(); } }
+    internal static class SingletonHolder171 { internal static string kuq(Ryuboku ryuboku) { return ryuboku.GetFloorZaisekiString(); } }
+    internal static class SingletonHolder172 { internal static string kus(Ryuboku ryuboku) { return ryuboku.GetFloorKatuyakuZaisekiString(); } }
+    internal static class SingletonHolder173 { internal static string kuu(Ryuboku ryuboku) { return ryuboku.GetFloorBiomassString(); } }
+    internal static class SingletonHolder174 { internal static string kuw(Ryuboku ryuboku) { return ryuboku.GetFloorKatuyakuBiomassString(); } }
+    internal static class InstanceHolder445 { internal static object jwo(DataGridViewCell cell) { return cell.FormattedValue; } }
+    internal static class SingletonHolder436 { internal static Ryuboku lpd(List<Ryuboku> list, Predicate<Ryuboku> match) { return list.Find(match); } }
+    internal static class InstanceHolder204 { internal static void jea(Ryuboku ryuboku, string value) { ryuboku.Comment = value; } }
+    internal static class InstanceHolder190 { internal static void jcy(Ryuboku ryuboku, float value) { ryuboku.Yadaka = value; } }
+    internal static class SingletonHolder390 { internal static void llo(OWLRyubokuChart chart, int value) { chart.editedRyubokuId = value; } }
+    internal static class SingletonHolder391 { internal static uint llq(Ryuboku ryuboku) { return ryuboku.StatusFlag; } }
+    internal static class SingletonHolder392 { internal static void lls(OWLRyubokuChart chart, uint value) { chart.editedRyubokuFlag = value; } }
+    internal static class SingletonHolder393 { internal static bool llu() { return System.Diagnostics.Process.GetProcessesByName(Const.OWL_WALKER_PROCESS_NAME).Length > 0; } }
+    internal static class SingletonHolder394 { internal static OwlMessaging.WalkerClient.ansKind llw(int id, int flag) { return OwlMessaging.WalkerClient.SetRyubokuStatus(id, flag); } }
+    internal static class InstanceHolder188 { internal static void jcu(Ryuboku ryuboku, float value) { ryuboku.Chokei = value; } }
+    internal static class InstanceHolder189 { internal static void jcw(Ryuboku ryuboku, float value) { ryuboku.Jyuko = value; } }
+    internal static class InstanceHolder194 { internal static void jdg(Ryuboku ryuboku, int value) { ryuboku.JyushuId = value; } }
+    internal static class InstanceHolder203 { internal static void jdy(Ryuboku ryuboku, int value) { ryuboku.StatusId = value; } }
+    internal static class SingletonHolder438 { internal static float lph(Ryuboku ryuboku) { return ryuboku.Edashitako; } }
+    internal static class SingletonHolder439 { internal static void lpj(Ryuboku ryuboku, float value) { ryuboku.Edashitako = value; } }
+    internal static class InstanceHolder195 { internal static void jdi(Ryuboku ryuboku, string value) { ryuboku.JyushuName = value; } }
+    internal static class InstanceHolder196 { internal static void jdk(Ryuboku ryuboku, float value) { ryuboku.Zaiseki = value; } }
+    internal static class InstanceHolder198 { internal static void jdo(Ryuboku ryuboku, float value) { ryuboku.KatuyakuZaiseki = value; } }
+    internal static class InstanceHolder200 { internal static void jds(Ryuboku ryuboku, float value) { ryuboku.Biomass = value; } }
+    internal static class InstanceHolder201 { internal static void jdu(Ryuboku ryuboku, float value) { ryuboku.KatuyakuBiomass = value; } }
+    internal static class InstanceHolder197 { internal static bool jdm(ZaisekiCalcManager calcManager, string prof, string area, string jyushu, float chokei, float jyuko, ref double zaiseki) { return calcManager.CalcZaiseki(prof, area, jyushu, chokei, jyuko, ref zaiseki); } }
+    internal static class InstanceHolder199 { internal static void jdq(ZaisekiCalcManager calcManager, double zaiseki, int rinrei, string jyushu, ref double biomass) { calcManager.CalcTanso(zaiseki, rinrei, jyushu, ref biomass); } }
+    internal static class acj { internal static int ikp(ChosaData data) { return data.UseKatuyakuType; } }
+    internal static class SingletonHolder375 { internal static double lkk(OWLRyubokuChart.ChartRow row) { return row.GetValue(); } }
 }

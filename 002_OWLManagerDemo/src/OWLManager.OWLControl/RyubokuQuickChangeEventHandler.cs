@@ -32,6 +32,26 @@ namespace OWLManager.OWLControl
         /// <summary>
         /// フィルター外の立木
         /// </summary>
-        OUTOF_FILTER
+        OUTOF_FILTER,
+        /// <summary>
+        /// 高速変更パネル: 設定
+        /// </summary>
+        OWL_RYU_PARAM_QUICK_CHANGE_TYPE_SET,
+        /// <summary>
+        /// 高速変更パネル: リセット
+        /// </summary>
+        OWL_RYU_PARAM_QUICK_CHANGE_TYPE_RESET,
+        /// <summary>
+        /// 高速変更パネル: 再接続
+        /// </summary>
+        OWL_RYU_PARAM_QUICK_CHANGE_TYPE_RECONNECT,
+        /// <summary>
+        /// 高速変更パネル: 切断
+        /// </summary>
+        OWL_RYU_PARAM_QUICK_CHANGE_TYPE_DISCONNECT,
+        /// <summary>
+        /// 高速変更パネル: リモコン連携
+        /// </summary>
+        OWL_REM_PARAM_LINK
     }
 }

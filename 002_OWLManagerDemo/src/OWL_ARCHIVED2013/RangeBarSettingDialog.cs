@@ -88,7 +88,7 @@ namespace OWLManager.OWLControl
 
       public void Inilialize()
       {
-         rangeBar.RangeBarInsedeColor = RangeBarInsedeColor;
+         rangeBar.InsideColor = RangeBarInsedeColor;
          TextBoxConfigurator.gvh(minValueTextBox, 3, false, false, false);
          TextBoxConfigurator.gvh(maxValueTextBox, 3, false, false, false);
          TextBoxConfigurator.gvh(minimumTextBox, 3, false, false, false);
@@ -261,8 +261,8 @@ namespace OWLManager.OWLControl
          cancelButton.Text = StringResources.gju(20507);
          cancelButton.UseVisualStyleBackColor = true;
          cancelButton.Click += new System.EventHandler(CancelButton_Click);
-         ControlVisibilityHelper.gur(rangeBar, ImageProvider.haz());
-         rangeBar.RangeBarInsedeColor = RangeBarSourceFactory.gzd();
+         OWLManager.Acquisition.ControlVisibilityHelper.gur(rangeBar, ImageProvider.haz());
+         rangeBar.InsideColor = OWLManager.Acquisition.RangeBarSourceFactory.gzd();
          rangeBar.Location = new System.Drawing.Point(ResourceTables.GetInt(223), ResourceTables.GetInt(46));
          SingletonHolder270.lch(rangeBar, ResourceTables.GetInt(60));
          SingletonHolder278.lcx(rangeBar, ResourceTables.GetInt(243));
@@ -270,12 +270,12 @@ namespace OWLManager.OWLControl
          SizeApplier.hfb(rangeBar, new System.Drawing.Size(ResourceTables.GetInt(155), ResourceTables.GetInt(193)));
          SingletonHolder277.lcv(rangeBar, ResourceTables.GetInt(103));
          rangeBar.Name = StringResources.gju(3667);
-         SingletonHolder327.lgs(rangeBar, SingletonHolder186.kvu());
+         SingletonHolder327.lgs(rangeBar, SingletonHolder186.GetColor());
          rangeBar.Size = new System.Drawing.Size(ResourceTables.GetInt(52), ResourceTables.GetInt(128));
          SingletonHolder328.lgu(rangeBar, 1);
          rangeBar.TabIndex = 2;
-         rangeBar.ThumbValue = 0;
-         rangeBar.ValueFormat = StringResources.gju(20797);
+         rangeBar.ToolTipDecimal = 0;
+         rangeBar.ToolTipFormat = StringResources.gju(20797);
          SingletonHolder331.lha(rangeBar, "");
          SingletonHolder332.lhc(rangeBar, ResourceTables.GetDouble(12));
          SingletonHolder333.lhe(rangeBar, false);
@@ -307,4 +307,16 @@ namespace OWLManager.OWLControl
          LayoutResumer.gtp(this);
       }
    }
+
+   internal static class ColorDefaults { internal static System.Drawing.Color mpn() { return System.Drawing.Color.Yellow; } }
+   internal static class ControlRefresher { internal static void hsd(System.Windows.Forms.TextBox textBox) { textBox.SelectAll(); } }
+   internal static class SizeApplier { internal static void hfb(System.Windows.Forms.Control control, System.Drawing.Size size) { control.MinimumSize = size; } }
+   internal static class SingletonHolder327 { internal static void lgs(RangeBar bar, System.Drawing.Color color) { bar.OutsideColor = color; } }
+   internal static class SingletonHolder328 { internal static void lgu(RangeBar bar, int value) { bar.Step = value; } }
+   internal static class SingletonHolder331 { internal static void lha(RangeBar bar, string value) { bar.ToolTipUnit = value; } }
+   internal static class SingletonHolder332 { internal static void lhc(RangeBar bar, double value) { bar.ValueRatio = value; } }
+   internal static class SingletonHolder333 { internal static void lhe(RangeBar bar, bool value) { bar.VisibleRangeString = value; } }
+   internal static class SingletonHolder334 { internal static void lhg(RangeBar bar, bool value) { bar.VisibleThumbToolTip = value; } }
+   internal static class LayoutResumer { internal static void gtp(System.Windows.Forms.Control control) { control.ResumeLayout(false); } }
+   internal static class TextBoxConfigurator { internal static void gvh(System.Windows.Forms.TextBox textBox, int integerDigits, bool allowMinus, bool allowDecimal, bool readOnly) { OWLManager.UT.OwlUtility.SetNumericTextBox(textBox, integerDigits, allowMinus, allowDecimal, readOnly); } }
 }

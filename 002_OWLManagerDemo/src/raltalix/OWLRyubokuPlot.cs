@@ -4,11 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using OWLManager.Acquisition;
-using OWLManager.Lib;
-using OWLManager.SYS;
-using OWLManager.DB;
-using OWLManager.DB.Table;
-using OWLManager.DB.View;
 using OWLManager.UT;
 
 namespace OWLManager.OWLControl
@@ -404,7 +399,7 @@ namespace OWLManager.OWLControl
         SingletonHolder489.ltf(g, crossPen, crossX - crossHalf, crossY, crossX + crossHalf, crossY);
         SingletonHolder489.ltf(g, crossPen, crossX, crossY - crossHalf, crossX, crossY + crossHalf);
 
-        SingletonHolder534.lwr(crossPen, moveInfo != null ? ColorSourceB.Get() : FontSource.gup());
+        SingletonHolder534.lwr(crossPen, moveInfo != null ? ColorSourceB.Get() : FontSource.GetColor());
         SingletonHolder505.lul(crossPen, ResourceTables.GetFloat(16));
 
         SingletonHolder489.ltf(g, crossPen, crossX - crossHalf, crossY, crossX + crossHalf, crossY);
@@ -497,7 +492,7 @@ namespace OWLManager.OWLControl
         titleFont,
         new Point((int)InstanceHolder291.jks(ref titlePosition), (int)InstanceHolder292.jku(ref titlePosition)),
         SingletonHolder533.lwp(settings),
-        FontSource.gup());
+        FontSource.GetColor());
 
       if (!StringEmptyChecker.hqp(subText))
       {
@@ -507,7 +502,7 @@ namespace OWLManager.OWLControl
           titleFont,
           new Point((int)InstanceHolder291.jks(ref titlePosition), (int)InstanceHolder292.jku(ref titlePosition) + SingletonHolder499.ltz(ref subTextSize)),
           SingletonHolder533.lwp(settings),
-          FontSource.gup());
+          FontSource.GetColor());
       }
 
       SingletonHolder500.lub(titleFont);
@@ -547,7 +542,7 @@ namespace OWLManager.OWLControl
           titleFont,
           new Point(left + ResourceTables.GetInt(14), (int)(areaHeight - SingletonHolder499.ltz(ref hintSize) - ResourceTables.GetFloat(32))),
           ColorSourceC.Get(),
-          FontSource.gup());
+          FontSource.GetColor());
 
         SingletonHolder500.lub(titleFont);
       }
@@ -702,7 +697,7 @@ namespace OWLManager.OWLControl
 
       SingletonHolder475.lsd(g, SingletonHolder554.lyf(), legendRect);
 
-      Pen framePen = PenFactory.Create(SingletonHolder555.lyh(), ResourceTables.GetFloat(32));
+      Pen framePen = PenFactory.Create(SingletonHolder555.GetColor(), ResourceTables.GetFloat(32));
       SingletonHolder556.lyj(g, framePen, legendRect);
       ResourceDisposer.ijt(framePen);
 
@@ -914,5 +909,129 @@ namespace OWLManager.OWLControl
 
       SingletonHolder500.lub(legendFont);
     }
+
+    internal static class SingletonHolder010 { internal static bool kig(OWLRyubokuPlot plot) { return plot.IsDisposed; } }
+    internal static class SingletonHolder111 { internal static Font kqa(string familyName, float emSize, FontStyle style) { return new Font(familyName, emSize, style); } }
+    internal static class SingletonHolder456 { internal static int lqr(OWLRyubokuPlot plot) { return plot.Width; } }
+    internal static class SingletonHolder468 { internal static Region lrp(Rectangle rect) { return new Region(rect); } }
+    internal static class SingletonHolder469 { internal static void lrr(Graphics g, Region region) { g.Clip = region; } }
+    internal static class SingletonHolder470 { internal static void lrt(Graphics g, SmoothingMode mode) { g.SmoothingMode = mode; } }
+    internal static class SingletonHolder471 { internal static RectangleF lrv(Graphics g) { return g.VisibleClipBounds; } }
+    internal static class SingletonHolder472 { internal static Color lrx(OWLSetting setting) { return setting.BackColor1; } }
+    internal static class SingletonHolder473 { internal static Color lrz(OWLSetting setting) { return setting.BackColor2; } }
+    internal static class SingletonHolder474 { internal static LinearGradientBrush lsb(RectangleF rect, Color color1, Color color2, LinearGradientMode mode) { return new LinearGradientBrush(rect, color1, color2, mode); } }
+    internal static class SingletonHolder475 { internal static void lsd(Graphics g, Brush brush, Rectangle rect) { g.FillRectangle(brush, rect); } }
+    internal static class SingletonHolder476 { internal static void lsf(Brush brush) { brush.Dispose(); } }
+    internal static class SingletonHolder477 { internal static float lsh(Matrix matrix) { return matrix.OffsetX; } }
+    internal static class SingletonHolder478 { internal static float lsj(Matrix matrix) { return matrix.OffsetY; } }
+    internal static class SingletonHolder479 { internal static PointF lsl(OWLRyubokuPlot plot, float x, float y) { return plot.CreateMapPoint(x, y); } }
+    internal static class SingletonHolder480 { internal static float lsn(OWLRyubokuPlot plot, float value) { return plot.DeviceToMapX(value); } }
+    internal static class SingletonHolder481 { internal static int lsp(ref Rectangle rect) { return rect.Bottom; } }
+    internal static class SingletonHolder482 { internal static float lsr(OWLRyubokuPlot plot, float value) { return plot.DeviceToMapY(value); } }
+    internal static class SingletonHolder483 { internal static Color lst(OWLSetting setting) { return setting.GridLargeLineColor; } }
+    internal static class SingletonHolder484 { internal static Pen lsv(Color color) { return new Pen(color); } }
+    internal static class SingletonHolder485 { internal static Color lsx(OWLSetting setting) { return setting.GridSmallLineColor; } }
+    internal static class SingletonHolder486 { internal static Color lsz(Pen pen) { return pen.Color; } }
+    internal static class SingletonHolder487 { internal static void ltb(Pen pen, float[] pattern) { pen.DashPattern = pattern; } }
+    internal static class SingletonHolder488 { internal static float ltd(OWLRyubokuPlot plot, float value) { return plot.ToScreenX(value); } }
+    internal static class SingletonHolder489 { internal static void ltf(Graphics g, Pen pen, float x1, float y1, float x2, float y2) { g.DrawLine(pen, x1, y1, x2, y2); } }
+    internal static class SingletonHolder490 { internal static float lth(OWLRyubokuPlot plot, float value) { return plot.ToScreenY(value); } }
+    internal static class SingletonHolder491 { internal static Color ltj(OWLSetting setting) { return setting.OriginLineColor; } }
+    internal static class SingletonHolder492 { internal static float ltl(OWLSetting setting) { return setting.GaugeFontSize; } }
+    internal static class SingletonHolder493 { internal static bool ltn(OWLSetting setting) { return setting.ShowOriginLine; } }
+    internal static class SingletonHolder494 { internal static string ltp(int value) { return value.ToString(); } }
+    internal static class SingletonHolder495 { internal static Size ltr(Graphics g, string text, Font font) { return TextRenderer.MeasureText(g, text, font); } }
+    internal static class SingletonHolder496 { internal static int ltt(ref Size size) { return size.Width; } }
+    internal static class SingletonHolder497 { internal static Color ltv(OWLSetting setting) { return setting.GaugeTextColor; } }
+    internal static class SingletonHolder498 { internal static void ltx(Graphics g, string text, Font font, Point point, Color foreColor, Color backColor) { TextRenderer.DrawText(g, text, font, point, foreColor, backColor); } }
+    internal static class SingletonHolder499 { internal static int ltz(ref Size size) { return size.Height; } }
+    internal static class SingletonHolder500 { internal static void lub(Font font) { font.Dispose(); } }
+    internal static class SingletonHolder501 { internal static MouseMode lud(OWLRyubokuPlot plot) { return plot.CurrentMouseMode; } }
+    internal static class SingletonHolder502 { internal static Color luf(OWLSetting setting) { return setting.ListCursorColor; } }
+    internal static class SingletonHolder503 { internal static bool luh(OWLRyubokuPlot plot, bool exact) { return plot.IsShiftPressed(exact); } }
+    internal static class SingletonHolder504 { internal static void luj(Pen pen, DashStyle style) { pen.DashStyle = style; } }
+    internal static class SingletonHolder505 { internal static void lul(Pen pen, float width) { pen.Width = width; } }
+    internal static class SingletonHolder506 { internal static Color lun(OWLSetting setting) { return setting.MeasurePosColor; } }
+    internal static class SingletonHolder507 { internal static bool lup(Rectangle rect, int x, int y, int margin) { return IsInRectangle(rect, x, y, margin); } }
+    internal static class SingletonHolder508 { internal static void lur(OWLRyubokuPlot plot, Graphics g, PointF point) { plot.DrawRyubokuAt(g, point); } }
+    internal static class SingletonHolder509 { internal static bool lut(OWLRyubokuPlot plot, int count) { return plot.IsRyubokuCountBelow(count); } }
+    internal static class SingletonHolder510 { internal static PointF luv(OWLRyubokuPlot plot, float x, float y) { return plot.ToClientPoint(x, y); } }
+    internal static class SingletonHolder511 { internal static void lux(Graphics g, Pen pen, PointF point1, PointF point2) { g.DrawLine(pen, point1, point2); } }
+    internal static class SingletonHolder512 { internal static double luz(double x1, double y1, double x2, double y2) { return System.Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1)); } }
+    internal static class SingletonHolder513 { internal static void lvb(OWLRyubokuPlot plot, Graphics g, float x, float y, string text, float size) { plot.DrawCenteredText(g, x, y, text, size); } }
+    internal static class SingletonHolder514 { internal static void lvd(OWLRyubokuPlot plot, Graphics g, PointF point, string text) { plot.DrawLabelText(g, point, text); } }
+    internal static class SingletonHolder515 { internal static void lvf(OWLRyubokuPlot plot, Graphics g, PointF point, int number) { plot.DrawLabelNumber(g, point, number); } }
+    internal static class SingletonHolder516 { internal static void lvh(OWLRyubokuPlot plot, Graphics g, Rectangle rect) { plot.DrawRyubokus(g, rect); } }
+    internal static class SingletonHolder517 { internal static void lvj(OWLRyubokuPlot plot, Graphics g, Ryuboku ryuboku, bool kyuryo) { plot.DrawRyuboku(g, ryuboku, kyuryo); } }
+    internal static class SingletonHolder518 { internal static Ryuboku lvl(RyubokuMoveInfo moveInfo) { return moveInfo.Ryuboku; } }
+    internal static class SingletonHolder519 { internal static bool lvn(Ryuboku ryuboku) { return ryuboku.Modified; } }
+    internal static class SingletonHolder520 { internal static void lvp(OWLRyubokuPlot plot, Graphics g) { plot.DrawRyubokus(g); } }
+    internal static class SingletonHolder521 { internal static bool lvr(OWLRyubokuPlot plot) { return plot.IsHitTestMode(); } }
+    internal static class SingletonHolder522 { internal static bool lvt(OWLRyubokuPlot plot, bool exact) { return plot.IsCtrlPressed(exact); } }
+    internal static class SingletonHolder523 { internal static RectangleF lvv(OWLRyubokuPlot plot, RectangleF rect) { return plot.ToClientRectangle(rect); } }
+    internal static class SingletonHolder524 { internal static Color lvx(OWLSetting setting) { return setting.RyubokuPropertyCursorColor; } }
+    internal static class SingletonHolder525 { internal static Color lvz(OWLSetting setting) { return setting.RyubokuListCursorColor; } }
+    internal static class SingletonHolder526 { internal static Color lwb() { return Color.Red; } }
+    internal static class SingletonHolder527 { internal static float lwd(ref RectangleF rect) { return rect.X; } }
+    internal static class SingletonHolder528 { internal static float lwf(ref RectangleF rect) { return rect.Y; } }
+    internal static class SingletonHolder529 { internal static float lwh(ref RectangleF rect) { return rect.Width; } }
+    internal static class SingletonHolder530 { internal static float lwj(ref RectangleF rect) { return rect.Height; } }
+    internal static class SingletonHolder531 { internal static void lwl(Graphics g, Pen pen, float x, float y, float width, float height) { g.DrawRectangle(pen, x, y, width, height); } }
+    internal static class SingletonHolder532 { internal static Color lwn(OWLSetting setting) { return setting.RyubokuHiLightColor; } }
+    internal static class SingletonHolder533 { internal static Color lwp(OWLSetting setting) { return setting.RyubokuNormalColor; } }
+    internal static class SingletonHolder534 { internal static void lwr(Pen pen, Color color) { pen.Color = color; } }
+    internal static class SingletonHolder535 { internal static bool lwt(OWLRyubokuPlot plot) { return plot.IsChokeiCorrected; } }
+    internal static class SingletonHolder536 { internal static int lwv(RoleManager role) { return role.Mode; } }
+    internal static class SingletonHolder537 { internal static bool lwx(OWLRyubokuPlot plot) { return plot.ShowTagNo; } }
+    internal static class SingletonHolder538 { internal static Size lwz(string text, Font font) { return TextRenderer.MeasureText(text, font); } }
+    internal static class SingletonHolder539 { internal static void lxb(OWLRyubokuPlot plot, Graphics g) { plot.DrawTicks(g); } }
+    internal static class SingletonHolder540 { internal static Color lxd(OWLSetting setting) { return setting.ChosaAreaLineColor; } }
+    internal static class SingletonHolder541 { internal static void lxf(OWLRyubokuPlot plot, Graphics g, PointF point, Pen pen) { plot.DrawPointMark(g, point, pen); } }
+    internal static class SingletonHolder542 { internal static NetTopologySuite.Geometries.Polygon lxh(OWLRyubokuPlot plot) { return plot.ReferencePolygon; } }
+    internal static class SingletonHolder543 { internal static void lxj(OWLRyubokuPlot plot, Graphics g, int index, Pen pen) { plot.DrawPointCross(g, index, pen); } }
+    internal static class SingletonHolder544 { internal static Color lxl(OWLSetting setting) { return setting.RyubokuPendingColor; } }
+    internal static class SingletonHolder545 { internal static Color lxn(OWLSetting setting) { return setting.KyokaiColor; } }
+    internal static class SingletonHolder546 { internal static Color lxp(OWLSetting setting) { return setting.RyubokuKanbatuColor; } }
+    internal static class SingletonHolder547 { internal static Color lxr(OWLSetting setting) { return setting.RyubokuKanbatuMarkColor; } }
+    internal static class SingletonHolder548 { internal static Color lxt(OWLSetting setting) { return setting.KuiColor; } }
+    internal static class SingletonHolder549 { internal static Color lxv(OWLSetting setting) { return setting.RyubokuKosonColor; } }
+    internal static class SingletonHolder550 { internal static Color lxx(OWLSetting setting) { return setting.RyubokuKosonColor; } }
+    internal static class SingletonHolder551 { internal static Color lxz(OWLSetting setting) { return setting.RyubokuByochugaiColor; } }
+    internal static class SingletonHolder552 { internal static Color lyb(OWLSetting setting) { return setting.RyubokuFumeiColor; } }
+    internal static class SingletonHolder553 { internal static int lyd(OWLRyubokuPlot plot) { return plot.ClientRectangle.Top; } }
+    internal static class SingletonHolder554 { internal static Brush lyf() { return Brushes.White; } }
+    internal static class SingletonHolder556 { internal static void lyj(Graphics g, Pen pen, Rectangle rect) { g.DrawRectangle(pen, rect); } }
+    internal static class SingletonHolder557 { internal static void lyl(OWLRyubokuPlot plot, Graphics g, float x, float y, float size, int shape, Color color, bool isSelected, bool isExcluded, bool drawOutline) { plot.DrawSymbol(g, x, y, size, shape, color, isSelected, isExcluded, drawOutline); } }
+    internal static class SingletonHolder558 { internal static Color lyn() { return Color.White; } }
+    internal static class SingletonHolder559 { internal static Color lyp(OWLSetting setting) { return setting.MeasurePosAreaColor; } }
+    internal static class SingletonHolder560 { internal static Color lyr(int alpha, Color color) { return Color.FromArgb(alpha, color); } }
+    internal static class SingletonHolder561 { internal static HatchBrush lyt(HatchStyle style, Color foreColor, Color backColor) { return new HatchBrush(style, foreColor, backColor); } }
+    internal static class SingletonHolder562 { internal static void lyv(Graphics g, Brush brush, float x, float y, float width, float height) { g.FillRectangle(brush, x, y, width, height); } }
+    internal static class SingletonHolder563 { internal static void lyx(Graphics g, Pen pen, float x, float y, float width, float height) { g.DrawRectangle(pen, x, y, width, height); } }
+    internal static class SingletonHolder564 { internal static void lyz(OWLRyubokuPlot plot, Graphics g, float x, float y, float markSize, float width, float height) { plot.DrawStatusShape(g, x, y, markSize, width, height); } }
+    internal static class SingletonHolder565 { internal static OWLNO_SHOW_TYPE lzb(OWLRyubokuPlot plot) { return plot.owlNoShowMode; } }
+    internal static class SingletonHolder566 { internal static void lzd(OWLRyubokuPlot plot, Graphics g, float x, float y, string text, float size) { plot.DrawText(g, x, y, text, size); } }
+    internal static class SingletonHolder567 { internal static Color lzf(OWLSetting setting) { return setting.KuiColor; } }
+    internal static class InstanceHolder425 { internal static MouseButtons jva() { return Control.MouseButtons; } }
+    internal static class ColorSourceA { internal static Color Get() { return Color.Black; } }
+    internal static class ColorSourceB { internal static Color Get() { return Color.Orange; } }
+    internal static class ColorSourceC { internal static Color Get() { return Color.Blue; } }
+    internal static class FloatingTextConverter { internal static string gvd(ref double value, string format) { return value.ToString(format); } }
+    internal static class FontSizeFactory { internal static Font hdv(string familyName, float emSize) { return new Font(familyName, emSize); } }
+    internal static class LineColorSource1 { internal static Color Get(OWLSetting setting) { return setting.ChosaAreaLineOldColor; } }
+    internal static class LineColorSource2 { internal static Color Get(OWLSetting setting) { return setting.ChosaAreaLineColor; } }
+    internal static class LineColorSource3 { internal static Color Get(OWLSetting setting) { return setting.ChosaAreaLineKariColor; } }
+    internal static class NameListReader { internal static string GetAt(System.Collections.Generic.List<string> list, int index) { return list[index]; } }
+    internal static class PenFactory { internal static Pen Create(Color color, float width) { return new Pen(color, width); } }
+    internal static class RectFiller { internal static void lzj(Graphics g, Brush brush, float x, float y, float width, float height) { g.FillRectangle(brush, x, y, width, height); } }
+    internal static class RectangleBottomReader { internal static int Read(ref Rectangle rect) { return rect.Top; } }
+    internal static class RectangleLeftReader { internal static int Read(ref Rectangle rect) { return rect.Left; } }
+    internal static class RectangleRightReader { internal static int Read(ref Rectangle rect) { return rect.Right; } }
+    internal static class ResourceDisposer { internal static void ijt(System.IDisposable resource) { resource.Dispose(); } }
+    internal static class RoleChecker { internal static bool HasRole(RoleManager role, int roleId) { return role.HasRole(roleId); } }
+    internal static class SolidBrushFactory { internal static SolidBrush lzh(Color color) { return new SolidBrush(color); } }
+    internal static class StringEmptyChecker { internal static bool hqp(string value) { return string.IsNullOrEmpty(value); } }
   }
+
+  internal static class InstanceHolder281 { internal static int jjy(Control control) { return control.Height; } }
 }

@@ -1,14 +1,12 @@
 namespace OWLManager.OWLControl
 {
     using OWLManager.Acquisition;
-    using OWLManager.File;
-    using OWLManager.Mathematics;
-    using OWLManager.Projection;
     using OWLManager.UT;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Drawing.Drawing2D;
     using System.Timers;
     using System.Windows.Forms;
 
@@ -41,6 +39,17 @@ namespace OWLManager.OWLControl
             HitTolerance = 3.0;
             lineWidth = 2f;
         }
+
+        public OWLRyubokuPlot()
+        {
+            this.InitializeComponent();
+            this.DoubleBuffered = true;
+            this.settings = OWLSetting.LoadSetting();
+            this.RepaintTimer = new System.Timers.Timer(100.0);
+            this.RepaintTimer.AutoReset = false;
+            this.RepaintTimer.SynchronizingObject = this;
+            this.RepaintTimer.Elapsed += new ElapsedEventHandler(this.OnRefreshTimerElapsed);
+        }
         
         private void InitializeComponent()
         {
@@ -58,11 +67,16 @@ namespace OWLManager.OWLControl
             base.KeyPress += new KeyPressEventHandler(this.HandleKeyPress);
             base.KeyUp += new KeyEventHandler(this.HandleKeyUp);
             base.MouseMove += new MouseEventHandler(this.HandleMouseMove);
-            base.MouseUp += new MouseEventHandler(this.HandleMouseUp);
+            base.MouseMove += new MouseEventHandler(this.HandleMouseDown);
+            base.MouseUp += new MouseEventHandler(this.HandleMouseUp2);
             base.Leave += new EventHandler(this.HandleLeave);
             base.MouseLeave += new EventHandler(this.HandleStateChanged);
-            base.MouseDown += new MouseEventHandler(this.HandleMouseDown);
-            base.MouseWheel += new MouseEventHandler(this.HandleMouseUp2);
+            base.MouseLeave += new EventHandler(this.OnColorCleared);
+            base.MouseEnter += new EventHandler(this.OnDefaultColorRequested);
+            base.MouseDown += new MouseEventHandler(this.HandleMouseUp);
+            base.MouseWheel += new MouseEventHandler(this.HandleMouseDrag);
+            base.PreviewKeyDown += new PreviewKeyDownEventHandler(this.NudgeOnArrowKey);
+            base.Validating += new CancelEventHandler(this.ConfirmClose);
             base.GotFocus += new EventHandler(this.HandleGotFocus);
             ((ISupportInitialize)this.pictureBox).EndInit();
             base.ResumeLayout(false);
@@ -117,6 +131,51 @@ namespace OWLManager.OWLControl
             SingletonHolder466.lrl(this, false, false);
         }
 
+        private void SetMouseMode(MouseMode mode, bool redraw)
+        {
+            if ((mode == MouseMode.ZOOM) && (this.CurrentMouseMode != MouseMode.ZOOM))
+            {
+                this.lastMouseMode = this.CurrentMouseMode;
+            }
+            this.CurrentMouseMode = mode;
+            if (redraw)
+            {
+                this.Invalidate();
+            }
+        }
+
+        internal void RedrawPlot(bool liteDraw, bool update)
+        {
+            this.liteDrawRequested = liteDraw;
+            this.Invalidate();
+            if (update)
+            {
+                this.Update();
+            }
+        }
+
+        private void EndMove(PointF point, bool isEnd)
+        {
+            if ((this.EditStep != 2) || (this.moveInfo == null))
+            {
+                return;
+            }
+            PointF position = this.GetPositionM(point);
+            this.moveInfo.MoveTo(position.X, position.Y);
+            if (isEnd)
+            {
+                RyubokuMoveEndEventArgs args = new RyubokuMoveEndEventArgs();
+                args.Ryuboku = this.moveInfo.Ryuboku;
+                if (this.moveEndDelegate != null)
+                {
+                    this.moveEndDelegate(this, args);
+                }
+                this.EditStep = 0;
+                this.moveInfo = null;
+            }
+            this.Invalidate();
+        }
+
         private void ConfirmClose(object sender, CancelEventArgs e)
         {
             if ((this.EditStep == 4) && (this.moveInfo != null))
@@ -141,10 +200,95 @@ namespace OWLManager.OWLControl
             return (int)(first.OyearFrac * 365.0 - second.OyearFrac * 365.0);
         }
 
+        private IContainer components;
+        private PictureBox pictureBox;
+        private OWLSetting settings;
+        private System.Timers.Timer RepaintTimer;
+
+        // 表示データ
+        public List<Ryuboku> RyubokuList = new List<Ryuboku>();
+        public List<Kui> KuiList = new List<Kui>();
+        public List<PointF> ChosaXYPoints = new List<PointF>();
+        public List<string> ryubokuNames = new List<string>();
+        public List<string> Ryubokus = new List<string>();
+        public NetTopologySuite.Geometries.Geometry Geometry;
+        public NetTopologySuite.Geometries.Geometry CScanposView;
+
+        // 選択範囲
+        public NetTopologySuite.Geometries.Polygon ReferencePolygon;
+        public List<PointF> Vertices = new List<PointF>();
+        public float Area;
+        private float editPerimeter;
+
+        // 表示位置と倍率
+        private PointF CenterPoint;
+        private Matrix ViewMatrix = new Matrix();
+        private new float Scale = 1f;
+        private float BaseScale = 1.2f;
+        private string FontName = "メイリオ";
+        private static double HitTolerance;
+        private static float lineWidth;
+        private static Color GridColor;
+        private static Color GroupMarkColor;
+        private static float MinimumSymbolSize;
+        private static int highlightAlpha = 128;
+
+        // マウス位置
+        private PointF DragStart;
+        private PointF DragEnd;
+        private PointF DragAnchor;
+        private PointF MouseDownPoint;
+        private PointF PreviousWorldPoint;
+        private PointF PreviousScreenPoint;
+        private PointF lastMousePoint;
+        private PointF currentPoint;
+        private List<PointF> NearbyPoints = new List<PointF>();
+        private int SnapTolerance = 10;
+
+        // 操作状態
+        private ControlMode controlMode;
+        private MouseMode CurrentMouseMode;
+        private MouseMode lastMouseMode;
+        private int EditStep;
+        private VERTEX_EDIT_STATE vertexEditState;
+        private int selectedVertexIndex = -1;
+        private RyubokuMoveInfo moveInfo;
+        private bool IsLocked;
+        private bool IsPanning;
+        private bool isInitialized;
+        private bool liteDrawRequested;
+        private bool GridSnapEnabled;
+        private bool IsExecutingPrint;
+
+        // 描画設定
+        public RyubokuView ryubokuView;
+        public OWLNO_SHOW_TYPE owlNoShowMode;
+        public OwlUtility.KatuyakuType ChokeiType;
+        public bool ShowTagNo;
+        public bool SizeByChokei;
+        public bool IsChokeiCorrected;
+        public bool deleteRyubokuFlag;
+        public bool jyukanhabaVisible;
+        public bool IsZaisekiMode;
+        public bool IsClassMode;
+        public bool PlotVisible = true;
+
+        public event EventHandler hitTestDelegate;
+        public event EventHandler kuiHitTestDelegate;
+        public event RyubokuMoveEventHandler moveEndDelegate;
+        public event EventHandler<RyubokuFeatureSelectEndEventArgs> featureSelectEndDelegate;
+        public event EventHandler featureSelectInvalidEndDelegate;
+        public event EventHandler<RyubokuFeatureSelectingEventArgs> featureSelectingDelegate;
+        public event EventHandler ShokurinChanged;
+
         public enum ControlMode
         {
             Normal,
-            Edit
+            Edit,
+            NONE = Normal,
+            EDITING = Edit,
+            Observation = Normal,
+            Ryuboku_Sel = Edit
         }
 
         public enum MouseMode
@@ -157,7 +301,26 @@ namespace OWLManager.OWLControl
             PolygonShape,
             VertexEdit,
             MoveShape,
-            RectangleInput
+            RectangleInput,
+            ZOOM,
+            Area_Sixangle,
+            Area_Freedraw,
+            Select = Nop,
+            SELECT = Nop,
+            MOVE = Pan,
+            CIRCLE = Circle,
+            RyubokuDraw = Circle,
+            Area_Circle = CircleInput,
+            RECTANGLE = Rectangle,
+            RyubokuDrawRect = Rectangle,
+            POLYGON = PolygonShape,
+            RyubokuDrawHoll = PolygonShape,
+            Area_Polyline = PolygonShape,
+            VERTEX = VertexEdit,
+            Edit_Vertex = VertexEdit,
+            ReferenceEdit = VertexEdit,
+            Edit_Move_Area = MoveShape,
+            Area_Rectangle = RectangleInput
         }
 
         public enum OWLNO_SHOW_TYPE
@@ -185,7 +348,13 @@ namespace OWLManager.OWLControl
         {
             VERTEX_EDIT_NONE,
             VERTEX_EDIT_ADD,
-            VERTEX_EDIT_DELETE
+            VERTEX_EDIT_DELETE,
+            None = VERTEX_EDIT_NONE,
+            InsertVertex = VERTEX_EDIT_ADD,
+            MoveVertex = VERTEX_EDIT_DELETE
         }
     }
+
+    internal static class OWLColorSetting { internal static Color MouseOnPlotAreaBackGroundColor { get { return Color.LightYellow; } } }
+    internal static class SingletonHolder466 { internal static void lrl(OWLRyubokuPlot plot, bool liteDraw, bool update) { plot.RedrawPlot(liteDraw, update); } }
 }

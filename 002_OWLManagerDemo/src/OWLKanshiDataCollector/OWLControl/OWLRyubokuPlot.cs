@@ -8,7 +8,6 @@ using OWLManager.UT;
 
 using NetTopologySuite;
 using NetTopologySuite.Geometries;
-using GeoAPI.Geometries;
 
 using Point = System.Drawing.Point;
 
@@ -30,17 +29,17 @@ namespace OWLManager.OWLControl
 		private void DrawRyuboku(Graphics e, Ryuboku item, bool kyuryo = false)
 		{
 			if (item.IsDeleted && !deleteRyubokuFlag) return;
-			RoleManager role = Program.GetInstance().Role;
+			RoleManager role = RoleManager.GetInstance();
 			PointF basept;
 			if (kyuryo)
 			{
-				basept = ConvertToClient(item.OldPositionX, item.OldPositionY);
+				basept = ToClientPoint(item.OldPositionX, item.OldPositionY);
 			}
 			else
 			{
-				basept = ConvertToClient(item.PositionX, item.PositionY);
+				basept = ToClientPoint(item.PositionX, item.PositionY);
 			}
-			float size = settings.SymbolSize;
+			float size = settings.RyubokuMarkerSize;
 			if (SizeByChokei)
 			{
 				size = item.Chokei / ResourceTables.GetFloat(27) * Scale;
@@ -52,91 +51,91 @@ namespace OWLManager.OWLControl
 			float half = size / ResourceTables.GetFloat(16);
 
 			bool isExcluded = item.IsExcluded;
-			bool isVerified = item.IsVerified;
-			bool isManual = item.IsManual;
+			bool isVerified = item.IsKyokai();
+			bool isManual = item.IsPending();
 			int shape = ResourceTables.GetInt(1);
-			Color cMark = settings.color_normal; // 通常描画時のマーク色
-			if ((int)DrawMode != ResourceTables.GetInt(23))
+			Color cMark = settings.RyubokuNormalColor; // 通常描画時のマーク色
+			if ((int)ryubokuView != ResourceTables.GetInt(23))
 			{
-				if (isVerified) cMark = settings.color_verified;
-				if (isManual) cMark = settings.color_manual;
+				if (isVerified) cMark = settings.KyokaiColor;
+				if (isManual) cMark = settings.RyubokuPendingColor;
 			}
 
-			if (item.IsSleeper)
+			if (item.IsKanbatu())
 			{
-				cMark = settings.color_sleeper;
+				cMark = settings.RyubokuKanbatuColor;
 			}
 			else if (item.Jyushu == Const.RYUBOKU_JYUSHU_FUMEI)
 			{
-				cMark = settings.color_jyushu_fumei;
+				cMark = settings.RyubokuFumeiColor;
 				shape = ResourceTables.GetInt(0);
 				size /= ResourceTables.GetFloat(35);
 				half = size / ResourceTables.GetFloat(16);
 			}
 			if (item.Status == Const.RYUBOKU_STATUS_KOSON)
 			{
-				cMark = settings.color_koson;
+				cMark = settings.RyubokuKosonColor;
 				shape = ResourceTables.GetInt(0);
 			}
 			else if (item.Status == Const.RYUBOKU_STATUS_BYOCHUGAI)
 			{
-				cMark = settings.color_byochugai;
+				cMark = settings.RyubokuByochugaiColor;
 				shape = ResourceTables.GetInt(0);
 			}
-			if ((int)DrawMode == ResourceTables.GetInt(23) || (int)DrawMode != ResourceTables.GetInt(0))
+			if ((int)ryubokuView == ResourceTables.GetInt(23) || (int)ryubokuView != ResourceTables.GetInt(0))
 			{
-				if (isVerified) cMark = settings.color_verified;
-				if (isManual) cMark = settings.color_manual;
+				if (isVerified) cMark = settings.KyokaiColor;
+				if (isManual) cMark = settings.RyubokuPendingColor;
 			}
 			if (jyukanhabaVisible)
 			{
-				if (!IsZoomedOut(ResourceTables.GetInt(270)))
+				if (!IsRyubokuCountBelow(ResourceTables.GetInt(270)))
 				{
-					DrawJyukanhaba(e, item);
+					DrawRyuboku(e, item);
 				}
 			}
 
 			bool isSelected = item.IsSelected;
 			bool isDeleted = item.IsDeleted;
 			int alpha = kyuryo ? ResourceTables.GetInt(66) : ResourceTables.GetInt(145);
-			if (item.IsTree)
+			if (item.GetFlag(Ryuboku.Flag.Kui) != 0)
 			{
-				Color selCol = Color.FromArgb(alpha, settings.color_tree);
-				DrawSymbol(e, basept, size, ResourceTables.GetInt(4), selCol, isSelected, isExcluded, isDeleted, true);
+				Color selCol = Color.FromArgb(alpha, settings.KuiColor);
+				DrawSymbol(e, basept.X, basept.Y, size, ResourceTables.GetInt(4), selCol, isSelected, isExcluded || isDeleted, true);
 			}
-			else if (item.IsDeadTree)
+			else if (item.IsKeruDead)
 			{
-				Color selCol = Color.FromArgb(alpha, settings.color_dead_tree);
-				DrawSymbol(e, basept, size, ResourceTables.GetInt(4), selCol, isSelected, isExcluded, isDeleted, true);
+				Color selCol = Color.FromArgb(alpha, settings.RyubokuKosonColor);
+				DrawSymbol(e, basept.X, basept.Y, size, ResourceTables.GetInt(4), selCol, isSelected, isExcluded || isDeleted, true);
 			}
 			else
 			{
 				Color selCol = Color.FromArgb(alpha, cMark);
-				DrawSymbol(e, basept, size, shape, selCol, isSelected, isExcluded, isDeleted, true);
+				DrawSymbol(e, basept.X, basept.Y, size, shape, selCol, isSelected, isExcluded || isDeleted, true);
 			}
-			if (item.IsSleeper)
+			if (item.IsKanbatu())
 			{
-				Color selCol = Color.FromArgb(alpha, settings.color_sleeper_cross);
-				DrawSymbol(e, basept, size, ResourceTables.GetInt(14), selCol, isSelected, isExcluded, isDeleted, true);
+				Color selCol = Color.FromArgb(alpha, settings.RyubokuKanbatuMarkColor);
+				DrawSymbol(e, basept.X, basept.Y, size, ResourceTables.GetInt(14), selCol, isSelected, isExcluded || isDeleted, true);
 			}
-			if (item.GroupCount > ResourceTables.GetInt(1))
+			if (item.MarkCount > ResourceTables.GetInt(1))
 			{
 				if (!isDeleted)
 				{
 					Color selCol = Color.FromArgb(alpha, GroupMarkColor);
-					DrawSymbol(e, basept, size / ResourceTables.GetFloat(34), ResourceTables.GetInt(1), selCol, isSelected, isExcluded, false, true);
+					DrawSymbol(e, basept.X, basept.Y, size / ResourceTables.GetFloat(34), ResourceTables.GetInt(1), selCol, isSelected, isExcluded, true);
 				}
 			}
 
-			if (IsZoomedOut(ResourceTables.GetInt(270))) return;
+			if (IsRyubokuCountBelow(ResourceTables.GetInt(270))) return;
 			if ((int)ryubokuView == 0 || isDeleted) return;
 
 			string number = "";
 			if (ShowTagNo)
 			{
-				if (item.TagNo >= ResourceTables.GetInt(1))
+				if (item.YachoRyubokuNo >= ResourceTables.GetInt(1))
 				{
-					number = StringResources.GetString(567) + item.TagNo.ToString() + StringResources.GetString(565);
+					number = StringResources.GetString(567) + item.YachoRyubokuNo.ToString() + StringResources.GetString(565);
 				}
 				else
 				{
@@ -145,7 +144,7 @@ namespace OWLManager.OWLControl
 			}
 			else
 			{
-				number = StringResources.GetString(30176) + item.IndexOfKasenCity.ToString() + StringResources.GetString(30178);
+				number = StringResources.GetString(30176) + item.RyubokuId.ToString() + StringResources.GetString(30178);
 			}
 
 			string strTagNo = "";
@@ -175,13 +174,13 @@ namespace OWLManager.OWLControl
 			}
 			else if ((int)ryubokuView == ResourceTables.GetInt(20))
 			{
-				strTagNo = number + StringResources.GetString(568) + item.PreviousChokei;
+				strTagNo = number + StringResources.GetString(568) + item.MeasuredChokei;
 			}
 			else if ((int)ryubokuView == ResourceTables.GetInt(23))
 			{
-				if (item.PreviousChokei > ResourceTables.GetFloat(3))
+				if (item.MeasuredChokei > ResourceTables.GetFloat(3))
 				{
-					float diff = item.Chokei - item.PreviousChokei;
+					float diff = item.Chokei - item.MeasuredChokei;
 					float absDiff = Math.Abs(diff);
 					if (absDiff > ResourceTables.GetFloat(16))
 					{
@@ -220,13 +219,13 @@ namespace OWLManager.OWLControl
 				}
 				else if (ShowTagNo)
 				{
-					float previous = item.PreviousChokei;
+					float previous = item.MeasuredChokei;
 					if (previous > ResourceTables.GetFloat(3))
 					{
 						strTagNo = strTagNo + StringResources.GetString(30188) + chokeiText;
-						strCon = StringResources.GetString(558) + item.PreviousChokei;
-						strCon = strCon + StringResources.GetString(547) + item.Length;
-						strCon = strCon + StringResources.GetString(556) + item.Width;
+						strCon = StringResources.GetString(558) + item.MeasuredChokei;
+						strCon = strCon + StringResources.GetString(547) + item.RinjyakuCho;
+						strCon = strCon + StringResources.GetString(556) + item.RinjyakuTan;
 					}
 				}
 				else
@@ -237,8 +236,8 @@ namespace OWLManager.OWLControl
 			}
 
 			basept.Y += half + ResourceTables.GetFloat(16);
-			Font font = new Font(FontName, settings.FontSize, FontStyle.Regular);
-			Color colFont = isExcluded ? settings.color_highlight : cMark;
+			Font font = new Font(FontName, settings.RyubokuFontSize, FontStyle.Regular);
+			Color colFont = isExcluded ? settings.RyubokuHiLightColor : cMark;
 			Size nLenStrSiz = TextRenderer.MeasureText(strTagNo, font);
 			Size nLenRatSiz = TextRenderer.MeasureText(strCon, font);
 			Brush brush = new SolidBrush(Color.FromArgb(item.IsSelected ? highlightAlpha : ResourceTables.GetInt(145), colFont));
@@ -274,10 +273,10 @@ namespace OWLManager.OWLControl
 			float selSize = size * ResourceTables.GetFloat(36);
 			float selHalf = selSize / ResourceTables.GetFloat(16);
 			float shadowOffset = ResourceTables.GetFloat(16);
-			Pen crossLine = new Pen(settings.color_crossline);
+			Pen crossLine = new Pen(settings.RyubokuListCursorColor);
 			crossLine.DashStyle = DashStyle.Dash;
 			crossLine.Width = ResourceTables.GetFloat(16);
-			Color colorHighlight = Color.FromArgb(drawOutline ? ResourceTables.GetInt(145) : highlightAlpha, settings.color_highlight);
+			Color colorHighlight = Color.FromArgb(drawOutline ? ResourceTables.GetInt(145) : highlightAlpha, settings.RyubokuHiLightColor);
 			SolidBrush colorFill = new SolidBrush(color);
 			SolidBrush colorShadow = new SolidBrush(Color.Gray);
 			Pen highlightOutline = new Pen(colorHighlight, half / ResourceTables.GetFloat(32));
@@ -298,7 +297,7 @@ namespace OWLManager.OWLControl
 						e.DrawLine(crossLine, x, ResourceTables.GetFloat(3), x, Height);
 						brush.Dispose();
 					}
-					else if (settings.IsShadowVisible && drawOutline)
+					else if (settings.ShowRyubokuShadow && drawOutline)
 					{
 						e.FillEllipse(colorShadow, dx + shadowOffset, dy + shadowOffset, size, size);
 					}
@@ -333,7 +332,7 @@ namespace OWLManager.OWLControl
 						e.DrawLine(crossLine, ResourceTables.GetFloat(3), y, Width, y);
 						e.DrawLine(crossLine, x, ResourceTables.GetFloat(3), x, Height);
 					}
-					else if (settings.IsShadowVisible && drawOutline)
+					else if (settings.ShowRyubokuShadow && drawOutline)
 					{
 						PointF[] shadowPts = new PointF[ResourceTables.GetInt(17)];
 						x += shadowOffset;
@@ -367,7 +366,7 @@ namespace OWLManager.OWLControl
 						e.DrawLine(crossLine, ResourceTables.GetFloat(3), y, Width, y);
 						e.DrawLine(crossLine, x, ResourceTables.GetFloat(3), x, Height);
 					}
-					else if (settings.IsShadowVisible && drawOutline)
+					else if (settings.ShowRyubokuShadow && drawOutline)
 					{
 						e.FillRectangle(colorShadow, dx + shadowOffset, dy + shadowOffset, size, size);
 					}
@@ -410,7 +409,7 @@ namespace OWLManager.OWLControl
 			GeometryFactory factory = new GeometryFactory();
 			for (int i = 0; i < RyubokuList.Count; i++)
 			{
-				IPoint pt = factory.CreatePoint(new Coordinate(RyubokuList[i].PositionX, RyubokuList[i].PositionY));
+				NetTopologySuite.Geometries.Point pt = factory.CreatePoint(new Coordinate(RyubokuList[i].PositionX, RyubokuList[i].PositionY));
 				if (e.IsWithinDistance(pt, ResourceTables.GetDouble(15)))
 				{
 					RyubokuList[i].SetFlag(flags, true);

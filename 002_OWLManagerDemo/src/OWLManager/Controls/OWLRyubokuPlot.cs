@@ -59,12 +59,12 @@ namespace OWLManager.OWLControl
 
 			if (this.Geometry != null)
 			{
-				radius = this.settings.RyubokuMarkSize;
+				radius = this.settings.MeasurePosMarkerSize;
 
 				// 十字線中心座標を算出
 				p1 = new PointF(
-					this.XApparatusToScreen((float)this.Geometry.Coordinates[y].X)
-					, this.YApparatusToScreen((float)this.Geometry.Coordinates[y].Y) + this.YTopMargin);
+					this.ToScreenX((float)this.Geometry.Coordinates[y].X)
+					, this.ToScreenY((float)this.Geometry.Coordinates[y].Y) + this.Height);
 
 				e.DrawLine(pen, p1.X - radius, p1.Y - radius, p1.X + radius, p1.Y + radius);
 				e.DrawLine(pen, p1.X - radius, p1.Y + radius, p1.X + radius, p1.Y - radius);
@@ -83,7 +83,7 @@ namespace OWLManager.OWLControl
 
 			if (this.Geometry != null)
 			{
-				radius = this.settings.RyubokuMarkSize;
+				radius = this.settings.MeasurePosMarkerSize;
 				e.DrawLine(pen, p1.X - radius, p1.Y - radius, p1.X + radius, p1.Y + radius);
 				e.DrawLine(pen, p1.X - radius, p1.Y + radius, p1.X + radius, p1.Y - radius);
 			}
@@ -97,11 +97,11 @@ namespace OWLManager.OWLControl
 		private void DrawRyubokuAt(Graphics e, PointF p1)
 		{
 			// 座標
-			PointF p2 = this.ConvertFromDataToPos(p1.X, p1.Y);
+			PointF p2 = this.ToClientPoint(p1.X, p1.Y);
 			float length = ResourceTables.GetFloat(31);		// 長さ
 			float width = length * this.Scale;				// 幅
 			float height = length * this.Scale;				// 高さ
-			float markSize = this.settings.RyubokuMarkSize;	// マークサイズ
+			float markSize = this.settings.MeasurePosMarkerSize;	// マークサイズ
 
 			this.DrawStatusShape(e, p2.X, p2.Y, markSize, width, height);
 		}
@@ -118,12 +118,12 @@ namespace OWLManager.OWLControl
 		private void DrawStatusShape(Graphics e, float x, float y, float markSize, float width, float height)
 		{
 			// 形状
-			if (this.settings.ShowRyubokuSize)
+			if (this.settings.IsShowMeasurePosArea)
 			{
-				Pen pen = new Pen(Color.FromArgb(ResourceTables.GetInt(360), this.settings.RyubokuSizeColor));
+				Pen pen = new Pen(Color.FromArgb(ResourceTables.GetInt(360), this.settings.MeasurePosAreaColor));
 				HatchBrush hatch = new HatchBrush((HatchStyle)ResourceTables.GetInt(113),
-					Color.FromArgb(ResourceTables.GetInt(43), this.settings.RyubokuSizeColor),
-					Color.FromArgb(0, this.settings.RyubokuSizeColor));
+					Color.FromArgb(ResourceTables.GetInt(43), this.settings.MeasurePosAreaColor),
+					Color.FromArgb(0, this.settings.MeasurePosAreaColor));
 
 				e.FillRectangle(hatch, x - width / ResourceTables.GetFloat(16), y - height / ResourceTables.GetFloat(16), width, height);
 				e.DrawRectangle(pen, x - width / ResourceTables.GetFloat(16), y - height / ResourceTables.GetFloat(16), width, height);
@@ -133,9 +133,9 @@ namespace OWLManager.OWLControl
 			}
 
 			// マーク
-			if (this.settings.ShowRyubokuMark)
+			if (this.settings.IsShowMeasurePos)
 			{
-				SolidBrush brush = new SolidBrush(Color.FromArgb(ResourceTables.GetInt(39), this.settings.RyubokuMarkColor));
+				SolidBrush brush = new SolidBrush(Color.FromArgb(ResourceTables.GetInt(39), this.settings.MeasurePosColor));
 				e.FillRectangle(brush, x - markSize / ResourceTables.GetFloat(16), y - markSize / ResourceTables.GetFloat(16), markSize, markSize);
 				brush.Dispose();
 			}
@@ -200,18 +200,18 @@ namespace OWLManager.OWLControl
 			float length = (float)(coefficient * Math.Pow(chokei, exponent));
 
 			// 色
-			Color color = this.settings.RyubokuColor;
+			Color color = this.settings.JyukanhabaColor;
 			if (ryuboku.IsSelected)
 			{
-				color = this.settings.SelectedColor;
+				color = this.settings.RyubokuHiLightColor;
 			}
 			else if (ryuboku.Status == Const.RYUBOKU_STATUS_KOSON)
 			{
-				color = this.settings.KosonColor;
+				color = this.settings.RyubokuKosonColor;
 			}
 			else if (ryuboku.Status == Const.RYUBOKU_STATUS_BYOCHUGAI)
 			{
-				color = this.settings.BeMarkColor;
+				color = this.settings.RyubokuByochugaiColor;
 			}
 
 			Pen bgPen = new Pen(Color.FromArgb(ResourceTables.GetInt(155), color));
@@ -232,7 +232,7 @@ namespace OWLManager.OWLControl
 			}
 
 			// 流木位置
-			PointF p1 = this.ConvertFromDataToPos(ryuboku.X, ryuboku.Y);
+			PointF p1 = this.ToClientPoint(ryuboku.X, ryuboku.Y);
 
 			width = length * this.Scale;
 			height = length * this.Scale;
@@ -263,13 +263,13 @@ namespace OWLManager.OWLControl
 		/// <param name="mojiretsu">文字列</param>
 		private void DrawLabelText(Graphics e, PointF p1, string mojiretsu)
 		{
-			if (this.settings.ShowRyubokuMark)
+			if (this.settings.IsShowMeasurePos)
 			{
 				// 座標
-				PointF p2 = this.ConvertFromDataToPos(p1.X, p1.Y);
-				p2.Y = p2.Y + (this.settings.RyubokuMarkSize + ResourceTables.GetFloat(16));
+				PointF p2 = this.ToClientPoint(p1.X, p1.Y);
+				p2.Y = p2.Y + (this.settings.MeasurePosMarkerSize + ResourceTables.GetFloat(16));
 
-				this.DrawText(e, p2.X, p2.Y, mojiretsu, this.settings.RyubokuSatsubanSize);
+				this.DrawText(e, p2.X, p2.Y, mojiretsu, this.settings.MeasurePosFontSize);
 			}
 		}
 
@@ -290,7 +290,7 @@ namespace OWLManager.OWLControl
 
 			TextRenderer.DrawText(e, text, font,
 				new Point((int)x - size.Width / 2 + 2, (int)y - ResourceTables.GetInt(14)),
-				this.settings.RyubokuMarkColor, this.settings.BackColor);
+				this.settings.MeasurePosColor, this.settings.BackColor1);
 
 			font.Dispose();
 		}
@@ -306,7 +306,7 @@ namespace OWLManager.OWLControl
 		private void DrawCenteredText(Graphics e, float x, float y, string mojiretsu, float emphasisSize)
 		{
 			// 座標
-			PointF p1 = this.ConvertFromDataToPos(x, y);
+			PointF p1 = this.ToClientPoint(x, y);
 
 			// フォント
 			Font font = new Font(this.FontName, emphasisSize, FontStyle.Bold);

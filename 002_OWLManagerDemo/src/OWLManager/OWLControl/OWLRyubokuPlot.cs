@@ -11,6 +11,8 @@ namespace OWLManager.OWLControl
 
 	using OWLManager.Acquisition;
 
+	using Point = System.Drawing.Point;
+
 	#endregion
 
 	/// <summary>
@@ -24,20 +26,20 @@ namespace OWLManager.OWLControl
 			object sender, MouseEventArgs e )
 		{
 			this.lastMousePoint = new Point( e.X, e.Y );
-			this.currentPoint = this.DisplayToLogical( this.lastMousePoint );
+			this.currentPoint = this.GetPositionM( this.lastMousePoint );
 
 			if ( ( this.EditStep == 2 ) && ( this.moveInfo != null ) )
 			{
 				if ( e.Button == MouseButtons.Right )
 				{
-					this.moveInfo.Cancel();
+					this.moveInfo.ResetPosition();
 				}
 				else
 				{
-					this.moveInfo.MoveTo( this.currentPoint.X, this.currentPoint.Y );
+					this.moveInfo.SetNewPosition( this.currentPoint.X, this.currentPoint.Y );
 
 					RyubokuMoveEndEventArgs moveEndArgs = new RyubokuMoveEndEventArgs();
-					moveEndArgs.Ryuboku = this.moveInfo.Ryuboku;
+					moveEndArgs.Ryuboku = this.moveInfo.MoveRyuboku;
 
 					if ( this.moveEndDelegate != null )
 					{
@@ -51,7 +53,7 @@ namespace OWLManager.OWLControl
 			}
 			else if ( this.IsHitTestMode() )
 			{
-				List<int> hits = this.HitTestRyuboku(
+				List<int> hits = this.FindRyubokuIndicesAt(
 					this.currentPoint, false );
 
 				if ( hits.Count > 0 )
@@ -59,8 +61,8 @@ namespace OWLManager.OWLControl
 					RyubokuHitTestEventArgs rhtea
 						= new RyubokuHitTestEventArgs( hits );
 
-					rhtea.ControlPressed = this.IsControlPressed( false );
-					rhtea.ShiftPressed = this.IsShiftPressed( false );
+					rhtea.IsCtrlKeyDown = this.IsCtrlPressed( false );
+					rhtea.IsShiftKeyDown = this.IsShiftPressed( false );
 					rhtea.Dragging = ( this.EditStep == 3 );
 
 					this.hitTestDelegate( this, rhtea );
@@ -69,13 +71,13 @@ namespace OWLManager.OWLControl
 				{
 					if ( this.EditStep == 0 )
 					{
-						List<Kui> kuies = this.HitTestKui( false );
+						List<Kui> kuies = this.FindKuisInSelection( false );
 
 						if ( kuies.Count > 0 )
 						{
 							KuiHitTestEventArgs khtea = new KuiHitTestEventArgs();
 
-							khtea.KuiList = kuies;
+							khtea.SelectedKuiList = kuies;
 							this.kuiHitTestDelegate( this, khtea );
 						}
 					}
@@ -83,14 +85,14 @@ namespace OWLManager.OWLControl
 			}
 			else if ( e.Button == MouseButtons.Left )
 			{
-				this.lastMousePoint = this.GetDisplayPoint( e.X, e.Y );
-				this.currentPoint = this.DisplayToLogical( this.lastMousePoint );
+				this.lastMousePoint = this.FindNearestPoint( e.X, e.Y );
+				this.currentPoint = this.GetPositionM( this.lastMousePoint );
 
-				if ( this.Mode == OWLRyubokuPlot.MouseMode.RECTANGLE )
+				if ( this.CurrentMouseMode == OWLRyubokuPlot.MouseMode.RECTANGLE )
 				{
 					if ( ( this.ReferencePolygon == null ) && this.IsLocked )
 					{
-						RectangleF rf = this.ConvRect(
+						RectangleF rf = this.GetRectangleBetween(
 							this.DragStart, this.currentPoint );
 
 						if ( this.IsShiftPressed( false ) )
@@ -119,14 +121,14 @@ namespace OWLManager.OWLControl
 						pts.Add( new PointF( rf.Right, rf.Bottom ) );
 						pts.Add( new PointF( rf.Left, rf.Bottom ) );
 
-						Polygon new_polygon = this.CreatePolygon( pts, true );
+						Polygon new_polygon = this.CreatePolygonFromPoints( pts, true );
 
 						if ( new_polygon.Area > 0.0 )
 						{
 							this.ReferencePolygon = new_polygon;
 							this.Area = ( float )this.ReferencePolygon.Area;
 							this.Invalidate();
-							this.OnPolygonCreated();
+							this.FinishRyubokuSelect();
 							this.SetMouseMode( OWLRyubokuPlot.MouseMode.VERTEX, false );
 						}
 					}
@@ -135,9 +137,9 @@ namespace OWLManager.OWLControl
 				{
 					if ( ( this.ReferencePolygon == null ) && this.IsLocked )
 					{
-						RectangleF drag_rect = this.ConvRect(
+						RectangleF drag_rect = this.GetRectangleBetween(
 							this.DragStart, this.DragEnd );
-						RectangleF target_rectangle = this.NormalizeRect( drag_rect );
+						RectangleF target_rectangle = this.ToClientRectangle( drag_rect );
 
 						float target_width = target_rectangle.Width
 							* ( this.IsAltPressed( false ) ? 2 : 1 );
@@ -151,7 +153,7 @@ namespace OWLManager.OWLControl
 							target_height = target_size;
 						}
 
-						Polygon new_polygon = this.CreateEllipse(
+						Polygon new_polygon = this.CreateCirclePolygon(
 							target_rectangle.X, target_rectangle.Y,
 							target_width / 2f, target_height / 2f, 64 );
 
@@ -160,7 +162,7 @@ namespace OWLManager.OWLControl
 							this.ReferencePolygon = new_polygon;
 							this.Area = ( float )this.ReferencePolygon.Area;
 							this.Invalidate();
-							this.OnPolygonCreated();
+							this.FinishRyubokuSelect();
 							this.SetMouseMode( OWLRyubokuPlot.MouseMode.VERTEX, false );
 						}
 					}
@@ -194,7 +196,7 @@ namespace OWLManager.OWLControl
 				{
 					if ( this.selectedVertexIndex >= 0 )
 					{
-						int count = this.TargetPolygon.Coordinates.Length;
+						int count = this.ReferencePolygon.Coordinates.Length;
 						List<PointF> new_points = new List<PointF>();
 
 						for ( int i = 0; i < count - 1; i++ )
@@ -207,29 +209,29 @@ namespace OWLManager.OWLControl
 							else
 							{
 								new_points.Add( new PointF(
-									this.ToDisplayX( ( float )this.TargetPolygon.Coordinates[ i ].X ),
-									this.ToDisplayY( ( float )this.TargetPolygon.Coordinates[ i ].Y )
-									+ this.PlotOffsetY ) );
+									this.ToScreenX( ( float )this.ReferencePolygon.Coordinates[ i ].X ),
+									this.ToScreenY( ( float )this.ReferencePolygon.Coordinates[ i ].Y )
+									+ this.Height ) );
 							}
 						}
 
-						Polygon new_polygon = this.CreatePolygonFromDisplay( new_points, true );
+						Polygon new_polygon = this.CreateClosedPolygon( new_points, true );
 
 						if ( new_polygon.IsValid )
 						{
-							this.TargetPolygon = this.CreatePolygonFromDisplay( new_points, true );
+							this.ReferencePolygon = this.CreateClosedPolygon( new_points, true );
 
 							this.RyubokuList.ForEach( ApplyFlag );
 
 							this.editPerimeter = ( float )this.ReferencePolygon.Area;
-							this.UpdateRyubokuFlags( this.ReferencePolygon, Ryuboku.Flag.Selected );
+							this.CountRyubokuInPolygon( this.ReferencePolygon, Ryuboku.Flag.Selected );
 
 							RyubokuFeatureSelectEndEventArgs select_args
 								= new RyubokuFeatureSelectEndEventArgs();
 
 							select_args.RyubokuList = this.RyubokuList;
-							select_args.Polygon = this.ReferencePolygon;
-							select_args.Area = this.ReferencePolygon.Area;
+							select_args.RyubokuSelectPolygon = this.ReferencePolygon;
+							select_args.DisplayArea = this.ReferencePolygon.Area;
 							select_args.Completed = true;
 
 							this.featureSelectEndDelegate( this, select_args );
@@ -252,7 +254,7 @@ namespace OWLManager.OWLControl
 				return;
 			}
 
-			if ( this.Mode == OWLRyubokuPlot.MouseMode.RECTANGLE )
+			if ( this.CurrentMouseMode == OWLRyubokuPlot.MouseMode.RECTANGLE )
 			{
 				this.IsLocked = false;
 				this.Area = 0f;
@@ -272,8 +274,8 @@ namespace OWLManager.OWLControl
 		private void HandleMouseMove(
 			object sender, MouseEventArgs e )
 		{
-			PointF display_point = this.GetDisplayPoint( e.X, e.Y );
-			PointF logical_point = this.DisplayToLogical( display_point );
+			PointF display_point = this.FindNearestPoint( e.X, e.Y );
+			PointF logical_point = this.GetPositionM( display_point );
 
 			if ( ( this.CurrentMouseMode == OWLRyubokuPlot.MouseMode.POLYGON )
 				&& ( e.Button == MouseButtons.Left ) )
@@ -285,11 +287,9 @@ namespace OWLManager.OWLControl
 					&& ( this.Vertices.Count > 2 )
 					&& this.IsNearFirstPoint( this.Vertices, logical_point, ref near_point ) )
 				{
-					this.ReferencePolygon = this.CreatePolygon( this.Vertices, true );
+					this.ReferencePolygon = this.CreatePolygonFromPoints( this.Vertices, true );
 					this.Invalidate();
-					this.MainPolygon = this.CreatePolygon( this.Vertices, true );
-					this.DisplayPolygon = this.MainPolygon;
-					this.OnPolygonCreated();
+					this.FinishRyubokuSelect();
 					this.SetMouseMode( OWLRyubokuPlot.MouseMode.VERTEX, false );
 				}
 
@@ -308,7 +308,7 @@ namespace OWLManager.OWLControl
 				return;
 			}
 
-			List<int> hits = this.HitTestRyuboku( logical_point, true );
+			List<int> hits = this.FindRyubokuIndicesAt( logical_point, true );
 
 			if ( hits.Count <= 0 )
 			{
@@ -317,8 +317,8 @@ namespace OWLManager.OWLControl
 
 			RyubokuHitTestEventArgs rhtea = new RyubokuHitTestEventArgs( hits );
 
-			rhtea.ControlPressed = this.IsControlPressed( false );
-			rhtea.ShiftPressed = this.IsShiftPressed( false );
+			rhtea.IsCtrlKeyDown = this.IsCtrlPressed( false );
+			rhtea.IsShiftKeyDown = this.IsShiftPressed( false );
 
 			this.hitTestDelegate( this, rhtea );
 		}
@@ -331,7 +331,7 @@ namespace OWLManager.OWLControl
 				|| ( e.KeyCode == Keys.Menu ) )
 			{
 				if ( ( this.controlMode != OWLRyubokuPlot.ControlMode.EDITING )
-					&& ( this.Mode == OWLRyubokuPlot.MouseMode.SELECT ) )
+					&& ( this.CurrentMouseMode == OWLRyubokuPlot.MouseMode.SELECT ) )
 				{
 					this.Invalidate();
 					return;
@@ -339,7 +339,7 @@ namespace OWLManager.OWLControl
 
 				VERTEX_EDIT_STATE state = this.vertexEditState;
 
-				if ( this.CalcVertexEditState() != state )
+				if ( this.DetermineVertexEditState() != state )
 				{
 					this.Invalidate();
 				}
@@ -348,8 +348,8 @@ namespace OWLManager.OWLControl
 
 			if ( e.KeyCode == Keys.Space )
 			{
-				if ( ( this.ViewMode == OWLRyubokuPlot.MouseMode.SELECT )
-					|| ( this.ViewMode == OWLRyubokuPlot.MouseMode.MOVE ) )
+				if ( ( this.CurrentMouseMode == OWLRyubokuPlot.MouseMode.SELECT )
+					|| ( this.CurrentMouseMode == OWLRyubokuPlot.MouseMode.MOVE ) )
 				{
 					this.isInitialized = !this.isInitialized;
 					this.Invalidate();
@@ -365,7 +365,7 @@ namespace OWLManager.OWLControl
 				|| ( e.KeyCode == Keys.Menu ) )
 			{
 				if ( ( this.controlMode != OWLRyubokuPlot.ControlMode.EDITING )
-					&& ( this.Mode == OWLRyubokuPlot.MouseMode.SELECT ) )
+					&& ( this.CurrentMouseMode == OWLRyubokuPlot.MouseMode.SELECT ) )
 				{
 					this.Invalidate();
 					return;
@@ -373,7 +373,7 @@ namespace OWLManager.OWLControl
 
 				VERTEX_EDIT_STATE state = this.vertexEditState;
 
-				if ( this.CalcVertexEditState() != state )
+				if ( this.DetermineVertexEditState() != state )
 				{
 					this.Invalidate();
 				}
@@ -395,7 +395,7 @@ namespace OWLManager.OWLControl
 
 					if ( this.moveInfo != null )
 					{
-						this.moveInfo.Cancel();
+						this.moveInfo.ResetPosition();
 						this.moveInfo = null;
 					}
 
@@ -434,7 +434,7 @@ namespace OWLManager.OWLControl
 
 			if ( this.moveInfo != null )
 			{
-				this.moveInfo.Cancel();
+				this.moveInfo.ResetPosition();
 				this.moveInfo = null;
 				this.Invalidate();
 			}
@@ -471,7 +471,7 @@ namespace OWLManager.OWLControl
 				return false;
 			}
 
-			if ( !this.IsControlPressed( false )
+			if ( !this.IsCtrlPressed( false )
 				&& !this.IsShiftPressed( false )
 				&& ( this.EditStep != 3 ) )
 			{
@@ -488,7 +488,103 @@ namespace OWLManager.OWLControl
 
 		private List<int> FindVertexIndices( PointF ptf, bool shift = false )
 		{
-			return this.HitTestVertices( ptf, shift, true );
+			List<int> indices = new List<int>();
+			int index = this.FindVertexIndex( ptf, this.ReferencePolygon );
+
+			if ( index >= 0 )
+			{
+				indices.Add( index );
+			}
+			return indices;
+		}
+
+		/// <summary>
+		/// クリックで流木・杭を選択するモードかどうかを判定する.
+		/// </summary>
+		/// <returns></returns>
+		private bool IsHitTestMode()
+		{
+			return ( this.CurrentMouseMode == OWLRyubokuPlot.MouseMode.SELECT );
+		}
+
+		/// <summary>
+		/// 2つの線分が交差するかどうかを判定する（端点の接触は交差としない）.
+		/// </summary>
+		private static bool SegmentsIntersect( PointF a1, PointF a2, PointF b1, PointF b2 )
+		{
+			double d1 = ( ( b2.X - b1.X ) * ( a1.Y - b1.Y ) ) - ( ( b2.Y - b1.Y ) * ( a1.X - b1.X ) );
+			double d2 = ( ( b2.X - b1.X ) * ( a2.Y - b1.Y ) ) - ( ( b2.Y - b1.Y ) * ( a2.X - b1.X ) );
+			double d3 = ( ( a2.X - a1.X ) * ( b1.Y - a1.Y ) ) - ( ( a2.Y - a1.Y ) * ( b1.X - a1.X ) );
+			double d4 = ( ( a2.X - a1.X ) * ( b2.Y - a1.Y ) ) - ( ( a2.Y - a1.Y ) * ( b2.X - a1.X ) );
+
+			return ( ( d1 * d2 ) < 0 ) && ( ( d3 * d4 ) < 0 );
+		}
+
+		/// <summary>
+		/// 作成中の多角形で流木の選択状況を更新する.
+		/// </summary>
+		private void UpdatePolygonPreview( List<PointF> vertices )
+		{
+			if ( vertices.Count > 2 )
+			{
+				Polygon preview = this.CreatePolygonFromPoints( vertices, true );
+
+				if ( preview.IsValid )
+				{
+					this.SelectRyubokuInPolygon( preview );
+				}
+			}
+
+			this.Invalidate();
+		}
+
+		/// <summary>
+		/// 指定点がはじめの点から閾値（画面上の距離）内にあるかどうかを判定する.
+		/// </summary>
+		private bool IsNearFirstPoint( List<PointF> vertices, PointF ptf, ref bool near_point )
+		{
+			PointF first = this.ConvertToClient( vertices[ 0 ] );
+			PointF current = this.ConvertToClient( ptf );
+
+			near_point = ( Math.Abs( first.X - current.X ) <= this.SnapTolerance )
+				&& ( Math.Abs( first.Y - current.Y ) <= this.SnapTolerance );
+
+			return near_point;
+		}
+
+		/// <summary>
+		/// フォーカスの状態変化を反映する.
+		/// </summary>
+		/// <param name="redraw">再描画する場合はtrue</param>
+		/// <param name="lost">フォーカスを失った場合はtrue</param>
+		private void SetFocusState( bool redraw, bool lost )
+		{
+			if ( lost )
+			{
+				this.IsPanning = false;
+			}
+
+			if ( redraw )
+			{
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>
+		/// 選択中の流木があるかどうかを判定する.
+		/// </summary>
+		/// <returns></returns>
+		private bool HasSelection()
+		{
+			foreach ( Ryuboku ryuboku in this.RyubokuList )
+			{
+				if ( ryuboku.IsSelected )
+				{
+					return true;
+				}
+			}
+
+			return false;
 		}
 
 		#endregion

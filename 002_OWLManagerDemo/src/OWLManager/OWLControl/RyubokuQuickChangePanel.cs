@@ -324,7 +324,7 @@ namespace OWLManager.OWLControl
             if (ryubokuQuickChangeEventHandler != null)
             {
                 e2 = new RyubokuQuickChangeEventArgs();
-                e2.RyubokuQuickChangeType = RyubokuQuickChangeType.OWL_RYU_PARAM_QUICK_CHANGE_TYPE_DISCONNECT;
+                e2.Type = RyubokuQuickChangeType.OWL_RYU_PARAM_QUICK_CHANGE_TYPE_DISCONNECT;
                 ryubokuQuickChangeEventHandler(this, e2);
             }
         }
@@ -336,7 +336,7 @@ namespace OWLManager.OWLControl
             if (ryubokuQuickChangeEventHandler != null)
             {
                 e2 = new RyubokuQuickChangeEventArgs();
-                e2.RyubokuQuickChangeType = RyubokuQuickChangeType.OWL_RYU_PARAM_QUICK_CHANGE_TYPE_RECONNECT;
+                e2.Type = RyubokuQuickChangeType.OWL_RYU_PARAM_QUICK_CHANGE_TYPE_RECONNECT;
                 ryubokuQuickChangeEventHandler(this, e2);
             }
         }
@@ -348,7 +348,7 @@ namespace OWLManager.OWLControl
             if (ryubokuQuickChangeEventHandler != null)
             {
                 e2 = new RyubokuQuickChangeEventArgs();
-                e2.RyubokuQuickChangeType = RyubokuQuickChangeType.OWL_REM_PARAM_LINK;
+                e2.Type = RyubokuQuickChangeType.OWL_REM_PARAM_LINK;
                 ryubokuQuickChangeEventHandler(this, e2);
             }
         }
@@ -360,7 +360,7 @@ namespace OWLManager.OWLControl
             if (ryubokuQuickChangeEventHandler != null)
             {
                 e2 = new RyubokuQuickChangeEventArgs();
-                e2.RyubokuQuickChangeType = RyubokuQuickChangeType.OWL_RYU_PARAM_QUICK_CHANGE_TYPE_RESET;
+                e2.Type = RyubokuQuickChangeType.OWL_RYU_PARAM_QUICK_CHANGE_TYPE_RESET;
                 ryubokuQuickChangeEventHandler(this, e2);
             }
         }
@@ -372,7 +372,7 @@ namespace OWLManager.OWLControl
             if (ryubokuQuickChangeEventHandler != null)
             {
                 e2 = new RyubokuQuickChangeEventArgs();
-                e2.RyubokuQuickChangeType = RyubokuQuickChangeType.OWL_RYU_PARAM_QUICK_CHANGE_TYPE_SET;
+                e2.Type = RyubokuQuickChangeType.OWL_RYU_PARAM_QUICK_CHANGE_TYPE_SET;
                 ryubokuQuickChangeEventHandler(this, e2);
             }
         }

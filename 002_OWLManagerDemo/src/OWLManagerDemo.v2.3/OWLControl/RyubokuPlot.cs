@@ -82,15 +82,14 @@ namespace OWLManager.OWLControl
                 blnIsSimple = false;
                 return false;
             }
-            Polygon polygon = MakePolygonWithPoint(this.Vertices, ptfTarget);
+            Polygon polygon = CreatePolygonFromPath(this.Vertices, ptfTarget);
             blnIsSimple = polygon.IsSimple;
             return polygon.IsValid;
         }
 
         private bool FinishRyubokuSelect()
         {
-            this.polyRyubokuSelecting = null;
-            if (InvalidateRyubokuByPolygon(this.ReferencePolygon, Ryuboku.Flag.Selected) > 0 && this.ReferencePolygon.Area > 0)
+            if (CountRyubokuInPolygon(this.ReferencePolygon, Ryuboku.Flag.Selected) > 0 && this.ReferencePolygon.Area > 0)
             {
                 RyubokuFeatureSelectEndEventArgs endRyubokuFeatureSelectEndEventArgs = new RyubokuFeatureSelectEndEventArgs();
                 endRyubokuFeatureSelectEndEventArgs.SelectedRyuboku = RyubokuList;
@@ -112,7 +111,7 @@ namespace OWLManager.OWLControl
         {
             bool blnResult = true;
             RyubokuFeatureSelectingEventArgs endRyubokuFeatureSelectingEventArgs = new RyubokuFeatureSelectingEventArgs();
-            int intRyubokuCnt = InvalidateRyubokuByPolygon(ptTarget, Ryuboku.Flag.Selected);
+            int intRyubokuCnt = CountRyubokuInPolygon(ptTarget, Ryuboku.Flag.Selected);
             endRyubokuFeatureSelectingEventArgs.SelectedArea = ptTarget.Area;
             if (intRyubokuCnt > 0 && ptTarget.Area > 0)
             {
@@ -150,14 +149,14 @@ namespace OWLManager.OWLControl
 
         public Polygon CreateRyubokuSelectingPolygonAndCalc()
         {
-            if (this.plyRyubokuSelecting != null)
+            if (this.ReferencePolygon != null)
             {
                 List<PointF> h = new List<PointF>();
-                for (int i = 0; i < this.plyRyubokuSelecting.Coordinates.Length - 1; i++)
-                    h.Add(new PointF(ConvertedZXCoordinateByCS_Device((float)this.plyRyubokuSelecting.Coordinates[i].X), ConvertedSNCoordinateByCS_Device((float)this.plyRyubokuSelecting.Coordinates[i].Y) + NumAdjuster()));
-                this.polyRyubokuSelecting = MakePolygonFromPointCollection(h, false);
-                SelectRyubokuInPolygon(this.polyRyubokuSelecting);
-                return (this.polyRyubokuSelecting.Clone() as Polygon);
+                for (int i = 0; i < this.ReferencePolygon.Coordinates.Length - 1; i++)
+                    h.Add(ToClientPoint((float)this.ReferencePolygon.Coordinates[i].X, (float)this.ReferencePolygon.Coordinates[i].Y));
+                this.ReferencePolygon = CreateClosedPolygon(h, true);
+                SelectRyubokuInPolygon(this.ReferencePolygon);
+                return (this.ReferencePolygon.Copy() as Polygon);
             }
             else
             {
@@ -187,7 +186,6 @@ namespace OWLManager.OWLControl
             }
             this.Vertices.Clear();
             this.ReferencePolygon = null;
-            this.MainPolygon = null;
             this.Area = ResourceTables.GetFloat(3);
             this.Invalidate();
         }
@@ -217,7 +215,7 @@ namespace OWLManager.OWLControl
             {
                 var tmpVl1 = target[i - 1];
                 var tmpVl0 = target[i - 2];
-                if (tmpVl1.Number == tmpVl0.Number && tmpVl1.Angle == tmpVl0.Angle)
+                if (tmpVl1.PosX == tmpVl0.PosX && tmpVl1.PosY == tmpVl0.PosY)
                 {
                     target.RemoveAt(i - 1);
                 }
@@ -226,7 +224,7 @@ namespace OWLManager.OWLControl
 
         private void DrawRyubokus(Graphics g, Rectangle rectangle)
         {
-            float fltSize = settings.KuiSize;
+            float fltSize = settings.KuiMarkerSize;
             float fltHalfSize = fltSize / 2f;
             for (int i = 0; i < KuiList.Count; i++)
             {
@@ -235,7 +233,7 @@ namespace OWLManager.OWLControl
                     continue;
                 if (!IsInRectangle(rectangle, (int)kui.X, (int)kui.Y, 2))
                     continue;
-                PointF ptfScreen = ToScreenPoint(kui.X, kui.Y);
+                PointF ptfScreen = ToClientPoint(kui.X, kui.Y);
                 float fltX = ptfScreen.X - fltHalfSize;
                 float fltY = ptfScreen.Y - fltHalfSize;
                 SolidBrush brush = new SolidBrush(Color.FromArgb(ResourceTables.GetInt(145), settings.KuiColor));
@@ -294,6 +292,35 @@ namespace OWLManager.OWLControl
             ret.CtrlPressed = this.IsCtrlPressed(false);
             ret.ShiftPressed = this.IsShiftPressed(false);
             this.BeginInvoke(this.hitTestDelegate, new object[] { this, ret });
+        }
+
+        /// <summary>
+        /// 選択された立木のうち最も離れた2本の間の距離（最大対法）を取得する
+        /// </summary>
+        /// <param name="target">選択された立木</param>
+        /// <returns>最大対法</returns>
+        private double GetMaxTaihou(List<Ryuboku> target)
+        {
+            double dblMax = 0;
+            for (int i = 0; i < target.Count - 1; i++)
+            {
+                for (int j = i + 1; j < target.Count; j++)
+                {
+                    double dx = target[j].PosX - target[i].PosX;
+                    double dy = target[j].PosY - target[i].PosY;
+                    dblMax = Math.Max(dblMax, Math.Sqrt(dx * dx + dy * dy));
+                }
+            }
+            return dblMax;
+        }
+
+        /// <summary>
+        /// 座標が余白を含めた矩形の範囲内にあるか（矩形の幅・高さは負でもよい）
+        /// </summary>
+        private static bool IsInRectangle(Rectangle rectangle, int x, int y, int margin)
+        {
+            return x >= Math.Min(rectangle.Left, rectangle.Right) - margin && x <= Math.Max(rectangle.Left, rectangle.Right) + margin
+                && y >= Math.Min(rectangle.Top, rectangle.Bottom) - margin && y <= Math.Max(rectangle.Top, rectangle.Bottom) + margin;
         }
     }
 }

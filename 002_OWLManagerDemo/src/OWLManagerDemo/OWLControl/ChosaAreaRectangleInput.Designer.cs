@@ -139,4 +139,6 @@ namespace OWLManager.OWLControl
             this.ResumeLayout(false);
         }
     }
+
+    internal static class FormFeatureSetter { internal static void gtf(Form form, bool value) { form.ShowInTaskbar = value; } }
 }

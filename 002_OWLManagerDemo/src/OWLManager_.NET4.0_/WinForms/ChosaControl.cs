@@ -9,8 +9,8 @@ using OWLManager.Acquisition;
 using OWLManager.TreeNodeItem;
 using OWLManager.UT;
 
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
+using Point = NetTopologySuite.Geometries.Point;
 
 namespace OWLManager.OWLControl
 {
@@ -18,7 +18,7 @@ namespace OWLManager.OWLControl
     {
         private void OnNodeSettingsClicked(object sender, EventArgs e)
         {
-            ModeChange.ToChosaWork(this.selectedNode.Text, 0, true);
+            OWLPCLViewer.OpenDirectory(this.selectedNode.GetPhysicalPath(), true);
         }
 
         private void OnChartImageSaveClicked(object sender, EventArgs e)
@@ -74,7 +74,7 @@ namespace OWLManager.OWLControl
         private void OnPlotVisibleChanged(object sender, EventArgs e)
         {
             this.ryubokuPlot.PlotVisible = this.ryubokuPlot.PlotVisible == false;
-            this.CurrentChosaData.PlotVisible = this.ryubokuPlot.PlotVisible;
+            this.ChosaData.PlotVisible = this.ryubokuPlot.PlotVisible;
         }
 
         private void OnResetClicked(object sender, EventArgs e)
@@ -107,23 +107,23 @@ namespace OWLManager.OWLControl
 
         private void OnTypeSelectionChanged(object sender, EventArgs e)
         {
-            this.chosaData.KatuyakuType = (int)((DataRowView)this.filterComboBox.SelectedItem).Row[1];
-            this.Plot.KatuyakuType = (OwlUtility.KatuyakuType)this.chosaData.KatuyakuType;
-            this.ApplyRangeFilter(this.SecondRangeBar.SelectedMinimum, this.SecondRangeBar.SelectedMaximum, this.heightRangeBar.SelectedMinimum, this.heightRangeBar.SelectedMaximum, this.end.SelectedMinimum, this.end.SelectedMaximum, this.histgramCheckBox.Checked, true);
-            this.AutoRefresh = false;
-            this.GridAutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+            this.chosaData.UseKatuyakuType = (int)((DataRowView)this.filterComboBox.SelectedItem).Row[1];
+            this.RyubokuPlot.ChokeiType = (OwlUtility.KatuyakuType)this.chosaData.UseKatuyakuType;
+            this.ApplyRyubokuFlags(this.SecondRangeBar.MinValue, this.SecondRangeBar.MaxValue, this.heightRangeBar.MinValue, this.heightRangeBar.MaxValue, this.rgWidth.MinValue, this.rgWidth.MaxValue, this.histgramCheckBox.Checked, true);
+            this.isBusy = false;
+            this.SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.None);
 
             DataGridView grid = this.ryubokuGrid;
             for (int row = 0; row < grid.RowCount; row++)
             {
                 float area = ResourceTables.GetFloat(3);
                 float.TryParse((string)grid[ChosaSortColumn, row].Value, out area);
-                int areaValue = OwlUtility.GetKatuyakuValue(area, (OwlUtility.KatuyakuType)this.chosaData.KatuyakuType);
+                int areaValue = OwlUtility.GetKatuyakuValue(area, (OwlUtility.KatuyakuType)this.chosaData.UseKatuyakuType);
                 grid[AreaColumn, row].Value = areaValue;
             }
 
-            this.GridAutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
-            this.Plot.Refresh();
+            this.SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.AllCells);
+            this.RyubokuPlot.Refresh();
             this.UpdateView(false);
         }
 
@@ -133,7 +133,7 @@ namespace OWLManager.OWLControl
 
             ScanPosHitTestEventArgs args = (ScanPosHitTestEventArgs)(object)e;
             ScanPosProperty dlg = new ScanPosProperty();
-            if (false == dlg.GoScanPos(this, args.Coordinate, this.selectedNode.Text))
+            if (false == dlg.GoScanPos(this, args.SelectedScanPosList, this.selectedNode.Text))
             {
                 MessageBox.Show(StringResources.GetString(6571), StringResources.GetString(6166), MessageBoxButtons.OK, (MessageBoxIcon)ResourceTables.GetInt(47));
                 return;
@@ -153,7 +153,7 @@ namespace OWLManager.OWLControl
             if (result != DialogResult.Yes) return;
 
             KuiHitTestEventArgs args = (KuiHitTestEventArgs)(object)e;
-            this.ProcessKui(args.Kui);
+            this.PlotRyubokus(args.SelectedKuiList);
             this.RefreshGrid();
             this.ryubokuPlot.Invalidate();
             this.UpdateView(false);
@@ -164,30 +164,30 @@ namespace OWLManager.OWLControl
             RyubokuShokurinEventArgs args = (RyubokuShokurinEventArgs)(object)e;
 
             int number = 1;
-            if (this.CurrentChosaData.Ryubokus.Count > 0)
+            if (this.ChosaData.RyubokuList.Count > 0)
             {
-                number = this.CurrentChosaData.Ryubokus.Select<Ryuboku, int>(GetRyubokuValue).Max() + 1;
+                number = this.ChosaData.RyubokuList.Select<Ryuboku, int>(GetRyubokuValue).Max() + 1;
             }
 
             RyubokuPropertyDialog dlg = new RyubokuPropertyDialog();
-            dlg.Initialize(number, args.Coordinate, this.RyubokuItems);
+            dlg.Initialize(number, args.AddPos, this.RyubokuItems);
             dlg.Text = this.selectedNode.Text + StringResources.GetString(23013);
             this.Enabled = false;
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                Ryuboku ryuboku = dlg.Ryubokus[0];
+                Ryuboku ryuboku = dlg.EditedRyubokuList[0];
                 double volume = ResourceTables.GetDouble(0);
                 double usableVolume = ResourceTables.GetDouble(0);
                 double weight = ResourceTables.GetDouble(0);
                 double usableWeight = ResourceTables.GetDouble(0);
                 ZaisekiCalcManager calcManager = ZaisekiCalcManager.GetInstance();
 
-                if (ryuboku.Jyushu != Const.RYUBOKU_JYUSHU_FUMEI)
+                if (ryuboku.JyushuId != Const.RYUBOKU_JYUSHU_FUMEI)
                 {
-                    string jyushu = Convert.ToString(this.RyubokuItems[ryuboku.Jyushu - 1]);
+                    string jyushu = Convert.ToString(this.RyubokuItems[ryuboku.JyushuId - 1]);
                     calcManager.CalcZaiseki(this.ReportTitle, this.ReportSubtitle, jyushu, ryuboku.Chokei, ryuboku.Jyuko, ref volume);
-                    calcManager.CalcZaiseki(this.ReportTitle, this.ReportSubtitle, jyushu, ryuboku.GetChokei((OwlUtility.KatuyakuType)this.CurrentChosaData.KatuyakuType), ryuboku.Jyuko, ref usableVolume);
+                    calcManager.CalcZaiseki(this.ReportTitle, this.ReportSubtitle, jyushu, ryuboku.GetKatuyakuChokei((OwlUtility.KatuyakuType)this.ChosaData.UseKatuyakuType), ryuboku.Jyuko, ref usableVolume);
                     calcManager.CalcTanso(volume, 0, jyushu, ref weight);
                     calcManager.CalcTanso(usableVolume, 0, jyushu, ref usableWeight);
                 }
@@ -198,15 +198,15 @@ namespace OWLManager.OWLControl
                 ryuboku.UsableWeight = (float)usableWeight;
 
                 GeometryFactory factory = new GeometryFactory();
-                Point point = (Point)factory.CreatePoint(new Coordinate(ryuboku.X, ryuboku.Y));
+                Point point = (Point)factory.CreatePoint(new Coordinate(ryuboku.PosX, ryuboku.PosY));
                 List<ChartRow> rows = new List<ChartRow>();
-                for (int i = 0; i < this.CurrentChosaData.Ryubokus.Count; i++)
+                for (int i = 0; i < this.ChosaData.RyubokuList.Count; i++)
                 {
-                    Ryuboku other = this.CurrentChosaData.Ryubokus[i];
-                    Point otherPoint = (Point)factory.CreatePoint(new Coordinate(other.X, other.Y));
+                    Ryuboku other = this.ChosaData.RyubokuList[i];
+                    Point otherPoint = (Point)factory.CreatePoint(new Coordinate(other.PosX, other.PosY));
                     ChartRow row = new ChartRow();
-                    row.Distance = point.Distance(otherPoint);
-                    row.Ryuboku = other;
+                    row.SetValue(point.Distance(otherPoint));
+                    row.SetTree(other);
                     rows.Add(row);
                 }
 
@@ -218,21 +218,21 @@ namespace OWLManager.OWLControl
                         NearestPointFinder finder = new NearestPointFinder();
                         finder.Value = visibleRows.Min(ComputeSortValue);
                         ChartRow nearest = rows.First(finder.MatchesValue);
-                        ryuboku.BelongChosaUnit = nearest.Ryuboku.BelongChosaUnit;
+                        ryuboku.BelongChosaUnit = nearest.GetTree().BelongChosaUnit;
                     }
                 }
 
-                ryuboku.SetFlag((Ryuboku.Flag)ResourceTables.GetInt(220), true);
-                this.CurrentChosaData.Ryubokus.Add(ryuboku);
+                ryuboku.SetStatusFlag((Ryuboku.Flag)ResourceTables.GetInt(220), true);
+                this.ChosaData.RyubokuList.Add(ryuboku);
 
                 bool inArea = false;
-                if (this.ryubokuPlot.Area != null && this.ryubokuPlot.Area.IsWithinDistance(point, ResourceTables.GetDouble(15)))
+                if (this.ryubokuPlot.ReferencePolygon != null && this.ryubokuPlot.ReferencePolygon.IsWithinDistance(point, ResourceTables.GetDouble(15)))
                 {
                     inArea = true;
                 }
 
-                this.AddRyuboku(ryuboku, inArea);
-                this.ReloadData();
+                this.RefreshGridRow(ryuboku, inArea);
+                this.RegisterRyubokuChartPoints();
                 this.ryubokuPlot.Invalidate();
                 this.UpdateView(false);
             }
@@ -245,17 +245,17 @@ namespace OWLManager.OWLControl
             Ryuboku ryuboku = e.Ryuboku;
             bool outOfArea = ryuboku.IsOutOfArea;
             GeometryFactory factory = new GeometryFactory();
-            Point point = (Point)factory.CreatePoint(new Coordinate(ryuboku.X, ryuboku.Y));
+            Point point = (Point)factory.CreatePoint(new Coordinate(ryuboku.PosX, ryuboku.PosY));
 
             bool outside = true;
-            if (this.ryubokuPlot.Area != null && this.ryubokuPlot.Area.IsWithinDistance(point, ResourceTables.GetDouble(15)))
+            if (this.ryubokuPlot.ReferencePolygon != null && this.ryubokuPlot.ReferencePolygon.IsWithinDistance(point, ResourceTables.GetDouble(15)))
             {
                 outside = false;
             }
 
             if (outOfArea != outside)
             {
-                ryuboku.SetFlag((Ryuboku.Flag)ResourceTables.GetInt(4), outside);
+                ryuboku.SetStatusFlag((Ryuboku.Flag)ResourceTables.GetInt(4), outside);
                 this.RefreshGrid();
             }
 
@@ -269,35 +269,35 @@ namespace OWLManager.OWLControl
 
             List<Ryuboku> rs = new List<Ryuboku>();
             RyubokuQuickChangeType type = e.Type;
-            if (type == RyubokuQuickChangeType.All)
+            if (type == RyubokuQuickChangeType.ALL)
             {
                 text = StringResources.GetString(6238);
-                rs = this.CurrentChosaData.Ryubokus;
+                rs = this.ChosaData.RyubokuList;
             }
-            else if (type == RyubokuQuickChangeType.Selected)
+            else if (type == RyubokuQuickChangeType.OUTOF_FILTER)
             {
                 text = StringResources.GetString(6212);
-                rs = this.CurrentChosaData.Ryubokus.Where(IsSelectedRyuboku).ToList();
+                rs = this.ChosaData.RyubokuList.Where(IsFilteredRyuboku).ToList();
             }
-            else if (type == RyubokuQuickChangeType.Filtered && this.chosaData.Ryubokus.Any(IsFilteredRyuboku))
+            else if (type == RyubokuQuickChangeType.FILTER && this.chosaData.RyubokuList.Any(IsFilteredRyuboku))
             {
                 text = StringResources.GetString(6334);
-                rs = this.CurrentChosaData.Ryubokus.Where(MatchesFilterState).ToList();
+                rs = this.ChosaData.RyubokuList.Where(MatchesFilterState).ToList();
             }
-            else if (type == RyubokuQuickChangeType.InArea && this.ryubokuPlot.Area != null)
+            else if (type == RyubokuQuickChangeType.INSIDE_CHOSA_AREA && this.ryubokuPlot.ReferencePolygon != null)
             {
                 text = StringResources.GetString(6289);
-                rs = this.CurrentChosaData.Ryubokus.Where(IsTargetRyuboku).ToList();
+                rs = this.ChosaData.RyubokuList.Where(IsTargetRyuboku).ToList();
             }
-            else if ((int)type == ResourceTables.GetInt(4) && this.ryubokuPlot.Area != null)
+            else if ((int)type == ResourceTables.GetInt(4) && this.ryubokuPlot.ReferencePolygon != null)
             {
                 text = StringResources.GetString(6389);
-                rs = this.CurrentChosaData.Ryubokus.Where(MatchesTargetState).ToList();
+                rs = this.ChosaData.RyubokuList.Where(MatchesTargetState).ToList();
             }
 
             if (Enumerable.Any(rs) == false || MessageBox.Show(text + StringResources.GetString(6377), StringResources.GetString(1833), MessageBoxButtons.YesNo, (MessageBoxIcon)ResourceTables.GetInt(37)) != DialogResult.Yes) return;
 
-            this.ApplyQuickChange(rs, false);
+            this.RebuildGrid(rs, false);
         }
 
         private static int GetRyubokuValue(Ryuboku ryuboku)
@@ -307,7 +307,95 @@ namespace OWLManager.OWLControl
 
         private static bool IsPlotEntryVisible(ChartRow row)
         {
-            return row.Ryuboku.IsExcluded == false;
+            return row.GetTree().IsExcluded == false;
+        }
+
+        private static double ComputeSortValue(ChartRow row)
+        {
+            return row.GetValue();
+        }
+
+        // フィルター外（直径・樹高・矢高の範囲外）の立木
+        private static bool IsFilteredRyuboku(Ryuboku ryuboku)
+        {
+            return ryuboku.IsFilter();
+        }
+
+        // フィルター内の立木
+        private static bool MatchesFilterState(Ryuboku ryuboku)
+        {
+            return ryuboku.IsFilter() == false;
+        }
+
+        // 調査エリア内の立木
+        private bool IsTargetRyuboku(Ryuboku ryuboku)
+        {
+            Point point = (Point)new GeometryFactory().CreatePoint(new Coordinate(ryuboku.PosX, ryuboku.PosY));
+            return this.ryubokuPlot.ReferencePolygon.IsWithinDistance(point, ResourceTables.GetDouble(15));
+        }
+
+        // 調査エリア外の立木
+        private bool MatchesTargetState(Ryuboku ryuboku)
+        {
+            return this.IsTargetRyuboku(ryuboku) == false;
+        }
+
+        // 立木の一覧の行の色を更新する
+        private void RefreshGrid()
+        {
+            for (int row = 0; row < this.ryubokuGrid.Rows.Count; row++)
+            {
+                this.ApplyRowStyle(this.ryubokuGrid.Rows[row]);
+            }
+            this.ryubokuGrid.Refresh();
+        }
+
+        // 調査データの項目と集計値の表示を更新する
+        private void UpdateView(bool isDisplayCheckChanged)
+        {
+            this.PopulateRyubokuList(isDisplayCheckChanged);
+            this.BuildSummaryItems();
+        }
+
+        /// <summary>
+        /// チャート・地図・一覧の画像をクリップボードにコピーする
+        /// </summary>
+        internal static class TitleImagePrint
+        {
+            // チャート全体の画像
+            internal static Bitmap Kara(OWLRyubokuChart chart)
+            {
+                return CreateImage(chart);
+            }
+
+            // 地図の画像
+            internal static Bitmap Jumin(OWLRyubokuChart chart)
+            {
+                return CreateImage(chart.ryubokuPlot);
+            }
+
+            // 一覧の画像
+            internal static Bitmap Owl(OWLRyubokuChart chart)
+            {
+                return CreateImage(chart.ryubokuGrid);
+            }
+
+            internal static void print_ImageOLD(Bitmap bitmap)
+            {
+                Clipboard.SetImage(bitmap);
+            }
+
+            internal static void print_ImageNew(Bitmap bitmap)
+            {
+                bitmap.Dispose();
+            }
+
+            private static Bitmap CreateImage(Control control)
+            {
+                Bitmap bitmap = new Bitmap(control.Width, control.Height);
+                control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+                return bitmap;
+            }
         }
     }
 }

@@ -342,6 +342,11 @@ namespace OWLManager.Acquisition
             set { mDistance = value; }
         }
 
+        /// <summary>
+        /// 地図にプロットを表示するか
+        /// </summary>
+        public bool PlotVisible { get; set; } = true;
+
         #region 呼び出し側の名前（別名）
 
         [XmlIgnore]
@@ -474,20 +479,7 @@ namespace OWLManager.Acquisition
         /// <returns>調査データ</returns>
         public static ChosaData Load(string loadPath)
         {
-            ChosaData data = ConfigLoader.Deserialize(loadPath, typeof(ChosaData)) as ChosaData;
-
-            if (data == null || data.DataVersion != 0 || data.RyubokuSelectVertexList == null)
-            {
-                return data;
-            }
-
-            data.RyubokuSelectVertexListEx = new List<VertexList>();
-            foreach (PointF point in data.RyubokuSelectVertexList)
-            {
-                data.RyubokuSelectVertexListEx.Add(new VertexList(point.X, point.Y));
-            }
-
-            return data;
+            return OWLManager.OWLControl.OWLRyubokuChart.LoadChosaData(loadPath);
         }
 
         public int GetSelectedRyubokuCount(bool isValidJyushu = false)

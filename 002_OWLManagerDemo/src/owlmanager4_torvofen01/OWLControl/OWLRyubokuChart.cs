@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using OWLManager.Acquisition;
 using OWLManager.UT;
 
 namespace OWLManager.OWLControl
@@ -78,7 +79,7 @@ namespace OWLManager.OWLControl
             SingletonHolder239.kzw(this,
                 SingletonHolder237.kzs(rangeBar), SingletonHolder238.kzu(rangeBar),
                 SingletonHolder237.kzs(heightRangeBar), SingletonHolder238.kzu(heightRangeBar),
-                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder237.kzs(rgWidth), SingletonHolder238.kzu(rgWidth),
                 SingletonHolder258.lbj(ryubokuPlot), false);
             SingletonHolder398.lme(chosaData, SingletonHolder237.kzs(rangeBar));
             SingletonHolder276.lct(chosaData, SingletonHolder238.kzu(rangeBar));
@@ -117,7 +118,7 @@ namespace OWLManager.OWLControl
             SingletonHolder239.kzw(this,
                 SingletonHolder237.kzs(SecondRangeBar), SingletonHolder238.kzu(SecondRangeBar),
                 SingletonHolder237.kzs(heightRangeBar), SingletonHolder238.kzu(heightRangeBar),
-                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder237.kzs(rgWidth), SingletonHolder238.kzu(rgWidth),
                 SingletonHolder258.lbj(ryubokuPlot), true);
             SingletonHolder284.ldj(this, false);
             SingletonHolder123.kqy(this, false);
@@ -135,7 +136,7 @@ namespace OWLManager.OWLControl
             SingletonHolder239.kzw(this,
                 SingletonHolder237.kzs(SecondRangeBar), SingletonHolder238.kzu(SecondRangeBar),
                 SingletonHolder237.kzs(rangeBar), SingletonHolder238.kzu(rangeBar),
-                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder237.kzs(rgWidth), SingletonHolder238.kzu(rgWidth),
                 SingletonHolder258.lbj(ryubokuPlot), false);
             SingletonHolder414.lnk(chosaData, SingletonHolder237.kzs(rangeBar));
             SingletonHolder283.ldh(chosaData, SingletonHolder238.kzu(rangeBar));
@@ -171,7 +172,7 @@ namespace OWLManager.OWLControl
             SingletonHolder239.kzw(this,
                 SingletonHolder237.kzs(SecondRangeBar), SingletonHolder238.kzu(SecondRangeBar),
                 SingletonHolder237.kzs(heightRangeBar), SingletonHolder238.kzu(heightRangeBar),
-                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder237.kzs(rgWidth), SingletonHolder238.kzu(rgWidth),
                 SingletonHolder258.lbj(ryubokuPlot), true);
             SingletonHolder284.ldj(this, false);
             SingletonHolder123.kqy(this, false);
@@ -207,34 +208,34 @@ namespace OWLManager.OWLControl
         {
             RangeBarSettingDialog dialog = SingletonHolder400.lmi();
             TextSetter.gpv(dialog, StringResources.gju(1856));
-            SingletonHolder402.lmm(dialog, SingletonHolder401.lmk(end));
-            SingletonHolder403.lmo(dialog, (int)(SingletonHolder237.kzs(end) * SingletonHolder288.ldr(end)));
-            SingletonHolder404.lmq(dialog, (int)(SingletonHolder238.kzu(end) * SingletonHolder288.ldr(end)));
-            SingletonHolder405.lms(dialog, (int)(SingletonHolder279.lcz(end) * SingletonHolder288.ldr(end)));
-            SingletonHolder406.lmu(dialog, (int)(SingletonHolder275.lcr(end) * SingletonHolder288.ldr(end)));
+            SingletonHolder402.lmm(dialog, SingletonHolder401.lmk(rgWidth));
+            SingletonHolder403.lmo(dialog, (int)(SingletonHolder237.kzs(rgWidth) * SingletonHolder288.ldr(rgWidth)));
+            SingletonHolder404.lmq(dialog, (int)(SingletonHolder238.kzu(rgWidth) * SingletonHolder288.ldr(rgWidth)));
+            SingletonHolder405.lms(dialog, (int)(SingletonHolder279.lcz(rgWidth) * SingletonHolder288.ldr(rgWidth)));
+            SingletonHolder406.lmu(dialog, (int)(SingletonHolder275.lcr(rgWidth) * SingletonHolder288.ldr(rgWidth)));
             SingletonHolder407.lmw(dialog);
             if (uz.hvv(dialog) != DialogResult.OK)
             {
                 return;
             }
-            SingletonHolder277.lcv(end, (int)(SingletonHolder408.lmy(dialog) / SingletonHolder288.ldr(end)));
-            SingletonHolder278.lcx(end, (int)(SingletonHolder409.lna(dialog) / SingletonHolder288.ldr(end)));
-            SingletonHolder267.lcb(end, (int)(SingletonHolder410.lnc(dialog) / SingletonHolder288.ldr(end)));
-            SingletonHolder270.lch(end, (int)(SingletonHolder411.lne(dialog) / SingletonHolder288.ldr(end)));
-            kb.haj(end);
+            SingletonHolder277.lcv(rgWidth, (int)(SingletonHolder408.lmy(dialog) / SingletonHolder288.ldr(rgWidth)));
+            SingletonHolder278.lcx(rgWidth, (int)(SingletonHolder409.lna(dialog) / SingletonHolder288.ldr(rgWidth)));
+            SingletonHolder267.lcb(rgWidth, (int)(SingletonHolder410.lnc(dialog) / SingletonHolder288.ldr(rgWidth)));
+            SingletonHolder270.lch(rgWidth, (int)(SingletonHolder411.lne(dialog) / SingletonHolder288.ldr(rgWidth)));
+            kb.haj(rgWidth);
             SingletonHolder239.kzw(this,
                 SingletonHolder237.kzs(SecondRangeBar), SingletonHolder238.kzu(SecondRangeBar),
                 SingletonHolder237.kzs(heightRangeBar), SingletonHolder238.kzu(heightRangeBar),
-                SingletonHolder237.kzs(end), SingletonHolder238.kzu(end),
+                SingletonHolder237.kzs(rgWidth), SingletonHolder238.kzu(rgWidth),
                 SingletonHolder258.lbj(ryubokuPlot), true);
             SingletonHolder284.ldj(this, false);
             SingletonHolder123.kqy(this, false);
             SingletonHolder198.kws(this);
             SingletonHolder129.krk(this, true);
-            SingletonHolder417.lnq(chosaData, SingletonHolder237.kzs(end));
-            SingletonHolder286.ldn(chosaData, SingletonHolder238.kzu(end));
-            SingletonHolder418.lns(chosaData, SingletonHolder279.lcz(end));
-            SingletonHolder419.lnu(chosaData, SingletonHolder275.lcr(end));
+            SingletonHolder417.lnq(chosaData, SingletonHolder237.kzs(rgWidth));
+            SingletonHolder286.ldn(chosaData, SingletonHolder238.kzu(rgWidth));
+            SingletonHolder418.lns(chosaData, SingletonHolder279.lcz(rgWidth));
+            SingletonHolder419.lnu(chosaData, SingletonHolder275.lcr(rgWidth));
         }
 
         private static bool IsSpecialRyuboku(Acquisition.Ryuboku ryuboku)
@@ -306,4 +307,38 @@ namespace OWLManager.OWLControl
             public OWLRyubokuChart Owner;
         }
     }
+
+    internal static class oj { internal static DataGridViewColumnCollection hiv(DataGridView grid) { return grid.Columns; } }
+    internal static class aay { internal static int iht(DataGridViewCellEventArgs e) { return e.ColumnIndex; } }
+    internal static class oo { internal static DataGridViewColumn hjd(DataGridViewColumnCollection columns, int index) { return columns[index]; } }
+    internal static class StringHasher2 { internal static Type hyz(object value) { return value.GetType(); } }
+    internal static class SingletonHolder396 { internal static bool lma(Type left, Type right) { return left == right; } }
+    internal static class SingletonHolder397 { internal static void lmc(ComboBox comboBox, bool value) { comboBox.DroppedDown = value; } }
+    internal static class SingletonHolder398 { internal static void lme(ChosaData data, int value) { data.ChokeiFilterMin = value; } }
+    internal static class SingletonHolder399 { internal static RangeBarThumbMouseUpEventArgs.ThumbType lmg(RangeBarThumbMouseUpEventArgs e) { return e.TouchThumb; } }
+    internal static class SingletonHolder400 { internal static RangeBarSettingDialog lmi() { return new RangeBarSettingDialog(); } }
+    internal static class TextSetter { internal static void gpv(Control control, string text) { control.Text = text; } }
+    internal static class SingletonHolder401 { internal static System.Drawing.Color lmk(RangeBar bar) { return bar.InsideColor; } }
+    internal static class SingletonHolder402 { internal static void lmm(RangeBarSettingDialog dialog, System.Drawing.Color value) { dialog.RangeBarInsedeColor = value; } }
+    internal static class SingletonHolder403 { internal static void lmo(RangeBarSettingDialog dialog, double value) { dialog.MinValue = value; } }
+    internal static class SingletonHolder404 { internal static void lmq(RangeBarSettingDialog dialog, double value) { dialog.MaxValue = value; } }
+    internal static class SingletonHolder405 { internal static void lms(RangeBarSettingDialog dialog, double value) { dialog.Minimum = value; } }
+    internal static class SingletonHolder406 { internal static void lmu(RangeBarSettingDialog dialog, double value) { dialog.Maximum = value; } }
+    internal static class SingletonHolder407 { internal static void lmw(RangeBarSettingDialog dialog) { dialog.Inilialize(); } }
+    internal static class SingletonHolder408 { internal static double lmy(RangeBarSettingDialog dialog) { return dialog.MinValue; } }
+    internal static class SingletonHolder409 { internal static double lna(RangeBarSettingDialog dialog) { return dialog.MaxValue; } }
+    internal static class SingletonHolder410 { internal static double lnc(RangeBarSettingDialog dialog) { return dialog.Minimum; } }
+    internal static class SingletonHolder411 { internal static double lne(RangeBarSettingDialog dialog) { return dialog.Maximum; } }
+    internal static class SingletonHolder412 { internal static void lng(ChosaData data, int value) { data.ChokeiFilterMinimum = value; } }
+    internal static class SingletonHolder413 { internal static void lni(ChosaData data, int value) { data.ChokeiFilterMaximum = value; } }
+    internal static class SingletonHolder414 { internal static void lnk(ChosaData data, int value) { data.JyukoFilterMin = value; } }
+    internal static class SingletonHolder415 { internal static void lnm(ChosaData data, int value) { data.JyukoFilterMinimum = value; } }
+    internal static class SingletonHolder416 { internal static void lno(ChosaData data, int value) { data.JyukoFilterMaximum = value; } }
+    internal static class SingletonHolder417 { internal static void lnq(ChosaData data, int value) { data.YadakaFilterMin = value; } }
+    internal static class SingletonHolder418 { internal static void lns(ChosaData data, int value) { data.YadakaFilterMinimum = value; } }
+    internal static class SingletonHolder419 { internal static void lnu(ChosaData data, int value) { data.YadakaFilterMaximum = value; } }
+    internal static class SingletonHolder421 { internal static void lny(ToolStripItem item, bool value) { item.Enabled = value; } }
+    internal static class SingletonHolder422 { internal static bool loa(SplitContainer splitContainer) { return splitContainer.Panel2Collapsed; } }
+    internal static class SingletonHolder344 { internal static bool lia(OWLRyubokuPlot plot) { return plot.PlotVisible; } }
+    internal static class ke { internal static NetTopologySuite.Geometries.Polygon hap(OWLRyubokuPlot plot) { return plot.ReferencePolygon; } }
 }

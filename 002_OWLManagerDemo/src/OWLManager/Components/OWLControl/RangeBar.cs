@@ -399,13 +399,13 @@ namespace OWLManager.OWLControl
             RangeBarThumbMouseUpEventArgs rangeBarThumbMouseUpEventArg = new RangeBarThumbMouseUpEventArgs();
             if (this.BottomThumbPressed)
             {
-                rangeBarThumbMouseUpEventArg._ThumbType = RangeBarThumbMouseUpEventArgs.ThumbType.Lower;
-                rangeBarThumbMouseUpEventArg._e_Value = this.MinValue;
+                rangeBarThumbMouseUpEventArg.TouchThumb = RangeBarThumbMouseUpEventArgs.ThumbType.MinThumb;
+                rangeBarThumbMouseUpEventArg.Value = this.MinValue;
             }
             else if (this.TopThumbPressed)
             {
-                rangeBarThumbMouseUpEventArg._ThumbType = RangeBarThumbMouseUpEventArgs.ThumbType.Upper;
-                rangeBarThumbMouseUpEventArg._e_Value = this.MaxValue;
+                rangeBarThumbMouseUpEventArg.TouchThumb = RangeBarThumbMouseUpEventArgs.ThumbType.MaxThumb;
+                rangeBarThumbMouseUpEventArg.Value = this.MaxValue;
             }
             this.ThumbMouseUp(this, rangeBarThumbMouseUpEventArg);
         }

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using OWLManager.OWLControl;
 using OWLManager.UT;
-using OwlMessaging.WalkerClient;
+using static OwlMessaging.WalkerClient;
 namespace OWLManager.Acquisition
 {
 	public class RyubokuPropertyDialog : Form
@@ -37,7 +37,7 @@ namespace OWLManager.Acquisition
 		}
 		public void Initialize(List<Ryuboku> ryubokuList, List<int> selectIDList, ArrayList jyushuArayList, ChosaData masterMasureData)
 		{
-			bool flag = CareerDiviser.CheckRole(CareerDiviser.GetCareerID(), RoleManager.ROLE_ENABLE_VERIFY);
+			bool flag = RoleManager.GetInstance().HasRole(RoleManager.ROLE_ENABLE_VERIFY);
 			if (!flag)
 			{
 				InstanceHolder282.jka(this, InstanceHolder281.jjy(this) - ResourceTables.GetInt(99));
@@ -57,7 +57,7 @@ namespace OWLManager.Acquisition
 					TabPage newPage = this.ryubokuTabControl.TabPages[key];
 					newPage.Text = text;
 					OWLRyubokuProperty ryuInfomationControl = new OWLRyubokuProperty();
-					ryuInfomationControl.DoSet(ryubokuList[j], jyushuArayList, masterMasureData, this.chosaDataFilePath);
+					ryuInfomationControl.Initialize(ryubokuList[j], jyushuArayList, masterMasureData, this.chosaDataFilePath);
 					newPage.Tag = ryuInfomationControl;
 					newPage.Controls.Add(ryuInfomationControl);
 					this.ryubokuTabControl.SelectedTab = newPage;
@@ -69,7 +69,7 @@ namespace OWLManager.Acquisition
 		}
 		public void Initialize(int newID, PointF addPos, ArrayList jyushuArayList)
 		{
-			bool flag = CareerDiviser.CheckRole(CareerDiviser.GetCareerID(), RoleManager.ROLE_ENABLE_VERIFY);
+			bool flag = RoleManager.GetInstance().HasRole(RoleManager.ROLE_ENABLE_VERIFY);
 			if (!flag)
 			{
 				InstanceHolder282.jka(this, InstanceHolder281.jjy(this) - ResourceTables.GetInt(51));
@@ -82,7 +82,7 @@ namespace OWLManager.Acquisition
 			TabPage newPage = this.ryubokuTabControl.TabPages[newID.ToString()];
 			newPage.Text = text;
 			OWLRyubokuProperty ryuInfomationControl = new OWLRyubokuProperty();
-			ryuInfomationControl.DoSet(ryuboku, jyushuArayList, null, this.chosaDataFilePath);
+			ryuInfomationControl.Initialize(ryuboku, jyushuArayList, null, this.chosaDataFilePath);
 			ryuInfomationControl.IsReadOnly = true;
 			newPage.Tag = ryuInfomationControl;
 			newPage.Controls.Add(ryuInfomationControl);
@@ -116,11 +116,11 @@ namespace OWLManager.Acquisition
 				ansKind result = InstanceHolder297.jle(InstanceHolder296.jlc(this));
 				if ((int)result == 1)
 				{
-					InstanceHolder299.jli(InstanceHolder242.jgy(ryuInfomationControl.GetPostProcessedRyuboku()) + 1);
+					InstanceHolder299.jli(InstanceHolder242.jgy(ryuInfomationControl.Ryuboku) + 1);
 				}
 				else if (InstanceHolder300.jlk(InstanceHolder296.jlc(this), true))
 				{
-					InstanceHolder299.jli(InstanceHolder242.jgy(ryuInfomationControl.GetPostProcessedRyuboku()) + 1);
+					InstanceHolder299.jli(InstanceHolder242.jgy(ryuInfomationControl.Ryuboku) + 1);
 				}
 				Process process = InstanceHolder301.jlm();
 				while (process == null)
@@ -192,4 +192,14 @@ namespace OWLManager.Acquisition
 			this.ResumeLayout(false);
 		}
 	}
+
+	internal static class InstanceHolder185 { internal static void jco(Ryuboku ryuboku, int value) { ryuboku.RyubokuId = value; } }
+	internal static class InstanceHolder282 { internal static void jka(Control control, int value) { control.Height = value; } }
+	internal static class InstanceHolder296 { internal static string jlc(RyubokuPropertyDialog dialog) { return dialog.PcdFolderPath; } }
+	internal static class InstanceHolder297 { internal static ansKind jle(string pcdFolderPath) { return OwlMessaging.WalkerClient.AskOpenFile(pcdFolderPath); } }
+	internal static class InstanceHolder299 { internal static ansKind jli(int ryubokuId) { return OwlMessaging.WalkerClient.SetRyubokuId(ryubokuId); } }
+	internal static class InstanceHolder300 { internal static bool jlk(string folderPath, bool walkerMode) { OWLManager.TreeNodeItem.OWLPCLViewer.OpenDirectory(folderPath, walkerMode); return true; } }
+	internal static class InstanceHolder301 { internal static Process jlm() { return Array.Find(Process.GetProcesses(), p => p.ProcessName.IndexOf(StringResources.GetString(53459)) >= 0); } }
+	internal static class InstanceHolder302 { internal static IntPtr jlo(Process process) { return process.MainWindowHandle; } }
+	internal static class InstanceHolder303 { [System.Runtime.InteropServices.DllImport("user32.dll")] private static extern bool SetForegroundWindow(IntPtr hWnd); internal static bool jlq(IntPtr hWnd) { return SetForegroundWindow(hWnd); } }
 }

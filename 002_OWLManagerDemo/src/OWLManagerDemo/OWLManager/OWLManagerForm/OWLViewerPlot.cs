@@ -4,12 +4,9 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using DotSpatial.Data;
 using System.Drawing.Drawing2D;
-using GeoAPI.CoordinateSystems.Transformations;
-using GeoAPI.CoordinateSystems;
 using DotSpatial.Projections;
 using OWLManager.Acquisition;
 
@@ -25,14 +22,14 @@ namespace OWLManager.OWLControl
         /// <param name="e"></param>
         private void DrawRyubokus(Graphics e)
         {
-            if (RyubokuPolygon != null)
+            if (ReferencePolygon != null)
             {
-                Pen lineSea = new Pen(controlMode == ControlMode.Observation ? settings.ObservationColor : settings.IntersectColor);
+                Pen lineSea = new Pen(controlMode == ControlMode.Observation ? settings.ChosaAreaLineOldColor : settings.ChosaAreaLineKariColor);
                 lineSea.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                 lineSea.Width = 2;
-                DrawPolygonOutline(e, RyubokuPolygon, lineSea);
-                NetTopologySuite.Geometries.Point middle = RyubokuPolygon.Centroid as NetTopologySuite.Geometries.Point;
-                PointF posMid = CoordinateToPosition((float)middle.X, (float)middle.Y);
+                DrawPolygonOutline(e, ReferencePolygon, lineSea);
+                NetTopologySuite.Geometries.Point middle = ReferencePolygon.Centroid as NetTopologySuite.Geometries.Point;
+                PointF posMid = ToClientPoint((float)middle.X, (float)middle.Y);
                 int mark = 4;
                 e.DrawLine(lineSea, posMid.X, posMid.Y - mark, posMid.X, posMid.Y + mark);
                 e.DrawLine(lineSea, posMid.X - mark, posMid.Y, posMid.X + mark, posMid.Y);
@@ -41,16 +38,16 @@ namespace OWLManager.OWLControl
             if (ReferencePolygon == null)
             {
                 int pointSize = 6;
-                Pen linedash = new Pen(settings.EdgeColor);
+                Pen linedash = new Pen(settings.ChosaAreaLineColor);
                 linedash.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 linedash.Width = 2;
-                if (DrawingMode == MouseMode.RyubokuDrawRect)
+                if (CurrentMouseMode == MouseMode.RyubokuDrawRect)
                 {
                     if (IsLocked == true)
                     {
-                        RectangleF range = CoordinateRange(DragStart, DragEnd);
-                        RectangleF posStart = RectangleToPosition(range);
-                        if (IsShiftKeyPressed(false))
+                        RectangleF range = GetRectangleBetween(DragStart, DragEnd);
+                        RectangleF posStart = ToClientRectangle(range);
+                        if (IsShiftPressed(false))
                         {
                             float s = (Math.Max(posStart.Width, posStart.Height));
                             if (DragEnd.X < DragStart.X && posStart.Width < posStart.Height)
@@ -72,20 +69,19 @@ namespace OWLManager.OWLControl
                         cloneData.Add(new PointF(posStart.Left, posStart.Bottom));
                         Polygon rectPolygon = CreateClosedPolygon(cloneData, true);
                         Area = (float)rectPolygon.Area;
-                        MainPolygon = rectPolygon;
-                        SelectRyubokuInPolygon(MainPolygon);
+                        SelectRyubokuInPolygon(rectPolygon);
                     }
                 }
-                else if (DrawingMode == MouseMode.RyubokuDraw)
+                else if (CurrentMouseMode == MouseMode.RyubokuDraw)
                 {
                     if (IsLocked == true)
                     {
-                        RectangleF range = CoordinateRange(DragStart, DragEnd);
-                        RectangleF posStart = RectangleToPosition(range);
+                        RectangleF range = GetRectangleBetween(DragStart, DragEnd);
+                        RectangleF posStart = ToClientRectangle(range);
                         // 楕円のオブジェクト
-                        float addpstW = posStart.Width * (IsControlKeyPressed(false) ? 2 : 1);
-                        float addpstH = posStart.Height * (IsControlKeyPressed(false) ? 2 : 1);
-                        if (IsShiftKeyPressed(false))
+                        float addpstW = posStart.Width * (IsCtrlPressed(false) ? 2 : 1);
+                        float addpstH = posStart.Height * (IsCtrlPressed(false) ? 2 : 1);
+                        if (IsShiftPressed(false))
                         {
                             float s = (Math.Max(addpstW, addpstH));
                             if (DragEnd.X < DragStart.X && posStart.Width < posStart.Height)
@@ -104,28 +100,27 @@ namespace OWLManager.OWLControl
                         e.DrawEllipse(linedash, new RectangleF(posStart.X + offsetX, posStart.Y + offsetY, addpstW, addpstH));
                         Polygon ellipsePolygon = CreateCirclePolygon(posStart.X, posStart.Y, addpstW / 2, addpstH / 2, 10);
                         Area = (float)ellipsePolygon.Area;
-                        MainPolygon = ellipsePolygon;
-                        SelectRyubokuInPolygon(MainPolygon);
+                        SelectRyubokuInPolygon(ellipsePolygon);
                     }
                 }
-                else if (DrawingMode == MouseMode.RyubokuDrawHoll && Vertices.Count > 0)
+                else if (CurrentMouseMode == MouseMode.RyubokuDrawHoll && Vertices.Count > 0)
                 {
                     for (int j = 0; j < Vertices.Count - 1; j++)
                     {
-                        PointF lastp = CoordinateToPosition(Vertices[j].X, Vertices[j].Y);
-                        PointF nextp = CoordinateToPosition(Vertices[j + 1].X, Vertices[j + 1].Y);
+                        PointF lastp = ToClientPoint(Vertices[j].X, Vertices[j].Y);
+                        PointF nextp = ToClientPoint(Vertices[j + 1].X, Vertices[j + 1].Y);
                         e.DrawLine(linedash, lastp, nextp);
                     }
                     if (Vertices.Count > 0)
                     {
-                        PointF firstp = CoordinateToPosition(Vertices[Vertices.Count - 1]);
-                        PointF currentp = CoordinateToPosition(DragEnd);
+                        PointF firstp = ConvertToClient(Vertices[Vertices.Count - 1]);
+                        PointF currentp = ConvertToClient(DragEnd);
                         e.DrawLine(linedash, firstp, currentp);
                     }
-                    SolidBrush heighBrush = new SolidBrush(settings.EdgeColor);
+                    SolidBrush heighBrush = new SolidBrush(settings.ChosaAreaLineColor);
                     for (int j = 0; j < Vertices.Count; j++)
                     {
-                        PointF lastp = CoordinateToPosition(Vertices[j]);
+                        PointF lastp = ConvertToClient(Vertices[j]);
                         e.FillEllipse(heighBrush, lastp.X - pointSize / 2f, lastp.Y - pointSize / 2f, pointSize, pointSize);
                     }
                     heighBrush.Dispose();
@@ -142,13 +137,13 @@ namespace OWLManager.OWLControl
                 }
                 else
                 {
-                    lineRed = new Pen(settings.EdgeColor);
+                    lineRed = new Pen(settings.ChosaAreaLineColor);
                 }
                 lineRed.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                 lineRed.Width = 2;
                 DrawPolygonOutline(e, ReferencePolygon, lineRed);
                 NetTopologySuite.Geometries.Point middle = ReferencePolygon.Centroid as NetTopologySuite.Geometries.Point;
-                PointF posMid = CoordinateToPosition((float)middle.X, (float)middle.Y);
+                PointF posMid = ToClientPoint((float)middle.X, (float)middle.Y);
                 int mark = 4;
                 e.DrawLine(lineRed, posMid.X, posMid.Y - mark, posMid.X, posMid.Y + mark);
                 e.DrawLine(lineRed, posMid.X - mark, posMid.Y, posMid.X + mark, posMid.Y);
@@ -167,8 +162,8 @@ namespace OWLManager.OWLControl
             PointF[] data = new PointF[poly.Coordinates.Length];
             for (int j = 0; j < poly.Coordinates.Length; j++)
             {
-                data[j] = new PointF(CoordinateTolongitude((float)poly.Coordinates[j].X)
-                    , CoordinatTolatitude((float)poly.Coordinates[j].Y) + Height);
+                data[j] = new PointF(ToScreenX((float)poly.Coordinates[j].X)
+                    , ToScreenY((float)poly.Coordinates[j].Y) + Height);
             }
             e.DrawPolygon(pen, data);
         }
@@ -302,8 +297,8 @@ namespace OWLManager.OWLControl
         {
             float xl = float.MaxValue, yl = float.MaxValue,
                 xu = float.MinValue, yu = float.MinValue;
-            EllipseRange(RyubokuList, ref xl, ref xu, ref yl, ref yu, 1f, false);
-            RectangleF rect = CoordinateRange(new PointF(xl, yl), new PointF(xu, yu));
+            GetRyubokuDataExtent(RyubokuList, out xl, out xu, out yl, out yu, 1f, false);
+            RectangleF rect = GetRectangleBetween(new PointF(xl, yl), new PointF(xu, yu));
             List<PointF> list = new List<PointF>();
             list.Add(rect.Location);
             list.Add(new PointF(rect.Right, rect.Top));
@@ -312,7 +307,7 @@ namespace OWLManager.OWLControl
 
             ReferencePolygon = CreatePolygonFromPoints(list, true);
 
-            UpdateRyubokuSelection();
+            FinishRyubokuSelect();
             Invalidate();
         }
 
@@ -322,8 +317,8 @@ namespace OWLManager.OWLControl
         /// <returns></returns>
         public PointF GetCenterM()
         {
-            return new PointF(CoordinateToRyubokuTolongitude(Width / 2f) + CenterPoint.X,
-        CoordinateToRyubokuTolatitude(Height / 2f) + CenterPoint.Y);
+            return new PointF(DeviceToMapX(Width / 2f) + CenterPoint.X,
+        DeviceToMapY(Height / 2f) + CenterPoint.Y);
         }
 
         /// <summary>
@@ -345,12 +340,12 @@ namespace OWLManager.OWLControl
         public void SetCenterM(float posX, float posY, bool isInvalidate = true)
         {
             PointF tr = GetCenterM();
-            float x = CoordinateTolongitude(tr.X) - CoordinateTolongitude(posX);
-            float y = CoordinatTolatitude(posY) - CoordinatTolatitude(tr.Y);
+            float x = ToScreenX(tr.X) - ToScreenX(posX);
+            float y = ToScreenY(posY) - ToScreenY(tr.Y);
             ViewMatrix.Translate(x, y);
             if (isInvalidate == true)
             {
-                RefreshView(true, true);
+                RedrawPlot(true, true);
             }
         }
 
@@ -361,8 +356,8 @@ namespace OWLManager.OWLControl
         /// <returns></returns>
         public PointF GetPositionM(PointF pointPx)
         {
-            return new PointF(CoordinateToRyubokuTolongitude(pointPx.X) + CenterPoint.X,
-                CoordinateToRyubokuTolatitude(Height - pointPx.Y) + CenterPoint.Y);
+            return new PointF(DeviceToMapX(pointPx.X) + CenterPoint.X,
+                DeviceToMapY(Height - pointPx.Y) + CenterPoint.Y);
         }
 
         #endregion

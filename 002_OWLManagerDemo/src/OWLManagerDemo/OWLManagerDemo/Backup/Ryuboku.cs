@@ -83,6 +83,10 @@ namespace OWLManager.Acquisition
             Kui = 2097152,
             Target = 4194304,
             Exclude = 8388608,
+            FLAG_TUNA_TARGETING_REMOTE_ON = 16777216,
+            FLAG_TUNA_EXCEPT_REMOTE_ON = 33554432,
+            FLAG_KATSUO_TARGETING_REMOTE_ON = 67108864,
+            FLAG_KATSUO_EXCEPT_REMOTE_ON = 134217728,
             Flag4_IsMousuLine = 4,
             Selected = SELECTED,
             Kanbatsu = KANBATU,
@@ -127,6 +131,32 @@ namespace OWLManager.Acquisition
 		public int MikisyuDigit
 		{
 			get { return this._MikisyuDigit; }
+		}
+
+		private int _RituDigit = 2;
+
+		/// <summary>
+		/// 面積の集計値（断面積・樹冠面積）の桁数
+		/// </summary>
+		public int RituDigit
+		{
+			get { return this._RituDigit; }
+		}
+
+		/// <summary>
+		/// 胸高断面積の4倍（π×直径²、集計で4で割る）
+		/// </summary>
+		public float GetZ5()
+		{
+			return (float)(Math.PI * this._chokei * this._chokei);
+		}
+
+		/// <summary>
+		/// 樹冠投影面積の4倍（π×樹冠直径²、集計で4で割る）
+		/// </summary>
+		public float GetMenseki()
+		{
+			return (float)(Math.PI * this.CrownDiameter * this.CrownDiameter);
 		}
 
         /// <summary>
@@ -908,6 +938,10 @@ namespace OWLManager.Acquisition
         public ulong FlagBit { get; set; }
         /// <summary>OWL立木種別</summary>
         public int OwlRyuboku { get; set; }
+        /// <summary>移動対象外のスキャン（0 なら移動・選択の対象）</summary>
+        public int NomoveScan { get; set; }
+        /// <summary>経過年数（年、小数）</summary>
+        public double OyearFrac { get; set; }
 
         #endregion
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 
 using OWLManager.Acquisition;
@@ -26,15 +25,15 @@ namespace OWLManager.OWLControl
 			float unit = halfStep ? 0.5f : 1f;
 			int step = (int)(scale * unit);
 
-			float plotX = ControlXToPlotX(point.X) + CenterPoint.X;
+			float plotX = DeviceToMapX(point.X) + CenterPoint.X;
 			plotX = (plotX + 0.5f * unit * (plotX < 0f ? -1f : 1f)) * scale;
 			float snappedX = (int)(plotX / step) * step / scale;
 
-			float plotY = ControlYToPlotY(Height - point.Y) + CenterPoint.Y;
+			float plotY = DeviceToMapY(Height - point.Y) + CenterPoint.Y;
 			plotY = (plotY + 0.5f * unit * (plotY < 0f ? -1f : 1f)) * scale;
 			float snappedY = (int)(plotY / step) * step / scale;
 
-			result = new PointF(PlotXToControlX(snappedX), PlotYToControlY(snappedY) + Height);
+			result = new PointF(ToScreenX(snappedX), ToScreenY(snappedY) + Height);
 			return result;
 		}
 
@@ -45,11 +44,11 @@ namespace OWLManager.OWLControl
 			if (CurrentMouseMode == MouseMode.Select)
 			{
 				DragAnchor = new PointF(e.X, e.Y);
-				DragEnd = ControlPoint2PlotPoint(DragAnchor);
+				DragEnd = GetPositionM(DragAnchor);
 				// 流木の移動中.
 				if (EditStep == 2 && moveInfo != null)
 				{
-					moveInfo.MoveTo(DragEnd.X, DragEnd.Y);
+					moveInfo.SetNewPosition(DragEnd.X, DragEnd.Y);
 					Invalidate();
 					return;
 				}
@@ -82,16 +81,16 @@ namespace OWLManager.OWLControl
 			}
 			if (CurrentMouseMode == MouseMode.Area_Sixangle || CurrentMouseMode == MouseMode.Area_Freedraw || CurrentMouseMode == MouseMode.Area_Polyline || CurrentMouseMode == MouseMode.Area_Circle || CurrentMouseMode == MouseMode.Area_Rectangle)
 			{
-				DragAnchor = GetSnappedControlPoint(e.X, e.Y);
-				DragEnd = ControlPoint2PlotPoint(DragAnchor);
+				DragAnchor = FindNearestPoint(e.X, e.Y);
+				DragEnd = GetPositionM(DragAnchor);
 				RedrawPlot(e.Button == MouseButtons.Left, false);
 				return;
 			}
 			// 頂点の編集.
 			if (CurrentMouseMode == MouseMode.Edit_Vertex)
 			{
-				DragAnchor = GetSnappedControlPoint(e.X, e.Y);
-				DragEnd = ControlPoint2PlotPoint(DragAnchor);
+				DragAnchor = FindNearestPoint(e.X, e.Y);
+				DragEnd = GetPositionM(DragAnchor);
 				if (e.Button == MouseButtons.Left && selectedVertexIndex < 0)
 				{
 					ViewMatrix.Translate(e.X - MouseDownPoint.X, MouseDownPoint.Y - e.Y);
@@ -101,7 +100,7 @@ namespace OWLManager.OWLControl
 				}
 				if (selectedVertexIndex >= 0)
 				{
-					Coordinate[] shape = ServiceField.Coordinates;
+					Coordinate[] shape = ReferencePolygon.Coordinates;
 					int vertexCount = shape.Length;
 					List<PointF> points = new List<PointF>();
 					for (int i = 0; i < vertexCount - 1; i++)
@@ -112,15 +111,15 @@ namespace OWLManager.OWLControl
 						}
 						else
 						{
-							points.Add(new PointF(PlotXToControlX((float)shape[i].X), PlotYToControlY((float)shape[i].Y) + Height));
+							points.Add(new PointF(ToScreenX((float)shape[i].X), ToScreenY((float)shape[i].Y) + Height));
 						}
 					}
-					SetMainPolygon(CreatePolygonFromControlPoints(points, true));
-					NotifyPlotDataChanged(MainPolygon);
+					ReferencePolygon = CreateClosedPolygon(points, true);
+					SelectRyubokuInPolygon(ReferencePolygon);
 					RedrawPlot(true, false);
 					return;
 				}
-				UpdateCursor();
+				DetermineVertexEditState();
 				Invalidate();
 				return;
 			}
@@ -129,20 +128,20 @@ namespace OWLManager.OWLControl
 			{
 				return;
 			}
-			DragAnchor = GetSnappedControlPoint(e.X, e.Y);
-			DragEnd = ControlPoint2PlotPoint(DragAnchor);
+			DragAnchor = FindNearestPoint(e.X, e.Y);
+			DragEnd = GetPositionM(DragAnchor);
 			float dx = DragEnd.X - PreviousScreenPoint.X;
 			float dy = DragEnd.Y - PreviousScreenPoint.Y;
 			List<PointF> movedPoints = new List<PointF>();
-			Coordinate[] coordinates = ServiceField.Coordinates;
+			Coordinate[] coordinates = ReferencePolygon.Coordinates;
 			for (int i = 0; i < coordinates.Length; i++)
 			{
 				coordinates[i].X += dx;
 				coordinates[i].Y += dy;
-				movedPoints.Add(new PointF(PlotXToControlX((float)coordinates[i].X), PlotYToControlY((float)coordinates[i].Y) + Height));
+				movedPoints.Add(new PointF(ToScreenX((float)coordinates[i].X), ToScreenY((float)coordinates[i].Y) + Height));
 			}
-			SetMainPolygon(CreatePolygonFromControlPoints(movedPoints, true));
-			NotifyPlotDataChanged(MainPolygon);
+			ReferencePolygon = CreateClosedPolygon(movedPoints, true);
+			SelectRyubokuInPolygon(ReferencePolygon);
 			RedrawPlot(true, false);
 		}
 
@@ -152,7 +151,7 @@ namespace OWLManager.OWLControl
 			int count = shape.Length;
 			for (int i = 0; i < count - 1; i++)
 			{
-				PointF vertex = new PointF(PlotXToControlX((float)shape[i].X), PlotYToControlY((float)shape[i].Y) + Height);
+				PointF vertex = new PointF(ToScreenX((float)shape[i].X), ToScreenY((float)shape[i].Y) + Height);
 				if ((vertex.X >= mousePoint.X - range) && (vertex.X <= mousePoint.X + range) && (vertex.Y >= mousePoint.Y - range) && (vertex.Y <= mousePoint.Y + range))
 				{
 					return i;
@@ -163,16 +162,16 @@ namespace OWLManager.OWLControl
 
 		private VERTEX_EDIT_STATE DetermineVertexEditState()
 		{
-			if (!IsVertexEditMode(true) || ServiceField == null)
+			if (!IsVertexEditMode(true) || ReferencePolygon == null)
 			{
 				vertexEditState = VERTEX_EDIT_STATE.None;
 				return vertexEditState;
 			}
-			int index = FindVertexIndex(DragAnchor, ServiceField, ResourceTables.GetInt(28));
+			int index = FindVertexIndex(DragAnchor, ReferencePolygon, ResourceTables.GetInt(28));
 			// 頂点上の場合.
 			if (index >= 0)
 			{
-				if (ServiceField.Coordinates.Length < ResourceTables.GetInt(20))
+				if (ReferencePolygon.Coordinates.Length < ResourceTables.GetInt(20))
 				{
 					vertexEditState = VERTEX_EDIT_STATE.None;
 					Cursor.Current = Cursors.No;
@@ -185,7 +184,7 @@ namespace OWLManager.OWLControl
 			// 境界線上の場合.
 			GeometryFactory factory = new GeometryFactory();
 			NetTopologySuite.Geometries.Point point = (NetTopologySuite.Geometries.Point)factory.CreatePoint(new Coordinate(DragEnd.X, DragEnd.Y));
-			if (ServiceField.ExteriorRing.IsWithinDistance(point, HitTolerance))
+			if (ReferencePolygon.ExteriorRing.IsWithinDistance(point, HitTolerance))
 			{
 				vertexEditState = VERTEX_EDIT_STATE.InsertVertex;
 			}
@@ -198,8 +197,8 @@ namespace OWLManager.OWLControl
 
 		private void HandleMouseUp(object sender, MouseEventArgs e)
 		{
-			MouseDownPoint = GetSnappedControlPoint(e.X, e.Y);
-			DragStart = ControlPoint2PlotPoint(MouseDownPoint);
+			MouseDownPoint = FindNearestPoint(e.X, e.Y);
+			DragStart = GetPositionM(MouseDownPoint);
 			Focus();
 			if (e.Button != MouseButtons.Left)
 			{
@@ -210,11 +209,11 @@ namespace OWLManager.OWLControl
 			{
 				RyubokuIndexMatcher matcher = new RyubokuIndexMatcher();
 				moveInfo = null;
-				matcher.selectedIndices = FindRyubokuIndices(DragStart, true, false);
+				matcher.selectedIndices = FindRyubokuIndicesAt(DragStart, true, false);
 				if (matcher.selectedIndices.Count > 0)
 				{
-					moveInfo = new RyubokuMoveInfo(RyubokuList.FindAll(new Predicate<Ryuboku>(matcher.Matches)));
-					moveInfo.MoveTo(DragStart.X, DragStart.Y);
+					moveInfo = new RyubokuMoveInfo(RyubokuList.Find(new Predicate<Ryuboku>(matcher.Matches)));
+					moveInfo.SetNewPosition(DragStart.X, DragStart.Y);
 					return;
 				}
 			}
@@ -225,11 +224,11 @@ namespace OWLManager.OWLControl
 				return;
 			}
 			GeometryFactory factory = new GeometryFactory();
-			if (IsVertexEditMode(true) && ServiceField != null)
+			if (IsVertexEditMode(true) && ReferencePolygon != null)
 			{
-				int vertexCount = ServiceField.Coordinates.Length;
+				int vertexCount = ReferencePolygon.Coordinates.Length;
 				NetTopologySuite.Geometries.Point clickPoint = (NetTopologySuite.Geometries.Point)factory.CreatePoint(new Coordinate(DragStart.X, DragStart.Y));
-				int vertexIndex = FindVertexIndex(MouseDownPoint, ServiceField, ResourceTables.GetInt(28));
+				int vertexIndex = FindVertexIndex(MouseDownPoint, ReferencePolygon, ResourceTables.GetInt(28));
 				// 頂点の削除.
 				if (vertexIndex >= 0)
 				{
@@ -243,7 +242,7 @@ namespace OWLManager.OWLControl
 					{
 						if (i != vertexIndex)
 						{
-							remaining[count] = new Coordinate(ServiceField.Coordinates[i]);
+							remaining[count] = new Coordinate(ReferencePolygon.Coordinates[i]);
 							count++;
 						}
 					}
@@ -254,8 +253,8 @@ namespace OWLManager.OWLControl
 					Polygon polygon = (Polygon)factory.CreatePolygon(remaining);
 					if (polygon.IsValid && polygon.Area >= ResourceTables.GetDouble(12))
 					{
-						SetServiceField((Polygon)factory.CreatePolygon(remaining));
-						NotifyPlotDataChanged(ServiceField);
+						ReferencePolygon = (Polygon)factory.CreatePolygon(remaining);
+						SelectRyubokuInPolygon(ReferencePolygon);
 						Invalidate();
 						return;
 					}
@@ -263,19 +262,19 @@ namespace OWLManager.OWLControl
 					return;
 				}
 				MouseDownPoint = new PointF(e.X, e.Y);
-				DragStart = ControlPoint2PlotPoint(MouseDownPoint);
+				DragStart = GetPositionM(MouseDownPoint);
 				// 境界線上なら頂点を追加.
-				if (ServiceField.ExteriorRing.IsWithinDistance(clickPoint, HitTolerance))
+				if (ReferencePolygon.ExteriorRing.IsWithinDistance(clickPoint, HitTolerance))
 				{
 					int insertPos = 0;
 					int nearestSegment = -1;
 					double minDistance = ResourceTables.GetDouble(25);
 					NetTopologySuite.Geometries.Point nearestPoint = null;
-					for (int i = 0; i < ServiceField.Coordinates.Length - 1; i++)
+					for (int i = 0; i < ReferencePolygon.Coordinates.Length - 1; i++)
 					{
 						Coordinate[] segmentCoords = new Coordinate[2];
-						segmentCoords[0] = new Coordinate(ServiceField.Coordinates[i]);
-						segmentCoords[1] = new Coordinate(ServiceField.Coordinates[i + 1]);
+						segmentCoords[0] = new Coordinate(ReferencePolygon.Coordinates[i]);
+						segmentCoords[1] = new Coordinate(ReferencePolygon.Coordinates[i + 1]);
 						LineString segment = new LineString(segmentCoords);
 						if (segment.IsWithinDistance(clickPoint, HitTolerance))
 						{
@@ -289,9 +288,9 @@ namespace OWLManager.OWLControl
 						}
 					}
 					Coordinate[] newCoords = new Coordinate[vertexCount + 1];
-					for (int i = 0; i < ServiceField.Coordinates.Length - 1; i++)
+					for (int i = 0; i < ReferencePolygon.Coordinates.Length - 1; i++)
 					{
-						newCoords[insertPos] = new Coordinate(ServiceField.Coordinates[i]);
+						newCoords[insertPos] = new Coordinate(ReferencePolygon.Coordinates[i]);
 						insertPos++;
 						if (nearestSegment == i)
 						{
@@ -300,8 +299,8 @@ namespace OWLManager.OWLControl
 						}
 					}
 					newCoords[insertPos] = new Coordinate(newCoords[0]);
-					SetServiceField((Polygon)factory.CreatePolygon(newCoords));
-					NotifyPlotDataChanged(ServiceField);
+					ReferencePolygon = (Polygon)factory.CreatePolygon(newCoords);
+					SelectRyubokuInPolygon(ReferencePolygon);
 					Invalidate();
 					return;
 				}
@@ -310,9 +309,9 @@ namespace OWLManager.OWLControl
 				RedrawPlot(true, false);
 				return;
 			}
-			if (MouseModeProperty == MouseMode.Area_Freedraw || MouseModeProperty == MouseMode.Area_Polyline)
+			if (CurrentMouseMode == MouseMode.Area_Freedraw || CurrentMouseMode == MouseMode.Area_Polyline)
 			{
-				if (ServiceField == null)
+				if (ReferencePolygon == null)
 				{
 					IsLocked = true;
 					RedrawPlot(true, false);
@@ -320,7 +319,7 @@ namespace OWLManager.OWLControl
 				}
 			}
 			// 円形の範囲.
-			if (MouseModeProperty == MouseMode.Area_Circle)
+			if (CurrentMouseMode == MouseMode.Area_Circle)
 			{
 				if (ReferencePolygon != null)
 				{
@@ -331,15 +330,14 @@ namespace OWLManager.OWLControl
 				{
 					return;
 				}
-				float radius = (float)circleInput.Radius / ResourceTables.GetFloat(16);
-				RectangleF circleRect = ConvertRectanglePointF_Point(new PointF(DragStart.X - radius, DragStart.Y - radius), new PointF(DragStart.X + radius, DragStart.Y + radius));
-				RectangleF rect = ConvertRectangleFloat_Int(circleRect);
-				ReferencePolygon = CreateArea(rect.X, rect.Y, rect.Width / ResourceTables.GetFloat(16), rect.Height / ResourceTables.GetFloat(16), ResourceTables.GetInt(77));
+				float radius = (float)circleInput.Diameter / ResourceTables.GetFloat(16);
+				RectangleF circleRect = GetRectangleBetween(new PointF(DragStart.X - radius, DragStart.Y - radius), new PointF(DragStart.X + radius, DragStart.Y + radius));
+				RectangleF rect = ToClientRectangle(circleRect);
+				ReferencePolygon = CreateCirclePolygon(rect.X, rect.Y, rect.Width / ResourceTables.GetFloat(16), rect.Height / ResourceTables.GetFloat(16), ResourceTables.GetInt(77));
 				Area = (float)ReferencePolygon.Area;
 				Invalidate();
-				MainPolygon = CreateArea(rect.X, rect.Y, rect.Width / ResourceTables.GetFloat(16), rect.Height / ResourceTables.GetFloat(16), ResourceTables.GetInt(77));
-				NotifyPlotDataChanged(MainPolygon);
-				UpdateAreaDisplay();
+				SelectRyubokuInPolygon(ReferencePolygon);
+				FinishRyubokuSelect();
 				SetMouseMode(MouseMode.Edit_Vertex, false);
 				return;
 			}
@@ -348,8 +346,8 @@ namespace OWLManager.OWLControl
 			{
 				IsLocked = true;
 				MouseDownPoint = new PointF(e.X, e.Y);
-				DragStart = ControlPoint2PlotPoint(MouseDownPoint);
-				selectedVertexIndex = FindVertexIndex(MouseDownPoint, ServiceField, ResourceTables.GetInt(28));
+				DragStart = GetPositionM(MouseDownPoint);
+				selectedVertexIndex = FindVertexIndex(MouseDownPoint, ReferencePolygon, ResourceTables.GetInt(28));
 				if (selectedVertexIndex < 0)
 				{
 					return;
@@ -358,7 +356,7 @@ namespace OWLManager.OWLControl
 				return;
 			}
 			// 矩形の範囲.
-			if (MouseModeProperty != MouseMode.Area_Rectangle)
+			if (CurrentMouseMode != MouseMode.Area_Rectangle)
 			{
 				return;
 			}
@@ -371,17 +369,39 @@ namespace OWLManager.OWLControl
 			{
 				return;
 			}
-			RectangleF rectArea = ConvertRectanglePointF_Point(DragStart, new PointF(DragStart.X + (float)rectInput.Width, DragStart.Y - (float)rectInput.Height));
+			RectangleF rectArea = GetRectangleBetween(DragStart, new PointF(DragStart.X + (float)rectInput.AreaWidth, DragStart.Y - (float)rectInput.AreaHeight));
 			List<PointF> corners = new List<PointF>();
 			corners.Add(rectArea.Location);
 			corners.Add(new PointF(rectArea.Right, rectArea.Top));
 			corners.Add(new PointF(rectArea.Right, rectArea.Bottom));
 			corners.Add(new PointF(rectArea.Left, rectArea.Bottom));
-			ReferencePolygon = CreatePolygonFromPlotPoints(corners, true);
+			ReferencePolygon = CreatePolygonFromPoints(corners, true);
 			Area = (float)ReferencePolygon.Area;
-			NotifyPlotDataChanged(ReferencePolygon);
-			UpdateAreaDisplay();
+			SelectRyubokuInPolygon(ReferencePolygon);
+			FinishRyubokuSelect();
 			SetMouseMode(MouseMode.Edit_Vertex, false);
+		}
+
+		// 流木の移動操作中か（includeAdd が true なら流木の追加操作中も含む）.
+		private bool IsMoveMode(bool includeAdd)
+		{
+			return EditStep == 2 || (includeAdd && EditStep == 1);
+		}
+
+		// 頂点の追加・削除操作中か（頂点編集モードで Ctrl キーが押されている）.
+		private bool IsVertexEditMode(bool exact)
+		{
+			return CurrentMouseMode == MouseMode.Edit_Vertex && IsCtrlPressed(exact);
+		}
+
+		// 左ドラッグで地図を移動できるか（ドラッグで図形を描く・動かすモードと修飾キーの押下中を除く）.
+		private bool CanPan(bool exact)
+		{
+			if (CurrentMouseMode == MouseMode.RECTANGLE || CurrentMouseMode == MouseMode.CIRCLE || CurrentMouseMode == MouseMode.Edit_Move_Area)
+			{
+				return false;
+			}
+			return !IsCtrlPressed(exact) && !IsShiftPressed(exact) && !IsAltPressed(exact);
 		}
 	}
 }

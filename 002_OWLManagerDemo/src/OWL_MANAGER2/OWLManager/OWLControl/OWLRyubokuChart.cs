@@ -15,7 +15,7 @@ namespace OWLManager.OWLControl
         /// <summary>
         /// 一覧の龍伏木の選択状態を設定する
         /// </summary>
-        private void SetSelection(bool select)
+        internal void SetSelection(bool select)
         {
             for (int i = 0; i < this.ryubokuGrid.Rows.Count; i++)
             {
@@ -28,7 +28,7 @@ namespace OWLManager.OWLControl
         /// 操作部品の有効状態を設定する
         /// @param flag
         /// </summary>
-        private void SetControlsEnabled(bool flag)
+        internal void SetControlsEnabled(bool flag)
         {
             this.gridCheckBox.Enabled = flag;
             this.gridCheckBox2.Enabled = this.gridCheckBox.Checked;
@@ -49,7 +49,7 @@ namespace OWLManager.OWLControl
         /// <summary>
         /// 集計値を一覧に表示する
         /// </summary>
-        private void BuildSummaryItems()
+        internal void BuildSummaryItems()
         {
             RoleManager roleManager = RoleManager.GetInstance();
 
@@ -83,13 +83,13 @@ namespace OWLManager.OWLControl
             for (int i = 0; i < ryubokuCount; i++)
             {
                 Ryuboku ryuboku = this.chosaData.GetRyubokuList()[i];
-                if (ryuboku.IsChecked() && !ryuboku.IsDeleted() && !ryuboku.IsSokusoku() && ryuboku.GetJyusyu() != Const.RYUBOKU_JYUSHU_FUMEI)
+                if (!ryuboku.IsFilter() && !ryuboku.IsDeleted && !ryuboku.IsReflector() && ryuboku.GetJyusyu() != Const.RYUBOKU_JYUSHU_FUMEI)
                 {
                     if (ryuboku.GetStatus() == Const.RYUBOKU_STATUS_NORMAL || ryuboku.GetStatus() == Const.RYUBOKU_STATUS_BYOCHUGAI)
                     {
-                        chokeiSum += ryuboku.GetChokei();
-                        katuyakuChokeiSum += ryuboku.GetChokei((OwlUtility.KatuyakuType)this.chartSortBox.SelectedIndex);
-                        jyukoSum += ryuboku.GetJyuko();
+                        chokeiSum += ryuboku.Chokei;
+                        katuyakuChokeiSum += ryuboku.GetKatuyakuChokei((OwlUtility.KatuyakuType)this.filterComboBox.SelectedIndex);
+                        jyukoSum += ryuboku.Jyuko;
                         edakaSum += ryuboku.GetEdaka();
                         zaisekiSum += ryuboku.GetZaiseki();
                         riyoZaisekiSum += ryuboku.GetRiyoZaiseki();
@@ -102,7 +102,7 @@ namespace OWLManager.OWLControl
                             byochugaiCount++;
                         }
 
-                        if (ryuboku.IsKentei())
+                        if (ryuboku.IsKyokai())
                         {
                             kenteiZaisekiSum += ryuboku.GetZaiseki();
                             kenteiRiyoZaisekiSum += ryuboku.GetRiyoZaiseki();
@@ -140,9 +140,8 @@ namespace OWLManager.OWLControl
             zaisekiSum = (float)(int)((zaisekiSum + ResourceTables.GetDouble(5)) * roundScale) / (float)roundScale;
             riyoZaisekiSum = (float)(int)((riyoZaisekiSum + ResourceTables.GetDouble(5)) * roundScale) / (float)roundScale;
 
-            optionsModel = Program.Options.GetOption(Const.OPTION_DATA_MODEL_CHOSA_DATA);
+            optionsModel = OptionModelManager.GetInstance().GetOptionsModel(Const.OPTION_DATA_MODEL_CHOSA_DATA);
             optionList = optionsModel.GetItemsModel(Const.OPTION_DATA_ITEM_MODEL_DEFAULT_ITEM_LIST);
-            optionList.Update();
 
             Ryuboku ryuboku_check = new Ryuboku();
             if (this.chosaData.GetRyubokuList().Count > 0)
@@ -154,7 +153,7 @@ namespace OWLManager.OWLControl
             {
                 ListViewItem item = this.currentListItem.ListView.Items[i];
                 ListViewItem.ListViewSubItem subitem = item.SubItems[1];
-                string opname = OptionItemExtensions.GetOptionName((OptionItemModel)item.Tag);
+                string opname = ((OptionItemModel)item.Tag).Name;
 
                 string str = null;
 
@@ -208,7 +207,7 @@ namespace OWLManager.OWLControl
                         if (hasRatio)
                         {
                             float value = (float)zaisekiSum / scaledRatio;
-                            str = value.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = value.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -223,7 +222,7 @@ namespace OWLManager.OWLControl
                         if (hasRatio)
                         {
                             float value = (float)riyoZaisekiSum / scaledRatio;
-                            str = value.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = value.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -238,8 +237,8 @@ namespace OWLManager.OWLControl
                         if (count > 0)
                         {
                             float average = chokeiSum / count;
-                            float value = NumberUtil.Round(average, ryuboku_check.GetChokeiKeta());
-                            str = value.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetChokeiKeta()));
+                            float value = OwlUtility.Round(average, ryuboku_check.ChokeiDigit);
+                            str = value.ToString(StringResources.GetString(28940) + ryuboku_check.ChokeiDigit);
                         }
                         else
                         {
@@ -254,8 +253,8 @@ namespace OWLManager.OWLControl
                         if (count > 0)
                         {
                             float average = katuyakuChokeiSum / count;
-                            float value = NumberUtil.Round(average, ryuboku_check.GetChokeiKeta());
-                            str = value.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetChokeiKeta()));
+                            float value = OwlUtility.Round(average, ryuboku_check.ChokeiDigit);
+                            str = value.ToString(StringResources.GetString(28940) + ryuboku_check.ChokeiDigit);
                         }
                         else
                         {
@@ -268,7 +267,7 @@ namespace OWLManager.OWLControl
                     if (count > 0)
                     {
                         float value = jyukoSum / count;
-                        str = value.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetJyukoKeta()));
+                        str = value.ToString(StringResources.GetString(28940) + ryuboku_check.JyukoDigit);
                     }
                     else
                     {
@@ -280,7 +279,7 @@ namespace OWLManager.OWLControl
                     if (count > 0)
                     {
                         float value = edakaSum / count;
-                        str = value.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetEdakaKeta()));
+                        str = value.ToString(StringResources.GetString(28940) + ryuboku_check.EdashitakoDigit);
                     }
                     else
                     {
@@ -293,7 +292,7 @@ namespace OWLManager.OWLControl
                     {
                         if (hasRatio)
                         {
-                            str = zaisekiSum.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = zaisekiSum.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -307,7 +306,7 @@ namespace OWLManager.OWLControl
                     {
                         if (hasRatio)
                         {
-                            str = riyoZaisekiSum.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = riyoZaisekiSum.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -356,7 +355,7 @@ namespace OWLManager.OWLControl
                     {
                         if (kenteiCount > 0)
                         {
-                            str = kenteiZaisekiSum.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = kenteiZaisekiSum.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -370,7 +369,7 @@ namespace OWLManager.OWLControl
                     {
                         if (kenteiCount > 0)
                         {
-                            str = kenteiRiyoZaisekiSum.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = kenteiRiyoZaisekiSum.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -395,7 +394,7 @@ namespace OWLManager.OWLControl
                     {
                         if (kosonCount > 0)
                         {
-                            str = kosonZaisekiSum.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = kosonZaisekiSum.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -409,7 +408,7 @@ namespace OWLManager.OWLControl
                     {
                         if (kosonCount > 0)
                         {
-                            str = kosonRiyoZaisekiSum.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = kosonRiyoZaisekiSum.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -434,7 +433,7 @@ namespace OWLManager.OWLControl
                     {
                         if (byochugaiCount > 0)
                         {
-                            str = byochugaiZaisekiSum.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = byochugaiZaisekiSum.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -448,7 +447,7 @@ namespace OWLManager.OWLControl
                     {
                         if (byochugaiCount > 0)
                         {
-                            str = byochugaiRiyoZaisekiSum.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetZaisekiKeta()));
+                            str = byochugaiRiyoZaisekiSum.ToString(StringResources.GetString(28940) + ryuboku_check.ZaisekiDigit);
                         }
                         else
                         {
@@ -490,7 +489,7 @@ namespace OWLManager.OWLControl
                             total += value.Value;
                         }
                         float zyuseki = total / ResourceTables.GetFloat(20);
-                        str = zyuseki.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetRituKeta()));
+                        str = zyuseki.ToString(StringResources.GetString(28940) + ryuboku_check.RituDigit);
                     }
                     else
                     {
@@ -507,7 +506,7 @@ namespace OWLManager.OWLControl
                             total += value.Value;
                         }
                         float zyuseki = total / ResourceTables.GetFloat(20);
-                        str = zyuseki.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetRituKeta()));
+                        str = zyuseki.ToString(StringResources.GetString(28940) + ryuboku_check.RituDigit);
                     }
                     else
                     {
@@ -525,7 +524,7 @@ namespace OWLManager.OWLControl
                         }
                         total /= scaledRatio;
                         float zyuseki = total / ResourceTables.GetFloat(20);
-                        str = zyuseki.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetRituKeta()));
+                        str = zyuseki.ToString(StringResources.GetString(28940) + ryuboku_check.RituDigit);
                     }
                     else
                     {
@@ -543,7 +542,7 @@ namespace OWLManager.OWLControl
                         }
                         total /= scaledRatio;
                         float zyuseki = total / ResourceTables.GetFloat(20);
-                        str = zyuseki.ToString(string.Format(StringResources.GetString(28940), (object)ryuboku_check.GetRituKeta()));
+                        str = zyuseki.ToString(StringResources.GetString(28940) + ryuboku_check.RituDigit);
                     }
                     else
                     {
@@ -557,6 +556,14 @@ namespace OWLManager.OWLControl
                 }
             }
             this.chosaInfoListView.Refresh();
+        }
+
+        /// <summary>
+        /// 地図で選択した範囲の面積（未選択は負の値）
+        /// </summary>
+        private float GetSummaryValue()
+        {
+            return (float)this.chosaData.SelectedFeatureArea;
         }
     }
 }

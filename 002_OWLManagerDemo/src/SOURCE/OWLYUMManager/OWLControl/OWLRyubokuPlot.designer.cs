@@ -44,7 +44,7 @@ namespace OWLManager.OWLControl
             PointF point = CreateMapPoint(ViewMatrix.OffsetX, ViewMatrix.OffsetY);
             CenterPoint.X = -point.X;
             CenterPoint.Y = -point.Y;
-            this.ZoomCenterPointM(xMin + x / ResourceTables.GetFloat(16), yMin + y / ResourceTables.GetFloat(16), true);
+            this.SetCenterM(xMin + x / ResourceTables.GetFloat(16), yMin + y / ResourceTables.GetFloat(16), true);
         }
 
         public void SetExtent(NetTopologySuite.Geometries.Polygon poly)
@@ -90,14 +90,14 @@ namespace OWLManager.OWLControl
             }
             for (int i = 0; i < kuiList.Count; i++)
             {
-                if ((float)kuiList[i].ptSrcData.x <= xMin)
-                    xMin = (float)kuiList[i].ptSrcData.x;
-                if ((float)kuiList[i].ptSrcData.y <= yMin)
-                    yMin = (float)kuiList[i].ptSrcData.y;
-                if ((float)kuiList[i].ptSrcData.x > xMax)
-                    xMax = (float)kuiList[i].ptSrcData.x;
-                if ((float)kuiList[i].ptSrcData.y > yMax)
-                    yMax = (float)kuiList[i].ptSrcData.y;
+                if ((float)kuiList[i].PosX <= xMin)
+                    xMin = (float)kuiList[i].PosX;
+                if ((float)kuiList[i].PosY <= yMin)
+                    yMin = (float)kuiList[i].PosY;
+                if ((float)kuiList[i].PosX > xMax)
+                    xMax = (float)kuiList[i].PosX;
+                if ((float)kuiList[i].PosY > yMax)
+                    yMax = (float)kuiList[i].PosY;
             }
             if (offsetM > ResourceTables.GetFloat(3))
             {
@@ -184,7 +184,7 @@ namespace OWLManager.OWLControl
             RectangleF rct = new RectangleF();
             PointF pt1 = ToClientPoint(ptLeftUp.X, ptLeftUp.Y);
             PointF pt2 = ToClientPoint(ptRightDown.X, ptRightDown.Y);
-            rct = CreateRealRectanglePtoP(pt1, pt2);
+            rct = GetRectangleBetween(pt1, pt2);
             return rct;
         }
 
@@ -197,7 +197,7 @@ namespace OWLManager.OWLControl
 
         public void ZoomUpDown(int delta)
         {
-            ZoomUpDown(RtLogicCommon.ViewPointFCenter(this), delta);
+            ZoomUpDown(GetCenterM(), delta);
 
         }
 
@@ -212,24 +212,36 @@ namespace OWLManager.OWLControl
                 return;
             if (delta > 0 && newScale >= ResourceTables.GetFloat(27))
                 return;
-            PointF point = RtLogicCommon.ViewPointFCenter(this);
+            PointF point = GetCenterM();
             float xX = (zoomUpDownPointM.X - (zoomUpDownPointM.X - point.X) / power) * power;
             float xY = (zoomUpDownPointM.Y - (zoomUpDownPointM.Y - point.Y) / power) * power;
-            this.ZoomCenterPointM(xX, xY, false);
+            this.SetCenterM(xX, xY, false);
             Scale *= power;
             if (NeedsScaleCheck(false) && IsScaleInvalid(false))
                 Scale = ResourceTables.GetFloat(4);
 
-            RtLogicCommon.MapViewAdaption(this, true, true);
+            RedrawPlot(true, true);
+        }
+
+        private bool NeedsScaleCheck(bool always)
+        {
+            return always || !IsExecutingPrint;
+        }
+
+        private bool IsScaleInvalid(bool includeUpperLimit)
+        {
+            if (float.IsNaN(Scale) || float.IsInfinity(Scale) || Scale <= ResourceTables.GetFloat(3))
+                return true;
+            return includeUpperLimit && Scale >= ResourceTables.GetFloat(27);
         }
 
         protected override void OnPaint(PaintEventArgs pe)
         {
             base.OnPaint(pe);
-            if (IsImageDialogView())
+            if (IsExecutingPrint)
                 return;
-            SetMapBufferImage(pe.Graphics);
-            if (IsAnimating)
+            PaintPlot(pe.Graphics);
+            if (liteDrawRequested)
             {
                 RepaintTimer.Stop();
                 RepaintTimer.Start();
@@ -242,14 +254,14 @@ namespace OWLManager.OWLControl
         {
             if (IsPanning)
             {
-                PointF ptf = this.PointDUpUnitUnder2Dot(this.DragAnchor);
+                PointF ptf = this.GetPositionM(this.DragAnchor);
                 this.ZoomUpDown(ptf, fff.Delta);
             }
         }
 
         private PointF FindNearestPoint(int x, int y)
         {
-            PointF ptf = RtLogicCommon.ScreenToMapViewPointF(this, new System.Drawing.Point(x, y), Scale > ResourceTables.GetFloat(30));
+            PointF ptf = ToPlotPoint(new System.Drawing.Point(x, y), Scale > ResourceTables.GetFloat(30));
             if (((int)ModifierKeys & ResourceTables.GetInt(310)) == ResourceTables.GetInt(310))
             {
                 NearbyPoints.Clear();
@@ -277,7 +289,7 @@ namespace OWLManager.OWLControl
                 }
                 for (int i = 0; i < KuiList.Count; i++)
                 {
-                    PointF screenPos = ToClientPoint((float)KuiList[i].ptSrcData.x, (float)KuiList[i].ptSrcData.y);
+                    PointF screenPos = ToClientPoint((float)KuiList[i].PosX, (float)KuiList[i].PosY);
                     if ((screenPos.X >= (x - SnapTolerance)) && (screenPos.X <= (x + SnapTolerance)))
                     {
                         if ((screenPos.Y >= (y - SnapTolerance)) && (screenPos.Y <= (y + SnapTolerance)))
@@ -300,11 +312,11 @@ namespace OWLManager.OWLControl
                         }
                     }
                 }
-                if (CSelectArea != null)
+                if (ReferencePolygon != null)
                 {
-                    for (int i = 0; i < CSelectArea.Coordinates.Length; i++)
+                    for (int i = 0; i < ReferencePolygon.Coordinates.Length; i++)
                     {
-                        PointF screenPos = new PointF(ToScreenX((float)CSelectArea.Coordinates[i].X), ToScreenY((float)CSelectArea.Coordinates[i].Y) + Height);
+                        PointF screenPos = new PointF(ToScreenX((float)ReferencePolygon.Coordinates[i].X), ToScreenY((float)ReferencePolygon.Coordinates[i].Y) + Height);
                         if ((screenPos.X >= (x - SnapTolerance)) && (screenPos.X <= (x + SnapTolerance)))
                         {
                             if ((screenPos.Y >= (y - SnapTolerance)) && (screenPos.Y <= (y + SnapTolerance)))
@@ -337,7 +349,7 @@ namespace OWLManager.OWLControl
                     }
                 }
             }
-            DragEnd = this.PointDUpUnitUnder2Dot(this.DragAnchor);
+            DragEnd = this.GetPositionM(this.DragAnchor);
             return ptf;
         }
     }

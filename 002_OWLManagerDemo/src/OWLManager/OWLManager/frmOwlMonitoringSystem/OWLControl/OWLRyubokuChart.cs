@@ -56,7 +56,7 @@ namespace OWLManager.OWLControl
                     float positionY;
                     float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.DepthLabel, rowIndex, e), out positionY);
 
-                    int diameterClass = OwlUtility.GetKatuyakuValue(diameter, (OwlUtility.KatuyakuType)this.Owner.chosaData.KatuyakuType);
+                    int diameterClass = OwlUtility.GetKatuyakuValue(diameter, (OwlUtility.KatuyakuType)this.Owner.chosaData.UseKatuyakuType);
                     grid.Rows[rowIndex].Cells[OWLRyubokuChart.AreaColumn].Value = diameterClass;
                     int speciesIndex = (int)grid.Rows[rowIndex].Cells[OWLRyubokuChart.ColorName].Value;
                     int category = (int)grid.Rows[rowIndex].Cells[OWLRyubokuChart.ExemptColumnAlt].Value;
@@ -68,8 +68,8 @@ namespace OWLManager.OWLControl
                     ryuboku.Diameter = diameter;
                     ryuboku.Reading = reading;
                     ryuboku.Grade = grade;
-                    ryuboku.PositionX = positionX;
-                    ryuboku.PositionY = positionY;
+                    ryuboku.PosX = positionX;
+                    ryuboku.PosY = positionY;
 
                     float roundedValue = (float)Math.Round((float)(ryuboku.Diameter * ResourceTables.GetDouble(13)), 1);
                     this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.DefaultLabel].Value = roundedValue;
@@ -101,7 +101,7 @@ namespace OWLManager.OWLControl
                     ryuboku.ClassConvertedVolume = (float)this.FourthValue;
                     this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.InfoText].Value = ryuboku.ClassConvertedVolume;
 
-                    this.Owner.UpdateSummary();
+                    this.Owner.BuildSummaryItems();
                     this.Owner.ryubokuPlot.Invalidate();
                 }
                 else if (columnName == OWLRyubokuChart.DialogCaption)
@@ -112,7 +112,7 @@ namespace OWLManager.OWLControl
 
                 if (this.Owner.currentColumnKey == columnName)
                 {
-                    this.Owner.SetModified(true);
+                    this.Owner.IsEdited = true;
                     this.Owner.currentColumnKey = string.Empty;
                 }
             }
@@ -135,7 +135,7 @@ namespace OWLManager.OWLControl
 
             public bool MatchesRow(DataGridViewRow row)
             {
-                return object.Equals(row.Cells[OWLRyubokuChart.CellNameKey].Value, (object)this.Target.Id);
+                return object.Equals(row.Cells[OWLRyubokuChart.CellNameKey].Value, (object)this.Target.RyubokuId);
             }
         }
 
@@ -145,7 +145,7 @@ namespace OWLManager.OWLControl
 
             public bool MatchesRyuboku(Ryuboku ryuboku)
             {
-                return ryuboku.Id == this.Target.Id;
+                return ryuboku.RyubokuId == this.Target.RyubokuId;
             }
         }
 
@@ -161,7 +161,7 @@ namespace OWLManager.OWLControl
 
             public bool MatchesKui(Kui kui)
             {
-                return kui.Id == this.Holder.KuiList[this.Index].Id;
+                return kui.KuiId == this.Holder.KuiList[this.Index].KuiId;
             }
         }
 
@@ -172,7 +172,7 @@ namespace OWLManager.OWLControl
             public bool MatchesFlag(Kui kui)
             {
                 bool flag;
-                kui.IsVisible = flag = this.IncludeFlag;
+                kui.Visible = flag = this.IncludeFlag;
                 return flag;
             }
         }
@@ -189,7 +189,7 @@ namespace OWLManager.OWLControl
 
             public bool MatchesIndex(DataGridViewRow row)
             {
-                return (int)row.Cells[OWLRyubokuChart.CellNameKey].Value == this.Holder.RyubokuList[this.Index].Id;
+                return (int)row.Cells[OWLRyubokuChart.CellNameKey].Value == this.Holder.RyubokuList[this.Index].RyubokuId;
             }
         }
     }

@@ -139,5 +139,11 @@ namespace OWLManager.OWLControl
             get { return this._convertRyubokuToKui; }
             set { this._convertRyubokuToKui = value; }
         }
+
+        /// <summary>数値が入力されていないか (調査長径・樹高・枝下高がすべて 0)</summary>
+        public bool IsEmpty
+        {
+            get { return this._chokei == 0 && this._jyuko == 0 && this._yadaka == 0; }
+        }
     }
 }

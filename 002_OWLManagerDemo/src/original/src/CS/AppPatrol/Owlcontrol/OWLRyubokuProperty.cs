@@ -6,8 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using WindowsApplication1.UT;
-
 using OWLManager.UT;
 using OWLManager.Acquisition;
 
@@ -34,6 +32,33 @@ namespace OWLManager.OWLControl
 		{
 			get { return this.isEdited; }
 			set { this.isEdited = value; }
+		}
+
+		/// <summary>
+		/// 読み取り専用か
+		/// </summary>
+		private bool isReadOnly;
+		/// <summary>
+		/// 読み取り専用か（入力欄を編集できなくする）
+		/// </summary>
+		public bool IsReadOnly
+		{
+			get { return this.isReadOnly; }
+			set
+			{
+				this.isReadOnly = value;
+				this.textBoxchokkawa.ReadOnly = value;
+				this.textBoxHaba.ReadOnly = value;
+				this.textBoxYadakaNe.ReadOnly = value;
+				this.textBoxRemarks.ReadOnly = value;
+				this.textBoxRyubokuno.ReadOnly = value;
+				this.comboBoxJyushu.Enabled = !value;
+				this.comboBoxTatsugireMime.Enabled = !value;
+				this.checkBoxConeOverlap.Enabled = !value;
+				this.checkBoxSeOverlap.Enabled = !value;
+				this.checkBoxKokei.Enabled = !value;
+				this.checkBoxKuchu.Enabled = !value;
+			}
 		}
 
 		/// <summary>
@@ -131,10 +156,10 @@ namespace OWLManager.OWLControl
 
             //軸方向（風）=======================
             //初期化
-            this.textBoxchokkawa.Text              = this.ryuboku.Chokkawa;
+            this.textBoxchokkawa.Text              = this.ryuboku.GetFloorChokeiString();
 
             //直径を数値制限
-            UTILModule.NumericTextBoxDefaultSetting(
+            OwlUtility.SetNumericTextBox(
                 this.textBoxchokkawa,
                 5,
                 false,
@@ -145,10 +170,10 @@ namespace OWLManager.OWLControl
             this.textBoxchokkawa.TextChanged += new EventHandler(this.textBoxchokkawa_TextChanged);
 
             //上下流幅（左端）========================
-            this.textBoxHaba.Text = this.ryuboku.WidthLeftEnd;
+            this.textBoxHaba.Text = this.ryuboku.GetFloorJyukoString();
 
             //幅を数値制限
-            UTILModule.NumericTextBoxDefaultSetting(
+            OwlUtility.SetNumericTextBox(
                 this.textBoxHaba,
                 4,
                 false,
@@ -159,10 +184,10 @@ namespace OWLManager.OWLControl
             this.textBoxHaba.TextChanged += new EventHandler(this.textBoxHaba_TextChanged);
 
             //高さ（根元）========================
-            this.textBoxYadakaNe.Text = this.ryuboku.HeightPl;
+            this.textBoxYadakaNe.Text = this.ryuboku.GetFloorYadakaString();
 
             //高さを数値制限
-            UTILModule.NumericTextBoxDefaultSetting(
+            OwlUtility.SetNumericTextBox(
                 this.textBoxYadakaNe,
                 4,
                 false,
@@ -173,35 +198,35 @@ namespace OWLManager.OWLControl
             this.textBoxYadakaNe.TextChanged += new EventHandler(this.textBoxYadakaNe_TextChanged);
 
             //根元の重なりのチェックボックス========================
-            this.checkBoxConeOverlap.Checked = this.ryuboku.NeOverlap;
+            this.checkBoxConeOverlap.Checked = this.ryuboku.IsKanbatu();
             //チェックボックス状態変更イベント
             this.checkBoxConeOverlap.CheckedChanged += new EventHandler(this.checkBoxConeOverlap_CheckedChanged);
 
 
             //先端の重なりのチェックボックス========================
-            this.checkBoxSeOverlap.Checked = this.ryuboku.SeOverlap;
+            this.checkBoxSeOverlap.Checked = this.ryuboku.IsPending();
             //チェックボックス状態変更イベント
             this.checkBoxSeOverlap.CheckedChanged += new EventHandler(this.checkBoxSeOverlap_CheckedChanged);
 
 
             //枯損のチェックボックス========================
-            this.checkBoxKokei.Checked = this.ryuboku.Kokei;
+            this.checkBoxKokei.Checked = this.ryuboku.IsKyokai();
             //チェックボックス状態変更イベント
             this.checkBoxKokei.CheckedChanged += new EventHandler(this.checkBoxKokei_CheckedChanged);
 
 
             //空中のチェックボックス========================
-            this.checkBoxKuchu.Checked = this.ryuboku.Kuchu;
+            this.checkBoxKuchu.Checked = this.ryuboku.IsDeleted;
             //チェックボックス状態変更イベント
             this.checkBoxKuchu.CheckedChanged += new EventHandler(this.checkBoxKuchu_CheckedChanged);
 
             //立木or根返り========================
-            this.comboBoxTatsugireMime.DataSource = UTILModule.GetTatsugiTable();
+            this.comboBoxTatsugireMime.DataSource = Const.GetRyubokuStatusDataTable();
             this.comboBoxTatsugireMime.DisplayMember = Const.COLUMN_TYPE_DISPLAY;
             this.comboBoxTatsugireMime.ValueMember = Const.COLUMN_TYPE_VALUE;
 
             //初期化
-            this.comboBoxTatsugireMime.SelectedIndex = this.ryuboku.Tatsugi;
+            this.comboBoxTatsugireMime.SelectedIndex = this.ryuboku.StatusId;
 
             //選択値変更イベント付加
             this.comboBoxTatsugireMime.SelectedIndexChanged += new EventHandler(this.comboBoxTatsugireMime_SelectedIndexChanged);
@@ -238,7 +263,7 @@ namespace OWLManager.OWLControl
             this.textBoxRyubokuno.Text = (this.ryuboku.Ryubokuno).ToString();
 
             //流木番号を数値制限
-            UTILModule.NumericTextBoxDefaultSetting(
+            OwlUtility.SetNumericTextBox(
                 this.textBoxRyubokuno,
                 5,
                 true,
@@ -248,7 +273,7 @@ namespace OWLManager.OWLControl
             //流木番号テキスト変更時のイベント
             this.textBoxRyubokuno.TextChanged += new EventHandler(this.textBoxRyubokuno_TextChanged);
 
-            if (this.ryuboku.IsRohen)
+            if (this.ryuboku.IsReflector())
             {
                 this.lblRohen.Show();
             }
@@ -280,7 +305,7 @@ namespace OWLManager.OWLControl
                 Const.INPUT_MIN_CHOKEI,
                 Const.INPUT_MAX_CHOKEI,
                 ref intWork);
-            container.Chokkawa = intWork;
+            container.Chokei = intWork;
 
             //流木番号チェック
             bool checkRyubokuno = UTILModule.CheckLogicalFloat(
@@ -288,7 +313,7 @@ namespace OWLManager.OWLControl
                 Const.INPUT_MIN_RYUBOKUNO,
                 Const.INPUT_MAX_RYUBOKUNO,
                 ref intWork);
-            container.Ryubokuno = (int)intWork;
+            container.YachoRYubokuNo = (int)intWork;
 
             //幅(左)チェック
             bool checkHaba = UTILModule.CheckLogicalFloat(
@@ -296,7 +321,7 @@ namespace OWLManager.OWLControl
                 Const.INPUT_MIN_JYUKO,
                 Const.INPUT_MAX_JYUKO,
                 ref intWork);
-            container.WidthLeftEnd = intWork;
+            container.Jyuko = intWork;
 
             //高さチェック
             bool checkYadaka = UTILModule.CheckLogicalFloat(
@@ -304,16 +329,16 @@ namespace OWLManager.OWLControl
                 Const.INPUT_MIN_YADAKA,
                 Const.INPUT_MAX_YADAKA,
                 ref intWork);
-            container.HeightPl = intWork;
+            container.Yadaka = intWork;
 
             //入力された値をコンテナに格納
-            container.NeOverlap           = this.checkBoxConeOverlap.Checked;
-            container.SeOverlap           = this.checkBoxSeOverlap.Checked;
-            container.Kokei               = this.checkBoxKokei.Checked;
-            container.Kuchu               = this.checkBoxKuchu.Checked;
-            container.Jyushu              = this.comboBoxJyushu.SelectedIndex;
-            container.Tatsugi             = this.comboBoxTatsugireMime.SelectedIndex;
-            container.Remarks             = this.textBoxRemarks.Text;
+            container.IsKanbatu           = this.checkBoxConeOverlap.Checked;
+            container.IsPending           = this.checkBoxSeOverlap.Checked;
+            container.IsKyokai            = this.checkBoxKokei.Checked;
+            container.IsDelete            = this.checkBoxKuchu.Checked;
+            container.JyushuIndex         = this.comboBoxJyushu.SelectedIndex;
+            container.StatusIndex         = this.comboBoxTatsugireMime.SelectedIndex;
+            container.Comment             = this.textBoxRemarks.Text;
 
             //数値チェック
             if ((checkChokkawa && checkHaba && checkYadaka && checkRyubokuno) || container.IsEmpty)
@@ -414,11 +439,11 @@ namespace OWLManager.OWLControl
                     continue;
                 }
 
-                this.checkBoxConeOverlap.Checked = ryubokuList[i].NeOverlap;
-                this.checkBoxKokei.Checked = ryubokuList[i].Kokei;
-                this.checkBoxKuchu.Checked = ryubokuList[i].Kuchu;
-                this.checkBoxSeOverlap.Checked = ryubokuList[i].SeOverlap;
-                this.comboBoxTatsugireMime.SelectedIndex = ryubokuList[i].Tatsugi;
+                this.checkBoxConeOverlap.Checked = ryubokuList[i].IsKanbatu();
+                this.checkBoxKokei.Checked = ryubokuList[i].IsKyokai();
+                this.checkBoxKuchu.Checked = ryubokuList[i].IsDeleted;
+                this.checkBoxSeOverlap.Checked = ryubokuList[i].IsPending();
+                this.comboBoxTatsugireMime.SelectedIndex = ryubokuList[i].StatusId;
                 return;
             }
         }
@@ -887,5 +912,41 @@ namespace OWLManager.OWLControl
         }
 
         #endregion
+    }
+
+    internal static class UTILModule
+    {
+        /// <summary>
+        /// テキストボックスの値が数値で、最小値～最大値の範囲にあれば value に格納して true を返す
+        /// </summary>
+        internal static bool CheckLogicalFloat(TextBox textBox, float minValue, float maxValue, ref float value)
+        {
+            float inputValue;
+            if (!float.TryParse(textBox.Text, out inputValue) || inputValue < minValue || inputValue > maxValue)
+            {
+                return false;
+            }
+            value = inputValue;
+            return true;
+        }
+    }
+
+    internal static class UTILULFunc
+    {
+        /// <summary>
+        /// メッセージボックスの文言を取得する
+        /// </summary>
+        internal static string GetMessageBoxText(string key)
+        {
+            if (key == Const.NUMBER_ERROR_CAPTION)
+            {
+                return "数値入力エラー";
+            }
+            if (key == Const.VALUE_RANGE_ERROR)
+            {
+                return "の範囲で入力してください。";
+            }
+            return key;
+        }
     }
 }
