@@ -110,7 +110,7 @@ namespace OWLManager.Acquisition
             // 設定情報の取得
             Type actualType = null;
             Type isListType = null;
-            OWLSetting.GetOWLSetSetting(out actualType, out isListType);
+            ReflectionUtil.LoadModel(ref actualType, ref isListType);
             dynamic settings = ConfigLoader.Deserialize(xmlFilePath, actualType);
 
             ChosaFolder = settings.GetType().InvokeMember(StringResources.GetString(23011),
