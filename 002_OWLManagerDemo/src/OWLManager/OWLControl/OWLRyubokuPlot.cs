@@ -559,10 +559,7 @@ namespace OWLManager.OWLControl
 		/// <param name="lost">フォーカスを失った場合はtrue</param>
 		private void SetFocusState( bool redraw, bool lost )
 		{
-			if ( lost )
-			{
-				this.IsPanning = false;
-			}
+			this.IsPanning = !lost;
 
 			if ( redraw )
 			{
