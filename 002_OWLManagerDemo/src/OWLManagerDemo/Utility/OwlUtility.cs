@@ -47,8 +47,7 @@ namespace OWLManager.UT
         /// </summary>
         public static void SaveChosaData(string path, ChosaData chosaData)
         {
-            chosaData.fileVersion = Const.CHOSA_DATA_VERSION;
-            ConfigSaver.Serialize(path, typeof(ChosaData), chosaData);
+            OWLManager.OWLControl.OWLRyubokuChart.SaveChosaData(path, chosaData);
         }
 
         /// <summary>
