@@ -52,6 +52,19 @@ namespace OWLManager.OWLControl
         {
             return label.BackColor;
         }
+
+        public Color Color
+        {
+            get { return GetColor(); }
+            set { label.BackColor = value; }
+        }
+
+        public string Title
+        {
+            get { return ButtonLabel; }
+            set { ButtonLabel = value; }
+        }
+
         public void SetEnable(Boolean enable)
         {
             this.button.Enabled = enable;

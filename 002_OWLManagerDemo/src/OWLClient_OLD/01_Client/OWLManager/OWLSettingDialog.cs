@@ -163,7 +163,7 @@ namespace OWLManager
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (!Microsoft.VisualBasic.Information.IsNumeric(this.textBoxSaidaiCount.Text))
+            if (!double.TryParse(this.textBoxSaidaiCount.Text, out _))
             {
                 tabControlOption.SelectedTab = tabControlOption.TabPages[0];
                 MessageBox.Show(StringResources.GetString(2092), StringResources.GetString(2120),
@@ -174,7 +174,7 @@ namespace OWLManager
                 return;
             }
 
-            if (!Microsoft.VisualBasic.Information.IsNumeric(this.textBoxRightCount.Text))
+            if (!double.TryParse(this.textBoxRightCount.Text, out _))
             {
                 tabControlOption.SelectedTab = tabControlOption.TabPages[0];
                 MessageBox.Show(StringResources.GetString(2210), StringResources.GetString(2254),
@@ -500,6 +500,10 @@ namespace OWLManager
 
             //色設定
             _OWLSetting.SettingColor1 = this.colorSetDefaultColor.Color;   //色設定１
+
+            //パス設定
+            _OWLSetting.ViewerExePath = this.textBoxViewerExePath.Text;
+            _OWLSetting.WalkerExePath = this.textBoxWalkerExePath.Text;
 
             ConfigSaver.Serialize(SettingsKeyBuilder.GetKey(_OWLSetting), typeof(OWLSetting), _OWLSetting);
 
