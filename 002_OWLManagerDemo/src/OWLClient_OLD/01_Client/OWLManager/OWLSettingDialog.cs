@@ -1038,7 +1038,7 @@ namespace OWLManager
             // checkBoxIsJushinKitouStart
             // 
             this.checkBoxIsJushinKitouStart.AutoSize = true;
-            this.checkBoxIsJushinKitouStart.Location = new System.Drawing.Point(ResourceTables.GetInt(190), 8);
+            this.checkBoxIsJushinKitouStart.Location = new System.Drawing.Point(ResourceTables.GetInt(190), 84);
             this.checkBoxIsJushinKitouStart.Name = "checkBoxIsJushinKitouStart";
             this.checkBoxIsJushinKitouStart.Size = new System.Drawing.Size(ResourceTables.GetInt(21), 16);
             this.checkBoxIsJushinKitouStart.TabIndex = 5;
@@ -1057,7 +1057,7 @@ namespace OWLManager
             // checkBoxIsSsimulation
             // 
             this.checkBoxIsSsimulation.AutoSize = true;
-            this.checkBoxIsSsimulation.Location = new System.Drawing.Point(ResourceTables.GetInt(371), 8);
+            this.checkBoxIsSsimulation.Location = new System.Drawing.Point(ResourceTables.GetInt(371), 84);
             this.checkBoxIsSsimulation.Name = "checkBoxIsSsimulation";
             this.checkBoxIsSsimulation.Size = new System.Drawing.Size(ResourceTables.GetInt(21), 16);
             this.checkBoxIsSsimulation.TabIndex = 6;
@@ -1067,7 +1067,7 @@ namespace OWLManager
             // labelSaisinJikokuView
             // 
             this.labelSaisinJikokuView.AutoSize = true;
-            this.labelSaisinJikokuView.Location = new System.Drawing.Point(ResourceTables.GetInt(5), ResourceTables.GetInt(312));
+            this.labelSaisinJikokuView.Location = new System.Drawing.Point(ResourceTables.GetInt(5), 24);
             this.labelSaisinJikokuView.Name = "labelSaisinJikokuView";
             this.labelSaisinJikokuView.Size = new System.Drawing.Size(ResourceTables.GetInt(178), 12);
             this.labelSaisinJikokuView.TabIndex = 0;
@@ -1136,7 +1136,7 @@ namespace OWLManager
             // labelColor51
             // 
             this.labelColor51.AutoSize = true;
-            this.labelColor51.Location = new System.Drawing.Point(ResourceTables.GetInt(399), ResourceTables.GetInt(324));
+            this.labelColor51.Location = new System.Drawing.Point(ResourceTables.GetInt(399), 59);
             this.labelColor51.Name = "labelColor51";
             this.labelColor51.Size = new System.Drawing.Size(ResourceTables.GetInt(277), 12);
             this.labelColor51.TabIndex = ResourceTables.GetInt(48);
@@ -1262,7 +1262,7 @@ namespace OWLManager
             // 
             // textBoxColor15
             // 
-            this.textBoxColor15.Location = new System.Drawing.Point(ResourceTables.GetInt(395), ResourceTables.GetInt(206));
+            this.textBoxColor15.Location = new System.Drawing.Point(398, ResourceTables.GetInt(206));
             this.textBoxColor15.MaxLength = 2;
             this.textBoxColor15.Name = "textBoxColor15";
             this.textBoxColor15.Size = new System.Drawing.Size(ResourceTables.GetInt(364), ResourceTables.GetInt(64));
@@ -1282,7 +1282,7 @@ namespace OWLManager
             // labelColor15
             // 
             this.labelColor15.AutoSize = true;
-            this.labelColor15.Location = new System.Drawing.Point(ResourceTables.GetInt(367), ResourceTables.GetInt(25));
+            this.labelColor15.Location = new System.Drawing.Point(452, ResourceTables.GetInt(25));
             this.labelColor15.Name = "labelColor15";
             this.labelColor15.Size = new System.Drawing.Size(ResourceTables.GetInt(77), 12);
             this.labelColor15.TabIndex = 7;
@@ -1409,7 +1409,7 @@ namespace OWLManager
             this.groupBox3.Controls.Add(this.labelColor19);
             this.groupBox3.Location = new System.Drawing.Point(6, ResourceTables.GetInt(392));
             this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(ResourceTables.GetInt(403), ResourceTables.GetInt(325));
+            this.groupBox3.Size = new System.Drawing.Size(ResourceTables.GetInt(403), 92);
             this.groupBox3.TabIndex = 2;
             this.groupBox3.TabStop = false;
             this.groupBox3.Text = "鉄筋作業状態色";
@@ -1501,7 +1501,7 @@ namespace OWLManager
             this.groupBox4.Controls.Add(this.colorKyoka);
             this.groupBox4.Location = new System.Drawing.Point(6, ResourceTables.GetInt(412));
             this.groupBox4.Name = "groupBox4";
-            this.groupBox4.Size = new System.Drawing.Size(ResourceTables.GetInt(403), ResourceTables.GetInt(326));
+            this.groupBox4.Size = new System.Drawing.Size(ResourceTables.GetInt(403), 104);
             this.groupBox4.TabIndex = 3;
             this.groupBox4.TabStop = false;
             this.groupBox4.Text = StringResources.GetString(4248);
@@ -1571,7 +1571,7 @@ namespace OWLManager
             // 
             this.colorDefTekkinMigaku.Title = StringResources.GetString(13404);
             this.colorDefTekkinMigaku.Color = System.Drawing.Color.Yellow;
-            this.colorDefTekkinMigaku.Location = new System.Drawing.Point(ResourceTables.GetInt(413), ResourceTables.GetInt(59));
+            this.colorDefTekkinMigaku.Location = new System.Drawing.Point(ResourceTables.GetInt(413), 15);
             this.colorDefTekkinMigaku.Margin = new System.Windows.Forms.Padding(0);
             this.colorDefTekkinMigaku.Name = "colorDefTekkinMigaku";
             this.colorDefTekkinMigaku.Size = new System.Drawing.Size(ResourceTables.GetInt(225), ResourceTables.GetInt(46));
@@ -1581,7 +1581,7 @@ namespace OWLManager
             // 
             this.colorDefTekkinMiKenpin.Title = StringResources.GetString(13465);
             this.colorDefTekkinMiKenpin.Color = System.Drawing.Color.Red;
-            this.colorDefTekkinMiKenpin.Location = new System.Drawing.Point(10, ResourceTables.GetInt(59));
+            this.colorDefTekkinMiKenpin.Location = new System.Drawing.Point(10, 15);
             this.colorDefTekkinMiKenpin.Margin = new System.Windows.Forms.Padding(0);
             this.colorDefTekkinMiKenpin.Name = "colorDefTekkinMiKenpin";
             this.colorDefTekkinMiKenpin.Size = new System.Drawing.Size(ResourceTables.GetInt(225), ResourceTables.GetInt(46));
@@ -1591,7 +1591,7 @@ namespace OWLManager
             // 
             this.colorKitousaiShop.Title = StringResources.GetString(13531);
             this.colorKitousaiShop.Color = System.Drawing.Color.Lime;
-            this.colorKitousaiShop.Location = new System.Drawing.Point(10, ResourceTables.GetInt(59));
+            this.colorKitousaiShop.Location = new System.Drawing.Point(10, 16);
             this.colorKitousaiShop.Margin = new System.Windows.Forms.Padding(0);
             this.colorKitousaiShop.Name = "colorKitousaiShop";
             this.colorKitousaiShop.Size = new System.Drawing.Size(ResourceTables.GetInt(303), ResourceTables.GetInt(46));
@@ -1601,7 +1601,7 @@ namespace OWLManager
             // 
             this.colorKitouMoyori.Title = StringResources.GetString(16093);
             this.colorKitouMoyori.Color = System.Drawing.Color.FromArgb(ResourceTables.GetInt(379), ResourceTables.GetInt(380), ResourceTables.GetInt(54));
-            this.colorKitouMoyori.Location = new System.Drawing.Point(ResourceTables.GetInt(21), ResourceTables.GetInt(59));
+            this.colorKitouMoyori.Location = new System.Drawing.Point(161, 16);
             this.colorKitouMoyori.Margin = new System.Windows.Forms.Padding(0);
             this.colorKitouMoyori.Name = "colorKitouMoyori";
             this.colorKitouMoyori.Size = new System.Drawing.Size(ResourceTables.GetInt(303), ResourceTables.GetInt(46));
@@ -1611,7 +1611,7 @@ namespace OWLManager
             // 
             this.colorSetSuikyu.Title = StringResources.GetString(7009);
             this.colorSetSuikyu.Color = System.Drawing.Color.Gold;
-            this.colorSetSuikyu.Location = new System.Drawing.Point(ResourceTables.GetInt(411), ResourceTables.GetInt(325));
+            this.colorSetSuikyu.Location = new System.Drawing.Point(ResourceTables.GetInt(411), 94);
             this.colorSetSuikyu.Margin = new System.Windows.Forms.Padding(0);
             this.colorSetSuikyu.Name = "colorSetSuikyu";
             this.colorSetSuikyu.Size = new System.Drawing.Size(ResourceTables.GetInt(303), ResourceTables.GetInt(46));
@@ -1621,7 +1621,7 @@ namespace OWLManager
             // 
             this.colorDefTekkinKenpin.Title = StringResources.GetString(809);
             this.colorDefTekkinKenpin.Color = System.Drawing.Color.Brown;
-            this.colorDefTekkinKenpin.Location = new System.Drawing.Point(10, ResourceTables.GetInt(325));
+            this.colorDefTekkinKenpin.Location = new System.Drawing.Point(10, 94);
             this.colorDefTekkinKenpin.Margin = new System.Windows.Forms.Padding(0);
             this.colorDefTekkinKenpin.Name = "colorDefTekkinKenpin";
             this.colorDefTekkinKenpin.Size = new System.Drawing.Size(ResourceTables.GetInt(303), ResourceTables.GetInt(46));
@@ -1721,17 +1721,17 @@ namespace OWLManager
             // 
             this.colorKitousaiColor.Title = "鉄筋作業状態色";
             this.colorKitousaiColor.Color = System.Drawing.Color.Pink;
-            this.colorKitousaiColor.Location = new System.Drawing.Point(10, ResourceTables.GetInt(364));
+            this.colorKitousaiColor.Location = new System.Drawing.Point(10, 37);
             this.colorKitousaiColor.Margin = new System.Windows.Forms.Padding(0);
             this.colorKitousaiColor.Name = "colorKitousaiColor";
-            this.colorKitousaiColor.Size = new System.Drawing.Size(ResourceTables.GetInt(303), ResourceTables.GetInt(46));
+            this.colorKitousaiColor.Size = new System.Drawing.Size(236, ResourceTables.GetInt(46));
             this.colorKitousaiColor.TabIndex = 1;
             // 
             // colorKitouzumi
             // 
             this.colorKitouzumi.Title = StringResources.GetString(13308);
             this.colorKitouzumi.Color = System.Drawing.Color.White;
-            this.colorKitouzumi.Location = new System.Drawing.Point(ResourceTables.GetInt(239), ResourceTables.GetInt(364));
+            this.colorKitouzumi.Location = new System.Drawing.Point(ResourceTables.GetInt(239), 37);
             this.colorKitouzumi.Margin = new System.Windows.Forms.Padding(0);
             this.colorKitouzumi.Name = "colorKitouzumi";
             this.colorKitouzumi.Size = new System.Drawing.Size(ResourceTables.GetInt(54), ResourceTables.GetInt(46));
@@ -1741,7 +1741,7 @@ namespace OWLManager
             // 
             this.colorDefYakinDummy.Title = StringResources.GetString(13260);
             this.colorDefYakinDummy.Color = System.Drawing.Color.Purple;
-            this.colorDefYakinDummy.Location = new System.Drawing.Point(10, ResourceTables.GetInt(227));
+            this.colorDefYakinDummy.Location = new System.Drawing.Point(10, 72);
             this.colorDefYakinDummy.Margin = new System.Windows.Forms.Padding(0);
             this.colorDefYakinDummy.Name = "colorDefYakinDummy";
             this.colorDefYakinDummy.Size = new System.Drawing.Size(ResourceTables.GetInt(225), ResourceTables.GetInt(46));
@@ -1761,7 +1761,7 @@ namespace OWLManager
             // 
             this.colorTyuji.Title = StringResources.GetString(12892);
             this.colorTyuji.Color = System.Drawing.Color.Magenta;
-            this.colorTyuji.Location = new System.Drawing.Point(ResourceTables.GetInt(413), ResourceTables.GetInt(65));
+            this.colorTyuji.Location = new System.Drawing.Point(ResourceTables.GetInt(413), 43);
             this.colorTyuji.Margin = new System.Windows.Forms.Padding(0);
             this.colorTyuji.Name = "colorTyuji";
             this.colorTyuji.Size = new System.Drawing.Size(ResourceTables.GetInt(225), ResourceTables.GetInt(46));
@@ -1781,7 +1781,7 @@ namespace OWLManager
             // 
             this.colorKyoka.Title = StringResources.GetString(13152);
             this.colorKyoka.Color = System.Drawing.Color.Magenta;
-            this.colorKyoka.Location = new System.Drawing.Point(10, ResourceTables.GetInt(65));
+            this.colorKyoka.Location = new System.Drawing.Point(10, 43);
             this.colorKyoka.Margin = new System.Windows.Forms.Padding(0);
             this.colorKyoka.Name = "colorKyoka";
             this.colorKyoka.Size = new System.Drawing.Size(ResourceTables.GetInt(225), ResourceTables.GetInt(46));
