@@ -3,6 +3,9 @@ extern alias manager;
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using Xunit;
 
 namespace OWL.Tests
@@ -111,6 +114,42 @@ namespace OWL.Tests
         public void OptionLoadFailsOnAMissingFile()
         {
             Assert.False(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())));
+        }
+
+        [Fact]
+        public void SettingDialogOkSavesATypedPathToTheSettingFileAndRaisesTheChange()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            var setting = new manager::OWLManager.OWLSetting
+            {
+                SaidaiCount = "1", RightCount = "2", KidouUser = 1, KidouSaba = 1, InitializeInputDate = 1, InputKoujiControlDate = 7,
+                MaxKoujiCount = 50, ValueColor15 = 9, ValueColor17 = 9, ValueColor18 = 9, ValueColor19 = 9, ValueColor23 = 4,
+            };
+            manager::OWLManager.ConfigSaver.Serialize(path, typeof(manager::OWLManager.OWLSetting), setting);
+            var host = manager::OWLManager.SettingHost.GetInstance();
+            var before = host.Setting;
+            host.Setting = manager::OWLManager.OWLSetting.LoadSetting(path);
+            bool changed = false;
+            try
+            {
+                // a failed check would show a MessageBox and wait: the dialog runs on its own thread, with a time limit
+                Assert.True(Task.Run(() =>
+                {
+                    var dialog = new manager::OWLManager.OWLSettingDialog();
+                    dialog.OWLSettingChanged += (s, e) => changed = true;
+                    Func<string, object> field = name => dialog.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    ((TextBox)field("textBoxWalkerExePath")).Text = "/opt/owl/Walker.exe";
+                    dialog.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new[] { field("btnOK"), EventArgs.Empty });
+                }).Wait(TimeSpan.FromSeconds(30)));
+
+                Assert.True(changed);
+                Assert.Equal("/opt/owl/Walker.exe", manager::OWLManager.OWLSetting.LoadSetting(path).WalkerExePath);
+            }
+            finally
+            {
+                host.Setting = before;
+                File.Delete(path);
+            }
         }
 
         [Fact]
