@@ -18,5 +18,9 @@ namespace OWLManager.Properties {
         internal static System.Drawing.Bitmap ChildNodeOpen { get { return new System.Drawing.Bitmap(16, 16); } }
         internal static System.Drawing.Bitmap ChosaNode { get { return new System.Drawing.Bitmap(16, 16); } }
         internal static System.Drawing.Bitmap ChosaNodeModified { get { return new System.Drawing.Bitmap(16, 16); } }
+
+        // バージョン情報のロゴ（表示画像と読み込み中の画像）: 空白の画像（元の画像はない）
+        internal static System.Drawing.Bitmap Logo { get { return new System.Drawing.Bitmap(420, 112); } }
+        internal static System.Drawing.Bitmap LogoInitial { get { return new System.Drawing.Bitmap(420, 112); } }
     }
 }
