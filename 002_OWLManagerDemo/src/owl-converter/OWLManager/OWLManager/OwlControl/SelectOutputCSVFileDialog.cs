@@ -49,7 +49,7 @@ namespace OWLManager.OWLControl
         /// <param name="e"></param>
         private void SelectOutputCSVFileDialog_Load(object sender, EventArgs e)
         {
-            this._owlSetting = DataSetting.GetOWLSetting();
+            this._owlSetting = SettingHost.GetSetting() ?? OWLSetting.LoadSetting();
             #region ファイル選択設定
             //立木
             this.chk_ryubokuFile.Enabled = RyubokuCheckBoxEnabled;
@@ -75,7 +75,7 @@ namespace OWLManager.OWLControl
         /// <param name="e"></param>
         private void submit_Click(object sender, EventArgs e)
         {
-            DataSetting.UpdateDefaultSetting(DataSetting.LastSettingFilePath, typeof(OWLSetting), this._owlSetting);
+            ConfigSaver.Serialize(SettingsKeyBuilder.GetKey(this._owlSetting), typeof(OWLSetting), this._owlSetting);
             //出力先
             this.OutputPath = this.tb_outputPath.Text;
             //DialogResultをOKにする
