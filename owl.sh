@@ -25,7 +25,8 @@ case "${1:-}" in
     cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* bin/OWL.Tests/
     display mono bin/OWL.Tests/xunit.console.exe bin/OWL.Tests/OWL.Tests.dll ;;
   manager)
-    display mono bin/OWLManager/OWLManager.exe ;;
+    # the Manager opens folders with Windows' EXPLORER.EXE: here the stand-in in stubs/Explorer
+    PATH="$PWD/stubs/Explorer:$PATH" display mono bin/OWLManager/OWLManager.exe ;;
   walker)
     shift; display mono bin/Walker/Walker.exe "$@" ;;
   *)

@@ -170,6 +170,7 @@ namespace OWLManager.OWLControl
             this.ryubokuPlot.ChosaXYPoints = this.chosaData.XyList;
             this.ryubokuPlot.RyubokuList = this.chosaData.RyubokuList;
             this.ryubokuPlot.KuiList = this.chosaData.KuiList;
+            this.ryubokuPlot.ryubokuNames = this.chosaData.GetOwlFileName();
         }
 
         /// <summary>

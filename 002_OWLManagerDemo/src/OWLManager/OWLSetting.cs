@@ -1050,7 +1050,7 @@ namespace OWLManager {
 
         /// <summary> 既定の環境ファイルのパス（データフォルダ内） </summary>
         public static string SettingFilePath {
-            get { return AppPaths.GetDataFolderPath() + StringResources.GetString(23013) + Const.ENVIROMENT_XML_FILENAME; }
+            get { return AppPaths.GetDataFolderPath() + Path.DirectorySeparatorChar + Const.ENVIROMENT_XML_FILENAME; }
         }
 
         /// <summary> 環境ファイルを読み込む（読めない場合は初期値） </summary>

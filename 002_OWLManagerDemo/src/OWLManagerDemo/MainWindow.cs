@@ -1,5 +1,5 @@
 using OwlMessaging;
-using OwlMessaging.ManagerClient;
+using static OwlMessaging.ManagerClient;
 using OWLManager.Acquisition;
 using OWLManager.OWLControl;
 using OWLManager.TreeNodeItem;
@@ -59,18 +59,18 @@ namespace OWLManager
                 this.treeViewProjectTree.Dock = DockStyle.Fill;
             }
 
-            this.treeViewProjectTree.ChosaDataTreeViewPrepare +=
+            this.treeViewProjectTree.ChosaDataTreeViewPrepareEventHandler +=
                 (e, x) =>
                 {
                     s.Show();
                 };
-            this.treeViewProjectTree.ChosaDataTreeViewPrepared += 
+            this.treeViewProjectTree.ChosaDataTreeViewPreparedEventHandler += 
                 (e, x) =>
                 {
                     s.Hide();
                 };
 
-            this.treeViewProjectTree.WorkFolderChange += ( e , x ) =>
+            this.treeViewProjectTree.WorkFolderChangeEventHandler += ( e , x ) =>
             {
                 this.ChangedWorkFolder ( x );
             };
@@ -98,29 +98,29 @@ namespace OWLManager
                 Directory.CreateDirectory(exepath);
             }
 
-            string environment_xml = exepath + StringResources.GetString(23013) + Const.ENVIROMENT_XML_FILENAME;
+            string environment_xml = exepath + Path.DirectorySeparatorChar + Const.ENVIROMENT_XML_FILENAME;
             //環境ファイルが無い場合。
             if (File.Exists(environment_xml) == false)
             {
-                string src_environment_xml = Application.StartupPath + StringResources.GetString(23013) + Const.ENVIROMENT_XML_FILENAME;
+                string src_environment_xml = Application.StartupPath + Path.DirectorySeparatorChar + Const.ENVIROMENT_XML_FILENAME;
                 string des_environment_xml = environment_xml;
                 File.Copy(src_environment_xml, des_environment_xml, false);
             }
 
-            string optionitem_xml = exepath + StringResources.GetString(23013) + Const.OPTION_ITEM_XML_FILENAME;
+            string optionitem_xml = exepath + Path.DirectorySeparatorChar + Const.OPTION_ITEM_XML_FILENAME;
             //OptionItemが無い場合。
             if (File.Exists(optionitem_xml) == false)
             {
-                string src_optioniem_xml = Application.StartupPath + StringResources.GetString(23013) + Const.OPTION_ITEM_XML_FILENAME;
+                string src_optioniem_xml = Application.StartupPath + Path.DirectorySeparatorChar + Const.OPTION_ITEM_XML_FILENAME;
                 string des_optioniem_xml = optionitem_xml;
                 File.Copy(src_optioniem_xml, des_optioniem_xml, false);
             }
 
-            string customcolor_xml = exepath + StringResources.GetString(23013) + Const.CUSTOM_COLOR_XML_FILENAME;
+            string customcolor_xml = exepath + Path.DirectorySeparatorChar + Const.CUSTOM_COLOR_XML_FILENAME;
             //CustomColorが無い場合。
             if (File.Exists(customcolor_xml) == false)
             {
-                string src_customcolor_xml = Application.StartupPath + StringResources.GetString(23013) + Const.CUSTOM_COLOR_XML_FILENAME;
+                string src_customcolor_xml = Application.StartupPath + Path.DirectorySeparatorChar + Const.CUSTOM_COLOR_XML_FILENAME;
                 string des_customcolor_xml = customcolor_xml;
                 File.Copy(src_customcolor_xml, des_customcolor_xml, false);
             }
@@ -163,23 +163,23 @@ namespace OWLManager
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // 団子をダブルクリックして開いたとき
-            this.treeViewProjectTree.ChosaDataTreeViewDoubleClick +=
+            this.treeViewProjectTree.DataTreeViewDoubleClickEventHanlder +=
                 ( e , x ) =>
                 {
-                    openDumplingTab ( x.ChosaDataNode as OWLChosaNode );
+                    openDumplingTab ( x.CallerNode as OWLChosaNode );
                 };
 
             // 子ノードを開いたとき
-            this.treeViewProjectTree.ChosaNodeDataOpen += ( e , x ) =>
+            this.treeViewProjectTree.ChosaDataOpenEventHandler += ( e , x ) =>
             {
                 OWLChosaNodeDataOpenEventArgs eventArgs = ( x as OWLChosaNodeDataOpenEventArgs );
-                openDumplingTab ( eventArgs.OpenChosaNode );
+                openDumplingTab ( eventArgs.CallerNode );
             };
 
             // ノードを削除したとき
-            this.treeViewProjectTree.NodeDelete += (e2, e) =>
+            this.treeViewProjectTree.ChosaNodeDeleteEventHandler += (e2, e) =>
             {
-                OWLChosaNode deleteChosaNode = e.DeleteNode as OWLChosaNode;
+                OWLChosaNode deleteChosaNode = e.CallerNode as OWLChosaNode;
                 if (deleteChosaNode == null)
                 {
                     return;
@@ -187,16 +187,16 @@ namespace OWLManager
                 OWLRyubokuChart ryubokuChart = GetRyubokuChart(this.tabControlTabPage.TabPages[deleteChosaNode.FullPath]);
                 if (ryubokuChart != null)
                 {
-                    ryubokuChart.CloseRyubokuChart(true);
+                    ryubokuChart.Remove(true);
                 }
             };
 
             // プロジェクトファイル新規作成時
-            this.treeViewProjectTree.ChosaDataCreate += this.treeViewProjectTree_ChosaDataCreate;
+            this.treeViewProjectTree.ChosaDataCreateEvenetHanlder += this.treeViewProjectTree_ChosaDataCreate;
             //ノードプロパティが変化したイベントを取得する。
-            this.treeViewProjectTree.ParentNodePropertyChange += this.parentNodePropertyChange;
-            this.treeViewProjectTree.ChildNodePropertyChange += this.childNodePropertyChange;
-            this.treeViewProjectTree.LinerConvexHullPropertyChange += this.linerConvexHullPropertyChange;
+            this.treeViewProjectTree.ParentNodePropertyChangeEventHandler += this.parentNodePropertyChange;
+            this.treeViewProjectTree.ChildNodePropertyChangeEventHandler += this.childNodePropertyChange;
+            this.treeViewProjectTree.ChosaDataPropertyChangeEventHandler += this.linerConvexHullPropertyChange;
             this.tabControlTabPage.ControlAdded += (e, x) =>
              {
                  this.treeViewProjectTree.TabTabVisible = (this.tabControlTabPage.TabCount > 0) == false;
@@ -207,7 +207,7 @@ namespace OWLManager
                 if (removedTab != null && removedTab.Tag != null)
                 {
                     //プロジェクトツリーのグラフ表示中の状態を解除する。
-                    ((OWLChosaNode)removedTab.Tag).IsChartOpen = false;
+                    ((OWLChosaNode)removedTab.Tag).IsOpen = false;
                 }
                 this.treeViewProjectTree.TabTabVisible = (this.tabControlTabPage.TabCount - 1 > 0) == false;
             };
@@ -216,15 +216,19 @@ namespace OWLManager
                 //選択されたタブの調査ノードをプロジェクトツリーで選択する。
                 if (this.tabControlTabPage.SelectedTab == null)
                 {
-                    this.treeViewProjectTree.SelectChosaNode(null);
+                    this.treeViewProjectTree.SelecteNode(null);
                     return;
                 }
-                this.treeViewProjectTree.SelectChosaNode((OWLChosaNode)this.tabControlTabPage.SelectedTab.Tag);
+                this.treeViewProjectTree.SelecteNode((OWLChosaNode)this.tabControlTabPage.SelectedTab.Tag);
             };
             this.tabControlTabPage.ShowToolTips = true;
 
             //画像ファイルに各流木団子の付加情報を保存
             OWLMetaDataUtil.UpdateMetaData(this);
+
+            // Walker からの呼び出しを受ける
+            this.Load += ( e , x ) => ManagerService.Open ( this );
+            this.FormClosed += ( e , x ) => ManagerService.Close ();
         }
 
         #region OWL設定に関する事象
@@ -262,14 +266,14 @@ namespace OWLManager
 
             if ( isOpened == false )
             {
-                string tabText = StringResources.GetString ( 971 ) + e.Parent.Text + StringResources.GetString ( 55099 ) + e.NodeProperty.Name;
+                string tabText = StringResources.GetString ( 971 ) + e.Parent.Text + StringResources.GetString ( 55099 ) + e.ChosaData.Name;
 
                 // 流木団子を開いた
                 this.tabControlTabPage.TabPages.Add ( chosaNode_PathOfNodeData , tabText );
                 TabPage tabPage = this.tabControlTabPage.TabPages[chosaNode_PathOfNodeData];
                 tabPage.ToolTipText = chosaNode_PathOfNodeData
-                    .Replace ( Const.NODE_NAME_ROOT + StringResources.GetString ( 23013 ) , "" )
-                    .Replace ( StringResources.GetString ( 23013 ) , StringResources.GetString ( 55078 ) );
+                    .Replace ( Const.NODE_NAME_ROOT + Path.DirectorySeparatorChar , "" )
+                    .Replace ( Path.DirectorySeparatorChar.ToString () , StringResources.GetString ( 55078 ) );
 
                 // ノードにタブを関連付ける
                 tabPage.Tag = e;
@@ -284,7 +288,7 @@ namespace OWLManager
             }
 
             // プロジェクトツリーで、グラフが表示されていますよの色を付ける
-            e.IsChartOpen = true;
+            e.IsOpen = true;
         }
 
         private bool checkSettingPath ( string filePath )
@@ -311,13 +315,13 @@ namespace OWLManager
             }
             MessageBox.Show ( StringResources.GetString ( 55201 ) , this._messageBoxTitle , MessageBoxButtons.OK , MessageBoxIcon.Warning );
             OWLWorkFolderChange dialog = new OWLWorkFolderChange ();
-            if ( dialog.ShowDialog ( this._setting.WorkFolderPath ) == false )
+            if ( dialog.ShowChangeDialog ( this._setting.WorkFolderPath ) )
             {
                 return false;
             }
             WorkFolderHistory history = WorkFolderHistory.GetInstance ();
             history.Add ( this._setting.WorkFolderPath );
-            this._setting.WorkFolderPath = dialog.SelectedPath;
+            this._setting.WorkFolderPath = dialog.NewWorkFolder;
             ConfigSaver.Serialize ( this._setting.FilePath , typeof ( OWLSetting ) , this._setting );
             return true;
         }
@@ -331,15 +335,15 @@ namespace OWLManager
                 return;
             }
             WorkFolderHistory history = WorkFolderHistory.GetInstance ();
-            string folderPath = x.FolderPath;
+            string folderPath = x.ChangeWorkForderPath;
             if ( string.IsNullOrEmpty ( folderPath ) )
             {
                 OWLWorkFolderChange dialog = new OWLWorkFolderChange ();
-                if ( dialog.ShowDialog ( this._setting.WorkFolderPath ) == false )
+                if ( dialog.ShowChangeDialog ( this._setting.WorkFolderPath ) )
                 {
                     return;
                 }
-                this._setting.WorkFolderPath = dialog.SelectedPath;
+                this._setting.WorkFolderPath = dialog.NewWorkFolder;
             }
             else if ( Directory.Exists ( folderPath ) )
             {
@@ -352,7 +356,7 @@ namespace OWLManager
                 ConfigSaver.Serialize ( this._setting.FilePath , typeof ( OWLSetting ) , this._setting );
                 if ( Directory.Exists ( this._setting.WorkFolderPath ) )
                 {
-                    this.treeViewProjectTree.Prepare ();
+                    this.treeViewProjectTree.ChangeWorkFolder ();
                     return;
                 }
                 //有効なワークフォルダが選ばれるまで繰り返す
@@ -361,12 +365,12 @@ namespace OWLManager
                 {
                     dialog = new OWLWorkFolderChange ();
                 }
-                while ( dialog.ShowDialog ( this._setting.WorkFolderPath ) == false );
-                this._setting.WorkFolderPath = dialog.SelectedPath;
+                while ( dialog.ShowChangeDialog ( this._setting.WorkFolderPath ) );
+                this._setting.WorkFolderPath = dialog.NewWorkFolder;
             }
             history.Add ( this._setting.WorkFolderPath );
             ConfigSaver.Serialize ( this._setting.FilePath , typeof ( OWLSetting ) , this._setting );
-            this.treeViewProjectTree.Prepare ();
+            this.treeViewProjectTree.ChangeWorkFolder ();
         }
 
         private void toolStripMenuItemExit_Click ( object sender , EventArgs e )
@@ -381,7 +385,7 @@ namespace OWLManager
                 OWLRyubokuChart ryubokuChart = this.GetRyubokuChart ( this.tabControlTabPage.TabPages[tabIndex] );
                 if ( ryubokuChart != null )
                 {
-                    ryubokuChart.CloseRyubokuChart ( false );
+                    ryubokuChart.Remove ( false );
                 }
             }
 
@@ -429,7 +433,7 @@ namespace OWLManager
                 OWLRyubokuChart ryubokuChart = this.GetRyubokuChart ( this.tabControlTabPage.TabPages[tabIndex] );
                 if ( ryubokuChart != null )
                 {
-                    ryubokuChart.ChangeTreeCollapsed ( this.splitContainerMainWindow.Panel1Collapsed );
+                    ryubokuChart.UpdatePlotView ( false , true );
                 }
             }
         }
@@ -458,7 +462,7 @@ namespace OWLManager
         {
             try
             {
-                Process.Start ( Application.StartupPath + StringResources.GetString ( 23013 ) + _HELP_FILE_NAME );
+                Process.Start ( Application.StartupPath + Path.DirectorySeparatorChar + _HELP_FILE_NAME );
             }
             catch ( Exception ex )
             {
@@ -479,7 +483,7 @@ namespace OWLManager
             {
                 return;
             }
-            Bitmap bitmap = ryubokuChart.CreateChartImage ();
+            Bitmap bitmap = OWLRyubokuChart.TitleImagePrint.Kara ( ryubokuChart );
             Clipboard.SetImage ( bitmap );
             bitmap.Dispose ();
         }
@@ -491,7 +495,7 @@ namespace OWLManager
             {
                 return;
             }
-            Bitmap bitmap = ryubokuChart.CreateMapImage ();
+            Bitmap bitmap = OWLRyubokuChart.TitleImagePrint.Jumin ( ryubokuChart );
             Clipboard.SetImage ( bitmap );
             bitmap.Dispose ();
         }
@@ -503,7 +507,7 @@ namespace OWLManager
             {
                 return;
             }
-            Bitmap bitmap = ryubokuChart.CreateListImage ();
+            Bitmap bitmap = OWLRyubokuChart.TitleImagePrint.Owl ( ryubokuChart );
             Clipboard.SetImage ( bitmap );
             bitmap.Dispose ();
         }
@@ -514,12 +518,17 @@ namespace OWLManager
             MapRotateDialog dialog = new MapRotateDialog ( ryubokuChart );
             if ( dialog.ShowDialog () == DialogResult.OK )
             {
-                ryubokuChart.RedrawMap ( true );
+                ryubokuChart.UpdatePlotView ( true , true );
             }
         }
 
         public ansKind SetPcdfile ( string filename )
         {
+            // Walker からの呼び出しは WCF のスレッドで届く: 画面のスレッドで処理する
+            if ( this.InvokeRequired )
+            {
+                return ( ansKind ) this.Invoke ( new Func<string , ansKind> ( this.SetPcdfile ) , filename );
+            }
             string directoryName = Path.GetDirectoryName ( filename );
             OWLRyubokuChart ryubokuChart = this.GetRyubokuChart ( this.tabControlTabPage.SelectedTab );
             if ( ryubokuChart == null )
@@ -531,9 +540,9 @@ namespace OWLManager
             {
                 return default ( ansKind );
             }
-            string[] folders = folderPath.Split ( new char[] { '\\' } );
+            string[] folders = folderPath.Split ( new char[] { Path.DirectorySeparatorChar } );
             int lastIndex = folders.Length - 1;
-            string tabName = string.Format ( StringResources.GetString ( 55246 ) , folders[lastIndex - 2] , folders[lastIndex - 1] , folders[lastIndex] );
+            string tabName = string.Format ( StringResources.GetString ( 55246 ) , folders[lastIndex - 2] , folders[lastIndex - 1] , folders[lastIndex] ).Replace ( '\\' , Path.DirectorySeparatorChar );
             foreach ( TabPage tab in this.tabControlTabPage.TabPages )
             {
                 if ( tab.Name.Equals ( tabName ) )
@@ -552,6 +561,11 @@ namespace OWLManager
 
         public void SetRyubokuId ( int id , string folderPath )
         {
+            if ( this.InvokeRequired )
+            {
+                this.Invoke ( new Action<int , string> ( this.SetRyubokuId ) , id , folderPath );
+                return;
+            }
             this.BringToFront ();
             OWLRyubokuChart ryubokuChart = this.GetRyubokuChart ( this.tabControlTabPage.SelectedTab );
             if ( ryubokuChart == null || ryubokuChart.FolderPath != folderPath )
@@ -580,11 +594,16 @@ namespace OWLManager
             }
             this.Activate ();
             ryubokuChart.Refresh ();
-            ryubokuChart.RyubokuTable.SelectRyuboku ( id );
+            ryubokuChart.SelectRyuboku ( id );
         }
 
         public void SetRyubokuStatus ( int id , int flag , bool isState , string folderPath )
         {
+            if ( this.InvokeRequired )
+            {
+                this.Invoke ( new Action<int , int , bool , string> ( this.SetRyubokuStatus ) , id , flag , isState , folderPath );
+                return;
+            }
             OWLRyubokuChart ryubokuChart = this.GetRyubokuChart ( this.tabControlTabPage.SelectedTab );
             if ( ryubokuChart != null && ryubokuChart.FolderPath != folderPath )
             {
@@ -603,7 +622,7 @@ namespace OWLManager
                     }
                 }
                 ryubokuChart.ChosaData.AllRyuboku[index].SetFlag ( ( OWLManager.Acquisition.Ryuboku.Flag ) flag , isState );
-                RyubokuStatusNotifier.Notify ( id , ( int ) ryubokuChart.ChosaData.AllRyuboku[index].Flags );
+                WalkerClient.SetRyubokuStatus ( id , ( int ) ryubokuChart.ChosaData.AllRyuboku[index].Flags );
 
                 OWLRyubokuChart selectedChart = this.GetRyubokuChart ( this.tabControlTabPage.SelectedTab );
                 selectedChart.SetRyubokuStatus ( id , flag , isState );
@@ -626,7 +645,7 @@ namespace OWLManager
             for ( int tabIndex = 0 ; tabIndex < tabCount ; tabIndex++ )
             {
                 TabPage tab = this.tabControlTabPage.TabPages[tabIndex];
-                OWLParentNode parentNode = e.ChangeNode as OWLParentNode;
+                OWLParentNode parentNode = e.ChangedNode as OWLParentNode;
                 OWLChosaNode chosaNode = tab.Tag as OWLChosaNode;
                 if ( chosaNode == null )
                 {
@@ -639,7 +658,7 @@ namespace OWLManager
                 }
                 if ( ( OWLParentNode ) childNode.Parent == parentNode )
                 {
-                    tab.Name = childNode.FullPath + StringResources.GetString ( 23013 ) + chosaNode.NodeProperty.Name;
+                    tab.Name = childNode.FullPath + Path.DirectorySeparatorChar + chosaNode.ChosaData.Name;
                 }
             }
         }
@@ -651,28 +670,28 @@ namespace OWLManager
             {
                 TabPage tab = this.tabControlTabPage.TabPages[tabIndex];
                 OWLChosaNode chosaNode = tab.Tag as OWLChosaNode;
-                OWLChildNode childNode = e.ChangeNode as OWLChildNode;
+                OWLChildNode childNode = e.ChangedNode as OWLChildNode;
                 if ( chosaNode == null || childNode == null )
                 {
                     continue;
                 }
                 if ( ( OWLChildNode ) chosaNode.Parent == childNode )
                 {
-                    tab.Text = StringResources.GetString ( 971 ) + chosaNode.Parent.Text + StringResources.GetString ( 55099 ) + chosaNode.NodeProperty.Name;
-                    tab.Name = childNode.FullPath + StringResources.GetString ( 23013 ) + chosaNode.NodeProperty.Name;
+                    tab.Text = StringResources.GetString ( 971 ) + chosaNode.Parent.Text + StringResources.GetString ( 55099 ) + chosaNode.ChosaData.Name;
+                    tab.Name = childNode.FullPath + Path.DirectorySeparatorChar + chosaNode.ChosaData.Name;
                 }
             }
         }
 
         private void linerConvexHullPropertyChange ( object sender , OWLNodePropertyChangeEventArgs e )
         {
-            OWLChosaNode chosaNode = ( OWLChosaNode ) e.ChangeNode;
-            TabPage tab = this.tabControlTabPage.TabPages[e.BeforeFullPath];
+            OWLChosaNode chosaNode = ( OWLChosaNode ) e.ChangedNode;
+            TabPage tab = this.tabControlTabPage.TabPages[e.OldNodeFullPath];
             if ( tab == null )
             {
                 return;
             }
-            tab.Text = StringResources.GetString ( 971 ) + chosaNode.Parent.Text + StringResources.GetString ( 55099 ) + chosaNode.NodeProperty.Name;
+            tab.Text = StringResources.GetString ( 971 ) + chosaNode.Parent.Text + StringResources.GetString ( 55099 ) + chosaNode.ChosaData.Name;
             tab.Name = chosaNode.FullPath;
 
             OWLRyubokuChart ryubokuChart = this.GetRyubokuChart ( tab );
@@ -680,8 +699,8 @@ namespace OWLManager
             {
                 return;
             }
-            ryubokuChart.UpdateTitle ( chosaNode.NodeProperty.Name );
-            ryubokuChart.ChosaData.LinerConvexHull = chosaNode.NodeProperty.LinerConvexHull;
+            ryubokuChart.UpdateTitle ( chosaNode.ChosaData.Name );
+            ryubokuChart.ChosaData.LinerConvexHull = chosaNode.ChosaData.LinerConvexHull;
             ryubokuChart.UpdateChart ();
         }
 

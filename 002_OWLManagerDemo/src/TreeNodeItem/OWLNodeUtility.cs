@@ -186,6 +186,11 @@ namespace OWLManager.TreeNodeItem
         /// </summary>
         public static void OpenDirectory(string folderPath, bool walkerMode)
         {
+            // 起動中の Walker があればそこで開く
+            if (walkerMode && OwlMessaging.WalkerClient.AskOpenFile(folderPath) != OwlMessaging.WalkerClient.ansKind.ERROR)
+            {
+                return;
+            }
             OWLSetting setting = OWLSetting.LoadSetting();
             Process.Start(walkerMode ? setting.WalkerExePath : setting.ViewerExePath, "\"" + folderPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + "\"");
         }

@@ -49,5 +49,10 @@ namespace OwlMessaging
 
             _pcdReceiveHost.Open();
         }
+
+        public static void Close()
+        {
+            _pcdReceiveHost.Close();
+        }
     }
 }

@@ -202,7 +202,7 @@ namespace OWLManager.OWLControl
 
         private IContainer components;
         private PictureBox pictureBox;
-        private OWLSetting settings;
+        internal OWLSetting settings;
         private System.Timers.Timer RepaintTimer;
 
         // 表示データ

@@ -1,7 +1,6 @@
 namespace OWLManager.OWLControl
 {
     using OWLManager.Acquisition;
-    using OWLManager.File;
     using OWLManager.UT;
     using System;
     using System.IO;
@@ -51,11 +50,11 @@ namespace OWLManager.OWLControl
                 }
                 if (!Directory.Exists(folderBrowserDialog.SelectedPath))
                 {
-                    OWLMessageBox.Show("存在しないディレクトリです。");
+                    MessageBox.Show("存在しないディレクトリです。");
                 }
                 else if (new DriveInfo(folderBrowserDialog.SelectedPath).DriveType == DriveType.CDRom)
                 {
-                    OWLMessageBox.Show("DriveType が CDRom の場合、ワークフォルダとして指定できません。");
+                    MessageBox.Show("DriveType が CDRom の場合、ワークフォルダとして指定できません。");
                 }
                 else
                 {
@@ -70,7 +69,7 @@ namespace OWLManager.OWLControl
                     }
                     catch (Exception)
                     {
-                        OWLMessageBox.Show("変更先が不正です。");
+                        MessageBox.Show("変更先が不正です。");
                     }
                 }
                 if (this.IsErrorAbort)

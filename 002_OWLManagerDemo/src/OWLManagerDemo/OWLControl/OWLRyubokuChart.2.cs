@@ -1,10 +1,102 @@
+using System.ComponentModel;
 using System.Windows.Forms;
+using OWLManager.Acquisition;
 using OWLManager.UT;
 
 namespace OWLManager.OWLControl
 {
     public partial class OWLRyubokuChart : UserControl
     {
+        /// <summary>調査データのフォルダ</summary>
+        public string FolderPath { get { return selectedNode.GetPhysicalPath(); } }
 
+        /// <summary>
+        /// 調査データを地図、立木の一覧、集計に表示する
+        /// </summary>
+        public void ShowChart()
+        {
+            isInitialized = true;
+            // 地図で立木をクリックしたとき（Walker からの選択も）
+            RyubokuSelection selection = new RyubokuSelection();
+            selection.Owner = this;
+            selection.Items = chosaData.RyubokuList;
+            ryubokuPlot.hitTestDelegate += selection.HandleHitTest;
+
+            SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.None);
+            ryubokuGrid.Sort(ryubokuGrid.Columns[CellNameKey], ListSortDirection.Ascending);
+            foreach (Ryuboku ryuboku in chosaData.RyubokuList)
+            {
+                RefreshGridRow(ryuboku, ryuboku.GetFlag(Ryuboku.Flag.SODLineDrawn) != 0);
+            }
+            ryubokuGrid.ClearSelection();
+            SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.AllCells);
+
+            RegisterRyubokuChartPoints();
+            PlotSetExtent();
+            PopulateRyubokuList();
+            BuildSummaryItems();
+            SetControlsEnabled(true);
+            isInitialized = false;
+        }
+
+        /// <summary>
+        /// 立木を一覧と地図で選択する（Walker で選ばれた立木）
+        /// </summary>
+        public void SelectRyuboku(int id)
+        {
+            SetSelection(false);
+            foreach (Ryuboku ryuboku in chosaData.RyubokuList)
+            {
+                if (ryuboku.RyubokuId == id)
+                {
+                    SetCheckBoxForDatagrid(ryuboku, true);
+                }
+            }
+            ryubokuPlot.Refresh();
+        }
+
+        /// <summary>
+        /// OWL設定の変更を地図と一覧に反映する
+        /// </summary>
+        public void UpdatePreference()
+        {
+            ryubokuPlot.settings = OWLSetting.LoadSetting();
+            UpdateHighlightColor();
+            UpdatePlotView(false, true);
+        }
+
+        /// <summary>
+        /// 調査データの名前を変更する（ノードの名前の変更）
+        /// </summary>
+        public void UpdateTitle(string name)
+        {
+            chosaData.DataName = name;
+        }
+
+        /// <summary>
+        /// 地図と集計を表示し直す
+        /// </summary>
+        public void UpdateChart()
+        {
+            UpdatePlotView(false, true);
+            BuildSummaryItems();
+        }
+
+        /// <summary>
+        /// Walker で変更された立木の状態を一覧と地図に反映し、調査データを保存する
+        /// </summary>
+        public void SetRyubokuStatus(int id, int flag, bool isState)
+        {
+            foreach (DataGridViewRow row in ryubokuGrid.Rows)
+            {
+                if (((Ryuboku)row.Tag).RyubokuId == id)
+                {
+                    ApplyRowStyle(row);
+                }
+            }
+            ryubokuPlot.Refresh();
+            BuildSummaryItems();
+            SaveChosaData(selectedNode.GetChildNodePath(selectedNode.ChosaData.DataName + StringResources.gju(22984)), chosaData);
+        }
     }
 }

@@ -149,7 +149,7 @@ namespace OWLManager.OWLControl
             Type historyType = null;
             pk.hkr(ref infoType, ref historyType);
             chosaData = qi.hmn(qh.hml(chosaNode, MessageFormatter2.gql(qg.hmj(qf.hmh(chosaNode)), StringResources.gju(22984))));
-            string walkthroughPath = StringFormatter.gpt(pj.hkp(selectedNode), StringResources.gju(23013), WALKTHROUGH_TMP_FILENAME);
+            string walkthroughPath = StringFormatter.gpt(pj.hkp(selectedNode), System.IO.Path.DirectorySeparatorChar.ToString(), WALKTHROUGH_TMP_FILENAME);
             if (ts.hth(walkthroughPath))
             {
                 InstanceHolder361.jqc(walkthroughPath);
@@ -200,12 +200,12 @@ namespace OWLManager.OWLControl
             AutoCheckSetter.guv(gridCheckBox2, true);
             SingletonHolder114.kqg(this, false);
 
-            string infoPath = StringFormatter.gpt(ph.hkl(chosaNode), StringResources.gju(23013), Const.OWL_INFO_FILENAME);
+            string infoPath = StringFormatter.gpt(ph.hkl(chosaNode), System.IO.Path.DirectorySeparatorChar.ToString(), Const.OWL_INFO_FILENAME);
             chartAnalysisResult = ConfigLoader.Deserialize(infoPath, infoType);
             ReportTitle = GetDynamicString(chartAnalysisResult, StringResources.gju(23011));
             ReportSubtitle = GetDynamicString(chartAnalysisResult, StringResources.gju(22998));
             RyubokuItems = RecordListBuilder.hzf(RecordContext.hzd(), ReportTitle, ReportSubtitle);
-            string historyPath = StringFormatter.gpt(pi.hkn(chosaNode), StringResources.gju(23013), Const.OWL_INFO_FILENAME);
+            string historyPath = StringFormatter.gpt(pi.hkn(chosaNode), System.IO.Path.DirectorySeparatorChar.ToString(), Const.OWL_INFO_FILENAME);
             chartHistoryResult = ConfigLoader.Deserialize(historyPath, historyType);
             SingletonHolder115.kqi(this);
             isInitialized = false;

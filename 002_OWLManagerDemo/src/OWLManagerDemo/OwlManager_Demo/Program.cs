@@ -59,7 +59,7 @@ static class Program
             // 例外ハンドラ
             OwlMessaging.OwlExceptionHandler.GetInstance().ExecExceptionHandler(System.Threading.Thread.CurrentThread);
             ////メインフォーム表示
-            Application.Run(new FormMain(featureValue));
+            Application.Run(new MainWindow(featureValue));
 
         }
         catch (Exception ex)

@@ -212,7 +212,7 @@ namespace OWLManager.OWLControl
                 ChosaData data = null;
                 try
                 {
-                    string jsonString = childNode.GetChildNodePath(strlFolders[i].Name) + @"\" + strlFolders[i].Name + OWL_JSON.ChosaDataJsonAt;
+                    string jsonString = childNode.GetChildNodePath(strlFolders[i].Name) + Path.DirectorySeparatorChar + strlFolders[i].Name + OWL_JSON.ChosaDataJsonAt;
                     if (!jsonString.Equals(OWL_JSON.ChosaDataJsonAt))
                     {
                         data = ConfigLoader.Deserialize(jsonString, typeof(ChosaData)) as ChosaData;
@@ -422,6 +422,21 @@ namespace OWLManager.OWLControl
         }
 
         /// <summary>
+        /// グラフのタブが開いていないかどうか（開いている間はツリーを作り直す表示方法の切り替えをさせない）
+        /// </summary>
+        public bool TabTabVisible
+        {
+            set
+            {
+                this.radioButton_DisplayAll.Enabled = value;
+                this.radioButton_Year.Enabled = value;
+                this.radioButton_To.Enabled = value;
+                this.comboBox_YearFrom.Enabled = value && this.radioButton_Year.Checked;
+                this.comboBox_YearTo.Enabled = value && this.radioButton_Year.Checked;
+            }
+        }
+
+        /// <summary>
         /// 画像、年の選択肢、表示方法の初期設定
         /// </summary>
         /// <param name="viewType"></param>
@@ -474,6 +489,7 @@ namespace OWLManager.OWLControl
 
         public void ChangeWorkFolder()
         {
+            this._OWLSetting = OWLSetting.LoadSetting(OWLSetting.SettingFilePath);
             this.prepareChosaDataTreeViewControl(this._OWLSetting.WorkFolderPath);
         }
 
@@ -639,6 +655,7 @@ namespace OWLManager.OWLControl
             this.treeView.HideSelection = false;
             this.treeView.Location = new System.Drawing.Point(0, 0);
             this.treeView.Name = "treeView";
+            this.treeView.PathSeparator = Path.DirectorySeparatorChar.ToString();
             this.treeView.ShowNodeToolTips = true;
             this.treeView.Size = new System.Drawing.Size(280, 320);
             this.treeView.TabIndex = 0;

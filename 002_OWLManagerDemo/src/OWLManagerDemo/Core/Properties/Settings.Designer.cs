@@ -34,5 +34,17 @@ namespace OWLManager.Properties {
                 this["DefaultListValue"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ShowLicence {
+            get {
+                return ((bool)(this["ShowLicence"]));
+            }
+            set {
+                this["ShowLicence"] = value;
+            }
+        }
     }
 }

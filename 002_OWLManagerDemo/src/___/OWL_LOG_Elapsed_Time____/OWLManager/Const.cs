@@ -8,7 +8,7 @@ namespace OWLManager
     {
         public const string COMBOBOX_RYUBOKU_TEXT = "(立木ID) [立木番号]";
         public const string COMBOBOX_SCAN_TEXT = "<スキャン順序> (OWL番号)";
-        public static readonly string EXPLORER_OPEN_COMMANDLINE = "/root,\"{0}\"";
+        public static readonly string EXPLORER_OPEN_COMMANDLINE = "/root,";
         public static readonly string COLUMN_TYPE_DISPLAY = "COLUMN_TYPE_DISPLAY";
         public static readonly string COLUMN_TYPE_VALUE = "COLUMN_TYPE_VALUE";
         public static readonly string DATA_TABLE_JYUSHU_ID = "JYUSHU";

@@ -1,0 +1,231 @@
+extern alias manager;
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using OwlMessaging;
+using Xunit;
+using ChosaData = manager::OWLManager.Acquisition.ChosaData;
+using Const = manager::OWLManager.Const;
+using MainWindow = manager::OWLManager.MainWindow;
+using OWLChosaNode = manager::OWLManager.TreeNodeItem.OWLChosaNode;
+using OWLRootNode = manager::OWLManager.TreeNodeItem.OWLRootNode;
+using OWLRyubokuChart = manager::OWLManager.OWLControl.OWLRyubokuChart;
+using OWLSetting = manager::OWLManager.OWLSetting;
+using Ryuboku = manager::OWLManager.Acquisition.Ryuboku;
+
+namespace OWL.Tests
+{
+    // OWL Manager's main window, created as Program.Main creates it, on a data folder and a work folder made here
+    public class ManagerMainWindowTests
+    {
+        // the work folder holds 林班1/小班1/調査01 with three trees; the data folder's environment file points at it
+        static string MakeFolders(string root)
+        {
+            string work = Path.Combine(root, "work");
+            string child = Path.Combine(work, "林班1", "小班1");
+            string survey = Path.Combine(child, "調査01");
+            Directory.CreateDirectory(survey);
+            Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
+            Type parentInfo = null, childInfo = null;
+            manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
+            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", Const.OWL_INFO_FILENAME), parentInfo, Activator.CreateInstance(parentInfo));
+            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
+            var data = new ChosaData();
+            data.Name = "調査01";
+            data.ScanPoints.Add(new PointF(0f, 0f));
+            data.FileNames.Add("scan01.owl");
+            for (int id = 1; id <= 3; id++)
+            {
+                var tree = new Ryuboku(id * 2f, -id * 3f, 0.2f + id * 0.05f, 15f + id);
+                tree.No = id;
+                data.Ryubokus.Add(tree);
+            }
+            manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(survey, "調査01.xml"), data);
+
+            // a first start: the data folder holds only the environment file; the program copies the other two
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
+            Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+            var setting = new OWLSetting();
+            setting.WorkFolderPath = work;
+            setting.ViewerExePath = setting.WalkerExePath = typeof(ManagerMainWindowTests).Assembly.Location;
+            manager::OWLManager.ConfigSaver.Serialize(OWLSetting.SettingFilePath, typeof(OWLSetting), setting);
+            return survey;
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        // Runs Program.Main in an application domain of its own, where OWLManager.exe is the entry assembly as when it is
+        // started, opens the survey's chart tab from its node's menu on the main window's thread, then runs the step
+        // (a static method of this class) beside it; the steps leave their findings in the domain's data.
+        static Dictionary<string, object> RunManager(string step, params string[] findings)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "owl-main-" + Guid.NewGuid().ToString("N"));
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            AppDomain domain = AppDomain.CreateDomain("OWLManager", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                domain.SetData("survey", MakeFolders(root));
+                domain.SetData("step", step);
+                // the environment is read again in each domain: the program's data folder is the one made here
+                domain.SetData("config", Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"));
+                domain.DoCallBack(() => Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", (string)AppDomain.CurrentDomain.GetData("config")));
+                Thread ui = new Thread(() => domain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OWLManager.exe")));
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                domain.DoCallBack(Drive);
+                Assert.True(ui.Join(30000), "the main window did not close");
+                Assert.True(domain.GetData("error") == null, (string)domain.GetData("error"));
+                return findings.ToDictionary(name => name, name => domain.GetData(name));
+            }
+            finally
+            {
+                // the domain ends with the program's single-instance mutex
+                AppDomain.Unload(domain);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                Directory.Delete(root, true);
+            }
+        }
+
+        static void Drive()
+        {
+            AppDomain domain = AppDomain.CurrentDomain;
+            MainWindow window = null;
+            for (DateTime end = DateTime.Now.AddSeconds(30); window == null && DateTime.Now < end; Thread.Sleep(50))
+            {
+                window = Application.OpenForms.OfType<MainWindow>().FirstOrDefault(form => form.Visible);
+            }
+            try
+            {
+                window.Invoke(new Action(() =>
+                {
+                    TreeView tree = All(window).OfType<TreeView>().Single();
+                    OWLChosaNode node = Nodes(tree.Nodes).OfType<OWLChosaNode>().Single();
+                    node.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => item.Text == Const.EXPLORER_CONTEXT_ITEM_CREATE).PerformClick();
+                }));
+                typeof(ManagerMainWindowTests).GetMethod((string)domain.GetData("step"), BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { window });
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+            finally
+            {
+                if (window != null)
+                {
+                    window.Invoke(new Action(window.Close));
+                }
+            }
+        }
+
+        static OWLRyubokuChart Chart(MainWindow window)
+        {
+            return All(window).OfType<OWLRyubokuChart>().Single();
+        }
+
+        static void ShowsTreeAndTab(MainWindow window)
+        {
+            window.Invoke(new Action(() =>
+            {
+                AppDomain.CurrentDomain.SetData("nodes", string.Join("/", Nodes(All(window).OfType<TreeView>().Single().Nodes).Select(n => n.Text)));
+                AppDomain.CurrentDomain.SetData("tabs", All(window).OfType<TabControl>().Single().TabCount);
+                AppDomain.CurrentDomain.SetData("rows", All(Chart(window)).OfType<DataGridView>().Single().RowCount);
+                AppDomain.CurrentDomain.SetData("copied", File.Exists(Path.Combine(manager::OWLManager.AppPaths.GetDataFolderPath(), Const.OPTION_ITEM_XML_FILENAME)));
+            }));
+        }
+
+        [Fact]
+        public void TheMainWindowShowsTheWorkFolderAndOpensASurveyInAChartTab()
+        {
+            var found = RunManager(nameof(ShowsTreeAndTab), "nodes", "tabs", "rows", "copied");
+            Assert.Equal(Const.NODE_NAME_ROOT + "/林班1/小班1/調査01", found["nodes"]);
+            Assert.Equal(1, found["tabs"]);
+            Assert.Equal(3, found["rows"]);
+            Assert.Equal(true, found["copied"]);
+        }
+
+        // Walker's call, on this thread, reaches the main window's thread
+        static void SelectsFromWalker(MainWindow window)
+        {
+            ManagerClient.ansKind answer = ManagerClient.SetRyubokuId(2, (string)AppDomain.CurrentDomain.GetData("survey"));
+            window.Invoke(new Action(() =>
+            {
+                AppDomain.CurrentDomain.SetData("answer", answer.ToString());
+                AppDomain.CurrentDomain.SetData("selected", string.Join(",", Chart(window).ChosaData.RyubokuList.Where(r => r.GetFlag(Ryuboku.Flag.SELECTED) != 0).Select(r => r.RyubokuId)));
+            }));
+        }
+
+        // Walker selects a tree through ManagerClient: that tree alone is selected in the open chart
+        [Fact]
+        public void ATreeSelectedThroughManagerClientIsSelectedInTheOpenChart()
+        {
+            var found = RunManager(nameof(SelectsFromWalker), "answer", "selected");
+            Assert.Equal("SUCCESS", found["answer"]);
+            Assert.Equal("2", found["selected"]);
+        }
+
+        // chooses a folder from the root node's work-folder history; a timer closes the message that may come
+        static void ChangesWorkFolder(MainWindow window)
+        {
+            string other = Path.GetDirectoryName(Path.GetDirectoryName((string)AppDomain.CurrentDomain.GetData("survey")));
+            var messages = new List<string>();
+            window.Invoke(new Action(() =>
+            {
+                manager::OWLManager.WorkFolderHistory.GetInstance().Add(other);
+                var closer = new System.Windows.Forms.Timer { Interval = 100 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != window).ToList())
+                    {
+                        messages.Add(form.Text);
+                        form.Close();
+                    }
+                };
+                closer.Start();
+                Action chooseFromHistory = () =>
+                {
+                    TreeView tree = All(window).OfType<TreeView>().Single();
+                    ContextMenuStrip menu = Nodes(tree.Nodes).OfType<OWLRootNode>().Single().ContextMenuStrip;
+                    var history = (ToolStripMenuItem)menu.Items.Cast<ToolStripItem>().Single(item => item.Text == "作業フォルダ履歴(&F)");
+                    menu.Show(tree, Point.Empty);
+                    history.ShowDropDown();
+                    history.DropDownItems.Cast<ToolStripItem>().Single(item => (string)item.Tag == other).PerformClick();
+                    menu.Close();
+                };
+                chooseFromHistory();
+                AppDomain.CurrentDomain.SetData("whileOpen", manager::OWLManager.SettingHost.GetSetting().WorkFolderPath);
+                Chart(window).Remove(false);
+                chooseFromHistory();
+                AppDomain.CurrentDomain.SetData("afterClose", manager::OWLManager.SettingHost.GetSetting().WorkFolderPath);
+                AppDomain.CurrentDomain.SetData("treeRoot", Nodes(All(window).OfType<TreeView>().Single().Nodes).OfType<OWLRootNode>().Single().PhysicalPath);
+                AppDomain.CurrentDomain.SetData("other", other);
+                closer.Stop();
+            }));
+            AppDomain.CurrentDomain.SetData("messages", messages.Count);
+        }
+
+        // a work folder is refused while a chart tab is open (with a message), and taken, tree and all, once it is closed
+        [Fact]
+        public void AWorkFolderChangeIsRefusedWhileATabIsOpen()
+        {
+            var found = RunManager(nameof(ChangesWorkFolder), "other", "whileOpen", "messages", "afterClose", "treeRoot");
+            Assert.NotEqual(found["other"], found["whileOpen"]);
+            Assert.Equal(1, found["messages"]);
+            Assert.Equal(found["other"], found["afterClose"]);
+            Assert.Equal(found["other"], found["treeRoot"]);
+        }
+    }
+}
