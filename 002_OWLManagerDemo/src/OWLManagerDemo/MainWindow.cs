@@ -485,7 +485,6 @@ namespace OWLManager
             }
             Bitmap bitmap = OWLRyubokuChart.TitleImagePrint.Kara ( ryubokuChart );
             Clipboard.SetImage ( bitmap );
-            bitmap.Dispose ();
         }
 
         private void toolStripMenuItemCopyMapImage_Click ( object sender , EventArgs e )
@@ -497,7 +496,6 @@ namespace OWLManager
             }
             Bitmap bitmap = OWLRyubokuChart.TitleImagePrint.Jumin ( ryubokuChart );
             Clipboard.SetImage ( bitmap );
-            bitmap.Dispose ();
         }
 
         private void toolStripMenuItemCopyListImage_Click ( object sender , EventArgs e )
@@ -509,7 +507,6 @@ namespace OWLManager
             }
             Bitmap bitmap = OWLRyubokuChart.TitleImagePrint.Owl ( ryubokuChart );
             Clipboard.SetImage ( bitmap );
-            bitmap.Dispose ();
         }
 
         private void toolStripMenuItemMapRotate_Click ( object sender , EventArgs e )

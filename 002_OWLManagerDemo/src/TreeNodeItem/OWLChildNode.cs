@@ -23,13 +23,13 @@ namespace OWLManager.TreeNodeItem
             ContextMenuStrip _contextMenuStrip = new ContextMenuStrip();
             deleteNodeMenu = new ToolStripMenuItem(intent + OWLLocalizedText.NODE_DELETE, null, (sender, e) =>
                 {
-                    OWLBaseNodeOperator.deleteNode(this, (OWLNode)((TreeView)_contextMenuStrip.SourceControl).SelectedNode);
+                    OWLBaseNodeOperator.deleteNode(this, (OWLNode)this.TreeView.SelectedNode);
                 });
             _contextMenuStrip.Items.Add(deleteNodeMenu);
             _contextMenuStrip.Items.Add((new ToolStripSeparator()));
             ToolStripMenuItem openFolderMenu = new ToolStripMenuItem(OWLLocalizedText.OPEN_FOLDER, null, (sender, e) =>
                 {
-                    OWLNode thisNode = (OWLNode)((TreeView)_contextMenuStrip.SourceControl).SelectedNode;
+                    OWLNode thisNode = (OWLNode)this.TreeView.SelectedNode;
                     OWLUtils.execute(Const.SHELL_COMMAND,
                         Const.EXPLORER_OPEN_COMMANDLINE + Const.DOUBLE_COTATIONMARK + OWLUtils.getAbsolutePath(thisNode) + Const.DOUBLE_COTATIONMARK);
                 });

@@ -102,9 +102,9 @@ namespace OWLManager
             this.titleLabel.Text = StringResources.GetString(22435);
 
             this.descriptionLabel.AutoSize = true;
-            this.descriptionLabel.Location = new Point(ResourceTables.GetInt(10), ResourceTables.GetInt(15));
+            this.descriptionLabel.Location = new Point(ResourceTables.GetInt(10), 73);
             this.descriptionLabel.Name = StringResources.GetString(22500);
-            this.descriptionLabel.Size = new Size(ResourceTables.GetInt(16), ResourceTables.GetInt(13));
+            this.descriptionLabel.Size = new Size(52, ResourceTables.GetInt(13));
             this.descriptionLabel.TabIndex = 4;
             this.descriptionLabel.Text = StringResources.GetString(22485);
 
@@ -123,7 +123,7 @@ namespace OWLManager
             this.versionLabel.Text = StringResources.GetString(22450);
 
             this.infoLabel.Name = StringResources.GetString(22456);
-            this.infoLabel.Size = new Size(ResourceTables.GetInt(24), ResourceTables.GetInt(25));
+            this.infoLabel.Size = new Size(ResourceTables.GetInt(24), 13);
             this.infoLabel.TabIndex = ResourceTables.GetInt(26);
             this.infoLabel.Text = resources.GetString(StringResources.GetString(22421));
 

@@ -181,7 +181,7 @@ namespace OWLManager.TreeNodeItem
                 Const.EXPLORER_CONTEXT_ITEM_DELETE, null,
                 delegate(object sender, EventArgs e)
                 {
-                    this.deleteNode((OWLNode)((TreeView)cms.SourceControl).SelectedNode);
+                    this.deleteNode((OWLNode)this.TreeView.SelectedNode);
                 }) as ToolStripMenuItem;
 
             cms.Items.Add(new ToolStripSeparator());
@@ -197,7 +197,7 @@ namespace OWLManager.TreeNodeItem
 
                         if (this.OpenPCLViewerEventhandlerValue != null)
                         {
-                            var selectedNode = (OWLChosaNode)((TreeView)cms.SourceControl).SelectedNode;
+                            var selectedNode = (OWLChosaNode)this.TreeView.SelectedNode;
 
                             eventArgs.PcdFilePath = Path.Combine(selectedNode.GetPhysicalPath(), Const.PCD_FILENAME);
 
@@ -216,7 +216,7 @@ namespace OWLManager.TreeNodeItem
 
                         if (this.OpenPCLViewerEventhandlerValue != null)
                         {
-                            var selectedNode = (OWLChosaNode)((TreeView)cms.SourceControl).SelectedNode;
+                            var selectedNode = (OWLChosaNode)this.TreeView.SelectedNode;
 
                             eventArgs.PcdFilePath = Path.Combine(selectedNode.GetPhysicalPath(), Const.PCD_FILENAME);
 
@@ -236,7 +236,7 @@ namespace OWLManager.TreeNodeItem
 
                     if (this.OpenPCLViewerEventhandlerValue != null)
                     {
-                        var selectedNode = (OWLChosaNode)((TreeView)cms.SourceControl).SelectedNode;
+                        var selectedNode = (OWLChosaNode)this.TreeView.SelectedNode;
 
                         eventArgs.IsWalkerMode = true;
 
@@ -253,7 +253,7 @@ namespace OWLManager.TreeNodeItem
                 Const.EXPLORER_CONTEXT_ITEM_OPEN_EXPLORER, null,
                 delegate(object sender, EventArgs e)
                 {
-                    var selectedNode = (OWLNode)((TreeView)cms.SourceControl).SelectedNode;
+                    var selectedNode = (OWLNode)this.TreeView.SelectedNode;
 
                     Process.Start(
                         Const.EXPLORER_FILENAME,

@@ -49,14 +49,14 @@ namespace OWLManager.TreeNodeItem
             ToolStripMenuItem toolStripMenuItemReload = new ToolStripMenuItem("更新(&R)", null, new EventHandler(delegate(Object clickedToolStripMenuItem, EventArgs clickEventArgs)
             {
                 // TreeViewを取得
-                TreeView treeView = (TreeView)contextMenuStrip.SourceControl;
+                TreeView treeView = this.TreeView;
                 // 更新処理
                 treeView.ReloadNode();
             }));
             ToolStripMenuItem toolStripMenuItemExpandAll = new ToolStripMenuItem("すべて展開(&T)", null, new EventHandler(delegate(Object clickedToolStripMenuItem, EventArgs clickEventArgs)
             {
                 // TreeViewを取得
-                TreeView treeView = (TreeView)contextMenuStrip.SourceControl;
+                TreeView treeView = this.TreeView;
                 // 展開処理
                 treeView.ExpandAllNode();
             }));
