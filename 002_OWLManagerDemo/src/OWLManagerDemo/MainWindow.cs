@@ -462,7 +462,7 @@ namespace OWLManager
         {
             try
             {
-                Process.Start ( Application.StartupPath + Path.DirectorySeparatorChar + _HELP_FILE_NAME );
+                ExternalLinkOpener.Open ( Application.StartupPath + Path.DirectorySeparatorChar + _HELP_FILE_NAME );
             }
             catch ( Exception ex )
             {

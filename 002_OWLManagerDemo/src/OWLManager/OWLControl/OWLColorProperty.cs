@@ -33,7 +33,7 @@ namespace OWLManager.OWLControl
             }
         }
 
-        private string customColorFilePath = string.Concat(Application.StartupPath, "\\", Const.CUSTOM_COLOR_XML_FILENAME);
+        private string customColorFilePath = string.Concat(Application.StartupPath, System.IO.Path.DirectorySeparatorChar, Const.CUSTOM_COLOR_XML_FILENAME);
 
         public OWLColorProperty()
         {
