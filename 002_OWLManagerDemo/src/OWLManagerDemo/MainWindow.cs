@@ -210,6 +210,11 @@ namespace OWLManager
                     ((OWLChosaNode)removedTab.Tag).IsOpen = false;
                 }
                 this.treeViewProjectTree.TabTabVisible = (this.tabControlTabPage.TabCount - 1 > 0) == false;
+                // Mono は選択中のタブを外したあと、残ったタブのページを隠したままにする
+                if ( this.tabControlTabPage.SelectedTab != null )
+                {
+                    this.tabControlTabPage.SelectedTab.Show ();
+                }
             };
             this.tabControlTabPage.SelectedIndexChanged += (e, x) =>
             {
