@@ -211,7 +211,7 @@ namespace OWLManager
                 }
                 this.treeViewProjectTree.TabTabVisible = (this.tabControlTabPage.TabCount - 1 > 0) == false;
                 // Mono は選択中のタブを外したあと、残ったタブのページを隠したままにする
-                if ( this.tabControlTabPage.SelectedTab != null )
+                if ( this.tabControlTabPage.TabCount > 0 && this.tabControlTabPage.SelectedTab != null )
                 {
                     this.tabControlTabPage.SelectedTab.Show ();
                 }
