@@ -141,6 +141,9 @@ namespace OWLManager.OWLControl
 
             ryubokuGrid[CityLabel, index].Value = ryuboku.RyubokuId;
 
+            // while the chart is being filled (ShowChart), it sorts once at the end
+            if (isInitialized) return;
+
             string sortedColumnName = ryubokuGrid.SortedColumn.Name;
             ListSortDirection direction =
                 ryubokuGrid.SortOrder == SortOrder.Ascending

@@ -23,11 +23,12 @@ namespace OWLManager.OWLControl
             ryubokuPlot.hitTestDelegate += selection.HandleHitTest;
 
             SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.None);
-            ryubokuGrid.Sort(ryubokuGrid.Columns[CellNameKey], ListSortDirection.Ascending);
             foreach (Ryuboku ryuboku in chosaData.RyubokuList)
             {
                 RefreshGridRow(ryuboku, ryuboku.GetFlag(Ryuboku.Flag.SODLineDrawn) != 0);
             }
+            // 初期化中の RefreshGridRow は並べ替えないので、ここで一度だけ並べ替える
+            ryubokuGrid.Sort(ryubokuGrid.Columns[CellNameKey], ListSortDirection.Ascending);
             ryubokuGrid.ClearSelection();
             SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.AllCells);
 
