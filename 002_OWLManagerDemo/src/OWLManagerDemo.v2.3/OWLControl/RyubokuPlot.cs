@@ -42,7 +42,7 @@ namespace OWLManager.OWLControl
                 Ryuboku ryuboku = RyubokuList[i];
                 if (ryuboku.X >= fltMinX && ryuboku.X <= fltMaxX && ryuboku.Y <= fltMaxY && ryuboku.Y >= fltMinY)
                 {
-                    ListRyubokuIndex.Add(ryuboku.Index);
+                    ListRyubokuIndex.Add(ryuboku.RyubokuId);
                     ryuboku.SetFlag(Ryuboku.Flag.Hit, blnHitFlag);
                 }
             }

@@ -93,7 +93,19 @@ namespace OWLManager.Acquisition
 		}
 		private void OKButton_Click(object sender, EventArgs e)
 		{
-			this.DialogResult = DialogResult.Cancel;
+			// 各タブの入力を立木に反映し、呼び出し側が一覧と地図に書き戻す立木の一覧にする
+			this.editedRyubokuList.Clear();
+			foreach (TabPage page in this.ryubokuTabControl.TabPages)
+			{
+				Ryuboku ryuboku = ((OWLRyubokuProperty)page.Tag).GetPostProcessedRyuboku();
+				if (ryuboku == null)
+				{
+					this.ryubokuTabControl.SelectedTab = page;
+					return;
+				}
+				this.editedRyubokuList.Add(ryuboku);
+			}
+			this.DialogResult = DialogResult.OK;
 			base.Close();
 		}
 		public string PcdFolderPath

@@ -640,9 +640,9 @@ namespace OWLManager.Acquisition
         /// <summary>立木番号</summary>
         [XmlIgnore]
         public int Number { get { return _ryubokuId; } set { _ryubokuId = value; } }
-        /// <summary>立木番号</summary>
+        /// <summary>野帳立木番号（プロパティの流木番号欄、RyubokuPropertyContainer.YachoRYubokuNo）</summary>
         [XmlIgnore]
-        public int Ryubokuno { get { return _ryubokuId; } set { _ryubokuId = value; } }
+        public int Ryubokuno { get { return _yachoRyubokuNo; } set { _yachoRyubokuNo = value; } }
         /// <summary>樹種ID</summary>
         [XmlIgnore]
         public int Jyushu { get { return _jyushuId; } set { _jyushuId = value; } }

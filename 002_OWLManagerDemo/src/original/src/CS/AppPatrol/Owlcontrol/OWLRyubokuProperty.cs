@@ -390,6 +390,36 @@ namespace OWLManager.OWLControl
             //入力エラーならば処理中止
             return false;
         }
+
+        /// <summary>
+        /// 入力された値を流木に反映して返す（編集されていなければそのまま返す）
+        /// </summary>
+        /// <returns>流木（入力エラーのときは null）</returns>
+        public Ryuboku GetPostProcessedRyuboku()
+        {
+            RyubokuPropertyContainer container;
+            if (!this.isEdited)
+            {
+                return this.ryuboku;
+            }
+            if (!this.GetValue(out container))
+            {
+                return null;
+            }
+            //数値は表示した値から変更された欄だけ反映する（丸めた表示値で元の値を変えない）
+            if (this.textBoxchokkawa.Text != this.ryuboku.GetFloorChokeiString()) this.ryuboku.Chokei = container.Chokei;
+            if (this.textBoxHaba.Text != this.ryuboku.GetFloorJyukoString()) this.ryuboku.Jyuko = container.Jyuko;
+            if (this.textBoxYadakaNe.Text != this.ryuboku.GetFloorYadakaString()) this.ryuboku.Yadaka = container.Yadaka;
+            if (this.textBoxRyubokuno.Text != this.ryuboku.Ryubokuno.ToString()) this.ryuboku.Ryubokuno = container.YachoRYubokuNo;
+            this.ryuboku.SetStatusFlag(Ryuboku.Flag.KANBATU, container.IsKanbatu);
+            this.ryuboku.SetStatusFlag(Ryuboku.Flag.PENDING, container.IsPending);
+            this.ryuboku.SetStatusFlag(Ryuboku.Flag.KYOKAI, container.IsKyokai);
+            this.ryuboku.SetStatusFlag(Ryuboku.Flag.DELETE, container.IsDelete);
+            this.ryuboku.JyushuId = container.JyushuIndex;
+            this.ryuboku.StatusId = container.StatusIndex;
+            this.ryuboku.Comment = container.Comment;
+            return this.ryuboku;
+        }
         #endregion
 
         #region private メソッド
