@@ -388,6 +388,13 @@ namespace OWLManager.OWLControl
 			return EditStep == 2 || (includeAdd && EditStep == 1);
 		}
 
+		// 立木の追加（step 1: 次のクリックの位置に追加）・移動（step 2: 立木をドラッグして移動）の操作を始める.
+		internal void StartEdit(int step)
+		{
+			EditStep = step;
+			Invalidate();
+		}
+
 		// 頂点の追加・削除操作中か（頂点編集モードで Ctrl キーが押されている）.
 		private bool IsVertexEditMode(bool exact)
 		{
