@@ -68,7 +68,7 @@ namespace OWLManager.OWLControl
                 {
                     RyubokuPropertyDialog dialog = SingletonHolder430.lor(pj.hkp(Owner.selectedNode));
                     SingletonHolder432.lov(dialog, hitItems, SingletonHolder424.loe(context.hitTestArgs), Owner.RyubokuItems, SingletonHolder431.lot(Owner));
-                    SingletonHolder359.lje(dialog, MessageFormatter2.gql(pj.hkp(Owner.selectedNode), StringResources.gju(23013)));
+                    SingletonHolder359.lje(dialog, MessageFormatter2.gql(pj.hkp(Owner.selectedNode), System.IO.Path.DirectorySeparatorChar.ToString()));
                     SingletonHolder360.ljg(Owner, true);
                     if (uz.hvv(dialog) == DialogResult.OK)
                     {

@@ -385,9 +385,9 @@ namespace OWLManager.OWLControl
                 Clipboard.SetImage(bitmap);
             }
 
+            // Mono のクリップボードは画像をこのオブジェクトから渡すので、コピーした画像は破棄しない
             internal static void print_ImageNew(Bitmap bitmap)
             {
-                bitmap.Dispose();
             }
 
             private static Bitmap CreateImage(Control control)
