@@ -1,0 +1,187 @@
+extern alias manager;
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using ChosaData = manager::OWLManager.Acquisition.ChosaData;
+using Const = manager::OWLManager.Const;
+using OWLRyubokuChart = manager::OWLManager.OWLControl.OWLRyubokuChart;
+using OWLRyubokuPlot = manager::OWLManager.OWLControl.OWLRyubokuPlot;
+using Ryuboku = manager::OWLManager.Acquisition.Ryuboku;
+
+namespace OWL.Tests
+{
+    // The survey chart's map (OWLRyubokuPlot) as MainWindow builds the chart: clicks and drags on the map's trees
+    public class ManagerPlotTests
+    {
+        // 林班1/小班1/調査01 with three trees (diameters in cm) in a work folder made here; the chart is built on the survey's
+        // node as MainWindow builds it, in a shown form, and step runs on that form's thread
+        static void WithChart(Action<OWLRyubokuChart, OWLRyubokuPlot> step)
+        {
+            string work = Path.Combine(Path.GetTempPath(), "owl-plot-" + Guid.NewGuid().ToString("N"));
+            Exception error = null;
+            Thread ui = new Thread(() =>
+            {
+                Form form = new Form();
+                try
+                {
+                    string child = Path.Combine(work, "林班1", "小班1");
+                    Directory.CreateDirectory(Path.Combine(child, "調査01"));
+                    Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
+                    Type parentInfo = null, childInfo = null;
+                    manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
+                    manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", Const.OWL_INFO_FILENAME), parentInfo, Activator.CreateInstance(parentInfo));
+                    manager::OWLManager.ConfigSaver.Serialize(Path.Combine(child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
+                    var data = new ChosaData();
+                    data.Name = "調査01";
+                    data.ScanPoints.Add(new PointF(0f, 0f));
+                    data.FileNames.Add("scan01.owl");
+                    for (int id = 1; id <= 3; id++)
+                    {
+                        var tree = new Ryuboku(id * 4f, -id * 3f, 20f + id * 5f, 15f + id);
+                        tree.No = id;
+                        data.Ryubokus.Add(tree);
+                    }
+                    manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(child, "調査01", "調査01.xml"), data);
+
+                    // the project tree's nodes for the folder, and the chart's tab
+                    var treeView = new TreeView { Dock = DockStyle.Left, PathSeparator = Path.DirectorySeparatorChar.ToString() };
+                    var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work);
+                    treeView.Nodes.Add(root);
+                    root.PhysicalPath = work;
+                    var parent = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
+                    root.Nodes.Add(parent);
+                    var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
+                    parent.Nodes.Add(childNode);
+                    var chosaNode = new manager::OWLManager.TreeNodeItem.OWLChosaNode("調査01");
+                    chosaNode.ChosaData = data;
+                    childNode.Nodes.Add(chosaNode);
+                    var tabs = new TabControl { Dock = DockStyle.Fill };
+                    form.Size = new Size(1200, 800);
+                    form.Controls.Add(tabs);
+                    form.Controls.Add(treeView);
+                    form.Show();
+                    tabs.TabPages.Add(chosaNode.FullPath, "調査01");
+                    TabPage tabPage = tabs.TabPages[chosaNode.FullPath];
+                    var chart = new OWLRyubokuChart(tabPage, chosaNode);
+                    chart.Size = tabPage.Size;
+                    tabPage.Controls.Add(chart);
+                    chart.ShowChart();
+                    Application.DoEvents();
+                    step(chart, chart.RyubokuPlot);
+                }
+                catch (Exception e) { error = e; }
+                finally
+                {
+                    form.Close();
+                    Directory.Delete(work, true);
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(60000), "the chart's thread did not end");
+            Assert.True(error == null, error?.ToString());
+        }
+
+        static T Call<T>(object target, string name, params object[] args)
+        {
+            MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            return (T)method.Invoke(target, args);
+        }
+
+        // the mouse on the map at a point in metres; the tree hit box lies up and left of the pointer, so the pointer
+        // is put a metre right of and below a tree to click it
+        static void Mouse(OWLRyubokuPlot plot, string what, MouseButtons button, float x, float y)
+        {
+            PointF client = Call<PointF>(plot, "ToClientPoint", x, y);
+            Call<object>(plot, what, new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, (int)client.X, (int)client.Y, 0));
+        }
+
+        // the first shown dialog of the type, changed and closed by act, while a modal loop runs
+        static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                act(dialog);
+            };
+            timer.Start();
+        }
+
+        static Control Find(Control parent, string name)
+        {
+            return parent.Controls.Find(name, true).First();
+        }
+
+        [Fact]
+        public void ClickOnATreeOpensItsPropertiesAndOkWritesTheEditBackToTheTreeAndTheList()
+        {
+            WithChart((chart, plot) =>
+            {
+                Ryuboku tree = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 2);
+                string shownDiameter = null;
+                WhenShown<manager::OWLManager.Acquisition.RyubokuPropertyDialog>(dialog =>
+                {
+                    TextBox diameter = (TextBox)Find(dialog, "textBoxchokkawa");
+                    shownDiameter = diameter.Text;
+                    diameter.Text = "42";
+                    ((Button)Find(dialog, "OKButton")).PerformClick();
+                });
+                Mouse(plot, "OnMouseDown", MouseButtons.Left, tree.X + 1f, tree.Y - 1f);
+                Mouse(plot, "OnMouseUp", MouseButtons.Left, tree.X + 1f, tree.Y - 1f);
+
+                Assert.Equal("30.0", shownDiameter);
+                Assert.Equal(42f, tree.Chokei);
+                DataGridView grid = (DataGridView)Find(chart, "ryubokuGrid");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == tree);
+                Assert.Contains(tree.GetFloorChokeiString(), row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)));
+                Assert.True(row.Selected);
+                Assert.True(chart.IsEdited);
+            });
+        }
+
+        [Fact]
+        public void TreeDraggedInMoveModeEndsWhereItIsDropped()
+        {
+            WithChart((chart, plot) =>
+            {
+                Ryuboku tree = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 1);
+                plot.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "立木を移動").PerformClick();
+                Mouse(plot, "OnMouseDown", MouseButtons.Left, tree.X, tree.Y);
+                Mouse(plot, "OnMouseMove", MouseButtons.Left, -5f, 5f);
+                Mouse(plot, "OnMouseUp", MouseButtons.Left, -5f, 5f);
+
+                Assert.InRange(tree.X, -5.5f, -4.5f);
+                Assert.InRange(tree.Y, 4.5f, 5.5f);
+                Assert.Equal(0, tree.GetFlag(Ryuboku.Flag.Moved));
+            });
+        }
+
+        [Fact]
+        public void ClickInAddModeAddsATreeAtThePointWithTheNextNumber()
+        {
+            WithChart((chart, plot) =>
+            {
+                plot.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "立木を追加").PerformClick();
+                WhenShown<manager::OWLManager.Acquisition.RyubokuPropertyDialog>(dialog => ((Button)Find(dialog, "OKButton")).PerformClick());
+                Mouse(plot, "OnMouseDown", MouseButtons.Left, 8f, 8f);
+
+                Ryuboku added = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 4);
+                Assert.InRange(added.X, 7.5f, 8.5f);
+                Assert.InRange(added.Y, 7.5f, 8.5f);
+                DataGridView grid = (DataGridView)Find(chart, "ryubokuGrid");
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Tag == added);
+            });
+        }
+    }
+}
