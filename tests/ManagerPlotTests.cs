@@ -156,7 +156,7 @@ namespace OWL.Tests
             WithChart((chart, plot) =>
             {
                 Ryuboku tree = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 1);
-                plot.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "立木を移動").PerformClick();
+                ((Button)Find(chart, "editButton")).PerformClick();
                 Mouse(plot, "OnMouseDown", MouseButtons.Left, tree.X, tree.Y);
                 Mouse(plot, "OnMouseMove", MouseButtons.Left, -5f, 5f);
                 Mouse(plot, "OnMouseUp", MouseButtons.Left, -5f, 5f);
@@ -172,7 +172,7 @@ namespace OWL.Tests
         {
             WithChart((chart, plot) =>
             {
-                plot.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "立木を追加").PerformClick();
+                ((Button)Find(chart, "addButton")).PerformClick();
                 WhenShown<manager::OWLManager.Acquisition.RyubokuPropertyDialog>(dialog => ((Button)Find(dialog, "OKButton")).PerformClick());
                 Mouse(plot, "OnMouseDown", MouseButtons.Left, 8f, 8f);
 

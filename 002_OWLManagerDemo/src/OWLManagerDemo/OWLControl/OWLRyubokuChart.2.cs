@@ -21,9 +21,9 @@ namespace OWLManager.OWLControl
             selection.Owner = this;
             selection.Items = chosaData.RyubokuList;
             ryubokuPlot.hitTestDelegate += selection.HandleHitTest;
-            // 立木の追加・移動の操作は地図のメニューから始める（地図の EditStep 1・2 に入る所がほかにない）
-            ryubokuPlot.ContextMenuStrip.Items.Add(new ToolStripMenuItem("立木を追加", null, (s, e) => ryubokuPlot.StartEdit(1)));
-            ryubokuPlot.ContextMenuStrip.Items.Add(new ToolStripMenuItem("立木を移動", null, (s, e) => ryubokuPlot.StartEdit(2)));
+            // 追加・編集ボタン（ほかに処理がない）で地図の立木の追加（EditStep 1）・移動（EditStep 2）を始める
+            addButton.Click += (s, e) => ryubokuPlot.StartEdit(1);
+            editButton.Click += (s, e) => ryubokuPlot.StartEdit(2);
 
             SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.None);
             foreach (Ryuboku ryuboku in chosaData.RyubokuList)
