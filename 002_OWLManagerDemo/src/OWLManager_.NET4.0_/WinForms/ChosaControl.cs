@@ -44,17 +44,17 @@ namespace OWLManager.OWLControl
 
         private void OnGridCheckChanged(object sender, EventArgs e)
         {
-            this.gridCheckBox.AutoCheck = this.gridCheckBox.Checked == false;
+            this.gridCheckBox.Checked = this.gridCheckBox.Checked == false;
         }
 
         private void OnAxisCheckChanged(object sender, EventArgs e)
         {
-            this.showAxisCheckBox.AutoCheck = this.showAxisCheckBox.Checked == false;
+            this.showAxisCheckBox.Checked = this.showAxisCheckBox.Checked == false;
         }
 
         private void OnLabelCheckChanged(object sender, EventArgs e)
         {
-            this.firstCheckBox.AutoCheck = this.firstCheckBox.Checked == false;
+            this.firstCheckBox.Checked = this.firstCheckBox.Checked == false;
         }
 
         private void OnMenuItemCheckedChanged(object sender, EventArgs e)
@@ -68,7 +68,7 @@ namespace OWLManager.OWLControl
 
         private void OnLineCheckChanged(object sender, EventArgs e)
         {
-            this.histgramCheckBox.AutoCheck = this.histgramCheckBox.Checked == false;
+            this.histgramCheckBox.Checked = this.histgramCheckBox.Checked == false;
         }
 
         private void OnPlotVisibleChanged(object sender, EventArgs e)
