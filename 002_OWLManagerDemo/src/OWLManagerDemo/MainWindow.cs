@@ -209,7 +209,7 @@ namespace OWLManager
                     //プロジェクトツリーのグラフ表示中の状態を解除する。
                     ((OWLChosaNode)removedTab.Tag).IsOpen = false;
                 }
-                this.treeViewProjectTree.TabTabVisible = (this.tabControlTabPage.TabCount - 1 > 0) == false;
+                this.treeViewProjectTree.TabTabVisible = (this.tabControlTabPage.TabCount - (this.tabControlTabPage.Controls.Contains(x.Control) ? 1 : 0) > 0) == false;
                 // Mono は選択中のタブを外したあと、残ったタブのページを隠したままにする
                 if ( this.tabControlTabPage.TabCount > 0 && this.tabControlTabPage.SelectedTab != null )
                 {

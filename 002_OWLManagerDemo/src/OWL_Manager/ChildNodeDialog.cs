@@ -66,7 +66,7 @@ namespace OWLManager.TreeNodeItem
             {
                 rootName = callerNode.GetParentPhysicalPath();
                 this.IsCreateMode = false;
-                string fileName = callerNode.GetPhysicalPath() + "\\" + Const.OWL_INFO_FILENAME;
+                string fileName = callerNode.GetPhysicalPath() + Path.DirectorySeparatorChar + Const.OWL_INFO_FILENAME;
                 dynamic result = ConfigLoader.Deserialize(fileName, objectType);
                 if (result != null)
                 {
@@ -74,7 +74,7 @@ namespace OWLManager.TreeNodeItem
                 }
             }
 
-            rootName = rootName + "\\" + Const.OWL_INFO_FILENAME;
+            rootName = rootName + Path.DirectorySeparatorChar + Const.OWL_INFO_FILENAME;
             dynamic info = ConfigLoader.Deserialize(rootName, infoType);
             if (info != null)
             {
@@ -356,7 +356,7 @@ namespace OWLManager.TreeNodeItem
             Type infoType = null;
             Type objectType = null;
             ReflectionUtil.LoadModel(ref infoType, ref objectType);
-            ConfigSaver.Serialize(path + "\\" + Const.OWL_INFO_FILENAME, objectType, this.objParent);
+            ConfigSaver.Serialize(path + Path.DirectorySeparatorChar + Const.OWL_INFO_FILENAME, objectType, this.objParent);
 
             base.DialogResult = DialogResult.OK;
             base.Close();

@@ -34,6 +34,18 @@ namespace OWLManager.TreeNodeItem
                         Const.EXPLORER_OPEN_COMMANDLINE + Const.DOUBLE_COTATIONMARK + OWLUtils.getAbsolutePath(thisNode) + Const.DOUBLE_COTATIONMARK);
                 });
             _contextMenuStrip.Items.Add(openFolderMenu);
+            _contextMenuStrip.Items.Add(new ToolStripSeparator());
+            _contextMenuStrip.Items.Add(new ToolStripMenuItem(OWLLocalizedText.NODE_PROPERTY, null, (sender, e) =>
+                {
+                    OWLNodePropertyChangeEventArgs changeEventArgs = new OWLNodePropertyChangeEventArgs();
+                    changeEventArgs.OldNodeName = this.Text;
+                    changeEventArgs.OldNodeFullPath = this.FullPath;
+                    changeEventArgs.ChangedNode = this;
+                    if (new ChildNodeDialog(this).ShowDialog() == DialogResult.OK && this.PropertyChangeEventHandler != null)
+                    {
+                        this.PropertyChangeEventHandler(this, changeEventArgs);
+                    }
+                }));
             return _contextMenuStrip;
         }
     }

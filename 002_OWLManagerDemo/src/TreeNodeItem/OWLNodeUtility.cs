@@ -53,6 +53,8 @@ namespace OWLManager.TreeNodeItem
     {
         public static readonly string NODE_DELETE = "を削除";
         public static readonly string OPEN_FOLDER = "フォルダを開く";
+        public static readonly string NODE_CREATE = "の新規作成";
+        public static readonly string NODE_PROPERTY = "プロパティ";
     }
 
     public static class OWLBaseNodeOperator

@@ -241,8 +241,7 @@ namespace OWLManager.TreeNodeItem
         {
             bool ret = false;
 
-            string itemKindText = FullPath + Const.NODE_NAME_ROOT + Path.DirectorySeparatorChar +
-                targetNode.GetPhysicalPath() + Path.DirectorySeparatorChar;
+            string itemKindText = targetNode.GetPhysicalPath() + Path.DirectorySeparatorChar;
             string confMessage = itemKindText + Const.DELETE_CONF_MESSAGE;
 
             if (targetNode is OWLChildNode || targetNode is OWLParentNode)
@@ -272,6 +271,7 @@ namespace OWLManager.TreeNodeItem
 
                     //Thumbnail削除ロジック呼出
                     ImageThumbnailCache.Cache.RemoveCache(targetNode);
+                    targetNode.Remove();
 
                     ret = true;
                 }

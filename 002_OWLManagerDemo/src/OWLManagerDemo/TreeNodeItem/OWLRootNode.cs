@@ -92,6 +92,16 @@ namespace OWLManager.TreeNodeItem
                 }
             });
 
+            contextMenuStrip.Items.Add(new ToolStripMenuItem(OWLSetting.LoadSetting().ParentNodeTypeName + OWLLocalizedText.NODE_CREATE, null, new EventHandler(delegate(Object clickedToolStripMenuItem, EventArgs clickEventArgs)
+            {
+                if (this.OWLNodeCreateEventHandler != null)
+                {
+                    OWLNodeCreateEventArgs createEventArgs = new OWLNodeCreateEventArgs();
+                    createEventArgs.CallerNode = this;
+                    this.OWLNodeCreateEventHandler(this, createEventArgs);
+                }
+            })));
+            contextMenuStrip.Items.Add(new ToolStripSeparator());
             contextMenuStrip.Items.Add(toolStripMenuItemReload);
             contextMenuStrip.Items.Add(toolStripMenuItemExpandAll);
             contextMenuStrip.Items.Add(new ToolStripSeparator());

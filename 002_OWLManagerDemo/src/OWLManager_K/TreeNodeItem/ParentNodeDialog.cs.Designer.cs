@@ -47,9 +47,9 @@ namespace OWLManager.TreeNodeItem
          // okButton
          // 
          this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-         this.okButton.Location = new System.Drawing.Point(223, 331);
+         this.okButton.Location = new System.Drawing.Point(245, 331);
          this.okButton.Name = "okButton";
-         this.okButton.Size = new System.Drawing.Size(216, 63);
+         this.okButton.Size = new System.Drawing.Size(75, 23);
          this.okButton.TabIndex = 1;
          this.okButton.Text = "OK";
          this.okButton.UseVisualStyleBackColor = true;
@@ -59,9 +59,9 @@ namespace OWLManager.TreeNodeItem
          // 
          this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
          this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-         this.cancelButton.Location = new System.Drawing.Point(1, 331);
+         this.cancelButton.Location = new System.Drawing.Point(326, 331);
          this.cancelButton.Name = "cancelButton";
-         this.cancelButton.Size = new System.Drawing.Size(216, 63);
+         this.cancelButton.Size = new System.Drawing.Size(75, 23);
          this.cancelButton.TabIndex = 2;
          this.cancelButton.Text = "削除のキャンセル";
          this.cancelButton.UseVisualStyleBackColor = true;
@@ -78,9 +78,9 @@ namespace OWLManager.TreeNodeItem
          this.optionListView.GridLines = true;
          this.optionListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
          this.optionListView.HideSelection = false;
-         this.optionListView.Location = new System.Drawing.Point(4, 20);
+         this.optionListView.Location = new System.Drawing.Point(6, 48);
          this.optionListView.Name = "optionListView";
-         this.optionListView.Size = new System.Drawing.Size(123, 270);
+         this.optionListView.Size = new System.Drawing.Size(376, 180);
          this.optionListView.TabIndex = 2;
          this.optionListView.UseCompatibleStateImageBehavior = false;
          this.optionListView.View = System.Windows.Forms.View.Details;
@@ -99,16 +99,16 @@ namespace OWLManager.TreeNodeItem
          // nameStaticText
          // 
          this.nameStaticText.AutoSize = true;
-         this.nameStaticText.Location = new System.Drawing.Point(69, 441);
+         this.nameStaticText.Location = new System.Drawing.Point(6, 23);
          this.nameStaticText.Name = "nameStaticText";
          this.nameStaticText.Size = new System.Drawing.Size(35, 13);
          this.nameStaticText.TabIndex = 0;
-         this.nameStaticText.Text = "label1";
+         this.nameStaticText.Text = "名前";
          // 
          // descriptionStaticText
          // 
          this.descriptionStaticText.AutoSize = true;
-         this.descriptionStaticText.Location = new System.Drawing.Point(77, 138);
+         this.descriptionStaticText.Location = new System.Drawing.Point(6, 236);
          this.descriptionStaticText.Name = "descriptionStaticText";
          this.descriptionStaticText.Size = new System.Drawing.Size(92, 13);
          this.descriptionStaticText.TabIndex = 3;
@@ -121,7 +121,7 @@ namespace OWLManager.TreeNodeItem
          this.nameTextBox.Location = new System.Drawing.Point(77, 20);
          this.nameTextBox.MaxLength = 50;
          this.nameTextBox.Name = "nameTextBox";
-         this.nameTextBox.Size = new System.Drawing.Size(24, 64);
+         this.nameTextBox.Size = new System.Drawing.Size(305, 19);
          this.nameTextBox.TabIndex = 1;
          // 
          // viewGroupBox
@@ -135,7 +135,7 @@ namespace OWLManager.TreeNodeItem
          this.viewGroupBox.Controls.Add(this.optionListView);
          this.viewGroupBox.Location = new System.Drawing.Point(13, 13);
          this.viewGroupBox.Name = "viewGroupBox";
-         this.viewGroupBox.Size = new System.Drawing.Size(435, 399);
+         this.viewGroupBox.Size = new System.Drawing.Size(388, 310);
          this.viewGroupBox.TabIndex = 0;
          this.viewGroupBox.TabStop = false;
          this.viewGroupBox.Text = "View";
@@ -144,16 +144,16 @@ namespace OWLManager.TreeNodeItem
          // 
          this.descriptionTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
                     | System.Windows.Forms.AnchorStyles.Right)));
-         this.descriptionTextBox.Location = new System.Drawing.Point(69, 437);
+         this.descriptionTextBox.Location = new System.Drawing.Point(6, 256);
          this.descriptionTextBox.Name = "descriptionTextBox";
-         this.descriptionTextBox.Size = new System.Drawing.Size(435, 64);
+         this.descriptionTextBox.Size = new System.Drawing.Size(376, 19);
          this.descriptionTextBox.TabIndex = 4;
          // 
          // ParentNodeDialog
          // 
          this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
          this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-         this.ClientSize = new System.Drawing.Size(414, 438);
+         this.ClientSize = new System.Drawing.Size(414, 366);
          this.Controls.Add(this.viewGroupBox);
          this.Controls.Add(this.cancelButton);
          this.Controls.Add(this.okButton);

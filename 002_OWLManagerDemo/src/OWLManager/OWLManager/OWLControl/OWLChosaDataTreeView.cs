@@ -815,8 +815,8 @@ namespace OWLManager.OWLControl
             this.Cursor = Cursors.WaitCursor;
 
             string chosaDataName = chosaNode.NodeName;
-            string destinationPath = childNode.ParentNodePath + @"\" + childNode.Text + @"\" + chosaDataName;
-            string sourcePath = ((OWLChildNode)chosaNode.Parent).NodePath + @"\" + chosaNode.NodeName;
+            string destinationPath = childNode.ParentNodePath + Path.DirectorySeparatorChar + childNode.Text + Path.DirectorySeparatorChar + chosaDataName;
+            string sourcePath = ((OWLChildNode)chosaNode.Parent).NodePath + Path.DirectorySeparatorChar + chosaNode.NodeName;
 
             //ファイル名とディレクトリ名が衝突したら「destinationPath」を_(n)付け替える
             if (Directory.Exists(destinationPath))
@@ -830,7 +830,7 @@ namespace OWLManager.OWLControl
                 } while (Directory.Exists(destinationPath + stMove));
                 chosaDataName = chosaDataName + stMove;
 
-                destinationPath = childNode.ParentNodePath + @"\" + childNode.Text + @"\" + chosaDataName;
+                destinationPath = childNode.ParentNodePath + Path.DirectorySeparatorChar + childNode.Text + Path.DirectorySeparatorChar + chosaDataName;
             }
 
             try
@@ -839,14 +839,14 @@ namespace OWLManager.OWLControl
                 {
                     FileSystem.CopyDirectory(sourcePath, destinationPath, true);
 
-                    string jsonPath = destinationPath + @"\" + chosaNode.NodeName + OWL_JSON.ChosaDataJsonAt;
+                    string jsonPath = destinationPath + Path.DirectorySeparatorChar + chosaNode.NodeName + OWL_JSON.ChosaDataJsonAt;
                     ChosaData chosaData = ChosaData.Load(jsonPath);
                     if (File.Exists(jsonPath))
                     {
                         File.Delete(jsonPath);
                     }
                     chosaData.Name = chosaDataName;
-                    ConfigSaver.Serialize(destinationPath + @"\" + chosaDataName + OWL_JSON.ChosaDataJsonAt, typeof(ChosaData), chosaData);
+                    ConfigSaver.Serialize(destinationPath + Path.DirectorySeparatorChar + chosaDataName + OWL_JSON.ChosaDataJsonAt, typeof(ChosaData), chosaData);
 
                     OWLChosaNode newChosaNode = this.CreateChosaNode(childNode, chosaDataName, chosaData);
                     newChosaNode.EnsureVisible();
