@@ -855,7 +855,7 @@ namespace OWLManager.OWLControl
 
                     if (e.Effect == DragDropEffects.Move)
                     {
-                        treeView.Nodes.Remove(chosaNode);
+                        chosaNode.Remove();
                         FileSystem.DeleteDirectory(sourcePath, DeleteDirectoryOption.DeleteAllContents);
                     }
                 }

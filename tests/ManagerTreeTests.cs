@@ -1,0 +1,120 @@
+extern alias manager;
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using Xunit;
+using ChildNodeDialog = manager::OWLManager.TreeNodeItem.ChildNodeDialog;
+using ChosaData = manager::OWLManager.Acquisition.ChosaData;
+using Const = manager::OWLManager.Const;
+using OWLChildNode = manager::OWLManager.TreeNodeItem.OWLChildNode;
+using OWLChosaDataTreeView = manager::OWLManager.OWLControl.OWLChosaDataTreeView;
+using OWLChosaNode = manager::OWLManager.TreeNodeItem.OWLChosaNode;
+using OWLParentNode = manager::OWLManager.TreeNodeItem.OWLParentNode;
+using OWLSetting = manager::OWLManager.OWLSetting;
+
+namespace OWL.Tests
+{
+    // OWL Manager's project tree, shown in a form as MainWindow shows it, on a work folder made here:
+    // 林班1 (北海道/道央) with 小班1/調査01 and 小班2/調査01
+    public class ManagerTreeTests
+    {
+        static void WithTree(Action<OWLChosaDataTreeView, TreeView, string> test)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "owl-tree-" + Guid.NewGuid().ToString("N"));
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string work = Path.Combine(root, "work");
+            try
+            {
+                Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
+                Type parentInfo = null, childInfo = null;
+                manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
+                object parent = Activator.CreateInstance(parentInfo);
+                parentInfo.GetProperty("DepartmentName").SetValue(parent, "北海道", null);
+                parentInfo.GetProperty("SubDepartmentName").SetValue(parent, "道央", null);
+                Directory.CreateDirectory(Path.Combine(work, "林班1"));
+                manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", Const.OWL_INFO_FILENAME), parentInfo, parent);
+                foreach (string child in new[] { "小班1", "小班2" })
+                {
+                    string survey = Path.Combine(work, "林班1", child, "調査01");
+                    Directory.CreateDirectory(survey);
+                    manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
+                    var data = new ChosaData();
+                    data.Name = "調査01";
+                    data.ScanPoints.Add(new PointF(0f, 0f));
+                    manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(survey, "調査01.xml"), data);
+                }
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
+                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+                var setting = new OWLSetting();
+                setting.WorkFolderPath = work;
+                manager::OWLManager.ConfigSaver.Serialize(OWLSetting.SettingFilePath, typeof(OWLSetting), setting);
+
+                using (var form = new Form())
+                {
+                    var tree = new OWLChosaDataTreeView { Dock = DockStyle.Fill };
+                    form.Controls.Add(tree);
+                    form.Show();
+                    // a message the tree shows on a failure is closed, so that it fails the test instead of holding the run
+                    var closer = new Timer { Interval = 200 };
+                    closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList().ForEach(f => f.Close());
+                    closer.Start();
+                    test(tree, tree.Controls.OfType<TreeView>().Single(), work);
+                    closer.Stop();
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                Directory.Delete(root, true);
+            }
+        }
+
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        // 小班1's 調査01 dropped (copy) onto 小班2, which holds a 調査01: the copy is 調査01_(1), its data file renamed with it
+        [Fact]
+        public void ASurveyDroppedOntoAChildHoldingItsNameIsCopiedUnderANumberedName()
+        {
+            WithTree((tree, view, work) =>
+            {
+                OWLChosaNode source = Nodes(view.Nodes).OfType<OWLChosaNode>().Single(n => n.Parent.Text == "小班1");
+                OWLChildNode target = Nodes(view.Nodes).OfType<OWLChildNode>().Single(n => n.Text == "小班2");
+                view.SelectedNode = target;
+                var drop = new DragEventArgs(new DataObject(source), 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.Copy);
+                typeof(OWLChosaDataTreeView).GetMethod("treeView_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { view, drop });
+
+                string copied = Path.Combine(work, "林班1", "小班2", "調査01_(1)");
+                Assert.Equal("調査01_(1)", ChosaData.Load(Path.Combine(copied, "調査01_(1).xml")).Name);
+                Assert.Equal(new[] { "調査01", "調査01_(1)" }, target.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t, StringComparer.Ordinal));
+                Assert.True(File.Exists(Path.Combine(work, "林班1", "小班1", "調査01", "調査01.xml")));
+            });
+        }
+
+        // a child node made through ChildNodeDialog's OK on a parent node is in the tree once it is refreshed
+        [Fact]
+        public void AChildNodeMadeThroughItsDialogIsInTheRefreshedTree()
+        {
+            WithTree((tree, view, work) =>
+            {
+                OWLParentNode parent = Nodes(view.Nodes).OfType<OWLParentNode>().Single();
+                using (var dialog = new ChildNodeDialog(parent))
+                {
+                    ((TextBox)typeof(ChildNodeDialog).GetField("txtNodeName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = "小班3";
+                    typeof(ChildNodeDialog).GetMethod("OnButtonClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+                tree.ChangeWorkFolder();
+                Assert.Contains("小班3", Nodes(view.Nodes).OfType<OWLChildNode>().Select(n => n.Text));
+            });
+        }
+    }
+}
