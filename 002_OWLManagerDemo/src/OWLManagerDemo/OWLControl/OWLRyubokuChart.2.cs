@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using OWLManager.Acquisition;
 using OWLManager.UT;
+using NetTopologySuite.Geometries;
 
 namespace OWLManager.OWLControl
 {
@@ -33,6 +35,14 @@ namespace OWLManager.OWLControl
             SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.AllCells);
 
             RegisterRyubokuChartPoints();
+            // 調査面積（集計の ha 当たりの値）: 調査データに保存された立木選択の範囲の面積
+            List<VertexList> vertices = chosaData.RyubokuSelectVertexListEx;
+            if (vertices.Count > 2)
+            {
+                List<Coordinate> ring = vertices.ConvertAll(vertex => new Coordinate(vertex.PosX, vertex.PosY));
+                ring.Add(ring[0]);
+                chartRatio = new GeometryFactory().CreatePolygon(ring.ToArray()).Area;
+            }
             PlotSetExtent();
             PopulateRyubokuList();
             BuildSummaryItems();

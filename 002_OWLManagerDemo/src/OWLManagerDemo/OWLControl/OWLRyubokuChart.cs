@@ -427,14 +427,14 @@ namespace OWLManager.OWLControl
             this.statusLabel.Name = "statusLabel";
             this.statusLabel.Size = new Size(120, 20);
             this.statusLabel.TabIndex = 12;
-            // ryubokuGrid: 立木の一覧（列名は静的コンストラクタで設定）
+            // ryubokuGrid: 立木の一覧（列名は静的コンストラクタで設定、並びは RefreshGridRow の値の順）
             this.ryubokuGrid.AllowUserToAddRows = false;
             this.ryubokuGrid.AllowUserToDeleteRows = false;
             this.ryubokuGrid.Dock = DockStyle.Fill;
             this.ryubokuGrid.Name = "ryubokuGrid";
             this.ryubokuGrid.RowHeadersVisible = false;
             this.ryubokuGrid.TabIndex = 0;
-            foreach (string columnName in new string[] { CellNameKey, CityLabel, ChosaSortColumn, AreaColumn, ExportFileName, NumericSortKey, StatusText, DepthLabel, DiameterLabel, HeightLabel, GirthLabel, AgeLabel, DetailFileName, ColorName, ExemptColumnAlt, AxisTitle, AreaColumnKey, ColumnTitleDepth, ColumnTitleWidth, BaseFlagColumn, ButtonTextCancel, DialogCaption, ErrorMessageText, InfoText, ConfirmText, EmptyListText, DefaultLabel })
+            foreach (string columnName in new string[] { CellNameKey, CityLabel, ChosaSortColumn, AreaColumn, ExportFileName, NumericSortKey, DiameterLabel, AxisTitle, AgeLabel, DetailFileName, ColorName, ExemptColumnAlt, ErrorMessageText, InfoText, GirthLabel, ButtonTextCancel, BaseFlagColumn, ColumnTitleDepth, ColumnTitleWidth, AreaColumnKey, ConfirmText, DialogCaption, DefaultLabel, StatusText, DepthLabel, HeightLabel, EmptyListText })
             {
                 DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
                 column.HeaderText = columnName;
@@ -446,7 +446,21 @@ namespace OWLManager.OWLControl
             CellEditHandler cellEditHandler = new CellEditHandler();
             cellEditHandler.Owner = this;
             cellEditHandler.CalcManager = ZaisekiCalcManager.GetInstance();
-            this.ryubokuGrid.CellValueChanged += new DataGridViewCellEventHandler(cellEditHandler.HandleCellEdit);
+            // Mono raises CellValueChanged for every value set (.NET only for a changed value): the handler's own writes are not edited again
+            bool isCellEditHandling = false;
+            this.ryubokuGrid.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
+            {
+                if (isCellEditHandling) return;
+                isCellEditHandling = true;
+                try { cellEditHandler.HandleCellEdit(sender, e); }
+                finally { isCellEditHandling = false; }
+            };
+            this.ryubokuGrid.CellBeginEdit += delegate(object sender, DataGridViewCellCancelEventArgs e)
+            {
+                this.currentColumnKey = this.ryubokuGrid.Columns[e.ColumnIndex].Name;
+                this.isCycleDGVEditedStart();
+            };
+            this.ryubokuGrid.CellEndEdit += delegate(object sender, DataGridViewCellEventArgs e) { this.isCycleDGVEditedEnd(); };
             this.ryubokuGrid.MouseDown += delegate(object sender, MouseEventArgs e)
             {
                 this.HandleGridMouseDown(this.ryubokuGrid.HitTest(e.X, e.Y));

@@ -144,11 +144,11 @@ namespace OWLManager.Acquisition
 		}
 
 		/// <summary>
-		/// 胸高断面積の4倍（π×直径²、集計で4で割る）
+		/// 胸高断面積の4倍（π×直径²、m²、直径は cm、集計で4で割る）
 		/// </summary>
 		public float GetZ5()
 		{
-			return (float)(Math.PI * this._chokei * this._chokei);
+			return (float)(Math.PI * this._chokei * this._chokei / 10000);
 		}
 
 		/// <summary>
@@ -900,10 +900,12 @@ namespace OWLManager.Acquisition
         public string BD { get; set; }
         /// <summary>ge</summary>
         public string ge { get; set; }
-        /// <summary>表示色番号</summary>
-        public int ColorIndex { get; set; }
-        /// <summary>除外種別</summary>
-        public int ExemptType { get; set; }
+        /// <summary>樹種ID（一覧の樹種の列）</summary>
+        [XmlIgnore]
+        public int ColorIndex { get { return _jyushuId; } set { _jyushuId = value; } }
+        /// <summary>状態ID（一覧の状態の列）</summary>
+        [XmlIgnore]
+        public int ExemptType { get { return _statusId; } set { _statusId = value; } }
         /// <summary>基準フラグ</summary>
         public int BaseFlag { get; set; }
         /// <summary>エリアキー</summary>
@@ -918,18 +920,24 @@ namespace OWLManager.Acquisition
         public float MinScale { get; set; }
         /// <summary>チャートの最大スケール</summary>
         public float MaxScale { get; set; }
-        /// <summary>区分</summary>
-        public int Category { get; set; }
-        /// <summary>等級</summary>
-        public float Grade { get; set; }
-        /// <summary>読み値</summary>
-        public float Reading { get; set; }
+        /// <summary>状態ID</summary>
+        [XmlIgnore]
+        public int Category { get { return _statusId; } set { _statusId = value; } }
+        /// <summary>野帳立木番号</summary>
+        [XmlIgnore]
+        public float Grade { get { return _yachoRyubokuNo; } set { _yachoRyubokuNo = (int)value; } }
+        /// <summary>直径実測値</summary>
+        [XmlIgnore]
+        public float Reading { get { return _measuredChokei; } set { _measuredChokei = value; } }
         /// <summary>括約材積</summary>
-        public float ClassVolume { get; set; }
-        /// <summary>換算材積</summary>
-        public float ConvertedVolume { get; set; }
-        /// <summary>括約換算材積</summary>
-        public float ClassConvertedVolume { get; set; }
+        [XmlIgnore]
+        public float ClassVolume { get { return _katuyakuZaiseki; } set { _katuyakuZaiseki = value; } }
+        /// <summary>バイオマス（炭素量）</summary>
+        [XmlIgnore]
+        public float ConvertedVolume { get { return _biomass; } set { _biomass = value; } }
+        /// <summary>括約バイオマス（括約炭素量）</summary>
+        [XmlIgnore]
+        public float ClassConvertedVolume { get { return _katuyakuBiomass; } set { _katuyakuBiomass = value; } }
         /// <summary>所属する調査単位</summary>
         public int BelongChosaUnit { get; set; }
         /// <summary>一覧上の番号</summary>

@@ -127,13 +127,13 @@ namespace OWLManager.OWLControl
         //調査流木テーブルエディット開始
         public void isCycleDGVEditedStart()
         {
-            isCycleEditing = true;
+            isBusy = true;
         }
 
         //調査流木テーブルエディット終了
         public void isCycleDGVEditedEnd()
         {
-            isCycleEditing = false;
+            isBusy = false;
         }
 
         //列幅の自動調整モードを設定

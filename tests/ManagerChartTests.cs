@@ -1,0 +1,146 @@
+extern alias manager;
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ChosaData = manager::OWLManager.Acquisition.ChosaData;
+using Const = manager::OWLManager.Const;
+using OWLRyubokuChart = manager::OWLManager.OWLControl.OWLRyubokuChart;
+using Ryuboku = manager::OWLManager.Acquisition.Ryuboku;
+
+namespace OWL.Tests
+{
+    // the survey chart tab, built as MainWindow builds it (new OWLRyubokuChart(tabPage, chosaNode), ShowChart) on a survey folder made here
+    public class ManagerChartTests
+    {
+        // 林班1 (東京都 多摩) / 小班1 / 調査01: three スギ and one tree of unknown species in a 20 m square survey area
+        static OWLRyubokuChart OpenChart(string root, Form form)
+        {
+            string parent = Path.Combine(root, "林班1");
+            string child = Path.Combine(parent, "小班1");
+            string survey = Path.Combine(child, "調査01");
+            Directory.CreateDirectory(survey);
+            Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
+            Type parentInfo = null, childInfo = null;
+            manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
+            object info = Activator.CreateInstance(parentInfo);
+            parentInfo.GetProperty("DepartmentName").SetValue(info, "東京都");
+            parentInfo.GetProperty("SubDepartmentName").SetValue(info, "多摩");
+            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(parent, Const.OWL_INFO_FILENAME), parentInfo, info);
+            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
+            var data = new ChosaData();
+            data.Name = "調査01";
+            data.ScanPoints.Add(new PointF(0f, 0f));
+            data.FileNames.Add("scan01.owl");
+            foreach (var corner in new[] { new PointF(-10, -10), new PointF(10, -10), new PointF(10, 10), new PointF(-10, 10) })
+            {
+                data.VertexList.Add(new manager::OWLManager.Acquisition.VertexList(corner.X, corner.Y));
+            }
+            for (int id = 1; id <= 4; id++)
+            {
+                var tree = new Ryuboku(id * 2f, -id * 2f, 10f * id, 10f + id);
+                tree.No = id;
+                tree.JyushuId = id < 4 ? 1 : Const.RYUBOKU_JYUSHU_FUMEI;
+                tree.Zaiseki = 0.1f * id;
+                data.Ryubokus.Add(tree);
+            }
+            manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(survey, "調査01.xml"), data);
+
+            var root_node = new manager::OWLManager.TreeNodeItem.OWLRootNode(root);
+            root_node.PhysicalPath = root;
+            var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
+            var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
+            var node = new manager::OWLManager.TreeNodeItem.OWLChosaNode("調査01");
+            node.ChosaData = ChosaData.Load(Path.Combine(survey, "調査01.xml"));
+            var treeView = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
+            treeView.Nodes.Add(root_node);
+            root_node.Nodes.Add(parentNode);
+            parentNode.Nodes.Add(childNode);
+            childNode.Nodes.Add(node);
+            var tabs = new TabControl { Dock = DockStyle.Fill };
+            form.Controls.Add(tabs);
+            form.Controls.Add(treeView);
+            tabs.TabPages.Add("調査01");
+            var chart = new OWLRyubokuChart(tabs.TabPages[0], node) { Dock = DockStyle.Fill };
+            tabs.TabPages[0].Controls.Add(chart);
+            form.Show();
+            chart.ShowChart();
+            return chart;
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        static void WithChart(Action<OWLRyubokuChart> step)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "owl-chart-" + Guid.NewGuid().ToString("N"));
+            using (var form = new Form { Size = new Size(1200, 800) })
+            {
+                try
+                {
+                    step(OpenChart(root, form));
+                }
+                finally
+                {
+                    Directory.Delete(root, true);
+                }
+            }
+        }
+
+        static Dictionary<string, string> Summary(OWLRyubokuChart chart)
+        {
+            return All(chart).OfType<ListView>().Single().Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
+        }
+
+        static DataGridView Grid(OWLRyubokuChart chart)
+        {
+            return All(chart).OfType<DataGridView>().Single();
+        }
+
+        // the unknown species' tree is left out of the summary; 3 trees in 400 m2 are 75 a hectare
+        [Fact]
+        public void AChartOpenedOnASurveyFillsTheGridAndTheSummary()
+        {
+            WithChart(chart =>
+            {
+                DataGridViewRow row = Grid(chart).Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ID"].Value.Equals(2));
+                Assert.Equal("20.0", row.Cells["直径"].Value);
+                Assert.Equal("12.0", row.Cells["樹高"].Value);
+                Assert.Equal(4, Grid(chart).RowCount);
+                var summary = Summary(chart);
+                Assert.Equal("400.00", summary["調査面積"]);
+                Assert.Equal("3", summary["本数"]);
+                Assert.Equal("75.0", summary["立木密度（本/ha）"]);
+                Assert.Equal("0.6000", summary["材積合計"]);
+            });
+        }
+
+        // the diameter typed into the grid gives the tree the volume of the table for 東京都 多摩 スギ
+        [Fact]
+        public void ADiameterEditedInTheGridRecomputesTheVolume()
+        {
+            WithChart(chart =>
+            {
+                DataGridView grid = Grid(chart);
+                Ryuboku tree = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 2);
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == tree).Cells["直径"];
+                Assert.True(grid.BeginEdit(false));
+                grid.EditingControl.Text = "30";
+                Assert.True(grid.EndEdit());
+                double volume = 0;
+                manager::OWLManager.Acquisition.ZaisekiCalcManager.GetInstance().CalcZaiseki("東京都", "多摩", "スギ", 30f, 12f, ref volume);
+                Assert.True(volume > 0);
+                Assert.Equal(30f, tree.Chokei);
+                Assert.Equal((float)volume, tree.Zaiseki);
+                Assert.Equal((0.1f + (float)volume + 0.3f).ToString("F4"), Summary(chart)["材積合計"]);
+                Assert.True(chart.IsEdited);
+            });
+        }
+    }
+}
