@@ -142,5 +142,30 @@ namespace OWL.Tests
                 Assert.True(chart.IsEdited);
             });
         }
+
+        static void Mouse(Control control, string handler, MouseButtons button, int x, int y)
+        {
+            typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        // with 直径 checked, the lower thumb of its range bar dragged to 25 cm leaves the 10 and 20 cm trees out
+        [Fact]
+        public void ARangeBarFilterLeavesOutTheTreesOutsideItsRange()
+        {
+            WithChart(chart =>
+            {
+                All(chart).OfType<CheckBox>().Single(c => c.Text == "直径").Checked = true;
+                var bar = All(chart).OfType<manager::OWLManager.OWLControl.RangeBar>().First(b => b.Name == "SecondRangeBar");
+                int thumbY = bar.Height - 5 - 13 / 2 - 1, thumbX = 28 + (bar.Width - 56) * bar.MinValue / bar.Maximum;
+                Mouse(bar, "OnMouseMove", MouseButtons.None, thumbX, thumbY);
+                Mouse(bar, "OnMouseDown", MouseButtons.Left, thumbX, thumbY);
+                Mouse(bar, "OnMouseMove", MouseButtons.Left, thumbX + (bar.Width - 56) / 4, thumbY);
+                Mouse(bar, "OnMouseUp", MouseButtons.Left, thumbX + (bar.Width - 56) / 4, thumbY);
+                Assert.InRange(bar.MinValue, 21, 29);
+                Assert.Equal(new[] { true, true, false, false }, chart.ChosaData.RyubokuList.Select(r => r.IsFilter()).ToArray());
+                Assert.Equal("1", Summary(chart)["本数"]);
+            });
+        }
     }
 }

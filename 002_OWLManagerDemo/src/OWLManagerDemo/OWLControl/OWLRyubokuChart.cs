@@ -371,21 +371,30 @@ namespace OWLManager.OWLControl
             this.filterPanel.Controls.Add(this.statusLabel);
             this.filterPanel.Dock = DockStyle.Top;
             this.filterPanel.Name = "filterPanel";
-            this.filterPanel.Size = new Size(496, 120);
+            this.filterPanel.Size = new Size(496, 150);
             this.filterPanel.TabIndex = 1;
             CheckBox[] flagBoxes = new CheckBox[] { this.firstFlagBox, this.secondFlagBox, this.showEmptyCheckBox };
             RangeBar[] rangeBars = new RangeBar[] { this.SecondRangeBar, this.heightRangeBar, this.rgWidth };
             string[] flagTexts = new string[] { "直径", "樹高", "矢高" };
+            // 範囲の文字（白）が読めるように、帯は高く内側は濃い色に（単位は直径 cm、樹高 m、矢高 cm）
+            int[] rangeMaximums = new int[] { 100, 50, 60 };
+            string[] rangeUnits = new string[] { "cm", "m", "cm" };
             for (int index = 0; index < flagBoxes.Length; index++)
             {
-                flagBoxes[index].Location = new Point(3, 6 + index * 30);
+                flagBoxes[index].Location = new Point(3, 12 + index * 38);
                 flagBoxes[index].Size = new Size(60, 20);
                 flagBoxes[index].TabIndex = index * 2;
                 flagBoxes[index].Text = flagTexts[index];
                 rangeBars[index].Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-                rangeBars[index].Location = new Point(66, 3 + index * 30);
-                rangeBars[index].Size = new Size(300, 26);
+                rangeBars[index].Location = new Point(66, 3 + index * 38);
+                rangeBars[index].Size = new Size(300, 38);
                 rangeBars[index].TabIndex = index * 2 + 1;
+                rangeBars[index].Maximum = rangeMaximums[index];
+                rangeBars[index].MaxValue = rangeMaximums[index];
+                rangeBars[index].InsideColor = Color.SteelBlue;
+                rangeBars[index].OutsideColor = Color.DimGray;
+                rangeBars[index].ToolTipFormat = "0";
+                rangeBars[index].ToolTipUnit = rangeUnits[index];
             }
             this.firstFlagBox.Name = "firstFlagBox";
             this.firstFlagBox.CheckedChanged += new EventHandler(this.OnFirstFlagChanged);
@@ -415,7 +424,7 @@ namespace OWLManager.OWLControl
             string[] panelButtonTexts = new string[] { "適用", "上へ", "下へ", "削除" };
             for (int index = 0; index < panelButtons.Length; index++)
             {
-                panelButtons[index].Location = new Point(3 + index * 64, 93);
+                panelButtons[index].Location = new Point(3 + index * 64, 122);
                 panelButtons[index].Name = panelButtonNames[index];
                 panelButtons[index].Size = new Size(60, 22);
                 panelButtons[index].TabIndex = 8 + index;
@@ -423,7 +432,7 @@ namespace OWLManager.OWLControl
                 panelButtons[index].UseVisualStyleBackColor = true;
             }
             this.statusLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.statusLabel.Location = new Point(372, 96);
+            this.statusLabel.Location = new Point(372, 125);
             this.statusLabel.Name = "statusLabel";
             this.statusLabel.Size = new Size(120, 20);
             this.statusLabel.TabIndex = 12;
