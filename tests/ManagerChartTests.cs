@@ -167,5 +167,47 @@ namespace OWL.Tests
                 Assert.Equal("1", Summary(chart)["本数"]);
             });
         }
+
+        // the 出力 button's dialog, answered with OK for an output folder, writes its five CSV files there
+        [Fact]
+        public void TheExportButtonWritesTheSurveysCsvFiles()
+        {
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            WithChart(chart =>
+            {
+                string output = Path.Combine(chart.FolderPath, "csv");
+                Directory.CreateDirectory(output);
+                // the dialog's OK saves the settings: into a data folder of this test's
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(output, "config"));
+                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.OfType<manager::OWLManager.OWLControl.SelectOutputCSVFileDialog>().FirstOrDefault();
+                    if (dialog == null) return;
+                    answer.Stop();
+                    dialog.Controls.Find("tb_outputPath", true).Single().Text = output;
+                    ((Button)dialog.Controls.Find("btn_submit", true).Single()).PerformClick();
+                };
+                answer.Start();
+                try
+                {
+                    All(chart).OfType<Button>().Single(b => b.Name == "exportButton").PerformClick();
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                }
+                var sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
+                string[] trees = File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_RYUBOKU), sjis);
+                Assert.Equal(5, trees.Length);
+                Assert.StartsWith("ID,No.,直径,", trees[0]);
+                Assert.StartsWith("2,2,20.0,", trees[2]);
+                Assert.Contains("本数,3", File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_CALC), sjis));
+                Assert.Equal("scan01.owl,0,0", File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_SCAN_POS), sjis)[1]);
+                Assert.Single(File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_KUI), sjis));
+                Assert.Equal("4,40,14", File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_TAKASA_CHOKEI), sjis)[4]);
+            });
+        }
     }
 }

@@ -1,7 +1,12 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
 using System.ComponentModel;
 using System.Windows.Forms;
 using OWLManager.Acquisition;
+using OWLManager.Common;
 using OWLManager.UT;
 using NetTopologySuite.Geometries;
 
@@ -108,6 +113,86 @@ namespace OWLManager.OWLControl
             ryubokuPlot.Refresh();
             BuildSummaryItems();
             SaveChosaData(selectedNode.GetChildNodePath(selectedNode.ChosaData.DataName + StringResources.gju(22984)), chosaData);
+        }
+
+        /// <summary>
+        /// 出力ボタン: 出力する CSV と出力先を選び、調査データを CSV に出力する
+        /// </summary>
+        private void OnExportButtonClicked(object sender, EventArgs e)
+        {
+            SelectOutputCSVFileDialog dialog = new SelectOutputCSVFileDialog();
+            dialog.OutputPath = FolderPath;
+            IsFileDialogOpen = true;
+            DialogResult result = dialog.ShowDialog(this);
+            IsFileDialogOpen = false;
+            if (result == DialogResult.OK)
+            {
+                OutputCSVFiles(dialog);
+            }
+        }
+
+        /// <summary>
+        /// 選ばれた CSV（CSV_FILE_*）を出力先のフォルダに書く（Shift_JIS）
+        /// </summary>
+        private void OutputCSVFiles(SelectOutputCSVFileDialog dialog)
+        {
+            Encoding encoding = Encoding.GetEncoding(Constants.DEFAULT_CHARTACTER_CODE);
+            if (dialog.IsRyubokuFileChecked)
+            {
+                // 立木: 一覧の列と行
+                List<string> lines = new List<string>();
+                lines.Add(string.Join(",", ryubokuGrid.Columns.Cast<DataGridViewColumn>().Select(column => column.HeaderText)));
+                foreach (DataGridViewRow row in ryubokuGrid.Rows)
+                {
+                    lines.Add(string.Join(",", row.Cells.Cast<DataGridViewCell>().Select(cell => Convert.ToString(cell.Value))));
+                }
+                File.WriteAllLines(Path.Combine(dialog.OutputPath, CSV_FILE_RYUBOKU), lines, encoding);
+            }
+            if (dialog.IsChosaAreaFileChecked)
+            {
+                // 調査エリア: 集計の項目と値
+                List<string> lines = new List<string>();
+                lines.Add("項目,値");
+                foreach (ListViewItem item in chosaInfoListView.Items)
+                {
+                    lines.Add(item.SubItems[0].Text + "," + item.SubItems[1].Text);
+                }
+                File.WriteAllLines(Path.Combine(dialog.OutputPath, CSV_FILE_CALC), lines, encoding);
+            }
+            if (dialog.IsScanPosFileChecked)
+            {
+                // スキャン位置: 計測ファイル名と位置
+                List<string> lines = new List<string>();
+                lines.Add("ファイル名,X,Y");
+                for (int index = 0; index < chosaData.XyList.Count; index++)
+                {
+                    string name = index < chosaData.UseMeasureFilename.Count ? chosaData.UseMeasureFilename[index] : string.Empty;
+                    lines.Add(name + "," + chosaData.XyList[index].X + "," + chosaData.XyList[index].Y);
+                }
+                File.WriteAllLines(Path.Combine(dialog.OutputPath, CSV_FILE_SCAN_POS), lines, encoding);
+            }
+            if (dialog.IsKuiFileChecked)
+            {
+                // 杭: 番号と位置
+                List<string> lines = new List<string>();
+                lines.Add("杭ID,X,Y,Z");
+                foreach (Kui kui in chosaData.KuiList)
+                {
+                    lines.Add(kui.Id + "," + kui.X + "," + kui.Y + "," + kui.Z);
+                }
+                File.WriteAllLines(Path.Combine(dialog.OutputPath, CSV_FILE_KUI), lines, encoding);
+            }
+            if (dialog.IsTakasaChokeiFileChecked)
+            {
+                // 樹高長径: 立木ごとの直径と樹高
+                List<string> lines = new List<string>();
+                lines.Add("立木ID,直径,樹高");
+                foreach (Ryuboku ryuboku in chosaData.RyubokuList)
+                {
+                    lines.Add(ryuboku.RyubokuId + "," + ryuboku.Chokei + "," + ryuboku.Jyuko);
+                }
+                File.WriteAllLines(Path.Combine(dialog.OutputPath, CSV_FILE_TAKASA_CHOKEI), lines, encoding);
+            }
         }
     }
 }

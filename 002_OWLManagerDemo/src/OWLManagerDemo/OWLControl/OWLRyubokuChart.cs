@@ -355,6 +355,7 @@ namespace OWLManager.OWLControl
                 buttons[index].Text = buttonTexts[index];
                 buttons[index].UseVisualStyleBackColor = true;
             }
+            this.exportButton.Click += new EventHandler(this.OnExportButtonClicked);
             // filterPanel: 直径・樹高・矢高の範囲のフィルター
             this.filterPanel.Controls.Add(this.firstFlagBox);
             this.filterPanel.Controls.Add(this.SecondRangeBar);

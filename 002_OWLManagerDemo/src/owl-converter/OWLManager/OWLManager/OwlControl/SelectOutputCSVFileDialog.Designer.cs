@@ -178,7 +178,7 @@ namespace OWLManager.OWLControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(187, 378);
+            this.ClientSize = new System.Drawing.Size(471, 358);
             this.Controls.Add(this.btn_selectPath);
             this.Controls.Add(this.tb_outputPath);
             this.Controls.Add(this.label1);

@@ -32,6 +32,21 @@ namespace OWLManager.OWLControl
         /// <summary> 出力先 </summary>
         public string OutputPath;
 
+        /// <summary>立木ファイルを出力するか</summary>
+        public bool IsRyubokuFileChecked { get { return chk_ryubokuFile.Enabled && chk_ryubokuFile.Checked; } }
+
+        /// <summary>調査エリアファイルを出力するか</summary>
+        public bool IsChosaAreaFileChecked { get { return chk_chosaAreaFile.Enabled && chk_chosaAreaFile.Checked; } }
+
+        /// <summary>スキャン位置ファイルを出力するか</summary>
+        public bool IsScanPosFileChecked { get { return chk_scanPosFile.Enabled && chk_scanPosFile.Checked; } }
+
+        /// <summary>杭ファイルを出力するか</summary>
+        public bool IsKuiFileChecked { get { return chk_kuiFile.Enabled && chk_kuiFile.Checked; } }
+
+        /// <summary>樹高長径ファイルを出力するか</summary>
+        public bool IsTakasaChokeiFileChecked { get { return chk_takasaChokeiFile.Enabled && chk_takasaChokeiFile.Checked; } }
+
 
         /// <summary>
         /// 出力先選択時処理
