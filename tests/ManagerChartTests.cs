@@ -121,7 +121,7 @@ namespace OWL.Tests
             });
         }
 
-        // the diameter typed into the grid gives the tree the volume of the table for 東京都 多摩 スギ
+        // the diameter typed into the grid gives the tree the volume of the table for 東京都 多摩 スギ, saved when the tab closes
         [Fact]
         public void ADiameterEditedInTheGridRecomputesTheVolume()
         {
@@ -140,6 +140,11 @@ namespace OWL.Tests
                 Assert.Equal((float)volume, tree.Zaiseki);
                 Assert.Equal((0.1f + (float)volume + 0.3f).ToString("F4"), Summary(chart)["材積合計"]);
                 Assert.True(chart.IsEdited);
+                // closing the tab (another left open: Mono's TabControl throws when focus leaves its last page) saves the edited survey
+                string file = Path.Combine(chart.FolderPath, "調査01.xml");
+                ((TabControl)chart.Parent.Parent).TabPages.Add("調査02");
+                chart.Remove(false);
+                Assert.Equal((float)volume, ChosaData.Load(file).RyubokuList.Single(r => r.RyubokuId == 2).Zaiseki);
             });
         }
 

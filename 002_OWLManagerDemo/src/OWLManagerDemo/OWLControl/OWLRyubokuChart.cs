@@ -619,6 +619,11 @@ namespace OWLManager.OWLControl
                 tabControl.SelectedIndex = pos;
             }
             tabControl.Controls.Remove(chartTabPage); // 親 TabControl に含まれる TabPage を削除
+            if (isEdited)
+            {
+                // 編集した調査データを保存する
+                SaveChosaData(selectedNode.GetChildNodePath(chosaData.DataName + StringResources.gju(22984)), chosaData);
+            }
             chosaData = null;
             SingletonHolder193.kwi(this);
         }
