@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.ComponentModel;
+using System.Data;
 using System.Windows.Forms;
 using OWLManager.Acquisition;
 using OWLManager.Common;
@@ -49,6 +50,17 @@ namespace OWLManager.OWLControl
                 chartRatio = new GeometryFactory().CreatePolygon(ring.ToArray()).Area;
             }
             PlotSetExtent();
+            // 括約の種類（選ばれた行の値を OnTypeSelectionChanged が調査データに設定する）
+            DataTable katuyakuTypes = new DataTable();
+            katuyakuTypes.Columns.Add(Const.COLUMN_TYPE_DISPLAY, typeof(string));
+            katuyakuTypes.Columns.Add(Const.COLUMN_TYPE_VALUE, typeof(int));
+            katuyakuTypes.Rows.Add("1cm括約", (int)OwlUtility.KatuyakuType.Normal);
+            katuyakuTypes.Rows.Add("2cm括約", (int)OwlUtility.KatuyakuType.TwoCentimeter);
+            int katuyakuType = chosaData.UseKatuyakuType;
+            filterComboBox.DisplayMember = Const.COLUMN_TYPE_DISPLAY;
+            filterComboBox.ValueMember = Const.COLUMN_TYPE_VALUE;
+            filterComboBox.DataSource = katuyakuTypes;
+            filterComboBox.SelectedValue = katuyakuType;
             PopulateRyubokuList();
             BuildSummaryItems();
             SetControlsEnabled(true);

@@ -88,7 +88,7 @@ namespace OWLManager.OWLControl
                     if (ryuboku.GetStatus() == Const.RYUBOKU_STATUS_NORMAL || ryuboku.GetStatus() == Const.RYUBOKU_STATUS_BYOCHUGAI)
                     {
                         chokeiSum += ryuboku.Chokei;
-                        katuyakuChokeiSum += ryuboku.GetKatuyakuChokei((OwlUtility.KatuyakuType)this.filterComboBox.SelectedIndex);
+                        katuyakuChokeiSum += ryuboku.GetKatuyakuChokei((OwlUtility.KatuyakuType)this.chosaData.UseKatuyakuType);
                         jyukoSum += ryuboku.Jyuko;
                         edakaSum += ryuboku.GetEdaka();
                         zaisekiSum += ryuboku.GetZaiseki();
