@@ -1,0 +1,218 @@
+extern alias manager;
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ChosaData = manager::OWLManager.Acquisition.ChosaData;
+using Const = manager::OWLManager.Const;
+using OWLRyubokuChart = manager::OWLManager.OWLControl.OWLRyubokuChart;
+using Ryuboku = manager::OWLManager.Acquisition.Ryuboku;
+
+namespace OWL.Tests
+{
+    // the survey chart tab, built as MainWindow builds it (new OWLRyubokuChart(tabPage, chosaNode), ShowChart) on a survey folder made here
+    public class ManagerChartTests
+    {
+        // 林班1 (東京都 多摩) / 小班1 / 調査01: three スギ and one tree of unknown species in a 20 m square survey area
+        static OWLRyubokuChart OpenChart(string root, Form form)
+        {
+            string parent = Path.Combine(root, "林班1");
+            string child = Path.Combine(parent, "小班1");
+            string survey = Path.Combine(child, "調査01");
+            Directory.CreateDirectory(survey);
+            Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
+            Type parentInfo = null, childInfo = null;
+            manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
+            object info = Activator.CreateInstance(parentInfo);
+            parentInfo.GetProperty("DepartmentName").SetValue(info, "東京都");
+            parentInfo.GetProperty("SubDepartmentName").SetValue(info, "多摩");
+            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(parent, Const.OWL_INFO_FILENAME), parentInfo, info);
+            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
+            var data = new ChosaData();
+            data.Name = "調査01";
+            data.ScanPoints.Add(new PointF(0f, 0f));
+            data.FileNames.Add("scan01.owl");
+            foreach (var corner in new[] { new PointF(-10, -10), new PointF(10, -10), new PointF(10, 10), new PointF(-10, 10) })
+            {
+                data.VertexList.Add(new manager::OWLManager.Acquisition.VertexList(corner.X, corner.Y));
+            }
+            for (int id = 1; id <= 4; id++)
+            {
+                var tree = new Ryuboku(id * 2f, -id * 2f, 10f * id, 10f + id);
+                tree.No = id;
+                tree.JyushuId = id < 4 ? 1 : Const.RYUBOKU_JYUSHU_FUMEI;
+                tree.Zaiseki = 0.1f * id;
+                data.Ryubokus.Add(tree);
+            }
+            manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(survey, "調査01.xml"), data);
+
+            var root_node = new manager::OWLManager.TreeNodeItem.OWLRootNode(root);
+            root_node.PhysicalPath = root;
+            var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
+            var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
+            var node = new manager::OWLManager.TreeNodeItem.OWLChosaNode("調査01");
+            node.ChosaData = ChosaData.Load(Path.Combine(survey, "調査01.xml"));
+            var treeView = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
+            treeView.Nodes.Add(root_node);
+            root_node.Nodes.Add(parentNode);
+            parentNode.Nodes.Add(childNode);
+            childNode.Nodes.Add(node);
+            var tabs = new TabControl { Dock = DockStyle.Fill };
+            form.Controls.Add(tabs);
+            form.Controls.Add(treeView);
+            tabs.TabPages.Add("調査01");
+            var chart = new OWLRyubokuChart(tabs.TabPages[0], node) { Dock = DockStyle.Fill };
+            tabs.TabPages[0].Controls.Add(chart);
+            form.Show();
+            chart.ShowChart();
+            return chart;
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        static void WithChart(Action<OWLRyubokuChart> step)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "owl-chart-" + Guid.NewGuid().ToString("N"));
+            using (var form = new Form { Size = new Size(1200, 800) })
+            {
+                try
+                {
+                    step(OpenChart(root, form));
+                }
+                finally
+                {
+                    Directory.Delete(root, true);
+                }
+            }
+        }
+
+        static Dictionary<string, string> Summary(OWLRyubokuChart chart)
+        {
+            return All(chart).OfType<ListView>().Single().Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
+        }
+
+        static DataGridView Grid(OWLRyubokuChart chart)
+        {
+            return All(chart).OfType<DataGridView>().Single();
+        }
+
+        // the unknown species' tree is left out of the summary; 3 trees in 400 m2 are 75 a hectare
+        [Fact]
+        public void AChartOpenedOnASurveyFillsTheGridAndTheSummary()
+        {
+            WithChart(chart =>
+            {
+                DataGridViewRow row = Grid(chart).Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ID"].Value.Equals(2));
+                Assert.Equal("20.0", row.Cells["直径"].Value);
+                Assert.Equal("12.0", row.Cells["樹高"].Value);
+                Assert.Equal(4, Grid(chart).RowCount);
+                var summary = Summary(chart);
+                Assert.Equal("400.00", summary["調査面積"]);
+                Assert.Equal("3", summary["本数"]);
+                Assert.Equal("75.0", summary["立木密度（本/ha）"]);
+                Assert.Equal("0.6000", summary["材積合計"]);
+            });
+        }
+
+        // the diameter typed into the grid gives the tree the volume of the table for 東京都 多摩 スギ, saved when the tab closes
+        [Fact]
+        public void ADiameterEditedInTheGridRecomputesTheVolume()
+        {
+            WithChart(chart =>
+            {
+                DataGridView grid = Grid(chart);
+                Ryuboku tree = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 2);
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == tree).Cells["直径"];
+                Assert.True(grid.BeginEdit(false));
+                grid.EditingControl.Text = "30";
+                Assert.True(grid.EndEdit());
+                double volume = 0;
+                manager::OWLManager.Acquisition.ZaisekiCalcManager.GetInstance().CalcZaiseki("東京都", "多摩", "スギ", 30f, 12f, ref volume);
+                Assert.True(volume > 0);
+                Assert.Equal(30f, tree.Chokei);
+                Assert.Equal((float)volume, tree.Zaiseki);
+                Assert.Equal((0.1f + (float)volume + 0.3f).ToString("F4"), Summary(chart)["材積合計"]);
+                Assert.True(chart.IsEdited);
+                // closing the tab (another left open: Mono's TabControl throws when focus leaves its last page) saves the edited survey
+                string file = Path.Combine(chart.FolderPath, "調査01.xml");
+                ((TabControl)chart.Parent.Parent).TabPages.Add("調査02");
+                chart.Remove(false);
+                Assert.Equal((float)volume, ChosaData.Load(file).RyubokuList.Single(r => r.RyubokuId == 2).Zaiseki);
+            });
+        }
+
+        static void Mouse(Control control, string handler, MouseButtons button, int x, int y)
+        {
+            typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        // with 直径 checked, the lower thumb of its range bar dragged to 25 cm leaves the 10 and 20 cm trees out
+        [Fact]
+        public void ARangeBarFilterLeavesOutTheTreesOutsideItsRange()
+        {
+            WithChart(chart =>
+            {
+                All(chart).OfType<CheckBox>().Single(c => c.Text == "直径").Checked = true;
+                var bar = All(chart).OfType<manager::OWLManager.OWLControl.RangeBar>().First(b => b.Name == "SecondRangeBar");
+                int thumbY = bar.Height - 5 - 13 / 2 - 1, thumbX = 28 + (bar.Width - 56) * bar.MinValue / bar.Maximum;
+                Mouse(bar, "OnMouseMove", MouseButtons.None, thumbX, thumbY);
+                Mouse(bar, "OnMouseDown", MouseButtons.Left, thumbX, thumbY);
+                Mouse(bar, "OnMouseMove", MouseButtons.Left, thumbX + (bar.Width - 56) / 4, thumbY);
+                Mouse(bar, "OnMouseUp", MouseButtons.Left, thumbX + (bar.Width - 56) / 4, thumbY);
+                Assert.InRange(bar.MinValue, 21, 29);
+                Assert.Equal(new[] { true, true, false, false }, chart.ChosaData.RyubokuList.Select(r => r.IsFilter()).ToArray());
+                Assert.Equal("1", Summary(chart)["本数"]);
+            });
+        }
+
+        // the 出力 button's dialog, answered with OK for an output folder, writes its five CSV files there
+        [Fact]
+        public void TheExportButtonWritesTheSurveysCsvFiles()
+        {
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            WithChart(chart =>
+            {
+                string output = Path.Combine(chart.FolderPath, "csv");
+                Directory.CreateDirectory(output);
+                // the dialog's OK saves the settings: into a data folder of this test's
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(output, "config"));
+                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.OfType<manager::OWLManager.OWLControl.SelectOutputCSVFileDialog>().FirstOrDefault();
+                    if (dialog == null) return;
+                    answer.Stop();
+                    dialog.Controls.Find("tb_outputPath", true).Single().Text = output;
+                    ((Button)dialog.Controls.Find("btn_submit", true).Single()).PerformClick();
+                };
+                answer.Start();
+                try
+                {
+                    All(chart).OfType<Button>().Single(b => b.Name == "exportButton").PerformClick();
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                }
+                var sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
+                string[] trees = File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_RYUBOKU), sjis);
+                Assert.Equal(5, trees.Length);
+                Assert.StartsWith("ID,No.,直径,", trees[0]);
+                Assert.StartsWith("2,2,20.0,", trees[2]);
+                Assert.Contains("本数,3", File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_CALC), sjis));
+                Assert.Equal("scan01.owl,0,0", File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_SCAN_POS), sjis)[1]);
+                Assert.Single(File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_KUI), sjis));
+                Assert.Equal("4,40,14", File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_TAKASA_CHOKEI), sjis)[4]);
+            });
+        }
+    }
+}
