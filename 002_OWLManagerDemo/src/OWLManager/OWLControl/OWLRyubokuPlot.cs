@@ -291,6 +291,8 @@ namespace OWLManager.OWLControl
 					this.Invalidate();
 					this.FinishRyubokuSelect();
 					this.SetMouseMode( OWLRyubokuPlot.MouseMode.VERTEX, false );
+					// 閉じた後のドラッグは地図の移動：ここから動かす
+					this.MouseDownPoint = new PointF( e.X, e.Y );
 				}
 
 				return;

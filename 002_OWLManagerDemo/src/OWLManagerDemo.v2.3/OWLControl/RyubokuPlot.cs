@@ -195,6 +195,17 @@ namespace OWLManager.OWLControl
             this.SetMouseMode(MouseMode.VertexEdit, false);
         }
 
+        /// <summary>
+        /// 範囲を描くモード（矩形・円・多角形・数値入力）にする．選択中の範囲は解除する．SELECT なら範囲の編集を終える
+        /// </summary>
+        public void SetAreaSelectMode(MouseMode mode)
+        {
+            if (mode != MouseMode.SELECT)
+                ResetRyubokuSelect();
+            this.controlMode = mode == MouseMode.SELECT ? ControlMode.NONE : ControlMode.EDITING;
+            this.SetMouseMode(mode, true);
+        }
+
         private void RemoveDuplicateVertices(List<PointF> target)
         {
             for (var i = target.Count; i > 1; i--)

@@ -79,8 +79,8 @@ namespace OWLManager.OWLControl
                         RectangleF range = GetRectangleBetween(DragStart, DragEnd);
                         RectangleF posStart = ToClientRectangle(range);
                         // 楕円のオブジェクト
-                        float addpstW = posStart.Width * (IsCtrlPressed(false) ? 2 : 1);
-                        float addpstH = posStart.Height * (IsCtrlPressed(false) ? 2 : 1);
+                        float addpstW = posStart.Width * (IsAltPressed(false) ? 2 : 1);
+                        float addpstH = posStart.Height * (IsAltPressed(false) ? 2 : 1);
                         if (IsShiftPressed(false))
                         {
                             float s = (Math.Max(addpstW, addpstH));

@@ -309,7 +309,7 @@ namespace OWLManager.OWLControl
 				RedrawPlot(true, false);
 				return;
 			}
-			if (CurrentMouseMode == MouseMode.Area_Freedraw || CurrentMouseMode == MouseMode.Area_Polyline)
+			if (CurrentMouseMode == MouseMode.RECTANGLE || CurrentMouseMode == MouseMode.CIRCLE || CurrentMouseMode == MouseMode.Area_Polyline)
 			{
 				if (ReferencePolygon == null)
 				{
