@@ -184,6 +184,7 @@ namespace OWLManager.OWLControl
             menuHandler.ShowPlotMenuItem = new ToolStripMenuItem(StringResources.gju(4142), null, OnPlotVisibleChanged);
             contextMenu.Items.Add(menuHandler.ShowPlotMenuItem);
             contextMenu.Items.Add(new ToolStripSeparator());
+            InitializeAreaSelection(contextMenu);
             menuHandler.ExportMenuItem = new ToolStripMenuItem(StringResources.gju(4100), null, OnResetClicked);
             contextMenu.Items.Add(menuHandler.ExportMenuItem);
             contextMenu.Items.Add(new ToolStripSeparator());

@@ -83,6 +83,11 @@ namespace OWLManager.OWLControl
             for (int i = 0; i < ryubokuCount; i++)
             {
                 Ryuboku ryuboku = this.chosaData.GetRyubokuList()[i];
+                // 地図で範囲を選択していれば、範囲内の立木を集計する
+                if (this.ryubokuPlot.ReferencePolygon != null && !this.ryubokuPlot.ReferencePolygon.IsWithinDistance(new NetTopologySuite.Geometries.Point(ryuboku.PositionX, ryuboku.PositionY), ResourceTables.GetDouble(15)))
+                {
+                    continue;
+                }
                 if (!ryuboku.IsFilter() && !ryuboku.IsDeleted && !ryuboku.IsReflector() && ryuboku.GetJyusyu() != Const.RYUBOKU_JYUSHU_FUMEI)
                 {
                     if (ryuboku.GetStatus() == Const.RYUBOKU_STATUS_NORMAL || ryuboku.GetStatus() == Const.RYUBOKU_STATUS_BYOCHUGAI)
