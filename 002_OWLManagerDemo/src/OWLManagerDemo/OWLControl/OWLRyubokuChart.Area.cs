@@ -19,6 +19,7 @@ namespace OWLManager.OWLControl
             areaItem.DropDownItems.Add("多角形", null, delegate { ryubokuPlot.SetAreaSelectMode(OWLRyubokuPlot.MouseMode.POLYGON); });
             areaItem.DropDownItems.Add("矩形（幅と高さを入力）", null, delegate { ryubokuPlot.SetAreaSelectMode(OWLRyubokuPlot.MouseMode.Area_Rectangle); });
             areaItem.DropDownItems.Add("円（直径を入力）", null, delegate { ryubokuPlot.SetAreaSelectMode(OWLRyubokuPlot.MouseMode.Area_Circle); });
+            areaItem.DropDownItems.Add("すべての立木", null, delegate { ryubokuPlot.SetAreaSelectMode(OWLRyubokuPlot.MouseMode.SELECT); ryubokuPlot.RyubokuAllSelect(); });
             areaItem.DropDownItems.Add("範囲の編集を終了", null, delegate { ryubokuPlot.SetAreaSelectMode(OWLRyubokuPlot.MouseMode.SELECT); });
             contextMenu.Items.Add(areaItem);
             ryubokuPlot.featureSelectEndDelegate += OnRyubokuFeatureSelectEnd;
