@@ -71,6 +71,7 @@ namespace OWLManager.OWLControl
 				{
 					if ( this.EditStep == 0 )
 					{
+						if ( ( e.Button == MouseButtons.Left ) && this.RaiseScanPosHitTest( this.lastMousePoint ) ) return;
 						List<Kui> kuies = this.FindKuisInSelection( false );
 
 						if ( kuies.Count > 0 )

@@ -270,6 +270,7 @@ namespace OWLManager.OWLControl
             this.ryubokuPlot.Name = "ryubokuPlot";
             this.ryubokuPlot.TabIndex = 0;
             this.ryubokuPlot.kuiHitTestDelegate += new EventHandler(this.OnKuiHitTestDialog);
+            this.ryubokuPlot.scanPosHitTestDelegate += new EventHandler(this.OnScanPosHitTest);
             this.ryubokuPlot.moveEndDelegate += new RyubokuMoveEventHandler(this.OnRyubokuMoveEnd);
             this.ryubokuPlot.ShokurinChanged += new EventHandler(this.OnRyubokuShokurin);
             // detailSplitContainer: 上に調査データの項目と表示の設定、下に立木の一覧

@@ -133,7 +133,7 @@ namespace OWLManager.OWLControl
 
             ScanPosHitTestEventArgs args = (ScanPosHitTestEventArgs)(object)e;
             ScanPosProperty dlg = new ScanPosProperty();
-            if (false == dlg.GoScanPos(this, args.SelectedScanPosList, this.selectedNode.Text))
+            if (false == dlg.GoScanPos(this, args.SelectedScanPosList, this.FolderPath + System.IO.Path.DirectorySeparatorChar))
             {
                 MessageBox.Show(StringResources.GetString(6571), StringResources.GetString(6166), MessageBoxButtons.OK, (MessageBoxIcon)ResourceTables.GetInt(47));
                 return;
