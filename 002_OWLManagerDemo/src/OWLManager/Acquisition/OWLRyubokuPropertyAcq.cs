@@ -24,7 +24,7 @@ namespace OWLManager.Acquisition
             }
             try
             {
-                string shapeDirWGS = string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_W, StringResources.gju(23013));
+                string shapeDirWGS = string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_W, Path.DirectorySeparatorChar.ToString());
                 if (Directory.Exists(shapeDirWGS))
                 {
                     foreach (string str2 in Directory.GetFiles(shapeDirWGS, "*.*", SearchOption.AllDirectories))
@@ -32,7 +32,7 @@ namespace OWLManager.Acquisition
                         File.Delete(str2);
                     }
                 }
-                string shapeDirJGD = string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_J, StringResources.gju(23013));
+                string shapeDirJGD = string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_J, Path.DirectorySeparatorChar.ToString());
                 if (Directory.Exists(shapeDirJGD))
                 {
                     foreach (string str3 in Directory.GetFiles(shapeDirJGD, "*.*", SearchOption.AllDirectories))
@@ -49,8 +49,8 @@ namespace OWLManager.Acquisition
             DialogResult fileOut_ok = DialogResult.None;
             try
             {
-                string shpWGS = string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_W, StringResources.gju(23013), OutputGeoData.TMP_SHAPE_FILENAME);
-                string shp_jgd2011 = string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_J, StringResources.gju(23013), OutputGeoData.TMP_SHAPE_FILENAME);
+                string shpWGS = string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_W, Path.DirectorySeparatorChar.ToString(), OutputGeoData.TMP_SHAPE_FILENAME);
+                string shp_jgd2011 = string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_J, Path.DirectorySeparatorChar.ToString(), OutputGeoData.TMP_SHAPE_FILENAME);
                 ChosaData setdata = this.CreateSurveyCopy();
 
                 if (!OutputGeoData.CreatePointShapefile(setdata, this.ChartGeoInfo, shpWGS, false))
@@ -78,7 +78,7 @@ namespace OWLManager.Acquisition
             {
                 return;
             }
-            Process.Start("EXPLORER.EXE", string.Concat(Const.EXPLORER_OPEN_COMMANDLINE, StringResources.gju(30808), this.OutputFolder, StringResources.gju(23013)));
+            Process.Start("EXPLORER.EXE", string.Concat(Const.EXPLORER_OPEN_COMMANDLINE, StringResources.gju(30808), this.OutputFolder, Path.DirectorySeparatorChar.ToString()));
         }
 
         private void ApplyGridEdits(object e, EventArgs x)
@@ -163,7 +163,7 @@ namespace OWLManager.Acquisition
             string csvName = kind == 0
                 ? string.Concat(OutputGeoData.FOLDERNAME_WKT_LONLAT, OutputGeoData.FILENAME_SCAN_WKT_LONLAT)
                 : string.Concat(OutputGeoData.FOLDERNAME_WKT_MXMY, OutputGeoData.FILENAME_SCAN_WKT_MXMY);
-            return File.Exists(string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_W, StringResources.gju(23013), csvName));
+            return File.Exists(string.Concat(this.OutputFolder, OutputGeoData.GIS_FOLDERNAME_W, Path.DirectorySeparatorChar.ToString(), csvName));
         }
 
         private void InitializeColumns(object e, EventArgs x)

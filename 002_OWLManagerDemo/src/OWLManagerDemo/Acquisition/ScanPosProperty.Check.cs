@@ -23,7 +23,7 @@ namespace OWLManager.Acquisition
 
             OWLDataGridViewFloatTextBoxColumn LonLatColumn = dataGrid.Columns[e.ColumnIndex] as OWLDataGridViewFloatTextBoxColumn;
 
-            string str = (fromValue ? e.Value : e.EditedFormattedValue) as string;
+            string str = Convert.ToString(fromValue ? e.Value : e.EditedFormattedValue);
 
             if (str == "")
             {

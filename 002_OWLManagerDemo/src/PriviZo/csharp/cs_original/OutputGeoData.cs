@@ -1723,7 +1723,8 @@ namespace OWLManager.UT
 
 	internal static class CoordinateKindConverter { internal static string nni(OWLManager.OWLControl.RyubokuChartGeoInfo geoInfo) { return geoInfo.PrefectureName; } }
 	internal static class RoundDigitProvider { internal static string nnk(OWLManager.OWLControl.RyubokuChartGeoInfo geoInfo) { return geoInfo.City; } }
-	internal static class InstanceHolder347 { internal static int jpa(string value) { return int.Parse(value); } }
+	internal static class InstanceHolder347 { internal static int jpa(string value) { return System.Array.IndexOf(Prefectures, value) + 1; } // 都道府県名 -> 都道府県コード (JIS X 0401)
+		static readonly string[] Prefectures = { "北海道", "青森県", "岩手県", "宮城県", "秋田県", "山形県", "福島県", "茨城県", "栃木県", "群馬県", "埼玉県", "千葉県", "東京都", "神奈川県", "新潟県", "富山県", "石川県", "福井県", "山梨県", "長野県", "岐阜県", "静岡県", "愛知県", "三重県", "滋賀県", "京都府", "大阪府", "兵庫県", "奈良県", "和歌山県", "鳥取県", "島根県", "岡山県", "広島県", "山口県", "徳島県", "香川県", "愛媛県", "高知県", "福岡県", "佐賀県", "長崎県", "熊本県", "大分県", "宮崎県", "鹿児島県", "沖縄県" }; }
 	internal static class InstanceHolder336 { internal static bool joe(int prefCode, double lon, double lat, ref int kei) { return GeoOwl.GetKeiNo(prefCode, lon, lat, out kei); } }
 	internal static class InstanceHolder419 { internal static bool juo(double lon, double lat, int kei, ref double mX, ref double mY, bool isJapan) { return GeoOwl.CalcMXMY(lon, lat, kei, out mX, out mY, isJapan); } }
 	internal static class MxMyCalculator { internal static double nlq(double lon, double lat, bool isJapan) { return GeoOwl.Longitude(lon, lat, isJapan); } }
