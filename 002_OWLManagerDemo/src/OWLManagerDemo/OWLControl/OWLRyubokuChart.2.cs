@@ -32,6 +32,14 @@ namespace OWLManager.OWLControl
             // 追加・編集ボタン（ほかに処理がない）で地図の立木の追加（EditStep 1）・移動（EditStep 2）を始める
             addButton.Click += (s, e) => ryubokuPlot.StartEdit(1);
             editButton.Click += (s, e) => ryubokuPlot.StartEdit(2);
+            // 括約のチェック（直径を括約直径で数えるか）を変えると、その直径のヒストグラムを開く
+            histgramCheckBox.CheckedChanged += (s, e) =>
+            {
+                histogramDialog?.Close();
+                histogramDialog = new ChokeiHistgramDialog();
+                histogramDialog.Initialize(chosaData, histgramCheckBox.Checked);
+                histogramDialog.Show(this);
+            };
 
             SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.None);
             foreach (Ryuboku ryuboku in chosaData.RyubokuList)

@@ -621,6 +621,7 @@ namespace OWLManager.OWLControl
                 tabControl.SelectedIndex = pos;
             }
             tabControl.Controls.Remove(chartTabPage); // 親 TabControl に含まれる TabPage を削除
+            histogramDialog?.Close();
             if (isEdited)
             {
                 // 編集した調査データを保存する
