@@ -390,6 +390,7 @@ namespace OWLManager.OWLControl
                 {
                     SingletonHolder222.kyo(this, ColumnAccessor.hnp(GridCellsAccessor.hnj(ryubokuGrid), row));
                 }
+                ryubokuGrid.Invalidate(); // Mono は行のスタイルを変えても描き直さない
             }
 
             //チャートを再描画
