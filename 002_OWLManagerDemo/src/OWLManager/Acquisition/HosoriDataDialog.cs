@@ -763,19 +763,22 @@ namespace OWLManager.Acquisition
         public int Type { get; set; }
 
         /// <summary>
-        /// 測点
+        /// 投影座標X（立木にするとき立木の X になる）
         /// </summary>
-        public string ST { get; set; }
+        [XmlIgnore]
+        public float ST { get { return posX; } set { posX = value; } }
 
         /// <summary>
-        /// 測点間距離
+        /// 投影座標Y
         /// </summary>
-        public string ZS { get; set; }
+        [XmlIgnore]
+        public float ZS { get { return posY; } set { posY = value; } }
 
         /// <summary>
         /// 高さ
         /// </summary>
-        public string HT { get; set; }
+        [XmlIgnore]
+        public float HT { get { return groundZ; } set { groundZ = value; } }
 
         /// <summary>
         /// 選択されているか

@@ -884,12 +884,15 @@ namespace OWLManager.Acquisition
         public float ContourWdith { get; set; }
         /// <summary>輪郭の高さ</summary>
         public float ContourHeight { get; set; }
-        /// <summary>測点</summary>
-        public string ST { get; set; }
-        /// <summary>測点間距離</summary>
-        public string ZS { get; set; }
+        /// <summary>投影座標X（杭から立木にするとき杭の X を受ける）</summary>
+        [XmlIgnore]
+        public float ST { get { return _posX; } set { _posX = value; } }
+        /// <summary>投影座標Y</summary>
+        [XmlIgnore]
+        public float ZS { get { return _posY; } set { _posY = value; } }
         /// <summary>高さ</summary>
-        public string HT { get; set; }
+        [XmlIgnore]
+        public float HT { get { return _groundZ; } set { _groundZ = value; } }
         /// <summary>ZR</summary>
         public string ZR { get; set; }
         /// <summary>KA</summary>
@@ -914,8 +917,9 @@ namespace OWLManager.Acquisition
         public bool Modified { get; set; }
         /// <summary>表示するか</summary>
         public bool Visible { get; set; }
-        /// <summary>杭からの通し番号</summary>
-        public int distance { get; set; }
+        /// <summary>立木ID（杭から立木にするとき次の ID を付ける）</summary>
+        [XmlIgnore]
+        public int distance { get { return _ryubokuId; } set { _ryubokuId = value; } }
         /// <summary>チャートの最小スケール</summary>
         public float MinScale { get; set; }
         /// <summary>チャートの最大スケール</summary>
