@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
@@ -17,25 +18,32 @@ namespace OWL.Tests
     // the survey chart tab, built as MainWindow builds it (new OWLRyubokuChart(tabPage, chosaNode), ShowChart) on a survey folder made here
     public class ManagerChartTests
     {
-        // 林班1 (東京都 多摩) / 小班1 / 調査01: three スギ and one tree of unknown species in a 20 m square survey area
-        static OWLRyubokuChart OpenChart(string root, Form form)
+        // 林班1 (department, subDepartment) / child / 調査01 in work, the survey's data file with its scan position (0, 0)
+        // of scan01.owl and what fill adds; returns the survey's folder
+        internal static string WriteSurvey(string work, Action<ChosaData> fill, string department = null, string subDepartment = null, string child = "小班1")
         {
-            string parent = Path.Combine(root, "林班1");
-            string child = Path.Combine(parent, "小班1");
-            string survey = Path.Combine(child, "調査01");
+            string survey = Path.Combine(work, "林班1", child, "調査01");
             Directory.CreateDirectory(survey);
             Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
             Type parentInfo = null, childInfo = null;
             manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
             object info = Activator.CreateInstance(parentInfo);
-            parentInfo.GetProperty("DepartmentName").SetValue(info, "東京都");
-            parentInfo.GetProperty("SubDepartmentName").SetValue(info, "多摩");
-            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(parent, Const.OWL_INFO_FILENAME), parentInfo, info);
-            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
+            if (department != null) parentInfo.GetProperty("DepartmentName").SetValue(info, department);
+            if (subDepartment != null) parentInfo.GetProperty("SubDepartmentName").SetValue(info, subDepartment);
+            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", Const.OWL_INFO_FILENAME), parentInfo, info);
+            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
             var data = new ChosaData();
             data.Name = "調査01";
             data.ScanPoints.Add(new PointF(0f, 0f));
             data.FileNames.Add("scan01.owl");
+            fill(data);
+            manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(survey, "調査01.xml"), data);
+            return survey;
+        }
+
+        // three スギ and one tree of unknown species in a 20 m square survey area
+        static void Survey(ChosaData data)
+        {
             foreach (var corner in new[] { new PointF(-10, -10), new PointF(10, -10), new PointF(10, 10), new PointF(-10, 10) })
             {
                 data.VertexList.Add(new manager::OWLManager.Acquisition.VertexList(corner.X, corner.Y));
@@ -48,49 +56,66 @@ namespace OWL.Tests
                 tree.Zaiseki = 0.1f * id;
                 data.Ryubokus.Add(tree);
             }
-            manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(survey, "調査01.xml"), data);
-
-            var root_node = new manager::OWLManager.TreeNodeItem.OWLRootNode(root);
-            root_node.PhysicalPath = root;
-            var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
-            var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
-            var node = new manager::OWLManager.TreeNodeItem.OWLChosaNode("調査01");
-            node.ChosaData = ChosaData.Load(Path.Combine(survey, "調査01.xml"));
-            var treeView = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
-            treeView.Nodes.Add(root_node);
-            root_node.Nodes.Add(parentNode);
-            parentNode.Nodes.Add(childNode);
-            childNode.Nodes.Add(node);
-            var tabs = new TabControl { Dock = DockStyle.Fill };
-            form.Controls.Add(tabs);
-            form.Controls.Add(treeView);
-            tabs.TabPages.Add("調査01");
-            var chart = new OWLRyubokuChart(tabs.TabPages[0], node) { Dock = DockStyle.Fill };
-            tabs.TabPages[0].Controls.Add(chart);
-            form.Show();
-            chart.ShowChart();
-            return chart;
         }
 
-        static IEnumerable<Control> All(Control parent)
+        internal static IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
-        static void WithChart(Action<OWLRyubokuChart> step)
+        // step on the chart built as MainWindow builds it, on WriteSurvey's survey (this class's by default) in a work
+        // folder made here, in a shown form with the project tree; where sta, on an STA thread of its own
+        internal static void WithChart(Action<OWLRyubokuChart> step, Action<ChosaData> fill = null, bool sta = false, string department = "東京都", string subDepartment = "多摩")
         {
-            string root = Path.Combine(Path.GetTempPath(), "owl-chart-" + Guid.NewGuid().ToString("N"));
-            using (var form = new Form { Size = new Size(1200, 800) })
+            Exception error = null;
+            ThreadStart run = () =>
             {
-                try
+                string work = Path.Combine(Path.GetTempPath(), "owl-chart-" + Guid.NewGuid().ToString("N"));
+                using (var form = new Form { Size = new Size(1200, 800) })
                 {
-                    step(OpenChart(root, form));
+                    try
+                    {
+                        string survey = WriteSurvey(work, fill ?? Survey, department, subDepartment);
+                        var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
+                        var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
+                        var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
+                        var node = new manager::OWLManager.TreeNodeItem.OWLChosaNode("調査01") { ChosaData = ChosaData.Load(Path.Combine(survey, "調査01.xml")) };
+                        var treeView = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
+                        treeView.Nodes.Add(root);
+                        root.Nodes.Add(parentNode);
+                        parentNode.Nodes.Add(childNode);
+                        childNode.Nodes.Add(node);
+                        var tabs = new TabControl { Dock = DockStyle.Fill };
+                        form.Controls.Add(tabs);
+                        form.Controls.Add(treeView);
+                        tabs.TabPages.Add(node.FullPath, "調査01");
+                        var chart = new OWLRyubokuChart(tabs.TabPages[0], node) { Dock = DockStyle.Fill };
+                        tabs.TabPages[0].Controls.Add(chart);
+                        form.Show();
+                        chart.ShowChart();
+                        Application.DoEvents();
+                        step(chart);
+                    }
+                    catch (Exception e) when (sta)
+                    {
+                        error = e;
+                    }
+                    finally
+                    {
+                        Directory.Delete(work, true);
+                    }
                 }
-                finally
-                {
-                    Directory.Delete(root, true);
-                }
+            };
+            if (!sta)
+            {
+                run();
+                return;
             }
+            var ui = new Thread(run);
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(60000), "the chart's thread did not end");
+            Assert.True(error == null, error?.ToString());
         }
 
         static Dictionary<string, string> Summary(OWLRyubokuChart chart)
@@ -185,7 +210,7 @@ namespace OWL.Tests
                 // the dialog's OK saves the settings: into a data folder of this test's
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(output, "config"));
                 Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
-                var answer = new Timer { Interval = 100 };
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
                 answer.Tick += (s, e) =>
                 {
                     Form dialog = Application.OpenForms.OfType<manager::OWLManager.OWLControl.SelectOutputCSVFileDialog>().FirstOrDefault();

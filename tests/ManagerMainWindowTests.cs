@@ -10,7 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 using OwlMessaging;
 using Xunit;
-using ChosaData = manager::OWLManager.Acquisition.ChosaData;
 using Const = manager::OWLManager.Const;
 using MainWindow = manager::OWLManager.MainWindow;
 using OWLChosaNode = manager::OWLManager.TreeNodeItem.OWLChosaNode;
@@ -28,25 +27,15 @@ namespace OWL.Tests
         static string MakeFolders(string root)
         {
             string work = Path.Combine(root, "work");
-            string child = Path.Combine(work, "林班1", "小班1");
-            string survey = Path.Combine(child, "調査01");
-            Directory.CreateDirectory(survey);
-            Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
-            Type parentInfo = null, childInfo = null;
-            manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
-            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", Const.OWL_INFO_FILENAME), parentInfo, Activator.CreateInstance(parentInfo));
-            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
-            var data = new ChosaData();
-            data.Name = "調査01";
-            data.ScanPoints.Add(new PointF(0f, 0f));
-            data.FileNames.Add("scan01.owl");
-            for (int id = 1; id <= 3; id++)
+            string survey = ManagerChartTests.WriteSurvey(work, data =>
             {
-                var tree = new Ryuboku(id * 2f, -id * 3f, 0.2f + id * 0.05f, 15f + id);
-                tree.No = id;
-                data.Ryubokus.Add(tree);
-            }
-            manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(survey, "調査01.xml"), data);
+                for (int id = 1; id <= 3; id++)
+                {
+                    var tree = new Ryuboku(id * 2f, -id * 3f, 0.2f + id * 0.05f, 15f + id);
+                    tree.No = id;
+                    data.Ryubokus.Add(tree);
+                }
+            });
 
             // a first start: the data folder holds only the environment file; the program copies the other two
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));

@@ -1,16 +1,11 @@
 extern alias manager;
 
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
-using ChosaData = manager::OWLManager.Acquisition.ChosaData;
-using Const = manager::OWLManager.Const;
 using OWLRyubokuChart = manager::OWLManager.OWLControl.OWLRyubokuChart;
 using OWLRyubokuPlot = manager::OWLManager.OWLControl.OWLRyubokuPlot;
 using Ryuboku = manager::OWLManager.Acquisition.Ryuboku;
@@ -24,69 +19,15 @@ namespace OWL.Tests
         // node as MainWindow builds it, in a shown form, and step runs on that form's thread
         static void WithChart(Action<OWLRyubokuChart, OWLRyubokuPlot> step)
         {
-            string work = Path.Combine(Path.GetTempPath(), "owl-plot-" + Guid.NewGuid().ToString("N"));
-            Exception error = null;
-            Thread ui = new Thread(() =>
+            ManagerChartTests.WithChart(chart => step(chart, chart.RyubokuPlot), data =>
             {
-                Form form = new Form();
-                try
+                for (int id = 1; id <= 3; id++)
                 {
-                    string child = Path.Combine(work, "林班1", "小班1");
-                    Directory.CreateDirectory(Path.Combine(child, "調査01"));
-                    Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
-                    Type parentInfo = null, childInfo = null;
-                    manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
-                    manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", Const.OWL_INFO_FILENAME), parentInfo, Activator.CreateInstance(parentInfo));
-                    manager::OWLManager.ConfigSaver.Serialize(Path.Combine(child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
-                    var data = new ChosaData();
-                    data.Name = "調査01";
-                    data.ScanPoints.Add(new PointF(0f, 0f));
-                    data.FileNames.Add("scan01.owl");
-                    for (int id = 1; id <= 3; id++)
-                    {
-                        var tree = new Ryuboku(id * 4f, -id * 3f, 20f + id * 5f, 15f + id);
-                        tree.No = id;
-                        data.Ryubokus.Add(tree);
-                    }
-                    manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(child, "調査01", "調査01.xml"), data);
-
-                    // the project tree's nodes for the folder, and the chart's tab
-                    var treeView = new TreeView { Dock = DockStyle.Left, PathSeparator = Path.DirectorySeparatorChar.ToString() };
-                    var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work);
-                    treeView.Nodes.Add(root);
-                    root.PhysicalPath = work;
-                    var parent = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
-                    root.Nodes.Add(parent);
-                    var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
-                    parent.Nodes.Add(childNode);
-                    var chosaNode = new manager::OWLManager.TreeNodeItem.OWLChosaNode("調査01");
-                    chosaNode.ChosaData = data;
-                    childNode.Nodes.Add(chosaNode);
-                    var tabs = new TabControl { Dock = DockStyle.Fill };
-                    form.Size = new Size(1200, 800);
-                    form.Controls.Add(tabs);
-                    form.Controls.Add(treeView);
-                    form.Show();
-                    tabs.TabPages.Add(chosaNode.FullPath, "調査01");
-                    TabPage tabPage = tabs.TabPages[chosaNode.FullPath];
-                    var chart = new OWLRyubokuChart(tabPage, chosaNode);
-                    chart.Size = tabPage.Size;
-                    tabPage.Controls.Add(chart);
-                    chart.ShowChart();
-                    Application.DoEvents();
-                    step(chart, chart.RyubokuPlot);
+                    var tree = new Ryuboku(id * 4f, -id * 3f, 20f + id * 5f, 15f + id);
+                    tree.No = id;
+                    data.Ryubokus.Add(tree);
                 }
-                catch (Exception e) { error = e; }
-                finally
-                {
-                    form.Close();
-                    Directory.Delete(work, true);
-                }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(60000), "the chart's thread did not end");
-            Assert.True(error == null, error?.ToString());
+            }, true, null, null);
         }
 
         static T Call<T>(object target, string name, params object[] args)

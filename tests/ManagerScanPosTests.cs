@@ -3,14 +3,11 @@ extern alias manager;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
-using Const = manager::OWLManager.Const;
 using GpsData = manager::OWLManager.UT.GpsData;
 using OWLRyubokuChart = manager::OWLManager.OWLControl.OWLRyubokuChart;
 using OWLRyubokuPlot = manager::OWLManager.OWLControl.OWLRyubokuPlot;
@@ -24,112 +21,63 @@ namespace OWL.Tests
     public class ManagerScanPosTests
     {
         // 林班1 (東京都) / 小班1 / 調査01: two scan positions 10 m east and 5 m north of each other (local) with their GPS
-        // positions, and a tree; the chart opened on it as MainWindow opens one, in a plain form
-        static OWLRyubokuChart OpenChart(string work, Form form)
+        // positions, and a tree
+        static void Survey(ChosaData data)
         {
-            string child = Path.Combine(work, "林班1", "小班1");
-            Directory.CreateDirectory(Path.Combine(child, "調査01"));
-            Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
-            Type parentInfo = null, childInfo = null;
-            manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
-            object prefecture = Activator.CreateInstance(parentInfo);
-            parentInfo.GetProperty("DepartmentName").SetValue(prefecture, "東京都", null);
-            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", Const.OWL_INFO_FILENAME), parentInfo, prefecture);
-            manager::OWLManager.ConfigSaver.Serialize(Path.Combine(child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
-            var data = new ChosaData();
-            data.Name = "調査01";
-            data.ScanPoints.Add(new PointF(0f, 0f));
             data.ScanPoints.Add(new PointF(10f, 5f));
-            data.FileNames.Add("scan01.owl");
             data.FileNames.Add("scan02.owl");
             data.Gpss.Add(new GpsData(35.68, 139.76, 0, 0));
             data.Gpss.Add(new GpsData(35.68005, 139.76011, 0, 0));
             data.Ryubokus.Add(new Ryuboku(3f, 4f, 0.3f, 18f));
-            manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(child, "調査01", "調査01.xml"), data);
-
-            var tree = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
-            var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work);
-            tree.Nodes.Add(root);
-            var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
-            root.Nodes.Add(parentNode);
-            var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
-            parentNode.Nodes.Add(childNode);
-            var node = new manager::OWLManager.TreeNodeItem.OWLChosaNode("調査01") { ChosaData = data };
-            childNode.Nodes.Add(node);
-            var tabs = new TabControl { Dock = DockStyle.Fill };
-            tabs.TabPages.Add("調査01");
-            form.Size = new Size(1200, 800);
-            form.Controls.Add(tabs);
-            var chart = new OWLRyubokuChart(tabs.TabPages[0], node) { Dock = DockStyle.Fill };
-            tabs.TabPages[0].Controls.Add(chart);
-            chart.ShowChart();
-            return chart;
         }
 
-        // clicks the second scan position on the map, then, in the ScanPosProperty that opens, checks the given reference
-        // rows and presses 座標自動算出; returns the grid's plane coordinates after it and the titles of the messages shown
+        // on the chart opened on it as MainWindow opens one, clicks the second scan position on the map, then, in the
+        // ScanPosProperty that opens, checks the given reference rows and presses 座標自動算出; returns the grid's plane
+        // coordinates after it and the titles of the messages shown
         static Tuple<double[][], List<string>> AutomaticCoordinates(params int[] referenceRows)
         {
             double[][] planes = null;
             var messages = new List<string>();
-            Exception failure = null;
-            string work = Path.Combine(Path.GetTempPath(), "owl-scanpos-" + Guid.NewGuid().ToString("N"));
-            var ui = new Thread(() =>
+            ManagerChartTests.WithChart(chart =>
             {
-                try
+                Form form = chart.FindForm();
+                // one timer closes the messages, another (whose tick waits for the button) works the dialog
+                var closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += (s, e) =>
                 {
-                    var form = new Form();
-                    OWLRyubokuChart chart = OpenChart(work, form);
-                    form.Show();
-                    Application.DoEvents();
-                    // one timer closes the messages, another (whose tick waits for the button) works the dialog
-                    var closer = new System.Windows.Forms.Timer { Interval = 200 };
-                    closer.Tick += (s, e) =>
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && !(f is ScanPosProperty)).ToList())
                     {
-                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && !(f is ScanPosProperty)).ToList())
-                        {
-                            messages.Add(open.Text);
-                            open.Close();
-                        }
-                    };
-                    closer.Start();
-                    var worker = new System.Windows.Forms.Timer { Interval = 200 };
-                    worker.Tick += (s, e) =>
+                        messages.Add(open.Text);
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                var worker = new System.Windows.Forms.Timer { Interval = 200 };
+                worker.Tick += (s, e) =>
+                {
+                    ScanPosProperty dialog = Application.OpenForms.OfType<ScanPosProperty>().FirstOrDefault();
+                    if (dialog == null || planes != null)
                     {
-                        ScanPosProperty dialog = Application.OpenForms.OfType<ScanPosProperty>().FirstOrDefault();
-                        if (dialog == null || planes != null)
-                        {
-                            return;
-                        }
-                        var grid = (DataGridView)dialog.Controls.Find("dataGrid", true).Single();
-                        foreach (int row in referenceRows)
-                        {
-                            grid["shinpoku", row].Value = true;
-                        }
-                        planes = new double[2][];
-                        ((Button)dialog.Controls.Find("applyButton2", true).Single()).PerformClick();
-                        planes = Enumerable.Range(0, 2).Select(row => new[] { Convert.ToDouble(grid["mx", row].Value), Convert.ToDouble(grid["my", row].Value) }).ToArray();
-                        dialog.Close();
-                    };
-                    worker.Start();
+                        return;
+                    }
+                    var grid = (DataGridView)dialog.Controls.Find("dataGrid", true).Single();
+                    foreach (int row in referenceRows)
+                    {
+                        grid["shinpoku", row].Value = true;
+                    }
+                    planes = new double[2][];
+                    ((Button)dialog.Controls.Find("applyButton2", true).Single()).PerformClick();
+                    planes = Enumerable.Range(0, 2).Select(row => new[] { Convert.ToDouble(grid["mx", row].Value), Convert.ToDouble(grid["my", row].Value) }).ToArray();
+                    dialog.Close();
+                };
+                worker.Start();
 
-                    OWLRyubokuPlot plot = chart.RyubokuPlot;
-                    PointF at = (PointF)typeof(OWLRyubokuPlot).GetMethod("ToClientPoint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { 10f, 5f });
-                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)at.X, (int)at.Y, 0) });
-                    closer.Stop();
-                    worker.Stop();
-                    form.Close();
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(60000), "the chart or the dialog did not close");
-            Directory.Delete(work, true);
-            Assert.Null(failure);
+                OWLRyubokuPlot plot = chart.RyubokuPlot;
+                PointF at = (PointF)typeof(OWLRyubokuPlot).GetMethod("ToClientPoint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { 10f, 5f });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)at.X, (int)at.Y, 0) });
+                closer.Stop();
+                worker.Stop();
+            }, Survey, true, "東京都", null);
             return Tuple.Create(planes, messages);
         }
 

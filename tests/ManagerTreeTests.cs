@@ -2,7 +2,6 @@ extern alias manager;
 
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,7 +10,6 @@ using Timer = System.Windows.Forms.Timer;
 using Xunit;
 using ChildNodeDialog = manager::OWLManager.TreeNodeItem.ChildNodeDialog;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
-using Const = manager::OWLManager.Const;
 using OWLChildNode = manager::OWLManager.TreeNodeItem.OWLChildNode;
 using OWLChosaDataTreeView = manager::OWLManager.OWLControl.OWLChosaDataTreeView;
 using OWLChosaNode = manager::OWLManager.TreeNodeItem.OWLChosaNode;
@@ -31,23 +29,9 @@ namespace OWL.Tests
             string work = Path.Combine(root, "work");
             try
             {
-                Assert.True(manager::OWLManager.OptionItem.OptionModelManager.GetInstance().LoadXmlFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.OPTION_ITEM_XML_FILENAME)));
-                Type parentInfo = null, childInfo = null;
-                manager::OWLManager.TreeNodeItem.ReflectionUtil.LoadModel(ref parentInfo, ref childInfo);
-                object parent = Activator.CreateInstance(parentInfo);
-                parentInfo.GetProperty("DepartmentName").SetValue(parent, "北海道", null);
-                parentInfo.GetProperty("SubDepartmentName").SetValue(parent, "道央", null);
-                Directory.CreateDirectory(Path.Combine(work, "林班1"));
-                manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", Const.OWL_INFO_FILENAME), parentInfo, parent);
                 foreach (string child in new[] { "小班1", "小班2" })
                 {
-                    string survey = Path.Combine(work, "林班1", child, "調査01");
-                    Directory.CreateDirectory(survey);
-                    manager::OWLManager.ConfigSaver.Serialize(Path.Combine(work, "林班1", child, Const.OWL_INFO_FILENAME), childInfo, Activator.CreateInstance(childInfo));
-                    var data = new ChosaData();
-                    data.Name = "調査01";
-                    data.ScanPoints.Add(new PointF(0f, 0f));
-                    manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(survey, "調査01.xml"), data);
+                    ManagerChartTests.WriteSurvey(work, data => data.FileNames.Clear(), "北海道", "道央", child);
                 }
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
                 Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
