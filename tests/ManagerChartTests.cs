@@ -198,6 +198,20 @@ namespace OWL.Tests
             });
         }
 
+        // a kui turned into a tree (the Yes to the kui click's question) becomes a tree at the kui's place with the next ID
+        [Fact]
+        public void AKuiTurnedIntoATreeTakesItsPlaceAndTheNextId()
+        {
+            WithChart(chart =>
+            {
+                var kuis = new List<manager::OWLManager.Acquisition.Kui>(chart.ChosaData.KuiList);
+                typeof(OWLRyubokuChart).GetMethod("PlotRyubokus", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(chart, new object[] { kuis });
+                Ryuboku tree = chart.ChosaData.RyubokuList.Last();
+                Assert.Equal(new object[] { 5, 6f, -7f }, new object[] { tree.RyubokuId, tree.X, tree.Y });
+                Assert.Empty(chart.ChosaData.KuiList);
+            }, data => { Survey(data); data.Kuis.Add(new manager::OWLManager.Acquisition.Kui { No = 1, X = 6f, Y = -7f, Visible = true }); });
+        }
+
         // the 出力 button's dialog, answered with OK for an output folder, writes its five CSV files there
         [Fact]
         public void TheExportButtonWritesTheSurveysCsvFiles()

@@ -105,6 +105,7 @@ namespace OWL.Tests
                 Assert.InRange(tree.X, -5.5f, -4.5f);
                 Assert.InRange(tree.Y, 4.5f, 5.5f);
                 Assert.Equal(0, tree.GetFlag(Ryuboku.Flag.Moved));
+                Assert.True(chart.IsEdited);
             });
         }
 
@@ -122,6 +123,7 @@ namespace OWL.Tests
                 Assert.InRange(added.Y, 7.5f, 8.5f);
                 DataGridView grid = (DataGridView)Find(chart, "ryubokuGrid");
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Tag == added);
+                Assert.True(chart.IsEdited);
             });
         }
     }

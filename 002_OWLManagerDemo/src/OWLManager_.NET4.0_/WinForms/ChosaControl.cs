@@ -157,6 +157,7 @@ namespace OWLManager.OWLControl
             this.RefreshGrid();
             this.ryubokuPlot.Invalidate();
             this.UpdateView(false);
+            this.IsEdited = true;
         }
 
         private void OnRyubokuShokurin(object sender, EventArgs e)
@@ -235,6 +236,7 @@ namespace OWLManager.OWLControl
                 this.RegisterRyubokuChartPoints();
                 this.ryubokuPlot.Invalidate();
                 this.UpdateView(false);
+                this.IsEdited = true;
             }
 
             this.Enabled = true;
@@ -261,6 +263,7 @@ namespace OWLManager.OWLControl
 
             this.ryubokuPlot.Invalidate();
             this.UpdateView(false);
+            this.IsEdited = true;
         }
 
         private void OnRyubokuQuickChange(object sender, RyubokuQuickChangeEventArgs e)
