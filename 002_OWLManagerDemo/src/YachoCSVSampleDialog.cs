@@ -65,4 +65,6 @@ namespace OWLManager.Acquisition
 			this.ResumeLayout(ResourceTables.GetInt(1) != 0);
 		}
 	}
+
+	internal static class InstanceHolder493 { internal static Image kag() { return OWLManager.Properties.Resources.YachoCSVSample; } }
 }

@@ -22,5 +22,8 @@ namespace OWLManager.Properties {
         // バージョン情報のロゴ（表示画像と読み込み中の画像）: 空白の画像（元の画像はない）
         internal static System.Drawing.Bitmap Logo { get { return new System.Drawing.Bitmap(420, 112); } }
         internal static System.Drawing.Bitmap LogoInitial { get { return new System.Drawing.Bitmap(420, 112); } }
+
+        // 野帳CSVのサンプル画像（YachoCSVSampleDialog）: 空白の画像（元の画像はない）
+        internal static System.Drawing.Bitmap YachoCSVSample { get { return new System.Drawing.Bitmap(560, 253); } }
     }
 }
