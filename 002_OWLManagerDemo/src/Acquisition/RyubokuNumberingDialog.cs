@@ -284,6 +284,38 @@ namespace OWLManager.Acquisition
             DialogResult = System.Windows.Forms.DialogResult.Cancel;
             Close();
         }
+
+        /// <summary>
+        /// OK: 削除した立木を除き、選んだならび順で 1 から番号を振り直す（南北: 北から、東西: 西から、
+        /// 番号の大きな数字が西側: 東から）。出力オプションの「No」は立木ID、「番号」は野帳番号に振る
+        /// </summary>
+        private void buttonOK_Click(object sender, System.EventArgs e)
+        {
+            System.Collections.Generic.List<Ryuboku> ryubokuList = this.chosaData.RyubokuList.FindAll(ryuboku => !ryuboku.IsDeleted);
+            if (this.radioButtonSouthNorth.Checked)
+            {
+                ryubokuList.Sort(RyubokuSorting);
+            }
+            else
+            {
+                SortDirectionComparer comparer = new SortDirectionComparer();
+                comparer.descending = this.radioButtonEastWest.Checked;
+                ryubokuList.Sort(comparer.Compare);
+            }
+            for (int i = 0; i < ryubokuList.Count; i++)
+            {
+                if (this.radioButtonNo.Checked)
+                {
+                    ryubokuList[i].RyubokuId = i + 1;
+                }
+                else
+                {
+                    ryubokuList[i].YachoRyubokuNo = i + 1;
+                }
+            }
+            DialogResult = System.Windows.Forms.DialogResult.OK;
+            Close();
+        }
         #region フォーム内のオブジェクト
         CheckBox checkBoxSiteNo;
         CheckBox checkBoxSouthNorth;
