@@ -41,7 +41,7 @@ namespace OWLManager.Acquisition
         /// <summary>
         /// 細り調査データのファイル名
         /// </summary>
-        private const string HosoriFileName = "Hosori.xml";
+        private const string HosoriFileName = "hosori.xml";
 
         private IContainer components = null;
         private SplitContainer splitContainer1;

@@ -100,6 +100,10 @@ namespace OWLManager.OWLControl
 		private System.Windows.Forms.Label labelRyubokuno;
 		private System.Windows.Forms.Button btnErrorCheck;
 		private System.Windows.Forms.Label lblRohen;
+		/// <summary>
+		/// 細りボタン（この立木の細り調査データ HosoriDataDialog を開く: 調査データファイルのパスはそのためにある）
+		/// </summary>
+		private System.Windows.Forms.Button buttonHosori;
 
 		/// <summary>
 		/// 調査データファイルのパス
@@ -532,6 +536,17 @@ namespace OWLManager.OWLControl
             this.IsEdited = true;
         }
 
+        /// <summary>
+        /// 細りボタン: この立木の高さ・直径（調査フォルダの細り調査データ）を表示し、実測直径を編集する
+        /// </summary>
+        private void buttonHosori_Click(object sender, EventArgs e)
+        {
+            HosoriDataDialog dialog = new HosoriDataDialog();
+            dialog.RyubokuId = this.ryuboku.RyubokuId;
+            dialog.ChosaDataFilePath = this.ChosaDataFilePath;
+            dialog.ShowDialog(this);
+        }
+
         #endregion
 
         #region　コンボボックス値変更
@@ -910,6 +925,13 @@ namespace OWLManager.OWLControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(ResourceTables.GetFloat(0), ResourceTables.GetFloat(1));
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.buttonHosori = new System.Windows.Forms.Button();
+            this.buttonHosori.Location = new System.Drawing.Point(360, 100);
+            this.buttonHosori.Name = "buttonHosori";
+            this.buttonHosori.Size = new System.Drawing.Size(95, 23);
+            this.buttonHosori.Text = "細り";
+            this.buttonHosori.Click += new System.EventHandler(this.buttonHosori_Click);
+            this.Controls.Add(this.buttonHosori);
             this.Controls.Add(this.lblRohen);
             this.Controls.Add(this.btnErrorCheck);
             this.Controls.Add(this.textBoxRyubokuno);
