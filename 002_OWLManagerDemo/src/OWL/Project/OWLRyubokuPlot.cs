@@ -131,7 +131,7 @@ namespace OWLManager.OWLControl
             SingletonHolder466.lrl(this, false, false);
         }
 
-        private void SetMouseMode(MouseMode mode, bool redraw)
+        internal void SetMouseMode(MouseMode mode, bool redraw)
         {
             if ((mode == MouseMode.ZOOM) && (this.CurrentMouseMode != MouseMode.ZOOM))
             {
@@ -247,8 +247,8 @@ namespace OWLManager.OWLControl
 
         // 操作状態
         private ControlMode controlMode;
-        private MouseMode CurrentMouseMode;
-        private MouseMode lastMouseMode;
+        internal MouseMode CurrentMouseMode;
+        internal MouseMode lastMouseMode;
         private int EditStep;
         private VERTEX_EDIT_STATE vertexEditState;
         private int selectedVertexIndex = -1;
@@ -288,7 +288,8 @@ namespace OWLManager.OWLControl
             NONE = Normal,
             EDITING = Edit,
             Observation = Normal,
-            Ryuboku_Sel = Edit
+            Ryuboku_Sel = Edit,
+            AreaSelect = Edit
         }
 
         public enum MouseMode
@@ -320,7 +321,12 @@ namespace OWLManager.OWLControl
             Edit_Vertex = VertexEdit,
             ReferenceEdit = VertexEdit,
             Edit_Move_Area = MoveShape,
-            Area_Rectangle = RectangleInput
+            Area_Rectangle = RectangleInput,
+            None = Nop,
+            Move = Pan,
+            Polygon = PolygonShape,
+            Add = Nop,
+            Remove = Nop
         }
 
         public enum OWLNO_SHOW_TYPE
@@ -341,7 +347,9 @@ namespace OWLManager.OWLControl
             MarkIDJyuko,
             MarkIDMeasured,
             MarkMeasuredDiff,
-            All
+            All,
+            Normal = Mark,
+            Detail = All
         }
 
         public enum VERTEX_EDIT_STATE

@@ -128,7 +128,7 @@ namespace OWLManager.Acquisition
 
             chosa = chosaData;
 
-            controlRyuboku.ShowMode = OWLRyubokuPlot.RyubokuView.Normal;
+            controlRyuboku.ryubokuView = OWLRyubokuPlot.RyubokuView.Normal;
             controlRyuboku.Initialize(chosa, OWLRyubokuPlot.ControlMode.AreaSelect, null, hasVertex);
 
             this.WindowState = FormWindowState.Maximized;
@@ -159,7 +159,7 @@ namespace OWLManager.Acquisition
 
             UpdateGuideLabel();
             UpdateArea();
-            buttonClearSelection.Enabled = controlRyuboku.SelectedPolygon != null;
+            buttonClearSelection.Enabled = controlRyuboku.ReferencePolygon != null;
             buttonOk.Enabled = false;
 
             #region 表示オプション
@@ -170,9 +170,9 @@ namespace OWLManager.Acquisition
             checkBoxShowBackground.Checked = setting.IsShowBackgroundImage;
             #endregion
 
-            controlRyuboku.RyubokuFeatureSelecting += new EventHandler(controlRyuboku_RyubokuFeatureSelecting);
-            controlRyuboku.RyubokuFeatureSelectEnd += new EventHandler(controlRyuboku_RyubokuFeatureSelectEnd);
-            controlRyuboku.RyubokuFeatureSelectClear += new EventHandler(controlRyuboku_RyubokuFeatureSelectClear);
+            controlRyuboku.featureSelectingDelegate += new EventHandler<RyubokuFeatureSelectingEventArgs>(controlRyuboku_RyubokuFeatureSelecting);
+            controlRyuboku.featureSelectEndDelegate += new EventHandler<RyubokuFeatureSelectEndEventArgs>(controlRyuboku_RyubokuFeatureSelectEnd);
+            controlRyuboku.featureSelectInvalidEndDelegate += new EventHandler(controlRyuboku_RyubokuFeatureSelectClear);
         }
 
         /// <summary>
@@ -186,12 +186,12 @@ namespace OWLManager.Acquisition
 
         private void ChosaAreaDialog_Load(object sender, EventArgs e)
         {
-            controlRyuboku.ShowMode = initViewState;
-            controlRyuboku.OWLNoShowType = owlNoShowType;
-            controlRyuboku.IsShowYachoRyubokuNo = initIsShowYachoRyubokuNo;
-            NetTopologySuite.Geometries.Polygon polygon = controlRyuboku.ChosaAreaPolygon;
+            controlRyuboku.ryubokuView = initViewState;
+            controlRyuboku.owlNoShowMode = owlNoShowType;
+            controlRyuboku.ShowTagNo = initIsShowYachoRyubokuNo;
+            NetTopologySuite.Geometries.Polygon polygon = controlRyuboku.ReferencePolygon;
             buttonOk.Enabled = false;
-            controlRyuboku.SelectByPolygon(polygon);
+            controlRyuboku.CreateRyubokuSelectingPolygonAndCalc();
         }
 
         #region ＯＫ・キャンセル
@@ -231,7 +231,7 @@ namespace OWLManager.Acquisition
             }
 
             RyubokuFeatureSelectEndEventArgs args = new RyubokuFeatureSelectEndEventArgs();
-            if (controlRyuboku.SelectedPolygon != null)
+            if (controlRyuboku.ReferencePolygon != null)
             {
                 for (int i = 0; i < ryubokus.Count; i++)
                 {
@@ -246,7 +246,7 @@ namespace OWLManager.Acquisition
                     }
                 }
                 args.Ryubokus = ryubokus;
-                args.Polygon = controlRyuboku.SelectedPolygon;
+                args.Polygon = controlRyuboku.ReferencePolygon;
             }
             args.Area = area;
             args.IsInputArea = checkBoxInputArea.Checked;
@@ -280,7 +280,7 @@ namespace OWLManager.Acquisition
             {
                 if (MessageBox.Show(StringResources.GetString(20770), applicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    controlRyuboku.ClearSelection();
+                    controlRyuboku.ResetRyubokuSelect();
                     DialogResult = DialogResult.Cancel;
                 }
                 else
@@ -298,27 +298,27 @@ namespace OWLManager.Acquisition
 
         private void buttonZoomFull_Click(object sender, EventArgs e)
         {
-            controlRyuboku.ZoomFull();
+            controlRyuboku.SetExtent();
         }
 
         private void buttonMoveOrigin_Click(object sender, EventArgs e)
         {
-            controlRyuboku.MoveCenter(0f, 0f, true);
+            controlRyuboku.SetCenterM(0f, 0f, true);
         }
 
         private void buttonZoomIn_Click(object sender, EventArgs e)
         {
-            controlRyuboku.Zoom(1);
+            controlRyuboku.ZoomUpDown(1);
         }
 
         private void buttonZoomOut_Click(object sender, EventArgs e)
         {
-            controlRyuboku.Zoom(-1);
+            controlRyuboku.ZoomUpDown(-1);
         }
 
         private void buttonResetView_Click(object sender, EventArgs e)
         {
-            controlRyuboku.ShowMode = controlRyuboku.ViewSetting.DefaultView;
+            controlRyuboku.ryubokuView = initViewState;
             controlRyuboku.Refresh();
         }
 
@@ -382,8 +382,8 @@ namespace OWLManager.Acquisition
 
         private void ClearSelection()
         {
-            controlRyuboku.ClearSelection();
-            buttonClearSelection.Enabled = controlRyuboku.SelectedPolygon != null;
+            controlRyuboku.ResetRyubokuSelect();
+            buttonClearSelection.Enabled = controlRyuboku.ReferencePolygon != null;
             UpdateArea();
             UpdateGuideLabel();
             listViewInfo.Items[rowIndexLength].SubItems[1].Text = string.Empty;
@@ -401,7 +401,7 @@ namespace OWLManager.Acquisition
         {
             Color backColor;
             string text;
-            if (controlRyuboku.SelectedPolygon == null)
+            if (controlRyuboku.ReferencePolygon == null)
             {
                 if (radioButtonAdd.Checked)
                 {
@@ -495,7 +495,7 @@ namespace OWLManager.Acquisition
             if (!args.SuppressScroll)
             {
                 NetTopologySuite.Geometries.Point center = (NetTopologySuite.Geometries.Point)args.Geometry.Centroid;
-                controlRyuboku.MoveCenter((float)center.X, (float)center.Y, true);
+                controlRyuboku.SetCenterM((float)center.X, (float)center.Y, true);
             }
 
             UpdateArea();
@@ -504,7 +504,7 @@ namespace OWLManager.Acquisition
             labelLength.Enabled = true;
             textBoxWidth.Enabled = checkBoxInputArea.Checked;
             textBoxLength.Enabled = checkBoxInputArea.Checked;
-            buttonClearSelection.Enabled = controlRyuboku.SelectedPolygon != null;
+            buttonClearSelection.Enabled = controlRyuboku.ReferencePolygon != null;
             buttonOk.Enabled = true;
             UpdateGuideLabel();
         }
@@ -512,7 +512,7 @@ namespace OWLManager.Acquisition
         private void controlRyuboku_RyubokuFeatureSelectClear(object sender, EventArgs e)
         {
             UpdateArea();
-            buttonClearSelection.Enabled = controlRyuboku.SelectedPolygon != null;
+            buttonClearSelection.Enabled = controlRyuboku.ReferencePolygon != null;
             buttonOk.Enabled = true;
             UpdateGuideLabel();
         }
@@ -554,17 +554,17 @@ namespace OWLManager.Acquisition
             }
 
             double selectedArea = 0.0;
-            if (controlRyuboku.SelectedCircle != null)
+            if (controlRyuboku.ReferencePolygon != null)
             {
-                selectedArea = controlRyuboku.SelectedCircle.Area;
+                selectedArea = controlRyuboku.ReferencePolygon.Area;
             }
-            else if (controlRyuboku.SelectedPolygon != null)
+            else if (controlRyuboku.ReferencePolygon != null)
             {
-                selectedArea = controlRyuboku.SelectedPolygon.Area;
+                selectedArea = controlRyuboku.ReferencePolygon.Area;
             }
-            else if (controlRyuboku.SelectedRectangle != null)
+            else if (controlRyuboku.ReferencePolygon != null)
             {
-                selectedArea = controlRyuboku.SelectedRectangle.Area;
+                selectedArea = controlRyuboku.ReferencePolygon.Area;
             }
             else
             {
@@ -665,15 +665,15 @@ namespace OWLManager.Acquisition
         {
             CheckBox checkBox = (CheckBox)sender;
             checkBox.BackColor = checkBox.Checked ? Color.LightSkyBlue : SystemColors.Control;
-            controlRyuboku.IsShowYachoRyubokuNo = ((CheckBox)sender).Checked;
+            controlRyuboku.ShowTagNo = ((CheckBox)sender).Checked;
             controlRyuboku.Refresh();
         }
 
         private void checkBoxShowBackground_CheckedChanged(object sender, EventArgs e)
         {
-            controlRyuboku.IsShowBackgroundImage = ((CheckBox)sender).Checked;
+            controlRyuboku.settings.IsShowBackgroundImage = ((CheckBox)sender).Checked;
             OWLSetting setting = OWLSetting.LoadSetting();
-            setting.IsShowBackgroundImage = controlRyuboku.IsShowBackgroundImage;
+            setting.IsShowBackgroundImage = controlRyuboku.settings.IsShowBackgroundImage;
         }
 
         #endregion
@@ -1148,22 +1148,19 @@ namespace OWLManager.Acquisition
             // 
             this.controlRyuboku.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.controlRyuboku.BackColor = Color.White;
-            this.controlRyuboku.IsShowBackgroundImage = false;
-            this.controlRyuboku.IsShowGrid = false;
-            this.controlRyuboku.IsShowYachoRyubokuNo = false;
-            this.controlRyuboku.KatuyakuType = OwlUtility.KatuyakuType.Normal;
+            this.controlRyuboku.ShowTagNo = false;
+            this.controlRyuboku.ChokeiType = OwlUtility.KatuyakuType.Normal;
             this.controlRyuboku.Location = new Point(0, 0);
             this.controlRyuboku.Name = StringResources.GetString(24356);
-            this.controlRyuboku.NowMouseMode = OWLRyubokuPlot.MouseMode.Move;
-            this.controlRyuboku.OWLNoShowType = OWLRyubokuPlot.OWLNO_SHOW_TYPE.NONE;
-            this.controlRyuboku.PrevMouseMode = OWLRyubokuPlot.MouseMode.None;
-            this.controlRyuboku.SelectedCircle = null;
-            this.controlRyuboku.SelectedPolygon = null;
-            this.controlRyuboku.SelectedRectangle = null;
-            this.controlRyuboku.ShowMode = OWLRyubokuPlot.RyubokuView.Detail;
+            this.controlRyuboku.CurrentMouseMode = OWLRyubokuPlot.MouseMode.Move;
+            this.controlRyuboku.owlNoShowMode = OWLRyubokuPlot.OWLNO_SHOW_TYPE.NONE;
+            this.controlRyuboku.lastMouseMode = OWLRyubokuPlot.MouseMode.None;
+            this.controlRyuboku.ReferencePolygon = null;
+            this.controlRyuboku.ReferencePolygon = null;
+            this.controlRyuboku.ReferencePolygon = null;
+            this.controlRyuboku.ryubokuView = OWLRyubokuPlot.RyubokuView.Detail;
             this.controlRyuboku.ShowRyubokuLabel = false;
             this.controlRyuboku.ShowRyubokuNo = false;
-            this.controlRyuboku.ShowScale = false;
             this.controlRyuboku.Size = new Size(ResourceTables.GetInt(42), ResourceTables.GetInt(100));
             this.controlRyuboku.TabIndex = 0;
             this.controlRyuboku.Text = StringResources.GetString(24356);

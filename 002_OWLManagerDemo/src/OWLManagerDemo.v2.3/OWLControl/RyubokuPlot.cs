@@ -113,6 +113,7 @@ namespace OWLManager.OWLControl
             RyubokuFeatureSelectingEventArgs endRyubokuFeatureSelectingEventArgs = new RyubokuFeatureSelectingEventArgs();
             int intRyubokuCnt = CountRyubokuInPolygon(ptTarget, Ryuboku.Flag.Selected);
             endRyubokuFeatureSelectingEventArgs.SelectedArea = ptTarget.Area;
+            endRyubokuFeatureSelectingEventArgs.Perimeter = ptTarget.Length;
             if (intRyubokuCnt > 0 && ptTarget.Area > 0)
             {
                 List<Ryuboku> target = RyubokuList.Where(IsFlagged).ToList();
@@ -204,6 +205,43 @@ namespace OWLManager.OWLControl
                 ResetRyubokuSelect();
             this.controlMode = mode == MouseMode.SELECT ? ControlMode.NONE : ControlMode.EDITING;
             this.SetMouseMode(mode, true);
+        }
+
+        /// <summary>
+        /// 調査データの計測位置・立木・杭を表示する．頂点があれば調査範囲を選択範囲にする（調査地概要ダイアログ）
+        /// </summary>
+        public void Initialize(ChosaData chosaData, ControlMode mode, RyubokuChartGeoInfo geoInfo, bool hasVertex)
+        {
+            this.ChosaXYPoints = chosaData.XyList;
+            this.RyubokuList = chosaData.RyubokuList;
+            this.KuiList = chosaData.KuiList;
+            this.ryubokuNames = chosaData.GetOwlFileName();
+            this.controlMode = mode;
+            this.ReferencePolygon = null;
+            if (hasVertex)
+            {
+                List<PointF> points = chosaData.RyubokuSelectVertexListEx.ConvertAll(vertex => new PointF(vertex.PosX, vertex.PosY));
+                this.ReferencePolygon = CreatePolygonFromPoints(points, true);
+            }
+            SetExtent(this.ReferencePolygon);
+        }
+
+        /// <summary>
+        /// 立木の番号を表示するか（表示しなければマークのみ）
+        /// </summary>
+        public bool ShowRyubokuNo
+        {
+            get { return this.ryubokuView != RyubokuView.Mark; }
+            set { this.ryubokuView = value ? RyubokuView.MarkID : RyubokuView.Mark; this.Invalidate(); }
+        }
+
+        /// <summary>
+        /// 番号に直径・樹高のラベルを添えるか
+        /// </summary>
+        public bool ShowRyubokuLabel
+        {
+            get { return this.ryubokuView == RyubokuView.All; }
+            set { if (ShowRyubokuNo) this.ryubokuView = value ? RyubokuView.All : RyubokuView.MarkID; this.Invalidate(); }
         }
 
         private void RemoveDuplicateVertices(List<PointF> target)

@@ -1,0 +1,92 @@
+extern alias manager;
+
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ChosaAreaDialog = manager::OWLManager.Acquisition.ChosaAreaDialog;
+using ChosaData = manager::OWLManager.Acquisition.ChosaData;
+using OWLRyubokuPlot = manager::OWLManager.OWLControl.OWLRyubokuPlot;
+using Ryuboku = manager::OWLManager.Acquisition.Ryuboku;
+using RyubokuFeatureSelectEndEventArgs = manager::OWLManager.OWLControl.RyubokuFeatureSelectEndEventArgs;
+
+namespace OWL.Tests
+{
+    // The survey area dialog (ChosaAreaDialog) on a survey's data: its own plot, mode buttons, information list and OK
+    public class ManagerAreaDialogTests
+    {
+        // four スギ, two inside (0, 0)-(10, 10)
+        static void Trees(ChosaData data)
+        {
+            foreach (PointF position in new[] { new PointF(2f, 3f), new PointF(7f, 8f), new PointF(15f, 4f), new PointF(-6f, -5f) })
+            {
+                var tree = new Ryuboku(position.X, position.Y, 0.3f, 20f);
+                tree.No = data.Ryubokus.Count + 1;
+                tree.JyushuId = 1;
+                data.Ryubokus.Add(tree);
+            }
+        }
+
+        // the plot's mouse event at the screen point of a map point, as the map's mouse raises it
+        static void Mouse(OWLRyubokuPlot plot, string name, float x, float y)
+        {
+            var point = (PointF)typeof(OWLRyubokuPlot).GetMethod("ToClientPoint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { x, y });
+            var args = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(point.X), (int)Math.Round(point.Y), 0);
+            typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { args });
+        }
+
+        // 多角形: clicks at the corners of (0, 0)-(10, 10), closed by a drag from the first corner; OK marks the trees inside as
+        // the survey's target trees and hands the area to the select-end event
+        [Fact]
+        public void ThePolygonDrawnInTheAreaDialogSelectsTheTreesInsideAndOkMarksThemAsTargets()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "owl-area-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                string survey = ManagerChartTests.WriteSurvey(work, Trees);
+                ChosaData data = ChosaData.Load(Path.Combine(survey, "調査01.xml"));
+                // the Manager's data folder (MainWindow makes it at start), where the dialog saves the settings on closing
+                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+                using (var dialog = new ChosaAreaDialog())
+                {
+                    RyubokuFeatureSelectEndEventArgs selected = null;
+                    dialog.RyubokuFeatureSelectEndHandler += (sender, e) => selected = (RyubokuFeatureSelectEndEventArgs)e;
+                    dialog.Initialize(data);
+                    dialog.Show();
+                    Application.DoEvents();
+                    Control[] controls = ManagerChartTests.All(dialog).ToArray();
+                    OWLRyubokuPlot plot = controls.OfType<OWLRyubokuPlot>().Single();
+                    controls.OfType<RadioButton>().Single(button => button.Text == "多角形").Checked = true;
+
+                    foreach (PointF corner in new[] { new PointF(0f, 0f), new PointF(10f, 0f), new PointF(10f, 10f), new PointF(0f, 10f) })
+                    {
+                        Mouse(plot, "OnMouseDown", corner.X, corner.Y);
+                        Mouse(plot, "OnMouseUp", corner.X, corner.Y);
+                    }
+                    Mouse(plot, "OnMouseDown", 0f, 0f);
+                    Mouse(plot, "OnMouseMove", 0f, 0f);
+                    Mouse(plot, "OnMouseUp", 0f, 0f);
+
+                    Assert.Equal(new[] { true, true, false, false }, data.RyubokuList.Select(tree => tree.IsSelected));
+                    var info = controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().ToDictionary(row => row.Text, row => row.SubItems[1].Text);
+                    Assert.Equal("2", info["本数"]);
+                    Assert.InRange(double.Parse(info["面積（m2）"]), 99.0, 101.0);
+                    Assert.InRange(double.Parse(info["周囲長（m）"]), 39.5, 40.5);
+
+                    controls.OfType<Button>().Single(button => button.Text == "OK").PerformClick();
+                    Assert.Equal(new[] { true, true, false, false }, data.RyubokuList.Select(tree => tree.IsTarget));
+                    Assert.NotNull(selected);
+                    Assert.InRange(selected.Polygon.Area, 99.0, 101.0);
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+            }
+            finally
+            {
+                Directory.Delete(work, true);
+            }
+        }
+    }
+}
