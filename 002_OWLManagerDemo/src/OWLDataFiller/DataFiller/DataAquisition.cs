@@ -173,6 +173,7 @@ namespace OWLManager.Acquisition
             controlRyuboku.featureSelectingDelegate += new EventHandler<RyubokuFeatureSelectingEventArgs>(controlRyuboku_RyubokuFeatureSelecting);
             controlRyuboku.featureSelectEndDelegate += new EventHandler<RyubokuFeatureSelectEndEventArgs>(controlRyuboku_RyubokuFeatureSelectEnd);
             controlRyuboku.featureSelectInvalidEndDelegate += new EventHandler(controlRyuboku_RyubokuFeatureSelectClear);
+            controlRyuboku.hitTestDelegate += new EventHandler(controlRyuboku_RyubokuHitTest);
         }
 
         /// <summary>
@@ -515,6 +516,27 @@ namespace OWLManager.Acquisition
             buttonClearSelection.Enabled = controlRyuboku.ReferencePolygon != null;
             buttonOk.Enabled = true;
             UpdateGuideLabel();
+        }
+
+        /// <summary>
+        /// 立木のクリック：加えるなら選択に加え、除くなら選択から外し、選択なら切り替える
+        /// </summary>
+        private void controlRyuboku_RyubokuHitTest(object sender, EventArgs e)
+        {
+            List<int> hits = ((RyubokuHitTestEventArgs)e).SelectedRyubokuList;
+            int count = 0;
+            foreach (Ryuboku ryuboku in chosa.Ryubokus)
+            {
+                if (hits.Contains(ryuboku.RyubokuId))
+                {
+                    ryuboku.SetFlag(Ryuboku.Flag.Selected, radioButtonAdd.Checked || (radioButtonSelect.Checked && !ryuboku.IsSelected));
+                }
+                count += ryuboku.IsSelected ? 1 : 0;
+            }
+            listViewInfo.Items[rowIndexCount].SubItems[1].Text = count.ToString();
+            UpdateDensity();
+            buttonOk.Enabled = true;
+            controlRyuboku.Invalidate();
         }
 
         #endregion
