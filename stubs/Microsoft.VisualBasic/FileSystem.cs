@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.VisualBasic.FileIO.FileSystem (Microsoft.VisualBasic.dll), which this machine's Mono lacks.
-// Only the calls of the Manager's node tree and node dialogs: copy, delete and rename a folder through System.IO.
+// Only the calls of the Manager's node tree, node dialogs and analysis: copy, delete and rename a folder, copy a file, through System.IO.
 // The dialogs' UI options are taken, not shown: errors come back as exceptions.
 using System.IO;
 
@@ -52,6 +52,11 @@ namespace Microsoft.VisualBasic.FileIO
         public static void DeleteDirectory(string directory, UIOption showUI, RecycleOption recycle, UICancelOption onUserCancel)
         {
             Directory.Delete(directory, true);
+        }
+
+        public static void CopyFile(string sourceFileName, string destinationFileName, UIOption showUI)
+        {
+            File.Copy(sourceFileName, destinationFileName, true);
         }
 
         public static void RenameDirectory(string directory, string newName)

@@ -176,14 +176,21 @@ namespace OWLManager.Acquisition
             KuiResultFileName = StringResources.GetString(29322);
             GpsFileName = StringResources.GetString(29386);
             CopyResultFileName = StringResources.GetString(29436);
-            TanbokuProcessLogFile = Application.StartupPath + StringResources.GetString(23013) + Const.CALC_SINGLEPOS_LOG_FILENAME;
-            TanbokuProcessConfigFile = Application.StartupPath + StringResources.GetString(23013) + Const.CALC_SINGLEPOS_CFG_FILENAME;
-            TanbokuProcessOutputFormat = Application.StartupPath + StringResources.GetString(23013) + Const.CALC_SINGLEPOS_FOLDERNAME_FORMAT;
-            TanbokuMergeProcessLogFile = Application.StartupPath + StringResources.GetString(23013) + Const.CALC_SCANMATCHTREES_LOG_FILENAME;
-            TanbokuMergeProcessConfigFile = Application.StartupPath + StringResources.GetString(23013) + Const.CALC_SCANMATCHTREES_CFG_FILENAME;
-            TanbokuMergeProcessOutputFolder = Application.StartupPath + StringResources.GetString(23013) + Const.CALC_SCANMATCHTREES_FOLDERNAME;
-            ParkTanbokuProcessConfigFile = Application.StartupPath + StringResources.GetString(23013) + Const.CALC_SINGLEPOS_CFG_P_FILENAME;
-            ParkTanbokuMergeProcessConfigFile = Application.StartupPath + StringResources.GetString(23013) + Const.CALC_SCANMATCHTREES_CFG_P_FILENAME;
+            TanbokuProcessLogFile = Application.StartupPath + Path.DirectorySeparatorChar + Const.CALC_SINGLEPOS_LOG_FILENAME;
+            TanbokuProcessConfigFile = Application.StartupPath + Path.DirectorySeparatorChar + Const.CALC_SINGLEPOS_CFG_FILENAME;
+            TanbokuProcessOutputFormat = Application.StartupPath + Path.DirectorySeparatorChar + string.Format(Const.CALC_SINGLEPOS_FOLDERNAME_FORMAT, Const.CALC_SINGLEPOS_FOLDERNAME, "{0}");
+            TanbokuMergeProcessLogFile = Application.StartupPath + Path.DirectorySeparatorChar + Const.CALC_SCANMATCHTREES_LOG_FILENAME;
+            TanbokuMergeProcessConfigFile = Application.StartupPath + Path.DirectorySeparatorChar + Const.CALC_SCANMATCHTREES_CFG_FILENAME;
+            TanbokuMergeProcessOutputFolder = Application.StartupPath + Path.DirectorySeparatorChar + Const.CALC_SCANMATCHTREES_FOLDERNAME;
+            ParkTanbokuProcessConfigFile = Application.StartupPath + Path.DirectorySeparatorChar + Const.CALC_SINGLEPOS_CFG_P_FILENAME;
+            ParkTanbokuMergeProcessConfigFile = Application.StartupPath + Path.DirectorySeparatorChar + Const.CALC_SCANMATCHTREES_CFG_P_FILENAME;
+        }
+
+        public OwlAnalysisDialog()
+        {
+            InitializeComponent();
+            backgroundWorker = new BackgroundWorker();
+            directoryInfoList = new List<DirectoryInfo>();
         }
 
         public int TanbokuProcessErrorCode
@@ -363,7 +370,7 @@ namespace OWLManager.Acquisition
                 dataFileList = new string[dataFileNameList.Count()];
                 for (int i = 0; i < dataFileNameList.Count(); i++)
                 {
-                    dataFileList[i] = dataFilefolderPath + StringResources.GetString(23013) + dataFileNameList[i];
+                    dataFileList[i] = dataFilefolderPath + Path.DirectorySeparatorChar + dataFileNameList[i];
                     FileInfo info = new FileInfo(dataFileList[i]);
                     analysysTimeCount.FileSizeList.Add(info.Length);
                     count = count + info.Length;
@@ -394,7 +401,7 @@ namespace OWLManager.Acquisition
                     for (int i = 0; i < this.tanbokuDataDirList.Count; ++i)
                     {
                         string name = this.tanbokuDataDirList[i];
-                        string[] subsiteName = name.Split(new char[] { (char)ResourceTables.GetInt(208) });
+                        string[] subsiteName = name.Split(new char[] { Path.DirectorySeparatorChar });
                         if (subsiteName.Length <= 0)
                         {
                             break;
@@ -488,7 +495,7 @@ namespace OWLManager.Acquisition
 
             ProcessWorkerArgs parameter = (ProcessWorkerArgs)e.Argument;
             int fileCount = parameter.DataFileEntries.Length;
-            string dllPath = isReflectMergeMode_ ? Const.OWL_ANALYSIS_DLL_PARK : Const.OWL_ANALYSIS_DLL;
+            string dllPath = Path.Combine(Application.StartupPath, isReflectMergeMode_ ? Const.OWL_ANALYSIS_DLL_PARK : Const.OWL_ANALYSIS_DLL);
 
             Assembly assembly = Assembly.LoadFrom(dllPath);
             Module module = assembly.GetModule(Const.OWL_ANALYSIS_DLL_MODULE_NAME);
@@ -511,7 +518,7 @@ namespace OWLManager.Acquisition
             Parallel.For(0, fileCount, options, (index, loopState) =>
             {
                 DataFileEntry entry = parameter.DataFileEntries[index];
-                string[] pathItems = entry.FilePath.Split(new char[] { (char)ResourceTables.GetInt(208) });
+                string[] pathItems = entry.FilePath.Split(new char[] { Path.DirectorySeparatorChar });
                 string fileName = pathItems[pathItems.Length - 1];
 
                 if (backgroundWorker.CancellationPending)
@@ -566,7 +573,7 @@ namespace OWLManager.Acquisition
                     loopState.Stop();
                 }
 
-                StreamWriter writer = new StreamWriter(outputFolder + StringResources.GetString(28952));
+                StreamWriter writer = new StreamWriter(outputFolder + Path.DirectorySeparatorChar + StringResources.GetString(28952));
                 writer.WriteLine(fileName);
                 writer.WriteLine(File.GetLastWriteTime(entry.FilePath));
                 writer.Close();
@@ -673,7 +680,7 @@ namespace OWLManager.Acquisition
                 backgroundWorker.ReportProgress(ResourceTables.GetInt(209), StringResources.GetString(29813));
                 mergeParameter = (MergeWorkerArgs)e.Argument;
 
-                string dllPath = isReflectMergeMode_ ? Const.OWL_ANALYSIS_DLL_PARK : Const.OWL_ANALYSIS_DLL;
+                string dllPath = Path.Combine(Application.StartupPath, isReflectMergeMode_ ? Const.OWL_ANALYSIS_DLL_PARK : Const.OWL_ANALYSIS_DLL);
                 Assembly assembly = Assembly.LoadFrom(dllPath);
                 Module module = assembly.GetModule(Const.OWL_ANALYSIS_DLL_MODULE_NAME);
                 Type type = module.GetType(StringResources.GetString(29895));
@@ -736,9 +743,9 @@ namespace OWLManager.Acquisition
                 {
                     string regionInfoPath = string.Concat(new string[] {
                         Application.StartupPath,
-                        StringResources.GetString(23013),
+                        Path.DirectorySeparatorChar.ToString(),
                         Const.CALC_SCANMATCHTREES_FOLDERNAME,
-                        StringResources.GetString(23013),
+                        Path.DirectorySeparatorChar.ToString(),
                         Const.CALC_REGIONINFO_FILENAME });
 
                     // 領域ごとのデータファイル名を読み込む
@@ -789,7 +796,7 @@ namespace OWLManager.Acquisition
                                 StringResources.GetString(30176),
                                 regionFiles[region],
                                 StringResources.GetString(30178) });
-                            string dataFolder = callerNode.GetChildFolderPath(regionDataName);
+                            string dataFolder = callerNode.GetChildNodePath(regionDataName);
 
                             if (region == 0)
                             {
@@ -806,7 +813,7 @@ namespace OWLManager.Acquisition
                                 do
                                 {
                                     suffix++;
-                                    dataFolder = callerNode.GetChildFolderPath(string.Concat(regionDataName, StringResources.GetString(30190), suffix));
+                                    dataFolder = callerNode.GetChildNodePath(string.Concat(regionDataName, StringResources.GetString(30190), suffix));
                                 }
                                 while (Directory.Exists(dataFolder));
                             }
@@ -821,7 +828,7 @@ namespace OWLManager.Acquisition
                             selectedIndexes = selectDialog.SelectedIndexList;
                             for (int i = 0; i < selectedIndexes.Count; ++i)
                             {
-                                directoryInfoList.Add(new DirectoryInfo(selectDialog.SelectedPathList[i]));
+                                directoryInfoList.Add(Directory.CreateDirectory(selectDialog.SelectedPathList[i]));
                             }
                         }
                     }
@@ -829,7 +836,7 @@ namespace OWLManager.Acquisition
                     {
                         startIndexes.Add(0);
                         selectedIndexes.Add(0);
-                        directoryInfoList.Add(new DirectoryInfo(callerNode.GetChildFolderPath(chosaData.Name)));
+                        directoryInfoList.Add(Directory.CreateDirectory(callerNode.GetChildNodePath(chosaData.Name)));
                     }
 
                     for (int dirIndex = 0; dirIndex < directoryInfoList.Count; ++dirIndex)
@@ -840,12 +847,12 @@ namespace OWLManager.Acquisition
                         chosaData.Name = dataName;
                         chosaData.DataFileNameList = regionFiles[regionIndex].Split(new char[] { (char)ResourceTables.GetInt(67) }).ToList();
                         int fileCount = chosaData.DataFileNameList.Count;
-                        string gpsPath = callerNode.GetChildFolderPath(dataName) + StringResources.GetString(23013) + GpsFileName;
+                        string gpsPath = callerNode.GetChildNodePath(dataName) + Path.DirectorySeparatorChar + GpsFileName;
                         StreamWriter gpsWriter = new StreamWriter(gpsPath);
 
                         for (int fileIndex = 0; fileIndex < fileCount; ++fileIndex)
                         {
-                            string singleResultPath = mergeParameter.DataFilePaths[startIndexes[regionIndex] + fileIndex] + StringResources.GetString(23013) + SingleResultFileName;
+                            string singleResultPath = mergeParameter.DataFilePaths[startIndexes[regionIndex] + fileIndex] + Path.DirectorySeparatorChar + SingleResultFileName;
                             if (File.Exists(singleResultPath))
                             {
                                 StreamReader resultReader = new StreamReader(singleResultPath);
@@ -873,22 +880,22 @@ namespace OWLManager.Acquisition
                         string resultFolder = resultFolders[regionIndex];
                         if (LoadAnalysisResult(resultFolder, saveFolder, dataName))
                         {
-                            LoadKuiResult(resultFolder + StringResources.GetString(23013) + KuiResultFileName, kuiToRyuboku_, saveFolder, dataName);
+                            LoadKuiResult(resultFolder + Path.DirectorySeparatorChar + KuiResultFileName, kuiToRyuboku_, saveFolder, dataName);
 
                             float heightOffset = (float)(baseDbh - analyzeDbh);
                             OWLSetting setting = OWLSetting.LoadSetting();
 
-                            string pcdSource = resultFolder + StringResources.GetString(23013) + Const.PCD_FILENAME;
-                            string pcdDest = callerNode.GetChildFolderPath(dataName) + StringResources.GetString(23013) + Const.PCD_FILENAME;
+                            string pcdSource = resultFolder + Path.DirectorySeparatorChar + Const.PCD_FILENAME;
+                            string pcdDest = callerNode.GetChildNodePath(dataName) + Path.DirectorySeparatorChar + Const.PCD_FILENAME;
                             CopyResultFile(pcdSource, pcdDest, dataName);
 
-                            string copySource = resultFolder + StringResources.GetString(23013) + CopyResultFileName;
-                            string copyDest = callerNode.GetChildFolderPath(dataName) + StringResources.GetString(23013) + CopyResultFileName;
+                            string copySource = resultFolder + Path.DirectorySeparatorChar + CopyResultFileName;
+                            string copyDest = callerNode.GetChildNodePath(dataName) + Path.DirectorySeparatorChar + CopyResultFileName;
                             CopyResultFile(copySource, copyDest, dataName);
 
                             // 樹高を補正して立木ファイルを書き出す
-                            string treeSource = resultFolder + StringResources.GetString(23013) + TreeResultFileName;
-                            string treeDest = callerNode.GetChildFolderPath(dataName) + StringResources.GetString(23013) + TreeOutputFileName;
+                            string treeSource = resultFolder + Path.DirectorySeparatorChar + TreeResultFileName;
+                            string treeDest = callerNode.GetChildNodePath(dataName) + Path.DirectorySeparatorChar + TreeOutputFileName;
                             StreamWriter treeWriter = new StreamWriter(treeDest);
                             StreamReader treeReader = new StreamReader(treeSource);
                             if (!treeReader.EndOfStream)
@@ -923,8 +930,8 @@ namespace OWLManager.Acquisition
                             treeWriter.Close();
 
                             // 計測位置ファイルにデータファイル名を付けて書き出す
-                            string positionSource = resultFolder + StringResources.GetString(23013) + ScanPositionFileName;
-                            string positionDest = callerNode.GetChildFolderPath(dataName) + StringResources.GetString(23013) + ScanPositionFileName;
+                            string positionSource = resultFolder + Path.DirectorySeparatorChar + ScanPositionFileName;
+                            string positionDest = callerNode.GetChildNodePath(dataName) + Path.DirectorySeparatorChar + ScanPositionFileName;
                             StreamWriter positionWriter = new StreamWriter(positionDest);
                             StreamReader positionReader = new StreamReader(positionSource);
                             if (!positionReader.EndOfStream)
@@ -950,7 +957,7 @@ namespace OWLManager.Acquisition
                             positionReader.Close();
                             positionWriter.Close();
 
-                            LoadHosoriResult(resultFolder, callerNode.GetChildFolderPath(dataName));
+                            LoadHosoriResult(resultFolder, callerNode.GetChildNodePath(dataName));
                         }
                     }
 
@@ -993,7 +1000,7 @@ namespace OWLManager.Acquisition
         {
             if (File.Exists(sourcePath))
             {
-                if (Directory.Exists(callerNode.GetChildFolderPath(dataName)))
+                if (Directory.Exists(callerNode.GetChildNodePath(dataName)))
                 {
                     Microsoft.VisualBasic.FileIO.FileSystem.CopyFile(sourcePath, destPath, Microsoft.VisualBasic.FileIO.UIOption.AllDialogs);
                 }
@@ -1041,9 +1048,9 @@ namespace OWLManager.Acquisition
             chosaData.GpsDatas.Clear();
 
             string[] resultFiles = new string[3];
-            resultFiles[0] = resultFolder + StringResources.GetString(23013) + TreeResultFileName;
-            resultFiles[1] = resultFolder + StringResources.GetString(23013) + TreeSubResultFileName;
-            resultFiles[2] = resultFolder + StringResources.GetString(23013) + GroundResultFileName;
+            resultFiles[0] = resultFolder + Path.DirectorySeparatorChar + TreeResultFileName;
+            resultFiles[1] = resultFolder + Path.DirectorySeparatorChar + TreeSubResultFileName;
+            resultFiles[2] = resultFolder + Path.DirectorySeparatorChar + GroundResultFileName;
 
             if (!File.Exists(resultFiles[0]) || !File.Exists(resultFiles[1]))
             {
@@ -1220,7 +1227,7 @@ namespace OWLManager.Acquisition
             }
 
             // 計測位置を読み込む
-            string positionPath = resultFolder + StringResources.GetString(23013) + ScanPositionFileName;
+            string positionPath = resultFolder + Path.DirectorySeparatorChar + ScanPositionFileName;
             if (File.Exists(positionPath))
             {
                 StreamReader positionReader = new StreamReader(positionPath);
@@ -1241,7 +1248,7 @@ namespace OWLManager.Acquisition
             }
 
             // GPSデータを読み込む
-            string gpsPath = callerNode.GetChildFolderPath(dataName) + StringResources.GetString(23013) + GpsFileName;
+            string gpsPath = callerNode.GetChildNodePath(dataName) + Path.DirectorySeparatorChar + GpsFileName;
             if (File.Exists(gpsPath))
             {
                 StreamReader gpsReader = new StreamReader(gpsPath);
@@ -1261,7 +1268,7 @@ namespace OWLManager.Acquisition
 
             chosaData.City = city;
             chosaData.Prefecture = prefecture;
-            OwlUtility.SaveChosaData(string.Concat(saveFolder, StringResources.GetString(23013), dataName, StringResources.GetString(22984)), chosaData);
+            OwlUtility.SaveChosaData(string.Concat(saveFolder, Path.DirectorySeparatorChar, dataName, StringResources.GetString(22984)), chosaData);
             return true;
         }
 
@@ -1351,7 +1358,7 @@ namespace OWLManager.Acquisition
                 }
             }
 
-            OwlUtility.SaveChosaData(string.Concat(saveFolder, StringResources.GetString(23013), dataName, StringResources.GetString(22984)), chosaData);
+            OwlUtility.SaveChosaData(string.Concat(saveFolder, Path.DirectorySeparatorChar, dataName, StringResources.GetString(22984)), chosaData);
         }
 
         /// <summary>
@@ -1399,7 +1406,7 @@ namespace OWLManager.Acquisition
                 hosori.HosoriItems.Add(item);
             }
 
-            ConfigSaver.Serialize(saveFolder + StringResources.GetString(30677), typeof(Hosori), hosori);
+            ConfigSaver.Serialize(saveFolder + Path.DirectorySeparatorChar + StringResources.GetString(30677), typeof(Hosori), hosori);
         }
 
     }
