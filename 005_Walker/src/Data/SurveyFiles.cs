@@ -23,7 +23,7 @@ namespace Owl.Walker.Data
 		public const string SCAN_POSITION_FILE_NAME = "scanpos.txt";
 
 		/// <summary>
-		/// 立木ファイル: 1行1本「番号,X,Y,直径,樹高,樹冠径,分類,Z,...」(解析の単位)。Manager と同じく X = -Y, Y = X に回し、地盤・細りと同じく 1/4 にする
+		/// 立木ファイル: 1行1本「番号,X,Y,直径,樹高,樹冠径,分類,Z,...」(解析の単位、直径は mm)。Manager と同じく X = -Y, Y = X に回し、地盤・細りと同じく 1/4 にする
 		/// </summary>
 		public static List<TreeInfo> ReadTrees(string folder)
 		{
@@ -36,7 +36,7 @@ namespace Owl.Walker.Data
 				tree.X = -Parse(values[2]) / 4f;
 				tree.Y = Parse(values[1]) / 4f;
 				tree.Z = Parse(values[7]) / 4f;
-				tree.Diameter = Parse(values[3]) / 4f;
+				tree.Diameter = Parse(values[3]) / 1000f;
 				tree.Height = Parse(values[4]) / 4f;
 				trees.Add(tree);
 			}
