@@ -709,7 +709,13 @@ namespace OWLManager
         #region  Init
         private void treeViewProjectTree_ChosaDataCreate ( object sender , OWLChosaDataCreateEventArgs e )
         {
-
+            // 子ノードに調査データを作る：取り込む点群ファイルと選択肢を選ぶ
+            DataImportDialog importDialog = new DataImportDialog ();
+            importDialog.Initialize ( e.CallerNode );
+            if ( importDialog.ShowDialog ( this ) != DialogResult.OK )
+            {
+                return;
+            }
         }
         #endregion
 

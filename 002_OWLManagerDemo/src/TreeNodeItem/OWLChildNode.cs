@@ -35,6 +35,15 @@ namespace OWLManager.TreeNodeItem
                 });
             _contextMenuStrip.Items.Add(openFolderMenu);
             _contextMenuStrip.Items.Add(new ToolStripSeparator());
+            _contextMenuStrip.Items.Add(new ToolStripMenuItem(Const.OPTION_DATA_MODEL_CHOSA_DATA + OWLLocalizedText.NODE_CREATE, null, (sender, e) =>
+                {
+                    if (this.ChildNodeCreateEventHandler != null)
+                    {
+                        OWLNodeCreateEventArgs createEventArgs = new OWLNodeCreateEventArgs();
+                        createEventArgs.CallerNode = this;
+                        this.ChildNodeCreateEventHandler(this, createEventArgs);
+                    }
+                }));
             _contextMenuStrip.Items.Add(new ToolStripMenuItem(OWLLocalizedText.NODE_PROPERTY, null, (sender, e) =>
                 {
                     OWLNodePropertyChangeEventArgs changeEventArgs = new OWLNodePropertyChangeEventArgs();

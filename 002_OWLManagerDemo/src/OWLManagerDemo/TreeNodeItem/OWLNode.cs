@@ -81,6 +81,15 @@ namespace OWLManager.TreeNodeItem
         /// <summary>親ノードの物理パス</summary>
         public string ParentNodePath { get { return this.GetParentPhysicalPath(); } }
 
+        /// <summary>物理パス（データ取込ダイアログが読む）</summary>
+        public string FilePath { get { return this.GetPhysicalPath(); } }
+
+        /// <summary>親ノードの物理パス（データ取込ダイアログが親ノードの OWLInfo.txt を読む）</summary>
+        public string ParentPath { get { return this.GetParentPhysicalPath(); } }
+
+        /// <summary>調査データを置くフォルダ（子ノード、調査ノードの物理パス）</summary>
+        public string ChosaPath { get { return this.GetPhysicalPath(); } }
+
         /// <summary>物理パス（ノードの名前変更の前後の比較に使う）</summary>
         public string getSrThisName()
         {

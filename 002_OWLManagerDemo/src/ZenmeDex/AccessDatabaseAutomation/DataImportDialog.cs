@@ -1,6 +1,6 @@
 namespace OWLManager.Acquisition
 {
-    using OWLMessaging;
+    using OwlMessaging;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data.OleDb;
@@ -8,10 +8,6 @@ namespace OWLManager.Acquisition
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
     using OWLManager;
-    using OWLManager.Dialogs;
-    using OWLManager.Factory;
-    using OWLManager.Mapping;
-    using OWLManager.Repository;
     using OWLManager.TreeNodeItem;
     using OWLManager.UT;
 

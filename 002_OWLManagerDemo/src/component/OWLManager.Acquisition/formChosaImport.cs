@@ -11,6 +11,7 @@ using DotSpatial.Topology;
 
 using OWLManager.OptionItem;
 using OWLManager.UT;
+using OWLManager.OWLControl;
 
 namespace OWLManager.Acquisition
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using OWLManager.OWLControl;
 
 namespace OWLManager.Acquisition
 {
@@ -12,7 +13,7 @@ namespace OWLManager.Acquisition
             foreach (var name in names)
             {
                 var rows = gridViewConns.Rows.Cast<DataGridViewRow>().Where(r =>
-                    r.Cells.Count > 0 && r.Cells[0].Value.ToString() == name);
+                    r.Cells.Count > 0 && Convert.ToString(r.Cells[FieldNameKey].Value) == name);
                 if (rows.Count() == 0)
                     return name;
             }

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using OWLManager;
-using OWLManager.Global;
 using OWLManager.Properties;
 using OWLManager.UT;
 
@@ -134,7 +133,7 @@ namespace OWLManager.Acquisition
             string[] folders = Directory.GetDirectories(baseFolder, MessageFormatter2.gql(Const.CALC_SINGLEPOS_FOLDERNAME, StringResources.gju(17953)));
             for (int i = 0; i < folders.Length; i++)
             {
-                string infoFile = StringFormatter.gpt(folders[i], StringResources.gju(23013), ConfirmMessage);
+                string infoFile = StringFormatter.gpt(folders[i], Path.DirectorySeparatorChar.ToString(), ConfirmMessage);
                 if (!File.Exists(infoFile))
                 {
                     continue;
@@ -164,7 +163,7 @@ namespace OWLManager.Acquisition
                 }
                 found++;
             }
-            string numberingFile = StringFormatter.gpt(baseFolder, StringResources.gju(23013), Const.CALC_NUMBERING_FILENAME);
+            string numberingFile = StringFormatter.gpt(baseFolder, Path.DirectorySeparatorChar.ToString(), Const.CALC_NUMBERING_FILENAME);
             if (File.Exists(numberingFile))
             {
                 using (StreamReader reader = new StreamReader(numberingFile))

@@ -47,7 +47,7 @@ namespace OWLManager.Acquisition
                 return;
             if (x.ColumnIndex == 0)
             {
-                RefreshList();
+                RefreshFileList();
             }
         }
 
@@ -98,7 +98,7 @@ namespace OWLManager.Acquisition
         private void OnGridStateChanged(object e, EventArgs x)
         {
             var dataGrid = (DataGridView)e;
-            RefreshList();
+            RefreshFileList();
             dataGrid.Rows[0].Selected = true;
         }
 
@@ -165,8 +165,8 @@ namespace OWLManager.Acquisition
             var rowTarget = hitTestInfo.RowIndex;
             if (source != hitTestInfo.RowIndex && rowTarget > -1)
             {
-                MoveRow(source, rowTarget);
-                RefreshList();
+                FillRowValues(source, rowTarget);
+                RefreshFileList();
             }
             dataGrid.Invalidate();
         }

@@ -96,15 +96,15 @@ namespace OWLManager.Acquisition
             string xmlFilePath;
             if (RootNode.Level == Const.NODE_LEVEL_CHOSA)
             {
-                xmlFilePath = string.Concat(RootNode.FilePath, StringResources.GetString(23013), Const.OWL_INFO_FILENAME);
+                xmlFilePath = string.Concat(RootNode.FilePath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
             }
             else if (RootNode.Level == Const.NODE_LEVEL_CHILD)
             {
-                xmlFilePath = string.Concat(RootNode.ParentPath, StringResources.GetString(23013), Const.OWL_INFO_FILENAME);
+                xmlFilePath = string.Concat(RootNode.ParentPath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
             }
             else
             {
-                xmlFilePath = string.Concat(RootNode.ChosaPath, StringResources.GetString(23013), Const.OWL_INFO_FILENAME);
+                xmlFilePath = string.Concat(RootNode.ChosaPath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
             }
 
             // 設定情報の取得
@@ -175,7 +175,7 @@ namespace OWLManager.Acquisition
 
                 if (Chosa != null)
                 {
-                    NameTextBox.Text = CurrentChosa.Name;
+                    NameTextBox.Text = Chosa.Name;
                     PathBox.Text = chosa.ChosaPath;
                     FilePath = PathBox.Text;
 
@@ -190,7 +190,7 @@ namespace OWLManager.Acquisition
 
                     if (Chosa.OptionData.ContainsKey(Const.OPTION_DATA_KEY_JYUSHU))
                     {
-                        JyushuCode = CurrentChosa.OptionData[Const.OPTION_DATA_KEY_JYUSHU];
+                        JyushuCode = Chosa.OptionData[Const.OPTION_DATA_KEY_JYUSHU];
                     }
                     else
                     {
@@ -226,7 +226,7 @@ namespace OWLManager.Acquisition
                 RootNode = RootNode as OWLChildNode;
                 IsEditMode = true;
                 Chosa = new ChosaData();
-                FirstCheckBox.Enabled = (CountImportTargets(true) > 0);
+                FirstCheckBox.Enabled = (LoadNumberingFile(true) > 0);
 
                 OWLSetting chosaSetting = OWLSetting.LoadSetting();
                     UT.OwlUtility.SetNumericTextBox(FifthTextBox, 3, false, false, false);
@@ -260,7 +260,7 @@ namespace OWLManager.Acquisition
                         break;
                 }
 
-                string jyushuFilePath = string.Concat(RootNode.ChosaPath, StringResources.GetString(23013), Const.OWL_INFO_FILENAME);
+                string jyushuFilePath = string.Concat(RootNode.ChosaPath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
                 dynamic jyushuSetting = ConfigLoader.Deserialize(jyushuFilePath, isListType);
                 if (jyushuSetting != null)
                 {
