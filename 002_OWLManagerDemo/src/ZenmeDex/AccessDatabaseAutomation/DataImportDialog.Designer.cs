@@ -86,10 +86,10 @@ namespace OWLManager.Acquisition
             this.FirstGroupBox.Text = "データファイル";
             this.FirstGroupBox.SetBounds(8, 8, 520, 520);
             this.ThirdLabel.Text = DefaultImportFolder;
-            this.ThirdLabel.SetBounds(10, 24, 60, 18);
+            this.ThirdLabel.SetBounds(10, 24, 90, 18);
             this.PathBox.ReadOnly = true;
             this.PathBox.Text = EmptyPathText;
-            this.PathBox.SetBounds(72, 20, 338, 22);
+            this.PathBox.SetBounds(100, 20, 310, 22);
             this.ThirdButton.Text = "参照...";
             this.ThirdButton.SetBounds(415, 19, 95, 24);
             this.ThirdButton.Click += new EventHandler(this.OnBrowseClick);
