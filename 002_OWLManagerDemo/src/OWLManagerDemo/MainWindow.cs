@@ -716,6 +716,18 @@ namespace OWLManager
             {
                 return;
             }
+            // 選んだ点群を解析して調査データを作り、できた調査データをツリーに加える
+            OwlAnalysisDialog analysisDialog = new OwlAnalysisDialog ();
+            analysisDialog.Initialize ( importDialog.ChosaData , e.CallerNode , importDialog.Prefecture , importDialog.City , importDialog.DataFilefolderPath , importDialog.DataName , importDialog.DataFileNameList , importDialog.TanbokuDataDirList , importDialog.AnalyzeDbh , importDialog.BaseDbh , importDialog.IsTanbokuOnly , importDialog.ReflecterBefavior , importDialog.AnalysysTimeCount , importDialog.KuiToRyuboku , importDialog.IsReflectMergeMode );
+            if ( analysisDialog.DialogResult != DialogResult.OK )
+            {
+                return;
+            }
+            foreach ( DirectoryInfo directory in analysisDialog.DirectoryInfoList )
+            {
+                ChosaData chosaData = ChosaData.Load ( Path.Combine ( directory.FullName , directory.Name + StringResources.GetString ( 22984 ) ) );
+                this.treeViewProjectTree.SelecteNode ( this.treeViewProjectTree.CreateChosaNode ( e.CallerNode , directory.Name , chosaData ) );
+            }
         }
         #endregion
 
