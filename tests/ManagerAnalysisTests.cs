@@ -53,36 +53,74 @@ namespace OWL.Tests
             }
         }
 
-        // the analysis of the data folder's files into survey 調査02 of 林班1/小班1 (which holds 調査01); onShown acts on the
-        // shown dialog; returns the dialog's result and the survey folder
-        static DialogResult Analyse(string root, List<string> files, Action<Form> onShown, out string survey)
+        // the analysis of the data folder's files into survey 調査02 of 林班1/小班1 (which holds 調査01), cancelled when it is
+        // shown if cancel; returns the dialog's result and the survey folder. It runs in an application domain of its own, on
+        // a thread of its own: Mono's forms context hands the worker's events to the first thread of a domain that made one
+        static DialogResult Analyse(string root, List<string> files, bool cancel, out string survey)
         {
             string work = Path.Combine(root, "work"), data = Path.Combine(root, "data");
             ManagerChartTests.WriteSurvey(work, d => { });
             WriteScans(data);
-            var rootNode = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
-            var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
-            var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
-            var treeView = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
-            treeView.Nodes.Add(rootNode);
-            rootNode.Nodes.Add(parentNode);
-            parentNode.Nodes.Add(childNode);
-            // a message shown on a failure is closed, so that it fails the test instead of holding the run
-            var closer = new Timer { Interval = 200 };
-            var messages = new List<string>();
-            closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is OwlAnalysisDialog)).ToList().ForEach(f => { messages.Add(f.Text); f.Close(); });
-            closer.Start();
-            var reflectors = new ArrayList { new object[] { 0, "" }, new object[] { 0, "" }, new object[] { 0, "" } };
-            using (var dialog = new OwlAnalysisDialog())
+            survey = Path.Combine(work, "林班1", "小班1", "調査02");
+            AppDomain domain = AppDomain.CreateDomain("analysis", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
             {
-                dialog.Shown += (s, e) => onShown(dialog);
-                dialog.Initialize(new ChosaData(), childNode, "東京都", "多摩", data, "調査02", files, null, 1.2, 1.2, false, reflectors,
-                    new manager::OWLManager.Acquisition.OwlAnalysisTimeCount(), false, false);
-                closer.Stop();
-                survey = Path.Combine(work, "林班1", "小班1", "調査02");
-                Assert.True(messages.Count == 0 || dialog.DialogResult != DialogResult.OK, string.Join(", ", messages));
-                return dialog.DialogResult;
+                domain.SetData("work", work);
+                domain.SetData("data", data);
+                domain.SetData("files", files.ToArray());
+                domain.SetData("cancel", cancel);
+                domain.DoCallBack(RunAnalysis);
+                Assert.True(domain.GetData("error") == null, (string)domain.GetData("error"));
+                return (DialogResult)domain.GetData("result");
             }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        static void RunAnalysis()
+        {
+            AppDomain domain = AppDomain.CurrentDomain;
+            var ui = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    string work = (string)domain.GetData("work");
+                    var rootNode = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
+                    var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
+                    var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
+                    var treeView = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
+                    treeView.Nodes.Add(rootNode);
+                    rootNode.Nodes.Add(parentNode);
+                    parentNode.Nodes.Add(childNode);
+                    // a message shown on a failure is closed, so that it fails the test instead of holding the run
+                    var closer = new Timer { Interval = 200 };
+                    var messages = new List<string>();
+                    closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is OwlAnalysisDialog)).ToList().ForEach(f => { messages.Add(f.Text); f.Close(); });
+                    closer.Start();
+                    var reflectors = new ArrayList { new object[] { 0, "" }, new object[] { 0, "" }, new object[] { 0, "" } };
+                    using (var dialog = new OwlAnalysisDialog())
+                    {
+                        if ((bool)domain.GetData("cancel"))
+                        {
+                            dialog.Shown += (s, e) => ((Button)dialog.Controls.Find("cancelButton", true).Single()).PerformClick();
+                        }
+                        dialog.Initialize(new ChosaData(), childNode, "東京都", "多摩", (string)domain.GetData("data"), "調査02", ((string[])domain.GetData("files")).ToList(), null, 1.2, 1.2, false, reflectors,
+                            new manager::OWLManager.Acquisition.OwlAnalysisTimeCount(), false, false);
+                        closer.Stop();
+                        Assert.True(messages.Count == 0 || dialog.DialogResult != DialogResult.OK, string.Join(", ", messages));
+                        domain.SetData("result", dialog.DialogResult);
+                    }
+                }
+                catch (Exception e)
+                {
+                    domain.SetData("error", e.ToString());
+                }
+            });
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.Start();
+            if (!ui.Join(120000)) domain.SetData("error", "the analysis did not end");
         }
 
         static void InTemp(Action<string> test)
@@ -98,7 +136,7 @@ namespace OWL.Tests
         {
             InTemp(root =>
             {
-                Assert.Equal(DialogResult.OK, Analyse(root, new List<string> { "scan1.pcd", "scan2.pcd" }, d => { }, out string survey));
+                Assert.Equal(DialogResult.OK, Analyse(root, new List<string> { "scan1.pcd", "scan2.pcd" }, false, out string survey));
                 ChosaData data = ChosaData.Load(Path.Combine(survey, "調査02.xml"));
                 Assert.Equal(Trunks.Length, data.Ryubokus.Count);
                 foreach (double[] t in Trunks)
@@ -123,7 +161,7 @@ namespace OWL.Tests
             InTemp(root =>
             {
                 var files = Enumerable.Repeat(new[] { "scan1.pcd", "scan2.pcd" }, 6).SelectMany(f => f).ToList();
-                Assert.Equal(DialogResult.Cancel, Analyse(root, files, d => ((Button)d.Controls.Find("cancelButton", true).Single()).PerformClick(), out string survey));
+                Assert.Equal(DialogResult.Cancel, Analyse(root, files, true, out string survey));
                 Assert.False(Directory.Exists(survey));
             });
         }

@@ -18,6 +18,7 @@ namespace OWL.Tests
             string work = Path.Combine(Path.GetTempPath(), "owl-import-" + Guid.NewGuid().ToString("N"));
             string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             string numbering = Path.Combine(Application.StartupPath, manager::OWLManager.Const.CALC_NUMBERING_FILENAME);
+            var held = manager::OWLManager.SettingHost.GetSetting();
             try
             {
                 // the dialog's OK saves the settings: into a data folder of this test's
@@ -58,6 +59,7 @@ namespace OWL.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                manager::OWLManager.SettingHost.GetInstance().Setting = held;
                 File.Delete(numbering);
                 Directory.Delete(work, true);
             }
