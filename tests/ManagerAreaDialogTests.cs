@@ -18,26 +18,6 @@ namespace OWL.Tests
     // The survey area dialog (ChosaAreaDialog) on a survey's data: its own plot, mode buttons, information list and OK
     public class ManagerAreaDialogTests
     {
-        // four スギ, two inside (0, 0)-(10, 10)
-        static void Trees(ChosaData data)
-        {
-            foreach (PointF position in new[] { new PointF(2f, 3f), new PointF(7f, 8f), new PointF(15f, 4f), new PointF(-6f, -5f) })
-            {
-                var tree = new Ryuboku(position.X, position.Y, 0.3f, 20f);
-                tree.No = data.Ryubokus.Count + 1;
-                tree.JyushuId = 1;
-                data.Ryubokus.Add(tree);
-            }
-        }
-
-        // the plot's mouse event at the screen point of a map point, as the map's mouse raises it
-        static void Mouse(OWLRyubokuPlot plot, string name, float x, float y)
-        {
-            var point = (PointF)typeof(OWLRyubokuPlot).GetMethod("ToClientPoint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { x, y });
-            var args = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(point.X), (int)Math.Round(point.Y), 0);
-            typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { args });
-        }
-
         // 多角形: clicks at the corners of (0, 0)-(10, 10), closed by a drag from the first corner; OK marks the trees inside as
         // the survey's target trees and hands the area to the select-end event
         [Fact]
@@ -46,7 +26,7 @@ namespace OWL.Tests
             string work = Path.Combine(Path.GetTempPath(), "owl-area-" + Guid.NewGuid().ToString("N"));
             try
             {
-                string survey = ManagerChartTests.WriteSurvey(work, Trees);
+                string survey = ManagerChartTests.WriteSurvey(work, ManagerAreaTests.Trees);
                 ChosaData data = ChosaData.Load(Path.Combine(survey, "調査01.xml"));
                 // the Manager's data folder (MainWindow makes it at start), where the dialog saves the settings on closing
                 Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
@@ -63,12 +43,12 @@ namespace OWL.Tests
 
                     foreach (PointF corner in new[] { new PointF(0f, 0f), new PointF(10f, 0f), new PointF(10f, 10f), new PointF(0f, 10f) })
                     {
-                        Mouse(plot, "OnMouseDown", corner.X, corner.Y);
-                        Mouse(plot, "OnMouseUp", corner.X, corner.Y);
+                        ManagerAreaTests.Mouse(plot, "OnMouseDown", MouseButtons.Left, corner.X, corner.Y);
+                        ManagerAreaTests.Mouse(plot, "OnMouseUp", MouseButtons.Left, corner.X, corner.Y);
                     }
-                    Mouse(plot, "OnMouseDown", 0f, 0f);
-                    Mouse(plot, "OnMouseMove", 0f, 0f);
-                    Mouse(plot, "OnMouseUp", 0f, 0f);
+                    ManagerAreaTests.Mouse(plot, "OnMouseDown", MouseButtons.Left, 0f, 0f);
+                    ManagerAreaTests.Mouse(plot, "OnMouseMove", MouseButtons.Left, 0f, 0f);
+                    ManagerAreaTests.Mouse(plot, "OnMouseUp", MouseButtons.Left, 0f, 0f);
 
                     Assert.Equal(new[] { true, true, false, false }, data.RyubokuList.Select(tree => tree.IsSelected));
                     var info = controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().ToDictionary(row => row.Text, row => row.SubItems[1].Text);

@@ -17,7 +17,7 @@ namespace OWL.Tests
     public class ManagerAreaTests
     {
         // four スギ, two inside (0, 0)-(10, 10), in 林班1 (東京都 多摩, whose species list the summary reads) / 小班1 / 調査01
-        static void Trees(ChosaData data)
+        internal static void Trees(ChosaData data)
         {
             foreach (PointF position in new[] { new PointF(2f, 3f), new PointF(7f, 8f), new PointF(15f, 4f), new PointF(-6f, -5f) })
             {
@@ -29,7 +29,7 @@ namespace OWL.Tests
         }
 
         // the plot's mouse events at the screen point of a map point, as the map's mouse raises them
-        static void Mouse(OWLRyubokuPlot plot, string name, MouseButtons button, float x, float y)
+        internal static void Mouse(OWLRyubokuPlot plot, string name, MouseButtons button, float x, float y)
         {
             var point = (PointF)typeof(OWLRyubokuPlot).GetMethod("ToClientPoint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { x, y });
             var args = new MouseEventArgs(button, 1, (int)Math.Round(point.X), (int)Math.Round(point.Y), 0);

@@ -18,6 +18,9 @@ namespace OWLManager.OWLControl
         /// <summary>調査データのフォルダ</summary>
         public string FolderPath { get { return selectedNode.GetPhysicalPath(); } }
 
+        /// <summary>調査データのファイル（編集の保存先）</summary>
+        private string ChosaDataFilePath { get { return selectedNode.GetChildNodePath(chosaData.DataName + StringResources.gju(22984)); } }
+
         /// <summary>
         /// 調査データを地図、立木の一覧、集計に表示する
         /// </summary>
@@ -135,7 +138,7 @@ namespace OWLManager.OWLControl
             }
             ryubokuPlot.Refresh();
             BuildSummaryItems();
-            SaveChosaData(selectedNode.GetChildNodePath(selectedNode.ChosaData.DataName + StringResources.gju(22984)), chosaData);
+            SaveChosaData(ChosaDataFilePath, chosaData);
         }
 
         /// <summary>

@@ -625,7 +625,7 @@ namespace OWLManager.OWLControl
             if (isEdited)
             {
                 // 編集した調査データを保存する
-                SaveChosaData(selectedNode.GetChildNodePath(chosaData.DataName + StringResources.gju(22984)), chosaData);
+                SaveChosaData(ChosaDataFilePath, chosaData);
             }
             chosaData = null;
             SingletonHolder193.kwi(this);

@@ -944,8 +944,6 @@ namespace OWLManager.Acquisition
         public float ClassConvertedVolume { get { return _katuyakuBiomass; } set { _katuyakuBiomass = value; } }
         /// <summary>所属する調査単位</summary>
         public int BelongChosaUnit { get; set; }
-        /// <summary>一覧上の番号</summary>
-        public int Index { get; set; }
         /// <summary>フラグビット</summary>
         public ulong FlagBit { get; set; }
         /// <summary>OWL立木種別</summary>
