@@ -1,5 +1,7 @@
 extern alias walker;
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -59,6 +61,43 @@ namespace OWL.Tests
             StartWalker(option == null ? new[] { survey } : new[] { survey, option },
                 main => zoom = main.Controls.OfType<View3D>().Single().Zoom);
             Assert.Equal(fitted, zoom > 1f);
+        }
+
+        // the side menu, with the +/- buttons and scale labels it adds, and the About dialog: each control lies inside its
+        // group or panel and covers no other (a track bar's tick area and the empty panel marking it hold its labels)
+        [Fact]
+        public void SideMenuAndAboutDialogControlsFitWithoutCoveringEachOther()
+        {
+            List<string> faults = new List<string>();
+            StartWalker(new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "survey") }, main =>
+            {
+                CheckLayout(main.Controls.OfType<walker::Owl.Walker.FormSideMenu>().Single(), faults);
+                using (Form help = new walker::Owl.Walker.FormHelp())
+                {
+                    help.Show(main);
+                    Application.DoEvents();
+                    CheckLayout(help, faults);
+                }
+            });
+            Assert.Equal("", string.Join("; ", faults));
+        }
+
+        private static void CheckLayout(Control parent, List<string> faults)
+        {
+            List<Control> children = parent.Controls.Cast<Control>().Where(c => c.Visible).ToList();
+            Rectangle inside = parent is GroupBox ? parent.DisplayRectangle : parent.ClientRectangle;
+            Func<Control, bool> guide = c => c is TrackBar || (c is Panel && c.Controls.Count == 0);
+            for (int i = 0; i < children.Count; i++)
+            {
+                Control c = children[i];
+                if (!(parent is Form) && !inside.Contains(c.Bounds)) faults.Add(c.Name + c.Text + " leaves " + parent.Name);
+                for (int j = i + 1; j < children.Count; j++)
+                {
+                    if (!guide(c) && !guide(children[j]) && c.Bounds.IntersectsWith(children[j].Bounds))
+                        faults.Add(c.Name + c.Text + " covers " + children[j].Name + children[j].Text);
+                }
+                CheckLayout(c, faults);
+            }
         }
     }
 }

@@ -633,7 +633,7 @@ namespace Owl.Walker
                 a_ConstructorArguments.UpdateTextBoxText = new TextBoxValuePlusMinusButtons.UpdateTextBoxTextDelegate(UpdateTextBoxText4Listener_HosoriRadius);
                 a_ConstructorArguments.DefaultFocusControl  = this.mView3D;
                 a_ConstructorArguments.PlusMinusButtonsTabIndex = this.labelHosoriRadiusUnit.TabIndex + 1;
-                new TextBoxValuePlusMinusButtons(a_ConstructorArguments);
+                new TextBoxValuePlusMinusButtons(a_ConstructorArguments).ChangeButtonSize(20, 18);
             }
         }
 
@@ -708,7 +708,7 @@ namespace Owl.Walker
                 a_ConstructorArguments.UpdateTextBoxText = new TextBoxValuePlusMinusButtons.UpdateTextBoxTextDelegate(UpdateTextBoxText4Listener_FarClip);
                 a_ConstructorArguments.DefaultFocusControl  = this.mView3D;
                 a_ConstructorArguments.PlusMinusButtonsTabIndex = this.labelFarClipUnit.TabIndex + 1;
-                new TextBoxValuePlusMinusButtons(a_ConstructorArguments);
+                new TextBoxValuePlusMinusButtons(a_ConstructorArguments).ChangeButtonSize(20, 18);
             }
         }
 
@@ -809,7 +809,11 @@ namespace Owl.Walker
             a_TrackBarWithTickLabelInitialSetArgument.MaxValue = this.mView3D.SpeedIndexMax;
 
             a_TrackBarWithTickLabelInitialSetArgument.TickLabelText = null;
-            a_TrackBarWithTickLabelInitialSetArgument.HideTickLabelFlag = null;
+            a_TrackBarWithTickLabelInitialSetArgument.HideTickLabelFlag = new bool[this.mView3D.SpeedIndexMax - this.mView3D.SpeedIndexMin + 1];
+            for (int i = 0; i < a_TrackBarWithTickLabelInitialSetArgument.HideTickLabelFlag.Length; i++)
+            {
+                a_TrackBarWithTickLabelInitialSetArgument.HideTickLabelFlag[i] = i % 8 != 0;
+            }
 
             a_TrackBarWithTickLabelInitialSetArgument.TrackBarPanel  = this.panelSpeedIndex;
             a_TrackBarWithTickLabelInitialSetArgument.TickLabelPanel = this.trackBarTickLabelPanel_SpeedIndex;
