@@ -72,6 +72,36 @@ namespace OWLManager.TreeNodeItem
             return this.ContextMenuStrip;
         }
 
+        /// <summary>作成メニュー項目：押されると handler() にこのノードからの作成イベントを送る</summary>
+        protected ToolStripMenuItem CreateNodeCreateMenuItem(string text, Func<OWLNodeCreateEventHandler> handler)
+        {
+            return new ToolStripMenuItem(text, null, (sender, e) =>
+                {
+                    if (handler() != null)
+                    {
+                        OWLNodeCreateEventArgs createEventArgs = new OWLNodeCreateEventArgs();
+                        createEventArgs.CallerNode = this;
+                        handler()(this, createEventArgs);
+                    }
+                });
+        }
+
+        /// <summary>プロパティメニュー項目：dialog() が OK で閉じると handler() にこのノードの変更イベントを送る</summary>
+        protected ToolStripMenuItem CreateNodePropertyMenuItem(Func<Form> dialog, Func<OWLNodePropertyChangeEventHandler> handler)
+        {
+            return new ToolStripMenuItem(OWLLocalizedText.NODE_PROPERTY, null, (sender, e) =>
+                {
+                    OWLNodePropertyChangeEventArgs changeEventArgs = new OWLNodePropertyChangeEventArgs();
+                    changeEventArgs.OldNodeName = this.Text;
+                    changeEventArgs.OldNodeFullPath = this.FullPath;
+                    changeEventArgs.ChangedNode = this;
+                    if (dialog().ShowDialog() == DialogResult.OK && handler() != null)
+                    {
+                        handler()(this, changeEventArgs);
+                    }
+                });
+        }
+
         /// <summary>ノード名（フォルダ名）</summary>
         public string NodeName { get { return this.Text; } }
 
@@ -80,15 +110,6 @@ namespace OWLManager.TreeNodeItem
 
         /// <summary>親ノードの物理パス</summary>
         public string ParentNodePath { get { return this.GetParentPhysicalPath(); } }
-
-        /// <summary>物理パス（データ取込ダイアログが読む）</summary>
-        public string FilePath { get { return this.GetPhysicalPath(); } }
-
-        /// <summary>親ノードの物理パス（データ取込ダイアログが親ノードの OWLInfo.txt を読む）</summary>
-        public string ParentPath { get { return this.GetParentPhysicalPath(); } }
-
-        /// <summary>調査データを置くフォルダ（子ノード、調査ノードの物理パス）</summary>
-        public string ChosaPath { get { return this.GetPhysicalPath(); } }
 
         /// <summary>物理パス（ノードの名前変更の前後の比較に使う）</summary>
         public string getSrThisName()

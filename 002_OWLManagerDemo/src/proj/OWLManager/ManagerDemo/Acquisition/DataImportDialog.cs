@@ -96,15 +96,15 @@ namespace OWLManager.Acquisition
             string xmlFilePath;
             if (RootNode.Level == Const.NODE_LEVEL_CHOSA)
             {
-                xmlFilePath = string.Concat(RootNode.FilePath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
+                xmlFilePath = string.Concat(RootNode.NodePath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
             }
             else if (RootNode.Level == Const.NODE_LEVEL_CHILD)
             {
-                xmlFilePath = string.Concat(RootNode.ParentPath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
+                xmlFilePath = string.Concat(RootNode.ParentNodePath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
             }
             else
             {
-                xmlFilePath = string.Concat(RootNode.ChosaPath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
+                xmlFilePath = string.Concat(RootNode.NodePath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
             }
 
             // 設定情報の取得
@@ -176,7 +176,7 @@ namespace OWLManager.Acquisition
                 if (Chosa != null)
                 {
                     NameTextBox.Text = Chosa.Name;
-                    PathBox.Text = chosa.ChosaPath;
+                    PathBox.Text = chosa.NodePath;
                     FilePath = PathBox.Text;
 
                     if (Chosa.Interval > ResourceTables.GetDouble(0))
@@ -260,7 +260,7 @@ namespace OWLManager.Acquisition
                         break;
                 }
 
-                string jyushuFilePath = string.Concat(RootNode.ChosaPath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
+                string jyushuFilePath = string.Concat(RootNode.NodePath, System.IO.Path.DirectorySeparatorChar, Const.OWL_INFO_FILENAME);
                 dynamic jyushuSetting = ConfigLoader.Deserialize(jyushuFilePath, isListType);
                 if (jyushuSetting != null)
                 {
