@@ -35,26 +35,8 @@ namespace OWLManager.TreeNodeItem
                 });
             _contextMenuStrip.Items.Add(openFolderMenu);
             _contextMenuStrip.Items.Add(new ToolStripSeparator());
-            _contextMenuStrip.Items.Add(new ToolStripMenuItem(Const.OPTION_DATA_MODEL_CHOSA_DATA + OWLLocalizedText.NODE_CREATE, null, (sender, e) =>
-                {
-                    if (this.ChildNodeCreateEventHandler != null)
-                    {
-                        OWLNodeCreateEventArgs createEventArgs = new OWLNodeCreateEventArgs();
-                        createEventArgs.CallerNode = this;
-                        this.ChildNodeCreateEventHandler(this, createEventArgs);
-                    }
-                }));
-            _contextMenuStrip.Items.Add(new ToolStripMenuItem(OWLLocalizedText.NODE_PROPERTY, null, (sender, e) =>
-                {
-                    OWLNodePropertyChangeEventArgs changeEventArgs = new OWLNodePropertyChangeEventArgs();
-                    changeEventArgs.OldNodeName = this.Text;
-                    changeEventArgs.OldNodeFullPath = this.FullPath;
-                    changeEventArgs.ChangedNode = this;
-                    if (new ChildNodeDialog(this).ShowDialog() == DialogResult.OK && this.PropertyChangeEventHandler != null)
-                    {
-                        this.PropertyChangeEventHandler(this, changeEventArgs);
-                    }
-                }));
+            _contextMenuStrip.Items.Add(CreateNodeCreateMenuItem(Const.OPTION_DATA_MODEL_CHOSA_DATA + OWLLocalizedText.NODE_CREATE, () => this.ChildNodeCreateEventHandler));
+            _contextMenuStrip.Items.Add(CreateNodePropertyMenuItem(() => new ChildNodeDialog(this), () => this.PropertyChangeEventHandler));
             return _contextMenuStrip;
         }
     }

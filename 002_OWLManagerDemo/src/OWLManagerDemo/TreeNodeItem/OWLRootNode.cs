@@ -92,15 +92,7 @@ namespace OWLManager.TreeNodeItem
                 }
             });
 
-            contextMenuStrip.Items.Add(new ToolStripMenuItem(OWLSetting.LoadSetting().ParentNodeTypeName + OWLLocalizedText.NODE_CREATE, null, new EventHandler(delegate(Object clickedToolStripMenuItem, EventArgs clickEventArgs)
-            {
-                if (this.OWLNodeCreateEventHandler != null)
-                {
-                    OWLNodeCreateEventArgs createEventArgs = new OWLNodeCreateEventArgs();
-                    createEventArgs.CallerNode = this;
-                    this.OWLNodeCreateEventHandler(this, createEventArgs);
-                }
-            })));
+            contextMenuStrip.Items.Add(CreateNodeCreateMenuItem(OWLSetting.LoadSetting().ParentNodeTypeName + OWLLocalizedText.NODE_CREATE, () => this.OWLNodeCreateEventHandler));
             contextMenuStrip.Items.Add(new ToolStripSeparator());
             contextMenuStrip.Items.Add(toolStripMenuItemReload);
             contextMenuStrip.Items.Add(toolStripMenuItemExpandAll);
