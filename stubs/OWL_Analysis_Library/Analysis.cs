@@ -50,8 +50,7 @@ namespace OWL_Analysis_Library
                 "! OWL_Analysis_Library stand-in: single-scan result",
                 "! source " + Path.GetFileName(sourceFile),
                 "! points " + cloud.Count,
-                "gps, " + index + ", 0, 0, 0",
-                "scanner, " + Analysis.F(cloud.Viewpoint[0]) + ", " + Analysis.F(cloud.Viewpoint[1]) + ", " + Analysis.F(cloud.Viewpoint[2]) });
+                "gps, " + index + ", 0, 0, 0" });
         }
 
         public void Finish() { Analysis.CloseLog(); }
@@ -75,13 +74,11 @@ namespace OWL_Analysis_Library
             if (dbh <= 0) dbh = 1.2;
             var cloud = new Cloud();
             var scanners = new List<double[]>();
-            var names = new List<string>();
             foreach (string folder in singleFolders)
             {
-                cloud.Add(Cloud.Read(Path.Combine(folder, Analysis.ScanCloudFile)));
-                string[] lines = File.ReadAllLines(Path.Combine(folder, Analysis.SingleResultFile));
-                names.Add(lines[1].Substring("! source ".Length));
-                scanners.Add(lines[4].Split(',').Skip(1).Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray());
+                Cloud scan = Cloud.Read(Path.Combine(folder, Analysis.ScanCloudFile));
+                cloud.Add(scan);
+                scanners.Add(scan.Viewpoint);
             }
             File.WriteAllLines(Path.Combine(outputFolder, "regionInfo.txt"), new[] {
                 "! region scans data-file-indexes", "0 " + singleFolders.Length + " " + string.Join(" ", Enumerable.Range(0, singleFolders.Length)) });
@@ -119,7 +116,7 @@ namespace OWL_Analysis_Library
                 kuis.Select(k => string.Join(" ", Analysis.F(4 * k.Y), Analysis.F(-4 * k.X), Analysis.F(k.Diameter * 1000), Analysis.F(4 * k.Height), Analysis.F(4 * k.GroundZ)))));
             File.WriteAllLines(Path.Combine(region, "ground_result.txt"), new[] { "! no z", "0 " + Analysis.F(4 * ground.Mean) });
             File.WriteAllLines(Path.Combine(region, "scanpos.txt"), new[] { "! no x y z name" }.Concat(scanners.Select((p, i) =>
-                string.Join(", ", i, Analysis.F(4 * p[1]), Analysis.F(-4 * p[0]), Analysis.F(4 * p[2]), names[i]))));
+                string.Join(", ", i, Analysis.F(4 * p[1]), Analysis.F(-4 * p[0]), Analysis.F(4 * p[2]), Path.GetFileName(singleFolders[i])))));
             cloud.WritePcd(Path.Combine(region, "pcd.txt"));
             ground.WriteVtk(Path.Combine(region, "ground.vtk"));
         }
@@ -321,7 +318,7 @@ namespace OWL_Analysis_Library
                 }
                 Array.Copy(next, z, z.Length);
             }
-            Mean = z.Cast<double>().Where(v => !double.IsNaN(v)).DefaultIfEmpty(0).Average();
+            Mean = z.Cast<double>().Average();
         }
 
         private IEnumerable<double> Neighbours(int i, int j)
@@ -372,13 +369,13 @@ namespace OWL_Analysis_Library
             const double cell = 0.1;
             var height = new double[cloud.Count];
             var slice = new Dictionary<long, List<int>>();
+            var above = new Dictionary<long, List<int>>(); // the points higher than 0.2 m, in 1 m cells, for the columns
             for (int p = 0; p < cloud.Count; p++)
             {
                 height[p] = cloud.Z[p] - ground.At(cloud.X[p], cloud.Y[p]);
+                if (height[p] > 0.2) Add(above, Key((int)Math.Floor(cloud.X[p]), (int)Math.Floor(cloud.Y[p])), p);
                 if (height[p] < 0.5 || height[p] > 1.5) continue;
-                long key = Key((int)Math.Floor(cloud.X[p] / cell), (int)Math.Floor(cloud.Y[p] / cell));
-                if (!slice.ContainsKey(key)) slice[key] = new List<int>();
-                slice[key].Add(p);
+                Add(slice, Key((int)Math.Floor(cloud.X[p] / cell), (int)Math.Floor(cloud.Y[p] / cell)), p);
             }
             // clusters: cells joined with their 8 neighbours
             var seen = new HashSet<long>();
@@ -400,23 +397,33 @@ namespace OWL_Analysis_Library
                 }
                 double spanX = points.Max(p => cloud.X[p]) - points.Min(p => cloud.X[p]), spanY = points.Max(p => cloud.Y[p]) - points.Min(p => cloud.Y[p]);
                 if (points.Count < 20 || spanX > 1.5 || spanY > 1.5) continue; // sparse, or wide (bushes, walls): not a stem
-                Stem stem = Measure(cloud, height, points, dbh);
+                Stem stem = Measure(cloud, height, above, points, dbh);
                 if (stem != null) yield return stem;
             }
         }
 
         private static long Key(int i, int j) { return ((long)i << 32) | (uint)j; }
 
-        private static Stem Measure(Cloud cloud, double[] height, List<int> cluster, double dbh)
+        private static void Add(Dictionary<long, List<int>> cells, long key, int p)
+        {
+            if (!cells.ContainsKey(key)) cells[key] = new List<int>();
+            cells[key].Add(p);
+        }
+
+        private static Stem Measure(Cloud cloud, double[] height, Dictionary<long, List<int>> above, List<int> cluster, double dbh)
         {
             var breast = cluster.Where(p => Math.Abs(height[p] - dbh) <= 0.1).ToList();
             double[] circle = Fit(cloud, breast.Count >= 5 ? breast : cluster);
             if (circle == null) return null;
             var stem = new Stem { X = circle[0], Y = circle[1], Diameter = 2 * circle[2], BreastPoints = breast.Count };
-            stem.GroundZ = height.Length > 0 ? cloud.Z[cluster[0]] - height[cluster[0]] : 0;
+            stem.GroundZ = cloud.Z[cluster[0]] - height[cluster[0]];
             // the column around the stem: its top is the height, its spread high up the crown
             double reach = Math.Max(1.0, 3 * circle[2]);
-            var column = Enumerable.Range(0, cloud.Count).Where(p => height[p] > 0.2 && Sq(cloud.X[p] - stem.X) + Sq(cloud.Y[p] - stem.Y) <= Sq(reach)).ToList();
+            var column = new List<int>();
+            int n = (int)Math.Ceiling(reach), ci = (int)Math.Floor(stem.X), cj = (int)Math.Floor(stem.Y);
+            List<int> cellPoints;
+            for (int a = ci - n; a <= ci + n; a++) for (int b = cj - n; b <= cj + n; b++)
+                if (above.TryGetValue(Key(a, b), out cellPoints)) column.AddRange(cellPoints.Where(p => Sq(cloud.X[p] - stem.X) + Sq(cloud.Y[p] - stem.Y) <= Sq(reach)));
             stem.ColumnPoints = column.Count;
             stem.Height = column.Max(p => height[p]);
             var top = column.Where(p => height[p] >= stem.Height * 2 / 3).ToList();
