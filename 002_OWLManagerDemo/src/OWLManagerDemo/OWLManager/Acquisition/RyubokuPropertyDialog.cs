@@ -134,12 +134,6 @@ namespace OWLManager.Acquisition
 				{
 					InstanceHolder299.jli(InstanceHolder242.jgy(ryuInfomationControl.Ryuboku) + 1);
 				}
-				Process process = InstanceHolder301.jlm();
-				while (process == null)
-				{
-					process = InstanceHolder301.jlm();
-				}
-				InstanceHolder303.jlq(InstanceHolder302.jlo(process));
 			}
 			catch (Exception ex)
 			{
@@ -211,9 +205,4 @@ namespace OWLManager.Acquisition
 	internal static class InstanceHolder297 { internal static ansKind jle(string pcdFolderPath) { return OwlMessaging.WalkerClient.AskOpenFile(pcdFolderPath); } }
 	internal static class InstanceHolder299 { internal static ansKind jli(int ryubokuId) { return OwlMessaging.WalkerClient.SetRyubokuId(ryubokuId); } }
 	internal static class InstanceHolder300 { internal static bool jlk(string folderPath, bool walkerMode) { OWLManager.TreeNodeItem.OWLPCLViewer.OpenDirectory(folderPath, walkerMode); return true; } }
-	// Mono で動く Walker のプロセス名は mono-sgen なので、コマンドライン（/proc/ID/cmdline）の Walker.exe でも探す
-	internal static class InstanceHolder301 { internal static Process jlm() { return Array.Find(Process.GetProcesses(), p => p.ProcessName.IndexOf(StringResources.GetString(53459)) >= 0 || (System.IO.File.Exists("/proc/" + p.Id + "/cmdline") && System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").IndexOf(StringResources.GetString(53459) + ".exe") >= 0)); } }
-	internal static class InstanceHolder302 { internal static IntPtr jlo(Process process) { return process.MainWindowHandle; } }
-	// Windows の SetForegroundWindow (user32.dll) はここにない: Walker の窓を前に出すのはデスクトップに任せる
-	internal static class InstanceHolder303 { internal static bool jlq(IntPtr hWnd) { return false; } }
 }
