@@ -124,7 +124,7 @@ namespace OWLManager.Acquisition
                 typeof(OwlAnalysisTimeCount)) as OwlAnalysisTimeCount ?? new OwlAnalysisTimeCount();
 
             // 選んだ方式と反射材の扱いを次回の既定にする
-            OWLSetting setting = OWLSetting.LoadSetting();
+            OWLSetting setting = SettingHost.GetSetting() ?? OWLSetting.LoadSetting();
             setting.ImportMode = importMode;
             if (SecondCheckBox.Checked)
             {

@@ -107,13 +107,7 @@ namespace OWLManager
         /// <summary>テキストボックスの値を数値に変換する（数値でない、または min～max の範囲外の場合は false）</summary>
         private bool ConvertToDecimal(TextBox textBox, float min, float max, ref float value)
         {
-            float result;
-            if (!float.TryParse(textBox.Text, out result) || !(min <= result && result <= max))
-            {
-                return false;
-            }
-            value = result;
-            return true;
+            return OWLControl.UTILModule.CheckLogicalFloat(textBox, min, max, ref value);
         }
 
         /// <summary>パス設定タブ（点群ビューアとOWL Walkerの実行ファイル）を作成する</summary>

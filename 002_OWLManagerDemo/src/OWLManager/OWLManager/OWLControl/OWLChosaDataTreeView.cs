@@ -489,7 +489,6 @@ namespace OWLManager.OWLControl
 
         public void ChangeWorkFolder()
         {
-            this._OWLSetting = OWLSetting.LoadSetting(OWLSetting.SettingFilePath);
             this.prepareChosaDataTreeViewControl(this._OWLSetting.WorkFolderPath);
         }
 
@@ -529,7 +528,7 @@ namespace OWLManager.OWLControl
                 this.ChosaDataTreeViewPrepareEventHandler(this, EventArgs.Empty);
             }
 
-            this._OWLSetting = OWLSetting.LoadSetting(OWLSetting.SettingFilePath);
+            this._OWLSetting = SettingHost.GetSetting() ?? OWLSetting.LoadSetting(OWLSetting.SettingFilePath);
             this.initialize();
 
             if (this.ChosaDataTreeViewPreparedEventHandler != null)
