@@ -41,9 +41,9 @@ namespace OWLManager.OWLControl
                     mbRyuboku.distance = this.ChosaData.RyubokuList.Max(r => r.distance) + 1;
                 }
 
-                mbRyuboku.ST = kuiList[mbCounter].ST;
-                mbRyuboku.ZS = kuiList[mbCounter].ZS;
-                mbRyuboku.HT = kuiList[mbCounter].HT;
+                mbRyuboku.PosX = kuiList[mbCounter].X;
+                mbRyuboku.PosY = kuiList[mbCounter].Y;
+                mbRyuboku.GroundZ = kuiList[mbCounter].Z;
                 mbRyuboku.MinScale = chartScaleMin;
                 mbRyuboku.MaxScale = chartScaleMax;
                 mbRyuboku.SetStatusFlag(Ryuboku.Flag.GeneratedMidleRyuboku, true);

@@ -763,22 +763,19 @@ namespace OWLManager.Acquisition
         public int Type { get; set; }
 
         /// <summary>
-        /// 投影座標X（立木にするとき立木の X になる）
+        /// 測点
         /// </summary>
-        [XmlIgnore]
-        public float ST { get { return posX; } set { posX = value; } }
+        public string ST { get; set; }
 
         /// <summary>
-        /// 投影座標Y
+        /// 測点間距離
         /// </summary>
-        [XmlIgnore]
-        public float ZS { get { return posY; } set { posY = value; } }
+        public string ZS { get; set; }
 
         /// <summary>
         /// 高さ
         /// </summary>
-        [XmlIgnore]
-        public float HT { get { return groundZ; } set { groundZ = value; } }
+        public string HT { get; set; }
 
         /// <summary>
         /// 選択されているか

@@ -884,15 +884,12 @@ namespace OWLManager.Acquisition
         public float ContourWdith { get; set; }
         /// <summary>輪郭の高さ</summary>
         public float ContourHeight { get; set; }
-        /// <summary>投影座標X（杭から立木にするとき杭の X を受ける）</summary>
-        [XmlIgnore]
-        public float ST { get { return _posX; } set { _posX = value; } }
-        /// <summary>投影座標Y</summary>
-        [XmlIgnore]
-        public float ZS { get { return _posY; } set { _posY = value; } }
+        /// <summary>測点</summary>
+        public string ST { get; set; }
+        /// <summary>測点間距離</summary>
+        public string ZS { get; set; }
         /// <summary>高さ</summary>
-        [XmlIgnore]
-        public float HT { get { return _groundZ; } set { _groundZ = value; } }
+        public string HT { get; set; }
         /// <summary>ZR</summary>
         public string ZR { get; set; }
         /// <summary>KA</summary>
