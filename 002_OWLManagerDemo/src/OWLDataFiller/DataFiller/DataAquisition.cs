@@ -190,7 +190,6 @@ namespace OWLManager.Acquisition
             controlRyuboku.ryubokuView = initViewState;
             controlRyuboku.owlNoShowMode = owlNoShowType;
             controlRyuboku.ShowTagNo = initIsShowYachoRyubokuNo;
-            NetTopologySuite.Geometries.Polygon polygon = controlRyuboku.ReferencePolygon;
             buttonOk.Enabled = false;
             controlRyuboku.CreateRyubokuSelectingPolygonAndCalc();
         }
@@ -577,14 +576,6 @@ namespace OWLManager.Acquisition
 
             double selectedArea = 0.0;
             if (controlRyuboku.ReferencePolygon != null)
-            {
-                selectedArea = controlRyuboku.ReferencePolygon.Area;
-            }
-            else if (controlRyuboku.ReferencePolygon != null)
-            {
-                selectedArea = controlRyuboku.ReferencePolygon.Area;
-            }
-            else if (controlRyuboku.ReferencePolygon != null)
             {
                 selectedArea = controlRyuboku.ReferencePolygon.Area;
             }
@@ -1177,8 +1168,6 @@ namespace OWLManager.Acquisition
             this.controlRyuboku.CurrentMouseMode = OWLRyubokuPlot.MouseMode.Move;
             this.controlRyuboku.owlNoShowMode = OWLRyubokuPlot.OWLNO_SHOW_TYPE.NONE;
             this.controlRyuboku.lastMouseMode = OWLRyubokuPlot.MouseMode.None;
-            this.controlRyuboku.ReferencePolygon = null;
-            this.controlRyuboku.ReferencePolygon = null;
             this.controlRyuboku.ReferencePolygon = null;
             this.controlRyuboku.ryubokuView = OWLRyubokuPlot.RyubokuView.Detail;
             this.controlRyuboku.ShowRyubokuLabel = false;

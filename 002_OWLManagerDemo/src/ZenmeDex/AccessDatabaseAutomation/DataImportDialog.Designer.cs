@@ -79,7 +79,6 @@ namespace OWLManager.Acquisition
             this.ExcludeCheck = new CheckBox();
             this.ModeButton = new Button();
             this.FirstButton = new Button();
-            this.PrintPreview = new PrintPreviewDialog();
             this.SuspendLayout();
 
             // データファイル

@@ -105,11 +105,6 @@ namespace OWLManager.Acquisition
             DataName = NameTextBox.Text;
             DataFileNameList = fileNames;
             TanbokuDataDirList = FirstCheckBox.Checked ? folders : null;
-            ImportDirectories.Clear();
-            if (TanbokuDataDirList != null)
-            {
-                TanbokuDataDirList.ForEach(folder => ImportDirectories.Add(new DirectoryInfo(folder)));
-            }
             IsTanbokuOnly = AutoScanCheck.Checked;
             KuiToRyuboku = ExcludeCheck.Checked;
             IsReflectMergeMode = importMode >= 2;
@@ -167,7 +162,7 @@ namespace OWLManager.Acquisition
     internal static class tp { internal static string htb(DateTime time) { return Convert.ToString(time); } }
     internal static class tq { internal static string htd() { return Application.StartupPath; } }
     internal static class EmptyImageProvider { internal static Color iap() { return SystemColors.Info; } }
-    internal static class OptionTextReader { internal static string iab(Control control, OptionItemModel item) { return control.Text; } }
+    internal static class OptionTextReader { internal static string iab(Control control, OptionItemModel item) { return OptionUT.GetOptionValue(control, item); } }
     internal static class ResultWriter { internal static void hqr(SerializableDictionary<string, string> optionData, string key, string value) { optionData[key] = value; } }
     internal static class ItemValueSetter { internal static void icf(DataImportDialog.ImportEntry entry, string value) { entry.SetText(value); } }
     internal static class ListItemAccessor { internal static string icl(DataImportDialog.ImportEntry entry) { return entry.GetText(); } }
@@ -175,20 +170,7 @@ namespace OWLManager.Acquisition
     internal static class TextBoxWriter { internal static void icr(TextBox textBox, int start, int length) { textBox.Select(start, length); } }
     internal static class TextBoxResetter { internal static void ict(TextBox textBox) { textBox.Focus(); } }
 
-    /// <summary>項目の値の長さと必須を確かめる（OWLManagerItems.xml の maxLength、notNull）</summary>
-    internal static class ItemValidator
-    {
-        internal static bool iad(Control control, OptionItemModel item, string value)
-        {
-            int maxLength;
-            bool notNull;
-            if (int.TryParse(item.MaxLength, out maxLength) && value.Length > maxLength)
-            {
-                return false;
-            }
-            return !(bool.TryParse(item.NotNull, out notNull) && notNull && value.Length == 0);
-        }
-    }
+    internal static class ItemValidator { internal static bool iad(Control control, OptionItemModel item, string value) { return OptionUT.ValidateOptionValue(control, item, value); } }
 
     /// <summary>
     /// 取り込める点群ファイルか：PCD ファイル（Walker が読む形式）のヘッダの点の数を返す。PCD でなければ 0。
