@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using OWLManager.Acquisition;
 using OWLManager.Common;
 using OWLManager.UT;
-using NetTopologySuite.Geometries;
 
 namespace OWLManager.OWLControl
 {
@@ -55,13 +54,10 @@ namespace OWLManager.OWLControl
             SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.AllCells);
 
             RegisterRyubokuChartPoints();
-            // 調査面積（集計の ha 当たりの値）: 調査データに保存された立木選択の範囲の面積
-            List<VertexList> vertices = chosaData.RyubokuSelectVertexListEx;
-            if (vertices.Count > 2)
+            // 調査面積（集計の ha 当たりの値）: 調査データに保存された立木選択の範囲（コンストラクタが地図に置いた範囲）の面積
+            if (ryubokuPlot.ReferencePolygon != null)
             {
-                List<Coordinate> ring = vertices.ConvertAll(vertex => new Coordinate(vertex.PosX, vertex.PosY));
-                ring.Add(ring[0]);
-                chartRatio = new GeometryFactory().CreatePolygon(ring.ToArray()).Area;
+                chartRatio = ryubokuPlot.ReferencePolygon.Area;
             }
             PlotSetExtent();
             // 括約の種類（選ばれた行の値を OnTypeSelectionChanged が調査データに設定する）

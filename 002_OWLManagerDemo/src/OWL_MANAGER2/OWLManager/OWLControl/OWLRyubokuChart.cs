@@ -84,7 +84,7 @@ namespace OWLManager.OWLControl
             {
                 Ryuboku ryuboku = this.chosaData.GetRyubokuList()[i];
                 // 地図で範囲を選択していれば、範囲内の立木を集計する
-                if (this.ryubokuPlot.ReferencePolygon != null && !this.ryubokuPlot.ReferencePolygon.IsWithinDistance(new NetTopologySuite.Geometries.Point(ryuboku.PositionX, ryuboku.PositionY), ResourceTables.GetDouble(15)))
+                if (this.ryubokuPlot.ReferencePolygon != null && !this.IsTargetRyuboku(ryuboku))
                 {
                     continue;
                 }
