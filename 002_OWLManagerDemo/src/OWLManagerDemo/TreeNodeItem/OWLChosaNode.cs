@@ -121,15 +121,6 @@ namespace OWLManager.TreeNodeItem
             get { return this.ChosaDataValue; }
         }
 
-        /// <summary>調査データ（データ取込ダイアログが名前を読む）</summary>
-        public ChosaData ChosaInfo { get { return this.ChosaDataValue; } }
-
-        /// <summary>調査データのフォルダにあるファイル（調査データの XML）を読み込みます</summary>
-        public object GetNodeData(string fileName)
-        {
-            return ConfigLoader.Deserialize(System.IO.Path.Combine(this.GetPhysicalPath(), fileName), typeof(ChosaData));
-        }
-
         /// <summary>
         /// 自分自身の情報を抜きにして複製したクローンを返します
         /// </summary>

@@ -171,7 +171,7 @@ namespace OWLManager.Acquisition
                 ImportGrid.Columns[0].Visible = IsEditMode;
 
                 OWLChosaNode chosa = (OWLChosaNode)RootNode;
-                Chosa = (ChosaData)chosa.GetNodeData(string.Concat(chosa.ChosaInfo.Name, StringResources.GetString(22984)));
+                Chosa = ChosaData.Load(System.IO.Path.Combine(chosa.NodePath, chosa.ChosaData.Name + StringResources.GetString(22984)));
 
                 if (Chosa != null)
                 {
