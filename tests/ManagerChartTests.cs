@@ -41,6 +41,24 @@ namespace OWL.Tests
             return survey;
         }
 
+        // the Manager's data folder (AppPaths.GetDataFolderPath), where dialogs and the program save the settings, made under
+        // folder (XDG_CONFIG_HOME at folder/config) instead of the user's; disposed, it gives back the XDG_CONFIG_HOME there was
+        internal sealed class SettingsFolder : IDisposable
+        {
+            readonly string held = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+            internal SettingsFolder(string folder)
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "config"));
+                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", held);
+            }
+        }
+
         // three スギ and one tree of unknown species in a 20 m square survey area
         static void Survey(ChosaData data)
         {
@@ -216,14 +234,10 @@ namespace OWL.Tests
         [Fact]
         public void TheExportButtonWritesTheSurveysCsvFiles()
         {
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             WithChart(chart =>
             {
                 string output = Path.Combine(chart.FolderPath, "csv");
                 Directory.CreateDirectory(output);
-                // the dialog's OK saves the settings: into a data folder of this test's
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(output, "config"));
-                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
                 var answer = new System.Windows.Forms.Timer { Interval = 100 };
                 answer.Tick += (s, e) =>
                 {
@@ -234,13 +248,10 @@ namespace OWL.Tests
                     ((Button)dialog.Controls.Find("btn_submit", true).Single()).PerformClick();
                 };
                 answer.Start();
-                try
+                // the dialog's OK saves the settings: into a data folder of this test's
+                using (new SettingsFolder(output))
                 {
                     All(chart).OfType<Button>().Single(b => b.Name == "exportButton").PerformClick();
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
                 }
                 var sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
                 string[] trees = File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_RYUBOKU), sjis);

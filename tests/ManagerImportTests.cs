@@ -16,14 +16,12 @@ namespace OWL.Tests
         static void WithImportDialog(string[] files, Action<DataImportDialog, string> step, Action<Form> afterBrowse = null)
         {
             string work = Path.Combine(Path.GetTempPath(), "owl-import-" + Guid.NewGuid().ToString("N"));
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             string numbering = Path.Combine(Application.StartupPath, manager::OWLManager.Const.CALC_NUMBERING_FILENAME);
             var held = manager::OWLManager.SettingHost.GetSetting();
             try
             {
                 // the dialog's OK saves the settings: into a data folder of this test's
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(work, "config"));
-                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+                using var settings = new ManagerChartTests.SettingsFolder(work);
                 ManagerChartTests.WriteSurvey(work, data => { }, "東京都", "多摩");
                 string folder = Path.Combine(work, "pcd");
                 Directory.CreateDirectory(folder);
@@ -58,7 +56,6 @@ namespace OWL.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
                 manager::OWLManager.SettingHost.GetInstance().Setting = held;
                 File.Delete(numbering);
                 Directory.Delete(work, true);

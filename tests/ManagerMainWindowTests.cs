@@ -38,8 +38,6 @@ namespace OWL.Tests
             });
 
             // a first start: the data folder holds only the environment file; the program copies the other two
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
-            Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
             var setting = new OWLSetting();
             setting.WorkFolderPath = work;
             setting.ViewerExePath = setting.WalkerExePath = typeof(ManagerMainWindowTests).Assembly.Location;
@@ -63,10 +61,12 @@ namespace OWL.Tests
         static Dictionary<string, object> RunManager(string step, params string[] findings)
         {
             string root = Path.Combine(Path.GetTempPath(), "owl-main-" + Guid.NewGuid().ToString("N"));
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            ManagerChartTests.SettingsFolder settings = null;
             AppDomain domain = AppDomain.CreateDomain("OWLManager", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             try
             {
+                // the program's data folder, where MakeFolders writes the environment file
+                settings = new ManagerChartTests.SettingsFolder(root);
                 domain.SetData("survey", MakeFolders(root));
                 domain.SetData("step", step);
                 // the environment is read again in each domain: the program's data folder is the one made here
@@ -84,7 +84,7 @@ namespace OWL.Tests
             {
                 // the domain ends with the program's single-instance mutex
                 AppDomain.Unload(domain);
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                settings?.Dispose();
                 Directory.Delete(root, true);
             }
         }

@@ -25,7 +25,6 @@ namespace OWL.Tests
         static void WithTree(Action<OWLChosaDataTreeView, TreeView, string> test)
         {
             string root = Path.Combine(Path.GetTempPath(), "owl-tree-" + Guid.NewGuid().ToString("N"));
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             string work = Path.Combine(root, "work");
             try
             {
@@ -33,8 +32,7 @@ namespace OWL.Tests
                 {
                     ManagerChartTests.WriteSurvey(work, data => data.FileNames.Clear(), "北海道", "道央", child);
                 }
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
-                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+                using var settings = new ManagerChartTests.SettingsFolder(root);
                 var setting = new OWLSetting();
                 setting.WorkFolderPath = work;
                 manager::OWLManager.ConfigSaver.Serialize(OWLSetting.SettingFilePath, typeof(OWLSetting), setting);
@@ -54,7 +52,6 @@ namespace OWL.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
                 Directory.Delete(root, true);
             }
         }
