@@ -28,8 +28,8 @@ namespace OWL.Tests
             {
                 string survey = ManagerChartTests.WriteSurvey(work, ManagerAreaTests.Trees);
                 ChosaData data = ChosaData.Load(Path.Combine(survey, "調査01.xml"));
-                // the Manager's data folder (MainWindow makes it at start), where the dialog saves the settings on closing
-                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+                // the dialog saves the settings on closing: into a data folder of this test's, not the user's
+                using (new ManagerChartTests.SettingsFolder(work))
                 using (var dialog = new ChosaAreaDialog())
                 {
                     RyubokuFeatureSelectEndEventArgs selected = null;
