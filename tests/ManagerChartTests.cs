@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
@@ -85,8 +84,7 @@ namespace OWL.Tests
         // folder made here, in a shown form with the project tree; where sta, on an STA thread of its own
         internal static void WithChart(Action<OWLRyubokuChart> step, Action<ChosaData> fill = null, bool sta = false, string department = "東京都", string subDepartment = "多摩")
         {
-            Exception error = null;
-            ThreadStart run = () =>
+            Action run = () =>
             {
                 string work = Path.Combine(Path.GetTempPath(), "owl-chart-" + Guid.NewGuid().ToString("N"));
                 using (var form = new Form { Size = new Size(1200, 800) })
@@ -114,26 +112,14 @@ namespace OWL.Tests
                         Application.DoEvents();
                         step(chart);
                     }
-                    catch (Exception e) when (sta)
-                    {
-                        error = e;
-                    }
                     finally
                     {
                         Directory.Delete(work, true);
                     }
                 }
             };
-            if (!sta)
-            {
-                run();
-                return;
-            }
-            var ui = new Thread(run);
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(60000), "the chart's thread did not end");
-            Assert.True(error == null, error?.ToString());
+            if (sta) WalkerSurveyTests.RunUi(run, () => true, 0);
+            else run();
         }
 
         static Dictionary<string, string> Summary(OWLRyubokuChart chart)

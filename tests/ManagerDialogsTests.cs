@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
@@ -16,21 +15,6 @@ namespace OWL.Tests
     // the acquisition's small dialogs: the tree numbering dialog and the taper (hosori) data of one tree
     public class ManagerDialogsTests
     {
-        // runs step on an STA thread of its own (the dialogs are forms), rethrowing what it throws
-        static void OnUiThread(Action step)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                try { step(); }
-                catch (Exception e) { error = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)));
-            if (error != null) throw new Exception("on the dialog's thread", error);
-        }
-
         // the first shown form that matches, handed to act while a modal loop runs
         static void WhenShown(Func<Form, bool> match, Action<Form> act)
         {
@@ -54,7 +38,7 @@ namespace OWL.Tests
         [Fact]
         public void NumberingDialogRenumbersTheTreesInTheChosenOrder()
         {
-            OnUiThread(() =>
+            WalkerSurveyTests.RunUi(() =>
             {
                 var data = new ChosaData();
                 float[] xs = { 5f, -3f, 12f, 0f };
@@ -76,7 +60,7 @@ namespace OWL.Tests
                 }
                 Assert.Equal(new[] { 2, 1, 3, 13 }, data.Ryubokus.Select(r => r.RyubokuId));
                 Assert.All(data.Ryubokus, r => Assert.Equal(-1, r.YachoRyubokuNo));
-            });
+            }, () => true, 0);
         }
 
         // the tree property's 細り button shows the tree's heights and diameters from the survey folder's hosori.xml (the
@@ -95,7 +79,7 @@ namespace OWL.Tests
                     + "<TakasaChokei><Takasa>2</Takasa><Chokei>0.28</Chokei><JissokuChokei>0</JissokuChokei><X>4</X><Y>-3</Y><Z>2</Z></TakasaChokei></TakasaChokeis></HosoriItem>"
                     + "</HosoriItems></Hosori>");
                 string[] shownDiameters = null;
-                OnUiThread(() =>
+                WalkerSurveyTests.RunUi(() =>
                 {
                     // the save's question and its message are answered Yes / OK
                     var answer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -124,7 +108,7 @@ namespace OWL.Tests
                         ((Button)Find(property, "buttonHosori")).PerformClick();
                     }
                     answer.Stop();
-                });
+                }, () => true, 0);
                 Assert.Equal(new[] { "30.0", "28.0" }, shownDiameters);
                 var saved = (manager::OWLManager.Acquisition.Hosori)manager::OWLManager.ConfigLoader.Deserialize(file, typeof(manager::OWLManager.Acquisition.Hosori));
                 Assert.Equal(new[] { 0f, 0.275f }, saved.HosoriItems.Single(i => i.RyubokuId == 2).TakasaChokeis.Select(t => (float)Math.Round(t.JissokuChokei, 4)));
