@@ -224,16 +224,11 @@ namespace OWL.Tests
             {
                 string output = Path.Combine(chart.FolderPath, "csv");
                 Directory.CreateDirectory(output);
-                var answer = new System.Windows.Forms.Timer { Interval = 100 };
-                answer.Tick += (s, e) =>
+                ManagerDialogsTests.WhenShown(f => f is manager::OWLManager.OWLControl.SelectOutputCSVFileDialog, dialog =>
                 {
-                    Form dialog = Application.OpenForms.OfType<manager::OWLManager.OWLControl.SelectOutputCSVFileDialog>().FirstOrDefault();
-                    if (dialog == null) return;
-                    answer.Stop();
                     dialog.Controls.Find("tb_outputPath", true).Single().Text = output;
                     ((Button)dialog.Controls.Find("btn_submit", true).Single()).PerformClick();
-                };
-                answer.Start();
+                });
                 // the dialog's OK saves the settings: into a data folder of this test's
                 using (new SettingsFolder(output))
                 {

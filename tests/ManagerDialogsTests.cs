@@ -16,7 +16,7 @@ namespace OWL.Tests
     public class ManagerDialogsTests
     {
         // the first shown form that matches, handed to act while a modal loop runs
-        static void WhenShown(Func<Form, bool> match, Action<Form> act)
+        internal static void WhenShown(Func<Form, bool> match, Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>

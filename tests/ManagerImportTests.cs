@@ -65,15 +65,7 @@ namespace OWL.Tests
         // answer the next window opened over the dialog (a folder browser, a message box)
         static void Answer(DataImportDialog dialog, Action<Form> answer)
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != dialog && f.Visible && f.Modal);
-                if (box == null) return;
-                timer.Stop();
-                answer(box);
-            };
-            timer.Start();
+            ManagerDialogsTests.WhenShown(f => f != dialog && f.Modal, answer);
         }
 
         static DataGridView Grid(DataImportDialog dialog)

@@ -45,20 +45,6 @@ namespace OWL.Tests
             Call<object>(plot, what, new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, (int)client.X, (int)client.Y, 0));
         }
 
-        // the first shown dialog of the type, changed and closed by act, while a modal loop runs
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                timer.Stop();
-                act(dialog);
-            };
-            timer.Start();
-        }
-
         static Control Find(Control parent, string name)
         {
             return parent.Controls.Find(name, true).First();
@@ -71,7 +57,7 @@ namespace OWL.Tests
             {
                 Ryuboku tree = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 2);
                 string shownDiameter = null;
-                WhenShown<manager::OWLManager.Acquisition.RyubokuPropertyDialog>(dialog =>
+                ManagerDialogsTests.WhenShown(f => f is manager::OWLManager.Acquisition.RyubokuPropertyDialog, dialog =>
                 {
                     TextBox diameter = (TextBox)Find(dialog, "textBoxchokkawa");
                     shownDiameter = diameter.Text;
@@ -115,7 +101,7 @@ namespace OWL.Tests
             WithChart((chart, plot) =>
             {
                 ((Button)Find(chart, "addButton")).PerformClick();
-                WhenShown<manager::OWLManager.Acquisition.RyubokuPropertyDialog>(dialog => ((Button)Find(dialog, "OKButton")).PerformClick());
+                ManagerDialogsTests.WhenShown(f => f is manager::OWLManager.Acquisition.RyubokuPropertyDialog, dialog => ((Button)Find(dialog, "OKButton")).PerformClick());
                 Mouse(plot, "OnMouseDown", MouseButtons.Left, 8f, 8f);
 
                 Ryuboku added = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 4);
