@@ -95,10 +95,8 @@ namespace OWL.Tests
                     rootNode.Nodes.Add(parentNode);
                     parentNode.Nodes.Add(childNode);
                     // a message shown on a failure is closed, so that it fails the test instead of holding the run
-                    var closer = new Timer { Interval = 200 };
                     var messages = new List<string>();
-                    closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is OwlAnalysisDialog)).ToList().ForEach(f => { messages.Add(f.Text); f.Close(); });
-                    closer.Start();
+                    var closer = ManagerDialogsTests.CloseForms(f => f.Modal && !(f is OwlAnalysisDialog), messages);
                     var reflectors = new ArrayList { new object[] { 0, "" }, new object[] { 0, "" }, new object[] { 0, "" } };
                     using (var dialog = new OwlAnalysisDialog())
                     {

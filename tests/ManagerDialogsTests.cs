@@ -29,6 +29,23 @@ namespace OWL.Tests
             timer.Start();
         }
 
+        // a timer that closes the open forms that match every interval ms (their titles added to titles, if given),
+        // started; the caller stops it
+        internal static System.Windows.Forms.Timer CloseForms(Func<Form, bool> match, List<string> titles = null, int interval = 200)
+        {
+            var closer = new System.Windows.Forms.Timer { Interval = interval };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(match).ToList())
+                {
+                    titles?.Add(form.Text);
+                    form.Close();
+                }
+            };
+            closer.Start();
+            return closer;
+        }
+
         static Control Find(Control parent, string name)
         {
             return parent.Controls.Find(name, true).First();

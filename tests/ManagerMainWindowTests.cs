@@ -174,16 +174,7 @@ namespace OWL.Tests
             window.Invoke(new Action(() =>
             {
                 manager::OWLManager.WorkFolderHistory.GetInstance().Add(other);
-                var closer = new System.Windows.Forms.Timer { Interval = 100 };
-                closer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != window).ToList())
-                    {
-                        messages.Add(form.Text);
-                        form.Close();
-                    }
-                };
-                closer.Start();
+                var closer = ManagerDialogsTests.CloseForms(f => f != window, messages, 100);
                 Action chooseFromHistory = () =>
                 {
                     TreeView tree = All(window).OfType<TreeView>().Single();

@@ -42,16 +42,7 @@ namespace OWL.Tests
             {
                 Form form = chart.FindForm();
                 // one timer closes the messages, another (whose tick waits for the button) works the dialog
-                var closer = new System.Windows.Forms.Timer { Interval = 200 };
-                closer.Tick += (s, e) =>
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && !(f is ScanPosProperty)).ToList())
-                    {
-                        messages.Add(open.Text);
-                        open.Close();
-                    }
-                };
-                closer.Start();
+                var closer = ManagerDialogsTests.CloseForms(f => f != form && !(f is ScanPosProperty), messages);
                 var worker = new System.Windows.Forms.Timer { Interval = 200 };
                 worker.Tick += (s, e) =>
                 {

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Timer = System.Windows.Forms.Timer;
 using Xunit;
 using ChildNodeDialog = manager::OWLManager.TreeNodeItem.ChildNodeDialog;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
@@ -43,9 +42,7 @@ namespace OWL.Tests
                     form.Controls.Add(tree);
                     form.Show();
                     // a message the tree shows on a failure is closed, so that it fails the test instead of holding the run
-                    var closer = new Timer { Interval = 200 };
-                    closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList().ForEach(f => f.Close());
-                    closer.Start();
+                    var closer = ManagerDialogsTests.CloseForms(f => f != form && f.Modal);
                     test(tree, tree.Controls.OfType<TreeView>().Single(), work);
                     closer.Stop();
                 }
