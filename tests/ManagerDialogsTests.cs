@@ -46,7 +46,7 @@ namespace OWL.Tests
             return closer;
         }
 
-        static Control Find(Control parent, string name)
+        internal static Control Find(Control parent, string name)
         {
             return parent.Controls.Find(name, true).First();
         }

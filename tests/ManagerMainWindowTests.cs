@@ -45,16 +45,6 @@ namespace OWL.Tests
             return survey;
         }
 
-        static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
-        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-        }
-
         // Runs Program.Main in an application domain of its own, where OWLManager.exe is the entry assembly as when it is
         // started, opens the survey's chart tab from its node's menu on the main window's thread, then runs the step
         // (a static method of this class) beside it; the steps leave their findings in the domain's data.
@@ -101,8 +91,8 @@ namespace OWL.Tests
             {
                 window.Invoke(new Action(() =>
                 {
-                    TreeView tree = All(window).OfType<TreeView>().Single();
-                    OWLChosaNode node = Nodes(tree.Nodes).OfType<OWLChosaNode>().Single();
+                    TreeView tree = ManagerChartTests.All(window).OfType<TreeView>().Single();
+                    OWLChosaNode node = ManagerTreeTests.Nodes(tree.Nodes).OfType<OWLChosaNode>().Single();
                     node.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => item.Text == Const.EXPLORER_CONTEXT_ITEM_CREATE).PerformClick();
                 }));
                 typeof(ManagerMainWindowTests).GetMethod((string)domain.GetData("step"), BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { window });
@@ -122,16 +112,16 @@ namespace OWL.Tests
 
         static OWLRyubokuChart Chart(MainWindow window)
         {
-            return All(window).OfType<OWLRyubokuChart>().Single();
+            return ManagerChartTests.All(window).OfType<OWLRyubokuChart>().Single();
         }
 
         static void ShowsTreeAndTab(MainWindow window)
         {
             window.Invoke(new Action(() =>
             {
-                AppDomain.CurrentDomain.SetData("nodes", string.Join("/", Nodes(All(window).OfType<TreeView>().Single().Nodes).Select(n => n.Text)));
-                AppDomain.CurrentDomain.SetData("tabs", All(window).OfType<TabControl>().Single().TabCount);
-                AppDomain.CurrentDomain.SetData("rows", All(Chart(window)).OfType<DataGridView>().Single().RowCount);
+                AppDomain.CurrentDomain.SetData("nodes", string.Join("/", ManagerTreeTests.Nodes(ManagerChartTests.All(window).OfType<TreeView>().Single().Nodes).Select(n => n.Text)));
+                AppDomain.CurrentDomain.SetData("tabs", ManagerChartTests.All(window).OfType<TabControl>().Single().TabCount);
+                AppDomain.CurrentDomain.SetData("rows", ManagerChartTests.All(Chart(window)).OfType<DataGridView>().Single().RowCount);
                 AppDomain.CurrentDomain.SetData("copied", File.Exists(Path.Combine(manager::OWLManager.AppPaths.GetDataFolderPath(), Const.OPTION_ITEM_XML_FILENAME)));
             }));
         }
@@ -177,8 +167,8 @@ namespace OWL.Tests
                 var closer = ManagerDialogsTests.CloseForms(f => f != window, messages, 100);
                 Action chooseFromHistory = () =>
                 {
-                    TreeView tree = All(window).OfType<TreeView>().Single();
-                    ContextMenuStrip menu = Nodes(tree.Nodes).OfType<OWLRootNode>().Single().ContextMenuStrip;
+                    TreeView tree = ManagerChartTests.All(window).OfType<TreeView>().Single();
+                    ContextMenuStrip menu = ManagerTreeTests.Nodes(tree.Nodes).OfType<OWLRootNode>().Single().ContextMenuStrip;
                     var history = (ToolStripMenuItem)menu.Items.Cast<ToolStripItem>().Single(item => item.Text == "作業フォルダ履歴(&F)");
                     menu.Show(tree, Point.Empty);
                     history.ShowDropDown();
@@ -190,7 +180,7 @@ namespace OWL.Tests
                 Chart(window).Remove(false);
                 chooseFromHistory();
                 AppDomain.CurrentDomain.SetData("afterClose", manager::OWLManager.SettingHost.GetSetting().WorkFolderPath);
-                AppDomain.CurrentDomain.SetData("treeRoot", Nodes(All(window).OfType<TreeView>().Single().Nodes).OfType<OWLRootNode>().Single().PhysicalPath);
+                AppDomain.CurrentDomain.SetData("treeRoot", ManagerTreeTests.Nodes(ManagerChartTests.All(window).OfType<TreeView>().Single().Nodes).OfType<OWLRootNode>().Single().PhysicalPath);
                 AppDomain.CurrentDomain.SetData("other", other);
                 closer.Stop();
             }));

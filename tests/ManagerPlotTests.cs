@@ -45,11 +45,6 @@ namespace OWL.Tests
             Call<object>(plot, what, new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, (int)client.X, (int)client.Y, 0));
         }
 
-        static Control Find(Control parent, string name)
-        {
-            return parent.Controls.Find(name, true).First();
-        }
-
         [Fact]
         public void ClickOnATreeOpensItsPropertiesAndOkWritesTheEditBackToTheTreeAndTheList()
         {
@@ -59,17 +54,17 @@ namespace OWL.Tests
                 string shownDiameter = null;
                 ManagerDialogsTests.WhenShown(f => f is manager::OWLManager.Acquisition.RyubokuPropertyDialog, dialog =>
                 {
-                    TextBox diameter = (TextBox)Find(dialog, "textBoxchokkawa");
+                    TextBox diameter = (TextBox)ManagerDialogsTests.Find(dialog, "textBoxchokkawa");
                     shownDiameter = diameter.Text;
                     diameter.Text = "42";
-                    ((Button)Find(dialog, "OKButton")).PerformClick();
+                    ((Button)ManagerDialogsTests.Find(dialog, "OKButton")).PerformClick();
                 });
                 Mouse(plot, "OnMouseDown", MouseButtons.Left, tree.X + 1f, tree.Y - 1f);
                 Mouse(plot, "OnMouseUp", MouseButtons.Left, tree.X + 1f, tree.Y - 1f);
 
                 Assert.Equal("30.0", shownDiameter);
                 Assert.Equal(42f, tree.Chokei);
-                DataGridView grid = (DataGridView)Find(chart, "ryubokuGrid");
+                DataGridView grid = (DataGridView)ManagerDialogsTests.Find(chart, "ryubokuGrid");
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == tree);
                 Assert.Contains(tree.GetFloorChokeiString(), row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)));
                 Assert.True(row.Selected);
@@ -83,7 +78,7 @@ namespace OWL.Tests
             WithChart((chart, plot) =>
             {
                 Ryuboku tree = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 1);
-                ((Button)Find(chart, "editButton")).PerformClick();
+                ((Button)ManagerDialogsTests.Find(chart, "editButton")).PerformClick();
                 Mouse(plot, "OnMouseDown", MouseButtons.Left, tree.X, tree.Y);
                 Mouse(plot, "OnMouseMove", MouseButtons.Left, -5f, 5f);
                 Mouse(plot, "OnMouseUp", MouseButtons.Left, -5f, 5f);
@@ -100,14 +95,14 @@ namespace OWL.Tests
         {
             WithChart((chart, plot) =>
             {
-                ((Button)Find(chart, "addButton")).PerformClick();
-                ManagerDialogsTests.WhenShown(f => f is manager::OWLManager.Acquisition.RyubokuPropertyDialog, dialog => ((Button)Find(dialog, "OKButton")).PerformClick());
+                ((Button)ManagerDialogsTests.Find(chart, "addButton")).PerformClick();
+                ManagerDialogsTests.WhenShown(f => f is manager::OWLManager.Acquisition.RyubokuPropertyDialog, dialog => ((Button)ManagerDialogsTests.Find(dialog, "OKButton")).PerformClick());
                 Mouse(plot, "OnMouseDown", MouseButtons.Left, 8f, 8f);
 
                 Ryuboku added = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 4);
                 Assert.InRange(added.X, 7.5f, 8.5f);
                 Assert.InRange(added.Y, 7.5f, 8.5f);
-                DataGridView grid = (DataGridView)Find(chart, "ryubokuGrid");
+                DataGridView grid = (DataGridView)ManagerDialogsTests.Find(chart, "ryubokuGrid");
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Tag == added);
                 Assert.True(chart.IsEdited);
             });

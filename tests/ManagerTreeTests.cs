@@ -53,7 +53,7 @@ namespace OWL.Tests
             }
         }
 
-        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        internal static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
         }
