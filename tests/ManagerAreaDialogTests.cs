@@ -51,7 +51,7 @@ namespace OWL.Tests
                     ManagerAreaTests.Mouse(plot, "OnMouseUp", MouseButtons.Left, 0f, 0f);
 
                     Assert.Equal(new[] { true, true, false, false }, data.RyubokuList.Select(tree => tree.IsSelected));
-                    var info = controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().ToDictionary(row => row.Text, row => row.SubItems[1].Text);
+                    var info = ManagerChartTests.Summary(dialog);
                     Assert.Equal("2", info["本数"]);
                     Assert.InRange(double.Parse(info["面積（m2）"]), 99.0, 101.0);
                     Assert.InRange(double.Parse(info["周囲長（m）"]), 39.5, 40.5);

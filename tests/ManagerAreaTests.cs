@@ -36,17 +36,11 @@ namespace OWL.Tests
             typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { args });
         }
 
-        static string Summary(OWLRyubokuChart chart, string item)
-        {
-            ListView list = ManagerChartTests.All(chart).OfType<ListView>().Single();
-            return list.Items.Cast<ListViewItem>().Single(row => row.Text == item).SubItems[1].Text;
-        }
-
         // the map's menu 範囲を選択 > (shape), then a drag with the left button from (0, 10) to (10, 0)
         static void DragArea(OWLRyubokuChart chart, string shape)
         {
             OWLRyubokuPlot plot = ManagerChartTests.All(chart).OfType<OWLRyubokuPlot>().Single();
-            Assert.Equal("-", Summary(chart, "選択範囲の面積"));
+            Assert.Equal("-", ManagerChartTests.Summary(chart)["選択範囲の面積"]);
             var areaItem = plot.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(item => item.Text == "範囲を選択");
             areaItem.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == shape).PerformClick();
             Mouse(plot, "OnMouseDown", MouseButtons.Left, 0f, 10f);
@@ -66,8 +60,8 @@ namespace OWL.Tests
                 DataGridView grid = ManagerChartTests.All(chart).OfType<DataGridView>().Single();
                 Assert.Equal(new[] { 1, 2 }, grid.SelectedRows.Cast<DataGridViewRow>().Select(row => ((Ryuboku)row.Tag).No).OrderBy(no => no));
                 Assert.InRange(chart.ChosaData.SelectedFeatureArea, 90.0, 110.0);
-                Assert.Equal(chart.ChosaData.SelectedFeatureArea.ToString("0.00"), Summary(chart, "選択範囲の面積"));
-                Assert.Equal("2", Summary(chart, "本数"));
+                Assert.Equal(chart.ChosaData.SelectedFeatureArea.ToString("0.00"), ManagerChartTests.Summary(chart)["選択範囲の面積"]);
+                Assert.Equal("2", ManagerChartTests.Summary(chart)["本数"]);
             }, Trees);
         }
 

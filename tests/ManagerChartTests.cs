@@ -122,9 +122,10 @@ namespace OWL.Tests
             else run();
         }
 
-        static Dictionary<string, string> Summary(OWLRyubokuChart chart)
+        // the summary list (the ListView in parent: the chart's, the area dialog's information), item by item
+        internal static Dictionary<string, string> Summary(Control parent)
         {
-            return All(chart).OfType<ListView>().Single().Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
+            return All(parent).OfType<ListView>().Single().Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
         }
 
         static DataGridView Grid(OWLRyubokuChart chart)
