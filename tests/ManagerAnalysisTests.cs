@@ -86,14 +86,7 @@ namespace OWL.Tests
             {
                 try
                 {
-                    string work = (string)domain.GetData("work");
-                    var rootNode = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
-                    var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
-                    var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
-                    var treeView = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
-                    treeView.Nodes.Add(rootNode);
-                    rootNode.Nodes.Add(parentNode);
-                    parentNode.Nodes.Add(childNode);
+                    var childNode = ManagerChartTests.ProjectTree((string)domain.GetData("work"));
                     // a message shown on a failure is closed, so that it fails the test instead of holding the run
                     var messages = new List<string>();
                     var closer = ManagerDialogsTests.CloseForms(f => f.Modal && !(f is OwlAnalysisDialog), messages);

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Xunit;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
 using Const = manager::OWLManager.Const;
+using OWLChildNode = manager::OWLManager.TreeNodeItem.OWLChildNode;
 using OWLRyubokuChart = manager::OWLManager.OWLControl.OWLRyubokuChart;
 using Ryuboku = manager::OWLManager.Acquisition.Ryuboku;
 
@@ -38,6 +39,18 @@ namespace OWL.Tests
             fill(data);
             manager::OWLManager.UT.OwlUtility.SaveChosaData(Path.Combine(survey, "調査01.xml"), data);
             return survey;
+        }
+
+        // the project tree of work as MainWindow shows it, in a TreeView: its root, 林班1 and 小班1, which is returned
+        internal static OWLChildNode ProjectTree(string work)
+        {
+            var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
+            var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
+            var childNode = new OWLChildNode("小班1");
+            new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() }.Nodes.Add(root);
+            root.Nodes.Add(parentNode);
+            parentNode.Nodes.Add(childNode);
+            return childNode;
         }
 
         // the Manager's data folder (AppPaths.GetDataFolderPath), where dialogs and the program save the settings, made under
@@ -92,18 +105,12 @@ namespace OWL.Tests
                     try
                     {
                         string survey = WriteSurvey(work, fill ?? Survey, department, subDepartment);
-                        var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
-                        var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
-                        var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
+                        var childNode = ProjectTree(work);
                         var node = new manager::OWLManager.TreeNodeItem.OWLChosaNode("調査01") { ChosaData = ChosaData.Load(Path.Combine(survey, "調査01.xml")) };
-                        var treeView = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
-                        treeView.Nodes.Add(root);
-                        root.Nodes.Add(parentNode);
-                        parentNode.Nodes.Add(childNode);
                         childNode.Nodes.Add(node);
                         var tabs = new TabControl { Dock = DockStyle.Fill };
                         form.Controls.Add(tabs);
-                        form.Controls.Add(treeView);
+                        form.Controls.Add(childNode.TreeView);
                         tabs.TabPages.Add(node.FullPath, "調査01");
                         var chart = new OWLRyubokuChart(tabs.TabPages[0], node) { Dock = DockStyle.Fill };
                         tabs.TabPages[0].Controls.Add(chart);

@@ -31,12 +31,7 @@ namespace OWL.Tests
                 }
                 File.WriteAllText(Path.Combine(folder, "readme.txt"), "not a point cloud");
 
-                var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
-                var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
-                var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
-                new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() }.Nodes.Add(root);
-                root.Nodes.Add(parentNode);
-                parentNode.Nodes.Add(childNode);
+                var childNode = ManagerChartTests.ProjectTree(work);
                 using (var dialog = new DataImportDialog())
                 {
                     dialog.Initialize(childNode);
