@@ -4,13 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
 using GpsData = manager::OWLManager.UT.GpsData;
 using OWLRyubokuChart = manager::OWLManager.OWLControl.OWLRyubokuChart;
-using OWLRyubokuPlot = manager::OWLManager.OWLControl.OWLRyubokuPlot;
 using Ryuboku = manager::OWLManager.Acquisition.Ryuboku;
 using ScanPosProperty = manager::OWLManager.Acquisition.ScanPosProperty;
 
@@ -63,9 +61,7 @@ namespace OWL.Tests
                 };
                 worker.Start();
 
-                OWLRyubokuPlot plot = chart.RyubokuPlot;
-                PointF at = (PointF)typeof(OWLRyubokuPlot).GetMethod("ToClientPoint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { 10f, 5f });
-                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)at.X, (int)at.Y, 0) });
+                ManagerAreaTests.Mouse(chart.RyubokuPlot, "OnMouseUp", MouseButtons.Left, 10f, 5f);
                 closer.Stop();
                 worker.Stop();
             }, Survey, true, "東京都", null);
