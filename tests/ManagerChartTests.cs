@@ -5,11 +5,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
 using Const = manager::OWLManager.Const;
+using OWLChildNode = manager::OWLManager.TreeNodeItem.OWLChildNode;
 using OWLRyubokuChart = manager::OWLManager.OWLControl.OWLRyubokuChart;
 using Ryuboku = manager::OWLManager.Acquisition.Ryuboku;
 
@@ -41,6 +41,36 @@ namespace OWL.Tests
             return survey;
         }
 
+        // the project tree of work as MainWindow shows it, in a TreeView: its root, 林班1 and 小班1, which is returned
+        internal static OWLChildNode ProjectTree(string work)
+        {
+            var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
+            var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
+            var childNode = new OWLChildNode("小班1");
+            new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() }.Nodes.Add(root);
+            root.Nodes.Add(parentNode);
+            parentNode.Nodes.Add(childNode);
+            return childNode;
+        }
+
+        // the Manager's data folder (AppPaths.GetDataFolderPath), where dialogs and the program save the settings, made under
+        // folder (XDG_CONFIG_HOME at folder/config) instead of the user's; disposed, it gives back the XDG_CONFIG_HOME there was
+        internal sealed class SettingsFolder : IDisposable
+        {
+            readonly string held = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+            internal SettingsFolder(string folder)
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "config"));
+                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", held);
+            }
+        }
+
         // three スギ and one tree of unknown species in a 20 m square survey area
         static void Survey(ChosaData data)
         {
@@ -67,8 +97,7 @@ namespace OWL.Tests
         // folder made here, in a shown form with the project tree; where sta, on an STA thread of its own
         internal static void WithChart(Action<OWLRyubokuChart> step, Action<ChosaData> fill = null, bool sta = false, string department = "東京都", string subDepartment = "多摩")
         {
-            Exception error = null;
-            ThreadStart run = () =>
+            Action run = () =>
             {
                 string work = Path.Combine(Path.GetTempPath(), "owl-chart-" + Guid.NewGuid().ToString("N"));
                 using (var form = new Form { Size = new Size(1200, 800) })
@@ -76,18 +105,12 @@ namespace OWL.Tests
                     try
                     {
                         string survey = WriteSurvey(work, fill ?? Survey, department, subDepartment);
-                        var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
-                        var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
-                        var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
+                        var childNode = ProjectTree(work);
                         var node = new manager::OWLManager.TreeNodeItem.OWLChosaNode("調査01") { ChosaData = ChosaData.Load(Path.Combine(survey, "調査01.xml")) };
-                        var treeView = new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() };
-                        treeView.Nodes.Add(root);
-                        root.Nodes.Add(parentNode);
-                        parentNode.Nodes.Add(childNode);
                         childNode.Nodes.Add(node);
                         var tabs = new TabControl { Dock = DockStyle.Fill };
                         form.Controls.Add(tabs);
-                        form.Controls.Add(treeView);
+                        form.Controls.Add(childNode.TreeView);
                         tabs.TabPages.Add(node.FullPath, "調査01");
                         var chart = new OWLRyubokuChart(tabs.TabPages[0], node) { Dock = DockStyle.Fill };
                         tabs.TabPages[0].Controls.Add(chart);
@@ -96,31 +119,20 @@ namespace OWL.Tests
                         Application.DoEvents();
                         step(chart);
                     }
-                    catch (Exception e) when (sta)
-                    {
-                        error = e;
-                    }
                     finally
                     {
                         Directory.Delete(work, true);
                     }
                 }
             };
-            if (!sta)
-            {
-                run();
-                return;
-            }
-            var ui = new Thread(run);
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(60000), "the chart's thread did not end");
-            Assert.True(error == null, error?.ToString());
+            if (sta) WalkerSurveyTests.RunUi(run, () => true, 0);
+            else run();
         }
 
-        static Dictionary<string, string> Summary(OWLRyubokuChart chart)
+        // the summary list (the ListView in parent: the chart's, the area dialog's information), item by item
+        internal static Dictionary<string, string> Summary(Control parent)
         {
-            return All(chart).OfType<ListView>().Single().Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
+            return All(parent).OfType<ListView>().Single().Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
         }
 
         static DataGridView Grid(OWLRyubokuChart chart)
@@ -216,31 +228,19 @@ namespace OWL.Tests
         [Fact]
         public void TheExportButtonWritesTheSurveysCsvFiles()
         {
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             WithChart(chart =>
             {
                 string output = Path.Combine(chart.FolderPath, "csv");
                 Directory.CreateDirectory(output);
-                // the dialog's OK saves the settings: into a data folder of this test's
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(output, "config"));
-                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
-                var answer = new System.Windows.Forms.Timer { Interval = 100 };
-                answer.Tick += (s, e) =>
+                ManagerDialogsTests.WhenShown(f => f is manager::OWLManager.OWLControl.SelectOutputCSVFileDialog, dialog =>
                 {
-                    Form dialog = Application.OpenForms.OfType<manager::OWLManager.OWLControl.SelectOutputCSVFileDialog>().FirstOrDefault();
-                    if (dialog == null) return;
-                    answer.Stop();
                     dialog.Controls.Find("tb_outputPath", true).Single().Text = output;
                     ((Button)dialog.Controls.Find("btn_submit", true).Single()).PerformClick();
-                };
-                answer.Start();
-                try
+                });
+                // the dialog's OK saves the settings: into a data folder of this test's
+                using (new SettingsFolder(output))
                 {
                     All(chart).OfType<Button>().Single(b => b.Name == "exportButton").PerformClick();
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
                 }
                 var sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
                 string[] trees = File.ReadAllLines(Path.Combine(output, OWLRyubokuChart.CSV_FILE_RYUBOKU), sjis);

@@ -16,14 +16,12 @@ namespace OWL.Tests
         static void WithImportDialog(string[] files, Action<DataImportDialog, string> step, Action<Form> afterBrowse = null)
         {
             string work = Path.Combine(Path.GetTempPath(), "owl-import-" + Guid.NewGuid().ToString("N"));
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             string numbering = Path.Combine(Application.StartupPath, manager::OWLManager.Const.CALC_NUMBERING_FILENAME);
             var held = manager::OWLManager.SettingHost.GetSetting();
             try
             {
                 // the dialog's OK saves the settings: into a data folder of this test's
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(work, "config"));
-                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+                using var settings = new ManagerChartTests.SettingsFolder(work);
                 ManagerChartTests.WriteSurvey(work, data => { }, "東京都", "多摩");
                 string folder = Path.Combine(work, "pcd");
                 Directory.CreateDirectory(folder);
@@ -33,12 +31,7 @@ namespace OWL.Tests
                 }
                 File.WriteAllText(Path.Combine(folder, "readme.txt"), "not a point cloud");
 
-                var root = new manager::OWLManager.TreeNodeItem.OWLRootNode(work) { PhysicalPath = work };
-                var parentNode = new manager::OWLManager.TreeNodeItem.OWLParentNode("林班1");
-                var childNode = new manager::OWLManager.TreeNodeItem.OWLChildNode("小班1");
-                new TreeView { PathSeparator = Path.DirectorySeparatorChar.ToString() }.Nodes.Add(root);
-                root.Nodes.Add(parentNode);
-                parentNode.Nodes.Add(childNode);
+                var childNode = ManagerChartTests.ProjectTree(work);
                 using (var dialog = new DataImportDialog())
                 {
                     dialog.Initialize(childNode);
@@ -58,7 +51,6 @@ namespace OWL.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
                 manager::OWLManager.SettingHost.GetInstance().Setting = held;
                 File.Delete(numbering);
                 Directory.Delete(work, true);
@@ -68,15 +60,7 @@ namespace OWL.Tests
         // answer the next window opened over the dialog (a folder browser, a message box)
         static void Answer(DataImportDialog dialog, Action<Form> answer)
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != dialog && f.Visible && f.Modal);
-                if (box == null) return;
-                timer.Stop();
-                answer(box);
-            };
-            timer.Start();
+            ManagerDialogsTests.WhenShown(f => f != dialog && f.Modal, answer);
         }
 
         static DataGridView Grid(DataImportDialog dialog)

@@ -38,23 +38,11 @@ namespace OWL.Tests
             });
 
             // a first start: the data folder holds only the environment file; the program copies the other two
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
-            Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
             var setting = new OWLSetting();
             setting.WorkFolderPath = work;
             setting.ViewerExePath = setting.WalkerExePath = typeof(ManagerMainWindowTests).Assembly.Location;
             manager::OWLManager.ConfigSaver.Serialize(OWLSetting.SettingFilePath, typeof(OWLSetting), setting);
             return survey;
-        }
-
-        static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
-        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
         }
 
         // Runs Program.Main in an application domain of its own, where OWLManager.exe is the entry assembly as when it is
@@ -63,10 +51,12 @@ namespace OWL.Tests
         static Dictionary<string, object> RunManager(string step, params string[] findings)
         {
             string root = Path.Combine(Path.GetTempPath(), "owl-main-" + Guid.NewGuid().ToString("N"));
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            ManagerChartTests.SettingsFolder settings = null;
             AppDomain domain = AppDomain.CreateDomain("OWLManager", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             try
             {
+                // the program's data folder, where MakeFolders writes the environment file
+                settings = new ManagerChartTests.SettingsFolder(root);
                 domain.SetData("survey", MakeFolders(root));
                 domain.SetData("step", step);
                 // the environment is read again in each domain: the program's data folder is the one made here
@@ -84,7 +74,7 @@ namespace OWL.Tests
             {
                 // the domain ends with the program's single-instance mutex
                 AppDomain.Unload(domain);
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                settings?.Dispose();
                 Directory.Delete(root, true);
             }
         }
@@ -101,8 +91,8 @@ namespace OWL.Tests
             {
                 window.Invoke(new Action(() =>
                 {
-                    TreeView tree = All(window).OfType<TreeView>().Single();
-                    OWLChosaNode node = Nodes(tree.Nodes).OfType<OWLChosaNode>().Single();
+                    TreeView tree = ManagerChartTests.All(window).OfType<TreeView>().Single();
+                    OWLChosaNode node = ManagerTreeTests.Nodes(tree.Nodes).OfType<OWLChosaNode>().Single();
                     node.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => item.Text == Const.EXPLORER_CONTEXT_ITEM_CREATE).PerformClick();
                 }));
                 typeof(ManagerMainWindowTests).GetMethod((string)domain.GetData("step"), BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { window });
@@ -122,16 +112,16 @@ namespace OWL.Tests
 
         static OWLRyubokuChart Chart(MainWindow window)
         {
-            return All(window).OfType<OWLRyubokuChart>().Single();
+            return ManagerChartTests.All(window).OfType<OWLRyubokuChart>().Single();
         }
 
         static void ShowsTreeAndTab(MainWindow window)
         {
             window.Invoke(new Action(() =>
             {
-                AppDomain.CurrentDomain.SetData("nodes", string.Join("/", Nodes(All(window).OfType<TreeView>().Single().Nodes).Select(n => n.Text)));
-                AppDomain.CurrentDomain.SetData("tabs", All(window).OfType<TabControl>().Single().TabCount);
-                AppDomain.CurrentDomain.SetData("rows", All(Chart(window)).OfType<DataGridView>().Single().RowCount);
+                AppDomain.CurrentDomain.SetData("nodes", string.Join("/", ManagerTreeTests.Nodes(ManagerChartTests.All(window).OfType<TreeView>().Single().Nodes).Select(n => n.Text)));
+                AppDomain.CurrentDomain.SetData("tabs", ManagerChartTests.All(window).OfType<TabControl>().Single().TabCount);
+                AppDomain.CurrentDomain.SetData("rows", ManagerChartTests.All(Chart(window)).OfType<DataGridView>().Single().RowCount);
                 AppDomain.CurrentDomain.SetData("copied", File.Exists(Path.Combine(manager::OWLManager.AppPaths.GetDataFolderPath(), Const.OPTION_ITEM_XML_FILENAME)));
             }));
         }
@@ -174,20 +164,11 @@ namespace OWL.Tests
             window.Invoke(new Action(() =>
             {
                 manager::OWLManager.WorkFolderHistory.GetInstance().Add(other);
-                var closer = new System.Windows.Forms.Timer { Interval = 100 };
-                closer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != window).ToList())
-                    {
-                        messages.Add(form.Text);
-                        form.Close();
-                    }
-                };
-                closer.Start();
+                var closer = ManagerDialogsTests.CloseForms(f => f != window, messages, 100);
                 Action chooseFromHistory = () =>
                 {
-                    TreeView tree = All(window).OfType<TreeView>().Single();
-                    ContextMenuStrip menu = Nodes(tree.Nodes).OfType<OWLRootNode>().Single().ContextMenuStrip;
+                    TreeView tree = ManagerChartTests.All(window).OfType<TreeView>().Single();
+                    ContextMenuStrip menu = ManagerTreeTests.Nodes(tree.Nodes).OfType<OWLRootNode>().Single().ContextMenuStrip;
                     var history = (ToolStripMenuItem)menu.Items.Cast<ToolStripItem>().Single(item => item.Text == "作業フォルダ履歴(&F)");
                     menu.Show(tree, Point.Empty);
                     history.ShowDropDown();
@@ -199,7 +180,7 @@ namespace OWL.Tests
                 Chart(window).Remove(false);
                 chooseFromHistory();
                 AppDomain.CurrentDomain.SetData("afterClose", manager::OWLManager.SettingHost.GetSetting().WorkFolderPath);
-                AppDomain.CurrentDomain.SetData("treeRoot", Nodes(All(window).OfType<TreeView>().Single().Nodes).OfType<OWLRootNode>().Single().PhysicalPath);
+                AppDomain.CurrentDomain.SetData("treeRoot", ManagerTreeTests.Nodes(ManagerChartTests.All(window).OfType<TreeView>().Single().Nodes).OfType<OWLRootNode>().Single().PhysicalPath);
                 AppDomain.CurrentDomain.SetData("other", other);
                 closer.Stop();
             }));

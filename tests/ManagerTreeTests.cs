@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Timer = System.Windows.Forms.Timer;
 using Xunit;
 using ChildNodeDialog = manager::OWLManager.TreeNodeItem.ChildNodeDialog;
 using ChosaData = manager::OWLManager.Acquisition.ChosaData;
@@ -25,7 +24,6 @@ namespace OWL.Tests
         static void WithTree(Action<OWLChosaDataTreeView, TreeView, string> test)
         {
             string root = Path.Combine(Path.GetTempPath(), "owl-tree-" + Guid.NewGuid().ToString("N"));
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             string work = Path.Combine(root, "work");
             try
             {
@@ -33,8 +31,7 @@ namespace OWL.Tests
                 {
                     ManagerChartTests.WriteSurvey(work, data => data.FileNames.Clear(), "北海道", "道央", child);
                 }
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
-                Directory.CreateDirectory(manager::OWLManager.AppPaths.GetDataFolderPath());
+                using var settings = new ManagerChartTests.SettingsFolder(root);
                 var setting = new OWLSetting();
                 setting.WorkFolderPath = work;
                 manager::OWLManager.ConfigSaver.Serialize(OWLSetting.SettingFilePath, typeof(OWLSetting), setting);
@@ -45,21 +42,18 @@ namespace OWL.Tests
                     form.Controls.Add(tree);
                     form.Show();
                     // a message the tree shows on a failure is closed, so that it fails the test instead of holding the run
-                    var closer = new Timer { Interval = 200 };
-                    closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList().ForEach(f => f.Close());
-                    closer.Start();
+                    var closer = ManagerDialogsTests.CloseForms(f => f != form && f.Modal);
                     test(tree, tree.Controls.OfType<TreeView>().Single(), work);
                     closer.Stop();
                 }
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
                 Directory.Delete(root, true);
             }
         }
 
-        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        internal static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
         }
