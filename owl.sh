@@ -21,9 +21,10 @@ display() { if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a "$@"; fi; }
 case "${1:-}" in
   test)
     dotnet build OWL.sln || exit 1
-    # the runner sits beside the tests, so that Application.StartupPath is where the programs' data files are copied
+    # the runner sits beside the tests, so that Application.StartupPath is where the programs' data files are copied;
+    # no domain of its own (-noappdomain), as Mono's unload of a domain that held a WCF service can hang or crash the run
     cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* bin/OWL.Tests/
-    display mono bin/OWL.Tests/xunit.console.exe bin/OWL.Tests/OWL.Tests.dll ;;
+    display mono bin/OWL.Tests/xunit.console.exe bin/OWL.Tests/OWL.Tests.dll -noappdomain ;;
   manager)
     # the Manager opens folders with Windows' EXPLORER.EXE: here the stand-in in stubs/Explorer
     PATH="$PWD/stubs/Explorer:$PATH" display mono bin/OWLManager/OWLManager.exe ;;

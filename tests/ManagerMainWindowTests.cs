@@ -72,8 +72,9 @@ namespace OWL.Tests
             }
             finally
             {
-                // the domain ends with the program's single-instance mutex
-                AppDomain.Unload(domain);
+                // the domain is left, not unloaded: under Mono, once a domain that held a WCF service is unloaded, the next
+                // service's listener crashes the process; the program's single-instance mutex is closed instead
+                domain.DoCallBack(() => ((Mutex)typeof(MainWindow).Assembly.GetType("Program").GetField("mutex", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))?.Close());
                 settings?.Dispose();
                 Directory.Delete(root, true);
             }
