@@ -158,7 +158,8 @@ namespace OWL.Tests
             });
         }
 
-        // the diameter typed into the grid gives the tree the volume of the table for 東京都 多摩 スギ, saved when the tab closes
+        // the diameter typed into the grid gives the tree the volume of the table for 東京都 多摩 スギ, saved when the map menu's
+        // 閉じる closes the tab, which leaves the tab before it selected
         [Fact]
         public void ADiameterEditedInTheGridRecomputesTheVolume()
         {
@@ -177,10 +178,13 @@ namespace OWL.Tests
                 Assert.Equal((float)volume, tree.Zaiseki);
                 Assert.Equal((0.1f + (float)volume + 0.3f).ToString("F4"), Summary(chart)["材積合計"]);
                 Assert.True(chart.IsEdited);
-                // closing the tab (another left open: Mono's TabControl throws when focus leaves its last page) saves the edited survey
                 string file = Path.Combine(chart.FolderPath, "調査01.xml");
-                ((TabControl)chart.Parent.Parent).TabPages.Add("調査02");
-                chart.Remove(false);
+                var tabs = (TabControl)chart.Parent.Parent;
+                tabs.TabPages.Insert(0, "調査00");
+                tabs.SelectedIndex = 1;
+                chart.RyubokuPlot.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "閉じる").PerformClick();
+                Assert.Equal("調査00", tabs.SelectedTab.Text);
+                Assert.Equal(1, tabs.TabCount);
                 Assert.Equal((float)volume, ChosaData.Load(file).RyubokuList.Single(r => r.RyubokuId == 2).Zaiseki);
             });
         }

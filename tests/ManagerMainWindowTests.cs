@@ -157,6 +157,28 @@ namespace OWL.Tests
             Assert.Equal("2", found["selected"]);
         }
 
+        // the root node's 更新(R) rebuilds the tree's nodes while the survey's tab is open
+        static void RefreshesTheTree(MainWindow window)
+        {
+            window.Invoke(new Action(() =>
+            {
+                TreeView tree = ManagerChartTests.All(window).OfType<TreeView>().Single();
+                ManagerTreeTests.Nodes(tree.Nodes).OfType<OWLRootNode>().Single().ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "更新(&R)").PerformClick();
+                OWLChosaNode node = ManagerTreeTests.Nodes(tree.Nodes).OfType<OWLChosaNode>().Single();
+                AppDomain.CurrentDomain.SetData("joined", ManagerChartTests.All(window).OfType<TabControl>().Single().SelectedTab.Tag == node && node.IsOpen);
+                AppDomain.CurrentDomain.SetData("folder", Chart(window).FolderPath);
+            }));
+        }
+
+        // the open tab is joined to the rebuilt node, so its survey folder (where the tab saves an edit when it closes) is found
+        [Fact]
+        public void ATabOpenWhileTheTreeIsRefreshedKeepsItsSurvey()
+        {
+            var found = RunManager(nameof(RefreshesTheTree), "joined", "folder", "survey");
+            Assert.Equal(true, found["joined"]);
+            Assert.Equal(found["survey"], found["folder"]);
+        }
+
         // chooses a folder from the root node's work-folder history; a timer closes the message that may come
         static void ChangesWorkFolder(MainWindow window)
         {

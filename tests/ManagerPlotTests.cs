@@ -66,9 +66,18 @@ namespace OWL.Tests
                 Assert.Equal(42f, tree.Chokei);
                 DataGridView grid = (DataGridView)ManagerDialogsTests.Find(chart, "ryubokuGrid");
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == tree);
-                Assert.Contains(tree.GetFloorChokeiString(), row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)));
                 Assert.True(row.Selected);
                 Assert.True(chart.IsEdited);
+                // each cell of the row holds what the chart puts there for the tree (the volumes written rounded down)
+                Call<object>(chart, "RefreshGridRow", tree, false);
+                DataGridViewRow fresh = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == tree && r != row);
+                for (int column = 0; column < grid.ColumnCount; column++)
+                {
+                    string edited = Convert.ToString(row.Cells[column].Value), expected = Convert.ToString(fresh.Cells[column].Value);
+                    double editedNumber, expectedNumber;
+                    if (double.TryParse(edited, out editedNumber) && double.TryParse(expected, out expectedNumber)) Assert.Equal(expectedNumber, editedNumber, 3);
+                    else Assert.Equal(expected, edited);
+                }
             });
         }
 
@@ -95,7 +104,7 @@ namespace OWL.Tests
         {
             WithChart((chart, plot) =>
             {
-                ((Button)ManagerDialogsTests.Find(chart, "addButton")).PerformClick();
+                plot.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "立木を追加").PerformClick();
                 ManagerDialogsTests.WhenShown(f => f is manager::OWLManager.Acquisition.RyubokuPropertyDialog, dialog => ((Button)ManagerDialogsTests.Find(dialog, "OKButton")).PerformClick());
                 Mouse(plot, "OnMouseDown", MouseButtons.Left, 8f, 8f);
 

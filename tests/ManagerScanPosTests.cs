@@ -30,12 +30,14 @@ namespace OWL.Tests
         }
 
         // on the chart opened on it as MainWindow opens one, clicks the second scan position on the map, then, in the
-        // ScanPosProperty that opens, checks the given reference rows and presses 座標自動算出; returns the grid's plane
-        // coordinates after it and the titles of the messages shown
-        static Tuple<double[][], List<string>> AutomaticCoordinates(params int[] referenceRows)
+        // ScanPosProperty that opens, checks the given reference rows and presses 座標自動算出, then OK where ok (and
+        // closes the chart's tab) or closes the dialog; returns the grid's plane coordinates after it, the titles of the
+        // messages shown and the survey data file as the tab's close left it
+        static Tuple<double[][], List<string>, ChosaData> AutomaticCoordinates(bool ok, params int[] referenceRows)
         {
             double[][] planes = null;
             var messages = new List<string>();
+            ChosaData saved = null;
             ManagerChartTests.WithChart(chart =>
             {
                 Form form = chart.FindForm();
@@ -57,36 +59,43 @@ namespace OWL.Tests
                     planes = new double[2][];
                     ((Button)dialog.Controls.Find("applyButton2", true).Single()).PerformClick();
                     planes = Enumerable.Range(0, 2).Select(row => new[] { Convert.ToDouble(grid["mx", row].Value), Convert.ToDouble(grid["my", row].Value) }).ToArray();
-                    dialog.Close();
+                    if (ok) ((Button)dialog.Controls.Find("applyButton", true).Single()).PerformClick();
+                    else dialog.Close();
                 };
                 worker.Start();
 
                 ManagerAreaTests.Mouse(chart.RyubokuPlot, "OnMouseUp", MouseButtons.Left, 10f, 5f);
                 closer.Stop();
                 worker.Stop();
+                string file = System.IO.Path.Combine(chart.FolderPath, "調査01.xml");
+                ((Button)ManagerDialogsTests.Find(chart, "addButton")).PerformClick();
+                saved = ChosaData.Load(file);
             }, Survey, true, "東京都", null);
-            return Tuple.Create(planes, messages);
+            return Tuple.Create(planes, messages, saved);
         }
 
         // with the two scan positions as reference rows, the second is placed from the first by the survey's own
-        // distance between them (11.18 m), the first kept where its GPS position puts it
+        // distance between them (11.18 m), the first kept where its GPS position puts it; the dialog's OK puts them in the
+        // survey data, saved when the tab closes
         [Fact]
         public void TwoReferenceRowsPlaceTheScanPositionsByTheirSurveyedDistance()
         {
-            var found = AutomaticCoordinates(0, 1);
+            var found = AutomaticCoordinates(true, 0, 1);
             double[][] planes = found.Item1;
             Assert.Empty(found.Item2);
             Assert.Equal(-35499.904, planes[0][0], 3);
             Assert.Equal(-6637.949, planes[0][1], 3);
             double distance = Math.Sqrt(Math.Pow(planes[1][0] - planes[0][0], 2) + Math.Pow(planes[1][1] - planes[0][1], 2));
             Assert.Equal(Math.Sqrt(125.0), distance, 2);
+            Assert.Equal(planes[1][0], found.Item3.Gpss[1].MercatorX, 3);
+            Assert.Equal(planes[1][1], found.Item3.Gpss[1].MercatorY, 3);
         }
 
         // with one reference row the dialog refuses with its message and leaves the coordinates as they were
         [Fact]
         public void OneReferenceRowIsRefused()
         {
-            var found = AutomaticCoordinates(0);
+            var found = AutomaticCoordinates(false, 0);
             Assert.Equal(new List<string> { "座標自動算出" }, found.Item2);
             Assert.Equal(0.0, found.Item1[1][0]);
         }

@@ -150,6 +150,7 @@ namespace OWLManager.OWLControl
                                         InstanceHolder194.jdg(item, RyubokuCounter.hgp(match.target));
                                         InstanceHolder203.jdy(item, RyubokuStatus.hgr(match.target));
                                         InstanceHolder188.jcu(item, ChokeiValues.hht(match.target));
+                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.AreaColumn, rowIndex), item.GetKatuyakuText((OwlUtility.KatuyakuType)acj.ikp(SingletonHolder133.krs(Owner))));
                                         SingletonHolder439.lpj(item, SingletonHolder438.lph(match.target));
                                         double baseVolume = ResourceTables.GetDouble(0);
                                         double selectedVolume = ResourceTables.GetDouble(0);
@@ -302,8 +303,8 @@ namespace OWLManager.OWLControl
     internal static class SingletonHolder083 { internal static string knw(Ryuboku ryuboku) { return ryuboku.GetFloorJyukoString(); } }
     internal static class SingletonHolder084 { internal static string kny(Ryuboku ryuboku) { return ryuboku.GetFloorEdashitakoString(); } }
     internal static class SingletonHolder176 { internal static string kva(Ryuboku ryuboku) { return ryuboku.GetFloorMeasuredChokeiString(); } }
-    internal static class SingletonHolder177 { internal static string kvc(Ryuboku ryuboku) { return ryuboku.GetFloorRinjyakuChoString(); } }
-    internal static class SingletonHolder178 { internal static string kve(Ryuboku ryuboku) { return ryuboku.GetFloorRinjyakuTanString(); } }
+    internal static class SingletonHolder177 { internal static string kvc(Ryuboku ryuboku) { return ryuboku.PosX.ToString(""); } }
+    internal static class SingletonHolder178 { internal static string kve(Ryuboku ryuboku) { return ryuboku.PosY.ToString(""); } }
     internal static class SingletonHolder171 { internal static string kuq(Ryuboku ryuboku) { return ryuboku.GetFloorZaisekiString(); } }
     internal static class SingletonHolder172 { internal static string kus(Ryuboku ryuboku) { return ryuboku.GetFloorKatuyakuZaisekiString(); } }
     internal static class SingletonHolder173 { internal static string kuu(Ryuboku ryuboku) { return ryuboku.GetFloorBiomassString(); } }

@@ -264,6 +264,9 @@ namespace OWLManager
                     continue;
                 }
                 isOpened = true;
+                // ツリーの更新で作り直されたノードをタブに付け直す
+                tab.Tag = e;
+                this.GetRyubokuChart ( tab ).ChosaNode = e;
                 this.tabControlTabPage.SelectedTab = tab;
                 tab.Refresh ();
                 break;

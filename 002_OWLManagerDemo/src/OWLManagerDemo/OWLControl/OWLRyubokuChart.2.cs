@@ -8,6 +8,7 @@ using System.Data;
 using System.Windows.Forms;
 using OWLManager.Acquisition;
 using OWLManager.Common;
+using OWLManager.TreeNodeItem;
 using OWLManager.UT;
 
 namespace OWLManager.OWLControl
@@ -16,6 +17,9 @@ namespace OWLManager.OWLControl
     {
         /// <summary>調査データのフォルダ</summary>
         public string FolderPath { get { return selectedNode.GetPhysicalPath(); } }
+
+        /// <summary>調査データのノード（ツリーの更新で作り直されたノードに付け直す）</summary>
+        internal OWLChosaNode ChosaNode { set { selectedNode = value; } }
 
         /// <summary>調査データのファイル（編集の保存先）</summary>
         private string ChosaDataFilePath { get { return selectedNode.GetChildNodePath(chosaData.DataName + StringResources.gju(22984)); } }
@@ -31,8 +35,8 @@ namespace OWLManager.OWLControl
             selection.Owner = this;
             selection.Items = chosaData.RyubokuList;
             ryubokuPlot.hitTestDelegate += selection.HandleHitTest;
-            // 追加・編集ボタン（ほかに処理がない）で地図の立木の追加（EditStep 1）・移動（EditStep 2）を始める
-            addButton.Click += (s, e) => ryubokuPlot.StartEdit(1);
+            // 閉じるボタン（地図のメニューの「閉じる」が押す）でタブを閉じ、編集ボタンで地図の立木の移動（EditStep 2）を始める
+            addButton.Click += (s, e) => Remove(true);
             editButton.Click += (s, e) => ryubokuPlot.StartEdit(2);
             // 括約のチェック（直径を括約直径で数えるか）を変えると、その直径のヒストグラムを開く
             histgramCheckBox.CheckedChanged += (s, e) =>

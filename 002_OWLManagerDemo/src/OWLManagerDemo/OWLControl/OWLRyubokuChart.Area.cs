@@ -22,6 +22,8 @@ namespace OWLManager.OWLControl
             areaItem.DropDownItems.Add("すべての立木", null, delegate { ryubokuPlot.SetAreaSelectMode(OWLRyubokuPlot.MouseMode.SELECT); ryubokuPlot.RyubokuAllSelect(); });
             areaItem.DropDownItems.Add("範囲の編集を終了", null, delegate { ryubokuPlot.SetAreaSelectMode(OWLRyubokuPlot.MouseMode.SELECT); });
             contextMenu.Items.Add(areaItem);
+            // 次のクリックの位置に立木を追加する（EditStep 1）
+            contextMenu.Items.Add("立木を追加", null, delegate { ryubokuPlot.StartEdit(1); });
             ryubokuPlot.featureSelectEndDelegate += OnRyubokuFeatureSelectEnd;
             ryubokuPlot.featureSelectInvalidEndDelegate += OnRyubokuFeatureSelectEnd;
             resetButton.Click += delegate

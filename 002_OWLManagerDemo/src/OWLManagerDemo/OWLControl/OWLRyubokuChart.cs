@@ -346,7 +346,7 @@ namespace OWLManager.OWLControl
             // ボタン
             Button[] buttons = new Button[] { this.addButton, this.exportButton, this.editButton, this.resetButton, this.applyButton, this.refreshButton };
             string[] buttonNames = new string[] { "addButton", "exportButton", "editButton", "resetButton", "applyButton", "refreshButton" };
-            string[] buttonTexts = new string[] { "追加", "出力", "編集", "リセット", "適用", "更新" };
+            string[] buttonTexts = new string[] { "閉じる", "出力", "編集", "リセット", "適用", "更新" };
             for (int index = 0; index < buttons.Length; index++)
             {
                 buttons[index].Anchor = AnchorStyles.Top | AnchorStyles.Right;
@@ -620,6 +620,7 @@ namespace OWLManager.OWLControl
                 //　取得した position を持つ TabPage を選択 状態にする (タブを切り替える)
                 tabControl.SelectedIndex = pos;
             }
+            tabControl.Focus(); // Mono: ページの中にフォーカスがあると、最後のページを外すときに例外になる
             tabControl.Controls.Remove(chartTabPage); // 親 TabControl に含まれる TabPage を削除
             histogramDialog?.Close();
             if (isEdited)

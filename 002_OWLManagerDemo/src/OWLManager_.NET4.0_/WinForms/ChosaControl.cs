@@ -142,6 +142,7 @@ namespace OWLManager.OWLControl
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 this.UpdateView(false);
+                this.IsEdited = true;
             }
         }
 

@@ -90,14 +90,30 @@ namespace OWLManager.OWLControl
         {
             this.Cursor = Cursors.WaitCursor;
 
+            //タブが開いている調査データ（作り直したノードをタブに付け直す）
+            List<string> openPaths = this.getChosaNodes().Where(node => node.IsOpen).Select(node => node.FullPath).ToList();
             //今あるノードを削除
             this.treeView.Nodes.Clear();
             OWLRootNode root = this.justCreateRootNode(path);
             this.createParentNodes(root);
             root.TreeView.Sort();
             root.Expand();
+            foreach (OWLChosaNode chosaNode in this.getChosaNodes().Where(node => openPaths.Contains(node.FullPath)).ToList())
+            {
+                OWLChosaNodeDataOpenEventArgs eventArgs = new OWLChosaNodeDataOpenEventArgs();
+                eventArgs.CallerNode = chosaNode;
+                this.ChosaDataOpenEventHandler(this.treeView, eventArgs);
+            }
 
             this.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// ツリーの調査データノード（ルート、親、子ノードの下）
+        /// </summary>
+        private IEnumerable<OWLChosaNode> getChosaNodes()
+        {
+            return this.treeView.Nodes.Cast<TreeNode>().SelectMany(root => root.Nodes.Cast<TreeNode>()).SelectMany(parent => parent.Nodes.Cast<TreeNode>()).SelectMany(child => child.Nodes.OfType<OWLChosaNode>());
         }
 
         /// <summary>

@@ -854,10 +854,12 @@ namespace OWLManager.Acquisition
         public int Type { get; set; }
         /// <summary>大きさ</summary>
         public float Size { get; set; }
-        /// <summary>深さ</summary>
-        public float Depth { get; set; }
-        /// <summary>幅</summary>
-        public float Width { get; set; }
+        /// <summary>保留か（一覧の保留の列）</summary>
+        [XmlIgnore]
+        public bool Depth { get { return this.IsPending(); } set { this.SetStatusFlag(Flag.PENDING, value); } }
+        /// <summary>境界木か（一覧の境界木の列）</summary>
+        [XmlIgnore]
+        public bool Width { get { return this.IsKyokai(); } set { this.SetStatusFlag(Flag.KYOKAI, value); } }
         /// <summary>方向</summary>
         public float Direction { get; set; }
         /// <summary>強さ</summary>
@@ -906,10 +908,12 @@ namespace OWLManager.Acquisition
         /// <summary>状態ID（一覧の状態の列）</summary>
         [XmlIgnore]
         public int ExemptType { get { return _statusId; } set { _statusId = value; } }
-        /// <summary>基準フラグ</summary>
-        public int BaseFlag { get; set; }
-        /// <summary>エリアキー</summary>
-        public string AreaKey { get; set; }
+        /// <summary>間伐木か（一覧の間伐木の列）</summary>
+        [XmlIgnore]
+        public bool BaseFlag { get { return this.IsKanbatu(); } set { this.SetStatusFlag(Flag.KANBATU, value); } }
+        /// <summary>削除済みか（一覧の削除済みの列）</summary>
+        [XmlIgnore]
+        public bool AreaKey { get { return this.IsDeleted; } set { this.SetStatusFlag(Flag.DELETE, value); } }
         /// <summary>変更されたか</summary>
         public bool Modified { get; set; }
         /// <summary>表示するか</summary>
