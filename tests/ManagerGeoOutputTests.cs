@@ -118,7 +118,7 @@ namespace OWL.Tests
             return Path.Combine(_folder, name + ".shp");
         }
 
-        private static RyubokuChartGeoInfo GeoInfo(int kei)
+        internal static RyubokuChartGeoInfo GeoInfo(int kei)
         {
             RyubokuChartGeoInfo geoInfo = new RyubokuChartGeoInfo();
             geoInfo.Kei = kei;
@@ -127,7 +127,7 @@ namespace OWL.Tests
             return geoInfo;
         }
 
-        private static ChosaData SmallChosaData()
+        internal static ChosaData SmallChosaData()
         {
             ChosaData data = new ChosaData();
             for (int i = 0; i < 3; i++)

@@ -37,8 +37,8 @@ namespace OWL.Tests
                 }
             });
 
-            // a first start: the data folder holds only the environment file; the program copies the other two
-            var setting = new OWLSetting();
+            // a first start: the data folder holds only the environment file (the shipped one); the program copies the other files
+            var setting = OWLSetting.LoadSetting(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Const.ENVIROMENT_XML_FILENAME));
             setting.WorkFolderPath = work;
             setting.ViewerExePath = setting.WalkerExePath = typeof(ManagerMainWindowTests).Assembly.Location;
             manager::OWLManager.ConfigSaver.Serialize(OWLSetting.SettingFilePath, typeof(OWLSetting), setting);
@@ -177,6 +177,51 @@ namespace OWL.Tests
             var found = RunManager(nameof(RefreshesTheTree), "joined", "folder", "survey");
             Assert.Equal(true, found["joined"]);
             Assert.Equal(found["survey"], found["folder"]);
+        }
+
+        // ツール > 設定...: 通常木 set to blue in the dialog (as its colour dialog sets it), then 確定
+        static void SetsTheNormalTreeColour(MainWindow window)
+        {
+            window.Invoke(new Action(() =>
+            {
+                ManagerDialogsTests.WhenShown(form => form is manager::OWLManager.OWLSettingDialog, dialog =>
+                {
+                    ManagerChartTests.All(dialog).OfType<manager::OWLManager.OWLControl.OWLColorProperty>().Single(color => color.Title == "通常木").Color = Color.Blue;
+                    ((Button)ManagerDialogsTests.Find(dialog, "btnOK")).PerformClick();
+                });
+                ((ToolStripMenuItem)typeof(MainWindow).GetField("toolStripMenuItemSetting", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).PerformClick();
+                var drawn = (OWLSetting)typeof(manager::OWLManager.OWLControl.OWLRyubokuPlot).GetField("settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Chart(window).RyubokuPlot);
+                AppDomain.CurrentDomain.SetData("drawn", drawn.RyubokuNormalColor.ToArgb());
+                AppDomain.CurrentDomain.SetData("saved", OWLSetting.LoadSetting().RyubokuNormalColor.ToArgb());
+            }));
+        }
+
+        // the tree colour set in the settings dialog is saved and is the one the open chart's map draws with
+        [Fact]
+        public void AColourSetInTheSettingsDialogReachesTheOpenMap()
+        {
+            var found = RunManager(nameof(SetsTheNormalTreeColour), "drawn", "saved");
+            Assert.Equal(Color.Blue.ToArgb(), found["drawn"]);
+            Assert.Equal(Color.Blue.ToArgb(), found["saved"]);
+        }
+
+        // a Japan-datum (isJapan) GIS output of a survey in zone IX, once the program has started
+        static void WritesJapanDatumShapefiles(MainWindow window)
+        {
+            string folder = Path.Combine((string)AppDomain.CurrentDomain.GetData("survey"), "GIS");
+            Assert.True(manager::OWLManager.UT.OutputGeoData.CreatePointShapefile(ManagerGeoOutputTests.SmallChosaData(), ManagerGeoOutputTests.GeoInfo(9), Path.Combine(folder, manager::OWLManager.UT.OutputGeoData.TMP_SHAPE_FILENAME), true));
+            Func<string, string> prj = name => File.ReadAllText(Path.Combine(folder, name + ".prj"));
+            AppDomain.CurrentDomain.SetData("plane", prj(manager::OWLManager.UT.OutputGeoData.FOLDERNAME_SHAPE_MXMY + manager::OWLManager.UT.OutputGeoData.FILENAME_SCAN_SHAPE_MXMY));
+            AppDomain.CurrentDomain.SetData("lonlat", prj(manager::OWLManager.UT.OutputGeoData.FOLDERNAME_SHAPE_LONLAT + manager::OWLManager.UT.OutputGeoData.FILENAME_SCAN_SHAPE_LONLAT));
+        }
+
+        // the shapefiles take the Tokyo-datum projections the first start copied into the data folder's RPJ
+        [Fact]
+        public void AJapanDatumGisOutputWritesTheTokyoDatumProjections()
+        {
+            var found = RunManager(nameof(WritesJapanDatumShapefiles), "plane", "lonlat");
+            Assert.StartsWith("PROJCS[\"Tokyo_Japan_Zone_9\"", (string)found["plane"]);
+            Assert.StartsWith("GEOGCS[\"GCS_Tokyo\"", (string)found["lonlat"]);
         }
 
         // chooses a folder from the root node's work-folder history; a timer closes the message that may come

@@ -123,7 +123,7 @@ namespace OWL.Tests
             var setting = new manager::OWLManager.OWLSetting
             {
                 SaidaiCount = "1", RightCount = "2", KidouUser = 1, KidouSaba = 1, InitializeInputDate = 1, InputKoujiControlDate = 7,
-                MaxKoujiCount = 50, ValueColor15 = 9, ValueColor17 = 9, ValueColor18 = 9, ValueColor19 = 9, ValueColor23 = 4,
+                MaxKoujiCount = 50,
             };
             manager::OWLManager.ConfigSaver.Serialize(path, typeof(manager::OWLManager.OWLSetting), setting);
             var host = manager::OWLManager.SettingHost.GetInstance();

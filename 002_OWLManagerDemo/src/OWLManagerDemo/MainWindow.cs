@@ -124,6 +124,17 @@ namespace OWLManager
                 string des_customcolor_xml = customcolor_xml;
                 File.Copy(src_customcolor_xml, des_customcolor_xml, false);
             }
+
+            string rpj_folder = exepath + Path.DirectorySeparatorChar + "RPJ";
+            //投影法ファイル（日本測地系のGIS出力）が無い場合。
+            if (Directory.Exists(rpj_folder) == false)
+            {
+                Directory.CreateDirectory(rpj_folder);
+                foreach (string src_prj in Directory.GetFiles(Application.StartupPath + Path.DirectorySeparatorChar + "RPJ"))
+                {
+                    File.Copy(src_prj, rpj_folder + Path.DirectorySeparatorChar + Path.GetFileName(src_prj), false);
+                }
+            }
             this._setting = ConfigLoader.Deserialize(environment_xml, typeof(OWLSetting)) as OWLSetting;
             if (this._setting == null)
             {

@@ -1773,7 +1773,7 @@ namespace OWLManager.UT
 	internal static class ShapeGeometryReader { internal static System.Data.DataTable nme(FeatureSet featureSet) { return featureSet.DataTable; } }
 	internal static class FeatureSetWriter { internal static void nnc(FeatureSet featureSet, DotSpatial.Projections.ProjectionInfo projection) { featureSet.Projection = projection; } }
 	internal static class ShapeFileWriter { internal static DotSpatial.Projections.ProjectionInfo nne(int epsgCode) { return DotSpatial.Projections.ProjectionInfo.FromEpsgCode(epsgCode); } }
-	internal static class ByteArrayReader { internal static DotSpatial.Projections.ProjectionInfo nna(string prjFilename) { return DotSpatial.Projections.ProjectionInfo.Open(prjFilename); } }
+	internal static class ByteArrayReader { internal static DotSpatial.Projections.ProjectionInfo nna(string prjFilename) { return DotSpatial.Projections.ProjectionInfo.Open(prjFilename.Replace('\\', System.IO.Path.DirectorySeparatorChar)); } }
 	internal static class FeatureSetSaver { internal static void nnq(FeatureSet featureSet, string fileName, bool overwrite) { featureSet.SaveAs(fileName, overwrite); } }
 	internal static class PointListFactory { internal static List<Coordinate> nns() { return new List<Coordinate>(); } }
 	internal static class PointListAdder { internal static void nnu(List<Coordinate> list, Coordinate coordinate) { list.Add(coordinate); } }
