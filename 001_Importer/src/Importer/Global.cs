@@ -102,7 +102,7 @@ internal sealed class AssemblyResolver
 
     private static Assembly LoadAssembly(Stream stream)
     {
-        BinaryReader binaryReader = new BinaryReader(bl.pr(stream));
+        BinaryReader binaryReader = new BinaryReader(PayloadDecoder.Decode(stream));
         Int32 count = binaryReader.ReadInt32() ^ 125135690;
         String[] resources = new String[count];
         for (Int32 i = 0; i < count; i++)
