@@ -18,14 +18,17 @@ namespace OWL.Tests
     // from two reference rows
     public class ManagerScanPosTests
     {
-        // 林班1 (東京都) / 小班1 / 調査01: two scan positions 10 m east and 5 m north of each other (local) with their GPS
-        // positions, and a tree
+        // 林班1 (東京都) / 小班1 / 調査01: three scan positions, the second 10 m east and 5 m north of the first, the third
+        // off both (local), with their GPS positions, and a tree
         static void Survey(ChosaData data)
         {
             data.ScanPoints.Add(new PointF(10f, 5f));
+            data.ScanPoints.Add(new PointF(-2f, 3f));
             data.FileNames.Add("scan02.owl");
+            data.FileNames.Add("scan03.owl");
             data.Gpss.Add(new GpsData(35.68, 139.76, 0, 0));
             data.Gpss.Add(new GpsData(35.68005, 139.76011, 0, 0));
+            data.Gpss.Add(new GpsData(35.68001, 139.75998, 0, 0));
             data.Ryubokus.Add(new Ryuboku(3f, 4f, 0.3f, 18f));
         }
 
@@ -56,9 +59,9 @@ namespace OWL.Tests
                     {
                         grid["shinpoku", row].Value = true;
                     }
-                    planes = new double[2][];
+                    planes = new double[3][];
                     ((Button)dialog.Controls.Find("applyButton2", true).Single()).PerformClick();
-                    planes = Enumerable.Range(0, 2).Select(row => new[] { Convert.ToDouble(grid["mx", row].Value), Convert.ToDouble(grid["my", row].Value) }).ToArray();
+                    planes = Enumerable.Range(0, 3).Select(row => new[] { Convert.ToDouble(grid["mx", row].Value), Convert.ToDouble(grid["my", row].Value) }).ToArray();
                     if (ok) ((Button)dialog.Controls.Find("applyButton", true).Single()).PerformClick();
                     else dialog.Close();
                 };
@@ -74,21 +77,31 @@ namespace OWL.Tests
             return Tuple.Create(planes, messages, saved);
         }
 
-        // with the two scan positions as reference rows, the second is placed from the first by the survey's own
-        // distance between them (11.18 m), the first kept where its GPS position puts it; the dialog's OK puts them in the
-        // survey data, saved when the tab closes
+        // with the second and third scan positions as reference rows (the first is at the local origin, these are not),
+        // the third is placed from the second by the survey's own distance between them, the second kept where its GPS
+        // position puts it; the dialog's OK puts them in the survey data, saved when the tab closes, with the tree's plane
+        // coordinates as far from each scan position as it stands locally, and the tree where it stood
         [Fact]
-        public void TwoReferenceRowsPlaceTheScanPositionsByTheirSurveyedDistance()
+        public void TwoReferenceRowsPlaceTheScanPositionsAndTreesByTheirSurveyedDistance()
         {
-            var found = AutomaticCoordinates(true, 0, 1);
+            var found = AutomaticCoordinates(true, 1, 2);
             double[][] planes = found.Item1;
+            ChosaData saved = found.Item3;
             Assert.Empty(found.Item2);
-            Assert.Equal(-35499.904, planes[0][0], 3);
-            Assert.Equal(-6637.949, planes[0][1], 3);
-            double distance = Math.Sqrt(Math.Pow(planes[1][0] - planes[0][0], 2) + Math.Pow(planes[1][1] - planes[0][1], 2));
-            Assert.Equal(Math.Sqrt(125.0), distance, 2);
-            Assert.Equal(planes[1][0], found.Item3.Gpss[1].MercatorX, 3);
-            Assert.Equal(planes[1][1], found.Item3.Gpss[1].MercatorY, 3);
+            Assert.Equal(-35494.364, planes[1][0], 3);
+            Assert.Equal(-6627.988, planes[1][1], 3);
+            Func<double, double, double, double, double> distance = (x1, y1, x2, y2) => Math.Sqrt(Math.Pow(x2 - x1, 2) + Math.Pow(y2 - y1, 2));
+            Assert.Equal(distance(10, 5, -2, 3), distance(planes[1][0], planes[1][1], planes[2][0], planes[2][1]), 2);
+            Assert.Equal(planes[2][0], saved.Gpss[2].MercatorX, 3);
+            Assert.Equal(planes[2][1], saved.Gpss[2].MercatorY, 3);
+            Ryuboku tree = saved.Ryubokus[0];
+            Assert.Equal(3f, tree.PosX, 3);
+            Assert.Equal(4f, tree.PosY, 3);
+            var local = new[] { new PointF(0f, 0f), new PointF(10f, 5f), new PointF(-2f, 3f) };
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.Equal(distance(3, 4, local[i].X, local[i].Y), distance(tree.Mx, tree.My, planes[i][0], planes[i][1]), 2);
+            }
         }
 
         // with one reference row the dialog refuses with its message and leaves the coordinates as they were
