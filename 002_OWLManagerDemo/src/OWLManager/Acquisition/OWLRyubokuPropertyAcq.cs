@@ -78,7 +78,7 @@ namespace OWLManager.Acquisition
             {
                 return;
             }
-            Process.Start("EXPLORER.EXE", string.Concat(Const.EXPLORER_OPEN_COMMANDLINE, StringResources.gju(30808), this.OutputFolder, Path.DirectorySeparatorChar.ToString()));
+            Process.Start("EXPLORER.EXE", string.Concat(Const.EXPLORER_OPEN_COMMANDLINE, StringResources.gju(30808), this.OutputFolder, StringResources.gju(30808)));
         }
 
         private void ApplyGridEdits(object e, EventArgs x)
