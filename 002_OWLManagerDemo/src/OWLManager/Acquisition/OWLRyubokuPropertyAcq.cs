@@ -99,8 +99,6 @@ namespace OWLManager.Acquisition
 
             for (int z = 0; z < this.SurveyData.Ryubokus.Count; z += 1)
             {
-                this.SurveyData.Ryubokus[z].X = this.ChartGeoInfo.OriginalRyubokuList[z].X;
-                this.SurveyData.Ryubokus[z].Y = this.ChartGeoInfo.OriginalRyubokuList[z].Y;
                 this.SurveyData.Ryubokus[z].Lon = this.ChartGeoInfo.EditRyubokuList[z].Lon;
                 this.SurveyData.Ryubokus[z].Lat = this.ChartGeoInfo.EditRyubokuList[z].Lat;
                 this.SurveyData.Ryubokus[z].Mx = this.ChartGeoInfo.EditRyubokuList[z].Mx;
