@@ -559,7 +559,7 @@ namespace OWLManager.Acquisition
                 }
 
                 MethodInfo runMethod = itemType.GetMethod(StringResources.GetString(29484));
-                runMethod.Invoke(itemAnalysis, new object[0]);
+                errorCode = Convert.ToInt32(runMethod.Invoke(itemAnalysis, new object[0]));
                 backgroundWorker.ReportProgress(progressCount, StringResources.GetString(30164));
                 progressCount += increment;
 
@@ -695,7 +695,8 @@ namespace OWLManager.Acquisition
                 backgroundWorker.ReportProgress(ResourceTables.GetInt(99), StringResources.GetString(29481));
 
                 MethodInfo mergeMethod = type.GetMethod(StringResources.GetString(29484), new Type[] { typeof(string[]), typeof(double) });
-                mergeMethod.Invoke(owlAnalysis, new object[] { mergeParameter.DataFilePaths, analyzeDbh });
+                multiResultCode = Convert.ToInt32(mergeMethod.Invoke(owlAnalysis, new object[] { mergeParameter.DataFilePaths, analyzeDbh }));
+                e.Cancel = multiResultCode < 0;
 
                 backgroundWorker.ReportProgress(ResourceTables.GetInt(148), StringResources.GetString(29825));
 
@@ -909,7 +910,7 @@ namespace OWLManager.Acquisition
                                         break;
                                     }
                                 }
-                                while (!treeReader.EndOfStream)
+                                while (line != null && line[0] != ResourceTables.GetInt(75))
                                 {
                                     string[] values = Convert.ToString(line).Split(new char[] { (char)ResourceTables.GetInt(37) }).Where(s => s != "").ToArray();
                                     if (values[6] != StringResources.GetString(30186) || !setting.IsExcludeUnclassified)
