@@ -52,7 +52,7 @@ namespace OWLManager.OWLControl
                 {
                     MessageBox.Show("存在しないディレクトリです。");
                 }
-                else if (new DriveInfo(folderBrowserDialog.SelectedPath).DriveType == DriveType.CDRom)
+                else if (!folderBrowserDialog.SelectedPath.StartsWith(@"\\") && new DriveInfo(folderBrowserDialog.SelectedPath).DriveType == DriveType.CDRom)
                 {
                     MessageBox.Show("DriveType が CDRom の場合、ワークフォルダとして指定できません。");
                 }
