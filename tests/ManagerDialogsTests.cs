@@ -95,7 +95,7 @@ namespace OWL.Tests
                     + "<HosoriItem><RyubokuId>2</RyubokuId><TakasaChokeis><TakasaChokei><Takasa>1</Takasa><Chokei>0.3</Chokei><JissokuChokei>0</JissokuChokei><X>4</X><Y>-3</Y><Z>1</Z></TakasaChokei>"
                     + "<TakasaChokei><Takasa>2</Takasa><Chokei>0.28</Chokei><JissokuChokei>0</JissokuChokei><X>4</X><Y>-3</Y><Z>2</Z></TakasaChokei></TakasaChokeis></HosoriItem>"
                     + "</HosoriItems></Hosori>");
-                string[] shownDiameters = null;
+                string[] shownDiameters = null, shownHeights = null;
                 WalkerSurveyTests.RunUi(() =>
                 {
                     // the save's question and its message are answered Yes / OK
@@ -118,6 +118,7 @@ namespace OWL.Tests
                         {
                             var grid = (DataGridView)Find(hosori, "dataGridViewHosoriChosa");
                             shownDiameters = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToArray();
+                            shownHeights = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
                             grid[2, 1].Value = "27.5";
                             ((Button)Find(hosori, "buttonSave")).PerformClick();
                             hosori.Close();
@@ -127,6 +128,7 @@ namespace OWL.Tests
                     answer.Stop();
                 }, () => true, 0);
                 Assert.Equal(new[] { "30.0", "28.0" }, shownDiameters);
+                Assert.Equal(new[] { "1.0", "2.0" }, shownHeights);
                 var saved = (manager::OWLManager.Acquisition.Hosori)manager::OWLManager.ConfigLoader.Deserialize(file, typeof(manager::OWLManager.Acquisition.Hosori));
                 Assert.Equal(new[] { 0f, 0.275f }, saved.HosoriItems.Single(i => i.RyubokuId == 2).TakasaChokeis.Select(t => (float)Math.Round(t.JissokuChokei, 4)));
                 Assert.Equal(0f, saved.HosoriItems.Single(i => i.RyubokuId == 1).TakasaChokeis[0].JissokuChokei);

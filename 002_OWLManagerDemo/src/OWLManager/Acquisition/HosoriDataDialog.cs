@@ -89,7 +89,7 @@ namespace OWLManager.Acquisition
 
             hosoriItem.TakasaChokeis.ConvertAll(x =>
             {
-                float ukg = (float)Math.Round(x.Takasa / 0.01f, 0);
+                float ukg = (float)Math.Round(x.Takasa, 1);
                 float hrd = (float)Math.Round(x.Chokei / 0.01f, 1);
                 float hrdm = (float)Math.Round(x.JissokuChokei / 0.01f, 1);
                 var hrdmg = hrd - hrdm;
