@@ -68,13 +68,13 @@ namespace OWLManager.Acquisition
                     MessageBox.Show("Cannot find Temporary Csv", messageTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                fileOut_ok = MessageBox.Show("OWLShape data has been exported.\nDo you want to open the folder?", messageTitle, MessageBoxButtons.OK, MessageBoxIcon.Question);
+                fileOut_ok = MessageBox.Show("OWLShape data has been exported.\nDo you want to open the folder?", messageTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
             catch (Exception exception2)
             {
                 MessageBox.Show("File Out Error : " + exception2.Message, messageTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            if (fileOut_ok == DialogResult.None)
+            if (fileOut_ok != DialogResult.Yes)
             {
                 return;
             }
