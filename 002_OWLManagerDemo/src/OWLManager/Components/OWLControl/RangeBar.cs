@@ -361,7 +361,10 @@ namespace OWLManager.OWLControl
 
         private void RangeBar_MouseEnter(object sender, EventArgs e)
         {
-            this.OnRangeBarThumbMouseUp();
+            if (this.BottomThumbPressed || this.TopThumbPressed)
+            {
+                this.OnRangeBarThumbMouseUp();
+            }
             this.ResetThumbState();
         }
 
