@@ -277,7 +277,10 @@ namespace OWLManager.OWLControl
 
         public void Initialize(int defaultJyushID, ArrayList jyushuArayList)
         {
-            this.ryubokuComboBox.DataSource = new DataTable();
+            DataTable ryubokuTable = new DataTable();
+            ryubokuTable.Columns.Add(Const.COLUMN_TYPE_DISPLAY, typeof(string));
+            ryubokuTable.Columns.Add(Const.COLUMN_TYPE_VALUE, typeof(int));
+            this.ryubokuComboBox.DataSource = ryubokuTable;
             this.ryubokuComboBox.DisplayMember = Const.COLUMN_TYPE_DISPLAY;
             this.ryubokuComboBox.ValueMember = Const.COLUMN_TYPE_VALUE;
             this.ryubokuComboBox.SelectedValue = 0;
