@@ -19,6 +19,10 @@ namespace OWLManager.Acquisition
             int row = rowAddress.Y;
 
             string text = StringConverter.gqd(ObjectUnwrapper.hqx(CellValueReader.ibr(grid, col, row)));
+            if (string.IsNullOrEmpty(text))
+            {
+                return;
+            }
             InstanceHolder464.jya(text);
         }
 
@@ -187,6 +191,10 @@ namespace OWLManager.Acquisition
                 }
 
                 int row = RowIndex + i;
+                if (row >= GridRowCounter.hrz(grid))
+                {
+                    break;
+                }
 
                 if (InstanceHolder463.jxy(CellValueReader.ibr(grid, col, row)))
                 {
