@@ -92,6 +92,10 @@ namespace OWL.Tests
                 }
                 tree.ChangeWorkFolder();
                 Assert.Contains("小班3", Nodes(view.Nodes).OfType<OWLChildNode>().Select(n => n.Text));
+                // with the work folder gone the refreshed tree holds its root alone
+                Directory.Delete(work, true);
+                tree.ChangeWorkFolder();
+                Assert.Empty(view.Nodes.Cast<TreeNode>().Single().Nodes);
             });
         }
     }

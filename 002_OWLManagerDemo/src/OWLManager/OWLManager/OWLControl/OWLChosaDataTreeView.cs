@@ -139,8 +139,17 @@ namespace OWLManager.OWLControl
         private void createParentNodes(OWLRootNode rootNode)
         {
             DirectoryInfo rootDirectory = new DirectoryInfo(rootNode.PhysicalPath);
+            DirectoryInfo[] rootFolders;
+            try
+            {
+                rootFolders = rootDirectory.GetDirectories();
+            }
+            catch (Exception)
+            {
+                return;
+            }
 
-            foreach (DirectoryInfo folder in rootDirectory.GetDirectories())
+            foreach (DirectoryInfo folder in rootFolders)
             {
                 try
                 {
