@@ -178,6 +178,18 @@ namespace OWL.Tests
                 Assert.Equal((float)volume, tree.Zaiseki);
                 Assert.Equal((0.1f + (float)volume + 0.3f).ToString("F4"), Summary(chart)["材積合計"]);
                 Assert.True(chart.IsEdited);
+                // a cleared height stays empty when the diameter is edited after it
+                Ryuboku first = chart.ChosaData.RyubokuList.Single(r => r.RyubokuId == 1);
+                DataGridViewRow firstRow = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == first);
+                foreach (var edit in new[] { new[] { "樹高", "" }, new[] { "直径", "30" } })
+                {
+                    grid.CurrentCell = firstRow.Cells[edit[0]];
+                    Assert.True(grid.BeginEdit(false));
+                    grid.EditingControl.Text = edit[1];
+                    Assert.True(grid.EndEdit());
+                }
+                Assert.Equal(0f, first.Jyuko);
+                Assert.Equal("", Convert.ToString(firstRow.Cells["樹高"].Value));
                 string file = Path.Combine(chart.FolderPath, "調査01.xml");
                 var tabs = (TabControl)chart.Parent.Parent;
                 tabs.TabPages.Insert(0, "調査00");

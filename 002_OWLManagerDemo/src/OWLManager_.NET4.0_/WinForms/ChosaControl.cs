@@ -117,7 +117,7 @@ namespace OWLManager.OWLControl
             for (int row = 0; row < grid.RowCount; row++)
             {
                 float area = ResourceTables.GetFloat(3);
-                float.TryParse((string)grid[ChosaSortColumn, row].Value, out area);
+                float.TryParse(Convert.ToString(grid[ChosaSortColumn, row].Value), out area);
                 int areaValue = OwlUtility.GetKatuyakuValue(area, (OwlUtility.KatuyakuType)this.chosaData.UseKatuyakuType);
                 grid[AreaColumn, row].Value = areaValue;
             }

@@ -107,7 +107,7 @@ namespace OWLManager.OWLControl
                 else if (columnName == OWLRyubokuChart.DialogCaption)
                 {
                     Ryuboku ryuboku = (Ryuboku)grid.Rows[rowIndex].Tag;
-                    ryuboku.Note = (string)grid.Rows[rowIndex].Cells[OWLRyubokuChart.DialogCaption].Value;
+                    ryuboku.Note = Convert.ToString(grid.Rows[rowIndex].Cells[OWLRyubokuChart.DialogCaption].Value);
                 }
 
                 if (this.Owner.currentColumnKey == columnName)
@@ -117,15 +117,10 @@ namespace OWLManager.OWLControl
                 }
             }
 
-            // Fills an empty cell of the row with the edited cell's value and returns its text.
+            // Returns the text of a cell of the row, or an empty string when the cell is empty.
             private static string FillEmptyCell(DataGridView grid, string columnName, int rowIndex, DataGridViewCellEventArgs e)
             {
-                DataGridViewCell cell = grid.Rows[rowIndex].Cells[columnName];
-                if (string.IsNullOrEmpty((string)cell.Value))
-                {
-                    cell.Value = grid[e.ColumnIndex, e.RowIndex].Value;
-                }
-                return (string)cell.Value;
+                return Convert.ToString(grid.Rows[rowIndex].Cells[columnName].Value);
             }
         }
 
