@@ -64,7 +64,7 @@ namespace OWLManager.Acquisition
             // 入力制限処理
             Error = ValidateCell(cell, true, true);
             // 値の取得
-            str = cell.Value as string;
+            str = Convert.ToString(e.FormattedValue);
             if (Error == (ERROR_KIND)ResourceTables.GetInt(14))
             {
                 ValidateCell(cell, false, true);
