@@ -556,7 +556,7 @@ namespace OWLManager
             {
                 return default ( ansKind );
             }
-            string[] folders = folderPath.Split ( new char[] { Path.DirectorySeparatorChar } );
+            string[] folders = directoryName.Split ( new char[] { Path.DirectorySeparatorChar } );
             int lastIndex = folders.Length - 1;
             string tabName = string.Format ( StringResources.GetString ( 55246 ) , folders[lastIndex - 2] , folders[lastIndex - 1] , folders[lastIndex] ).Replace ( '\\' , Path.DirectorySeparatorChar );
             foreach ( TabPage tab in this.tabControlTabPage.TabPages )
