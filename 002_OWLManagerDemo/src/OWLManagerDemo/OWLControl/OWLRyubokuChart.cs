@@ -554,13 +554,22 @@ namespace OWLManager.OWLControl
                         sf.hqh(currentListItem, optionItem);
                         listItems.Add(currentListItem);
                     }
-                    if (qn.hmx(SurveyDataMapper.hmv(chosaData), key))
+                    ListViewItem rowItem = currentListItem;
+                    if (isDisplayCheckChanged)
                     {
-                        currentListItem.SubItems[1].Text = qo.hmz(SurveyDataMapper.hmv(chosaData), key);
-                        if (isDisplayCheckChanged)
+                        rowItem = null;
+                        foreach (ListViewItem listItem in listItems)
                         {
-                            chosaInfoListView.Items[index].SubItems[1].Text = qo.hmz(SurveyDataMapper.hmv(chosaData), key);
+                            if (listItem.Tag is OptionItemModel && OptionKeyProvider.hqj((OptionItemModel)listItem.Tag) == key)
+                            {
+                                rowItem = listItem;
+                                break;
+                            }
                         }
+                    }
+                    if (rowItem != null && qn.hmx(SurveyDataMapper.hmv(chosaData), key))
+                    {
+                        rowItem.SubItems[1].Text = qo.hmz(SurveyDataMapper.hmv(chosaData), key);
                     }
                 }
             }
