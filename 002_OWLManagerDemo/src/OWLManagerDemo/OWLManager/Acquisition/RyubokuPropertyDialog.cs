@@ -121,7 +121,7 @@ namespace OWLManager.Acquisition
 		}
 		private void ConnectViewerButton_Click(object sender, EventArgs e)
 		{
-			TabPage selectedTab = this.ryubokuTabControl.TabPages[0];
+			TabPage selectedTab = this.ryubokuTabControl.SelectedTab;
 			OWLRyubokuProperty ryuInfomationControl = (OWLRyubokuProperty)selectedTab.Tag;
 			try
 			{
