@@ -128,7 +128,7 @@ namespace OWLManager.TreeNodeItem
         public override object Clone()
         {
             // クローンを作る
-            OWLChosaNode newNode = (OWLChosaNode)this.MemberwiseClone();
+            OWLChosaNode newNode = new OWLChosaNode(this.Text);
             return newNode;
         }
 
