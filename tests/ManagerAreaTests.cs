@@ -62,6 +62,13 @@ namespace OWL.Tests
                 Assert.InRange(chart.ChosaData.SelectedFeatureArea, 90.0, 110.0);
                 Assert.Equal(chart.ChosaData.SelectedFeatureArea.ToString("0.00"), ManagerChartTests.Summary(chart)["選択範囲の面積"]);
                 Assert.Equal("2", ManagerChartTests.Summary(chart)["本数"]);
+
+                // moving the area keeps its four corners
+                OWLRyubokuPlot plot = chart.RyubokuPlot;
+                plot.SetMouseMode(OWLRyubokuPlot.MouseMode.Edit_Move_Area, false);
+                Mouse(plot, "OnMouseMove", MouseButtons.Left, 5f, 5f);
+                Mouse(plot, "OnMouseMove", MouseButtons.Left, 6f, 5f);
+                Assert.Equal(5, plot.ReferencePolygon.Coordinates.Length);
             }, Trees);
         }
 

@@ -134,7 +134,7 @@ namespace OWLManager.OWLControl
 			float dy = DragEnd.Y - PreviousScreenPoint.Y;
 			List<PointF> movedPoints = new List<PointF>();
 			Coordinate[] coordinates = ReferencePolygon.Coordinates;
-			for (int i = 0; i < coordinates.Length; i++)
+			for (int i = 0; i < coordinates.Length - 1; i++)
 			{
 				coordinates[i].X += dx;
 				coordinates[i].Y += dy;
