@@ -13,6 +13,8 @@ using OWLChildNode = manager::OWLManager.TreeNodeItem.OWLChildNode;
 using OWLChosaDataTreeView = manager::OWLManager.OWLControl.OWLChosaDataTreeView;
 using OWLChosaNode = manager::OWLManager.TreeNodeItem.OWLChosaNode;
 using OWLParentNode = manager::OWLManager.TreeNodeItem.OWLParentNode;
+using OWLRootNode = manager::OWLManager.TreeNodeItem.OWLRootNode;
+using ParentNodeDialog = manager::OWLManager.TreeNodeItem.ParentNodeDialog;
 using OWLSetting = manager::OWLManager.OWLSetting;
 
 namespace OWL.Tests
@@ -74,6 +76,26 @@ namespace OWL.Tests
                 Assert.Equal("調査01_(1)", ChosaData.Load(Path.Combine(copied, "調査01_(1).xml")).Name);
                 Assert.Equal(new[] { "調査01", "調査01_(1)" }, target.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t, StringComparer.Ordinal));
                 Assert.True(File.Exists(Path.Combine(work, "林班1", "小班1", "調査01", "調査01.xml")));
+            });
+        }
+
+        // a parent node whose folder cannot be made (a file holds its name) is not saved: ParentNodeDialog stays open
+        [Fact]
+        public void AParentNodeWhoseFolderCannotBeMadeIsNotSaved()
+        {
+            WithTree((tree, view, work) =>
+            {
+                File.WriteAllText(Path.Combine(work, "林班2"), "");
+                using (var dialog = new ParentNodeDialog(Nodes(view.Nodes).OfType<OWLRootNode>().Single()))
+                {
+                    Func<string, object> field = name => typeof(ParentNodeDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    ((TextBox)field("nameTextBox")).Text = "林班2";
+                    var options = (ListView)field("optionListView");
+                    options.Items[1].SubItems[1].Text = "北海道";
+                    options.Items[2].SubItems[1].Text = "道央";
+                    typeof(ParentNodeDialog).GetMethod("okButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                    Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+                }
             });
         }
 

@@ -367,6 +367,7 @@ namespace OWLManager.TreeNodeItem
             }
             catch (Exception ex) {
                 MessageBox.Show("保存に失敗しました。\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             Type optionType = this.itemObject.GetType();
