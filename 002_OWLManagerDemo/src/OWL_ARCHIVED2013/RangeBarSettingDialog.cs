@@ -162,6 +162,14 @@ namespace OWLManager.OWLControl
             return;
          }
 
+         if(true == (newMinValue > newMaxValue))
+         {
+            System.Windows.Forms.MessageBox.Show("下限値には上限値以下の値を入力してください。", this.Text, System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ResourceTables.GetInt(33));
+            ControlRefresher.hsd(minValueTextBox);
+            minValueTextBox.Focus();
+            return;
+         }
+
          MinValue = newMinValue;
          MaxValue = newMaxValue;
          Minimum = newMinimum;
