@@ -114,6 +114,11 @@ namespace OWL.Tests
                 }
                 tree.ChangeWorkFolder();
                 Assert.Contains("小班3", Nodes(view.Nodes).OfType<OWLChildNode>().Select(n => n.Text));
+                // the property dialog of a child whose information file is gone opens on new information
+                File.Delete(Path.Combine(work, "林班1", "小班2", manager::OWLManager.Const.OWL_INFO_FILENAME));
+                using (new ChildNodeDialog(Nodes(view.Nodes).OfType<OWLChildNode>().Single(n => n.Text == "小班2")))
+                {
+                }
                 // with the work folder gone the refreshed tree holds its root alone
                 Directory.Delete(work, true);
                 tree.ChangeWorkFolder();

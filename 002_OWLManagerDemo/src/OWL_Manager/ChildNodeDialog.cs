@@ -72,6 +72,10 @@ namespace OWLManager.TreeNodeItem
                 {
                     this.objParent = result;
                 }
+                else
+                {
+                    this.objParent = Activator.CreateInstance(objectType);
+                }
             }
 
             rootName = rootName + Path.DirectorySeparatorChar + Const.OWL_INFO_FILENAME;
@@ -167,7 +171,7 @@ namespace OWLManager.TreeNodeItem
                     if (!string.IsNullOrEmpty(this.DepartmentName) && !string.IsNullOrEmpty(this.subDepartmentName))
                     {
                         list = manager.GetJyushuList(this.DepartmentName, this.subDepartmentName);
-                        selectedValue = this.listView_Propeties.Items[1].SubItems[1].Text;
+                        selectedValue = item.SubItems[1].Text;
                     }
                     else
                     {
