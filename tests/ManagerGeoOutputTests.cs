@@ -73,23 +73,28 @@ namespace OWL.Tests
             Assert.True(OutputGeoData.CreatePointShapefile(data, GeoInfo(9), Path.Combine(_folder, OutputGeoData.TMP_SHAPE_FILENAME), false));
 
             // スキャン位置：緯度経度と平面直角座標（X = MY, Y = MX）
-            AssertPoints(OutputGeoData.FOLDERNAME_SHAPE_LONLAT + OutputGeoData.FILENAME_SCAN_SHAPE_LONLAT,
+            AssertPoints(Path.Combine(OutputGeoData.FOLDERNAME_SHAPE_LONLAT, OutputGeoData.FILENAME_SCAN_SHAPE_LONLAT),
                 data.LonLatList.Select(g => new[] { g.PosLon, g.PosLat }));
-            AssertPoints(OutputGeoData.FOLDERNAME_SHAPE_MXMY + OutputGeoData.FILENAME_SCAN_SHAPE_MXMY,
+            AssertPoints(Path.Combine(OutputGeoData.FOLDERNAME_SHAPE_MXMY, OutputGeoData.FILENAME_SCAN_SHAPE_MXMY),
                 data.LonLatList.Select(g => new[] { g.MY, g.MX }));
+            // テキスト出力も同じ順で、作ったフォルダの中に出る
+            string[] point = File.ReadAllLines(Path.Combine(_folder, OutputGeoData.FOLDERNAME_WKT_MXMY, OutputGeoData.FILENAME_SCAN_WKT_MXMY))
+                .First(line => line.StartsWith("POINT (")).Substring(7).Split(')')[0].Split(' ');
+            Assert.Equal(data.LonLatList[0].MY, double.Parse(point[0]), 2);
+            Assert.Equal(data.LonLatList[0].MX, double.Parse(point[1]), 2);
 
             // 立木：消去された立木は出力されず、調査区域内の立木は区域ファイルにも出る
-            AssertPoints(OutputGeoData.FOLDERNAME_SHAPE_LONLAT + OutputGeoData.FILENAME_RYUBOKU_SHAPE_LONLAT,
+            AssertPoints(Path.Combine(OutputGeoData.FOLDERNAME_SHAPE_LONLAT, OutputGeoData.FILENAME_RYUBOKU_SHAPE_LONLAT),
                 data.RyubokuList.Take(2).Select(r => new[] { r.Lon, r.Lat }));
-            AssertPoints(OutputGeoData.FOLDERNAME_SHAPE_LONLAT + OutputGeoData.FILENAME_RYUBOKU_AREA_SHAPE_LONLAT,
+            AssertPoints(Path.Combine(OutputGeoData.FOLDERNAME_SHAPE_LONLAT, OutputGeoData.FILENAME_RYUBOKU_AREA_SHAPE_LONLAT),
                 new[] { new[] { data.RyubokuList[0].Lon, data.RyubokuList[0].Lat } });
 
             // 調査区域は一つのポリゴン
-            Feature[] area = Shapefile.ReadAllFeatures(ShpPath(OutputGeoData.FOLDERNAME_SHAPE_LONLAT + OutputGeoData.FILENAME_CHOSAAREA_SHAPE_LONLAT)).ToArray();
+            Feature[] area = Shapefile.ReadAllFeatures(ShpPath(Path.Combine(OutputGeoData.FOLDERNAME_SHAPE_LONLAT, OutputGeoData.FILENAME_CHOSAAREA_SHAPE_LONLAT))).ToArray();
             Assert.Single(area);
             Assert.Equal(5, area[0].Geometry.Coordinates.Length);
 
-            string prj = File.ReadAllText(Path.ChangeExtension(ShpPath(OutputGeoData.FOLDERNAME_SHAPE_MXMY + OutputGeoData.FILENAME_SCAN_SHAPE_MXMY), ".prj"));
+            string prj = File.ReadAllText(Path.ChangeExtension(ShpPath(Path.Combine(OutputGeoData.FOLDERNAME_SHAPE_MXMY, OutputGeoData.FILENAME_SCAN_SHAPE_MXMY)), ".prj"));
             Assert.Contains("Japan_Zone_9", prj);
         }
 

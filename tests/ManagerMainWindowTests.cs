@@ -211,8 +211,8 @@ namespace OWL.Tests
             string folder = Path.Combine((string)AppDomain.CurrentDomain.GetData("survey"), "GIS");
             Assert.True(manager::OWLManager.UT.OutputGeoData.CreatePointShapefile(ManagerGeoOutputTests.SmallChosaData(), ManagerGeoOutputTests.GeoInfo(9), Path.Combine(folder, manager::OWLManager.UT.OutputGeoData.TMP_SHAPE_FILENAME), true));
             Func<string, string> prj = name => File.ReadAllText(Path.Combine(folder, name + ".prj"));
-            AppDomain.CurrentDomain.SetData("plane", prj(manager::OWLManager.UT.OutputGeoData.FOLDERNAME_SHAPE_MXMY + manager::OWLManager.UT.OutputGeoData.FILENAME_SCAN_SHAPE_MXMY));
-            AppDomain.CurrentDomain.SetData("lonlat", prj(manager::OWLManager.UT.OutputGeoData.FOLDERNAME_SHAPE_LONLAT + manager::OWLManager.UT.OutputGeoData.FILENAME_SCAN_SHAPE_LONLAT));
+            AppDomain.CurrentDomain.SetData("plane", prj(Path.Combine(manager::OWLManager.UT.OutputGeoData.FOLDERNAME_SHAPE_MXMY, manager::OWLManager.UT.OutputGeoData.FILENAME_SCAN_SHAPE_MXMY)));
+            AppDomain.CurrentDomain.SetData("lonlat", prj(Path.Combine(manager::OWLManager.UT.OutputGeoData.FOLDERNAME_SHAPE_LONLAT, manager::OWLManager.UT.OutputGeoData.FILENAME_SCAN_SHAPE_LONLAT)));
         }
 
         // the shapefiles take the Tokyo-datum projections the first start copied into the data folder's RPJ

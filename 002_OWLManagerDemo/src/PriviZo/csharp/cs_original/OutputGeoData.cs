@@ -467,8 +467,8 @@ namespace OWLManager.UT
                                         FeatureSetWriter.nnc(pointAreaSet, ShapeFileWriter.nne(epsgIntMxMy));
                                     }
 
-                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_MXMY, FILENAME_RYUBOKU_SHAPE_MXMY));
-                                    tmpShapeFilenameArea = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_MXMY, FILENAME_RYUBOKU_AREA_SHAPE_MXMY));
+                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_MXMY, FILENAME_RYUBOKU_SHAPE_MXMY));
+                                    tmpShapeFilenameArea = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_MXMY, FILENAME_RYUBOKU_AREA_SHAPE_MXMY));
                                     tmpSw = OpenStreamWriterForSHPFile(path, i, epsgIntMxMy, fieldNameListForRyuboku, j, calcGeoInfo.Kei);
                                 }
                                 else
@@ -485,8 +485,8 @@ namespace OWLManager.UT
                                         FeatureSetWriter.nnc(pointAreaSet, ShapeFileWriter.nne(epsgIntLonlat));
                                     }
 
-                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_LONLAT, FILENAME_RYUBOKU_SHAPE_LONLAT));
-                                    tmpShapeFilenameArea = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_LONLAT, FILENAME_RYUBOKU_AREA_SHAPE_LONLAT));
+                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_LONLAT, FILENAME_RYUBOKU_SHAPE_LONLAT));
+                                    tmpShapeFilenameArea = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_LONLAT, FILENAME_RYUBOKU_AREA_SHAPE_LONLAT));
                                     tmpSw = OpenStreamWriterForSHPFile(path, i, epsgIntLonlat, fieldNameListForRyuboku, j, calcGeoInfo.Kei);
                                 }
 
@@ -568,7 +568,7 @@ namespace OWLManager.UT
                                     {
                                         FeatureSetWriter.nnc(pointSet, ShapeFileWriter.nne(epsgIntMxMy));
                                     }
-                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_MXMY, FILENAME_CHOSAAREA_SHAPE_MXMY));
+                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_MXMY, FILENAME_CHOSAAREA_SHAPE_MXMY));
                                     tmpSw = OpenStreamWriterForSHPFile(path, i, epsgIntMxMy, fieldNameListForChosaArea, j, calcGeoInfo.Kei);
                                 }
                                 else
@@ -581,7 +581,7 @@ namespace OWLManager.UT
                                     {
                                         FeatureSetWriter.nnc(pointSet, ShapeFileWriter.nne(epsgIntLonlat));
                                     }
-                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_LONLAT, FILENAME_CHOSAAREA_SHAPE_LONLAT));
+                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_LONLAT, FILENAME_CHOSAAREA_SHAPE_LONLAT));
                                     tmpSw = OpenStreamWriterForSHPFile(path, i, epsgIntLonlat, fieldNameListForChosaArea, j, calcGeoInfo.Kei);
                                 }
 
@@ -647,7 +647,7 @@ namespace OWLManager.UT
                                     {
                                         FeatureSetWriter.nnc(pointSet, ShapeFileWriter.nne(epsgIntMxMy));
                                     }
-                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_MXMY, FILENAME_KUI_SHAPE_MXMY));
+                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_MXMY, FILENAME_KUI_SHAPE_MXMY));
                                     tmpSw = OpenStreamWriterForSHPFile(path, i, epsgIntMxMy, fieldNameListForKui, j, calcGeoInfo.Kei);
                                 }
                                 else
@@ -660,7 +660,7 @@ namespace OWLManager.UT
                                     {
                                         FeatureSetWriter.nnc(pointSet, ShapeFileWriter.nne(epsgIntLonlat));
                                     }
-                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_LONLAT, FILENAME_KUI_SHAPE_LONLAT));
+                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_LONLAT, FILENAME_KUI_SHAPE_LONLAT));
                                     tmpSw = OpenStreamWriterForSHPFile(path, i, epsgIntLonlat, fieldNameListForKui, j, calcGeoInfo.Kei);
                                 }
 
@@ -717,7 +717,7 @@ namespace OWLManager.UT
                                     {
                                         FeatureSetWriter.nnc(pointSet, ShapeFileWriter.nne(epsgIntMxMy));
                                     }
-                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_MXMY, FILENAME_SCAN_SHAPE_MXMY));
+                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_MXMY, FILENAME_SCAN_SHAPE_MXMY));
                                     tmpSw = OpenStreamWriterForSHPFile(path, i, epsgIntMxMy, fieldNameListForScan, j, calcGeoInfo.Kei);
                                 }
                                 else
@@ -730,7 +730,7 @@ namespace OWLManager.UT
                                     {
                                         FeatureSetWriter.nnc(pointSet, ShapeFileWriter.nne(epsgIntLonlat));
                                     }
-                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_SHAPE_LONLAT, FILENAME_SCAN_SHAPE_LONLAT));
+                                    tmpShapeFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_SHAPE_LONLAT, FILENAME_SCAN_SHAPE_LONLAT));
                                     tmpSw = OpenStreamWriterForSHPFile(path, i, epsgIntLonlat, fieldNameListForScan, j, calcGeoInfo.Kei);
                                 }
 
@@ -1073,16 +1073,16 @@ namespace OWLManager.UT
 				switch ((SHAPE_DATA_KIND)dataKind)
 				{
 					case SHAPE_DATA_KIND.DATA_RYUBOKU:
-						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_WKT_LONLAT, FILENAME_RYUBOKU_WKT_LONLAT));
+						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_WKT_LONLAT, FILENAME_RYUBOKU_WKT_LONLAT));
 						break;
 					case SHAPE_DATA_KIND.DATA_CHOSAAREA:
-						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_WKT_LONLAT, FILENAME_CHOSAAREA_WKT_LONLAT));
+						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_WKT_LONLAT, FILENAME_CHOSAAREA_WKT_LONLAT));
 						break;
 					case SHAPE_DATA_KIND.DATA_KUI:
-						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_WKT_LONLAT, FILENAME_KUI_WKT_LONLAT));
+						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_WKT_LONLAT, FILENAME_KUI_WKT_LONLAT));
 						break;
 					default:
-						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_WKT_LONLAT, FILENAME_SCAN_WKT_LONLAT));
+						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_WKT_LONLAT, FILENAME_SCAN_WKT_LONLAT));
 						break;
 				}
 
@@ -1100,16 +1100,16 @@ namespace OWLManager.UT
 				switch ((SHAPE_DATA_KIND)dataKind)
 				{
 					case SHAPE_DATA_KIND.DATA_RYUBOKU:
-						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_WKT_MXMY, FILENAME_RYUBOKU_WKT_MXMY));
+						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_WKT_MXMY, FILENAME_RYUBOKU_WKT_MXMY));
 						break;
 					case SHAPE_DATA_KIND.DATA_CHOSAAREA:
-						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_WKT_MXMY, FILENAME_CHOSAAREA_WKT_MXMY));
+						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_WKT_MXMY, FILENAME_CHOSAAREA_WKT_MXMY));
 						break;
 					case SHAPE_DATA_KIND.DATA_KUI:
-						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_WKT_MXMY, FILENAME_KUI_WKT_MXMY));
+						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_WKT_MXMY, FILENAME_KUI_WKT_MXMY));
 						break;
 					default:
-						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, MessageFormatter2.gql(FOLDERNAME_WKT_MXMY, FILENAME_SCAN_WKT_MXMY));
+						tmpFilename = InstanceHolder78.iui(path, TMP_SHAPE_FILENAME, System.IO.Path.Combine(FOLDERNAME_WKT_MXMY, FILENAME_SCAN_WKT_MXMY));
 						break;
 				}
 
@@ -1170,8 +1170,8 @@ namespace OWLManager.UT
 			int roundDigit;
 			if (coodinateType == (int)COODINATE_KIND.POINT_MXMY)
 			{
-				pointX = mx;
-				pointY = my;
+				pointX = my;
+				pointY = mx;
 				roundDigit = Const.MXMY_ROUND_DIGIT;
 			}
 			else
@@ -1238,8 +1238,8 @@ namespace OWLManager.UT
                 int roundDigit;
                 if (coodinateType == (int)COODINATE_KIND.POINT_MXMY)
                 {
-                    pointX = mx;
-                    pointY = my;
+                    pointX = my;
+                    pointY = mx;
                     roundDigit = Const.MXMY_ROUND_DIGIT;
                 }
                 else
@@ -1362,8 +1362,8 @@ namespace OWLManager.UT
                 int roundDigit;
                 if (coodinateType == (int)COODINATE_KIND.POINT_MXMY)
                 {
-                    pointX = mx;
-                    pointY = my;
+                    pointX = my;
+                    pointY = mx;
                     roundDigit = Const.MXMY_ROUND_DIGIT;
                 }
                 else
