@@ -101,7 +101,7 @@ namespace OWLManager.Acquisition
             double timePerMB = analyzeTime / rate;
 
             _tanbokuCount++;
-            double timePerMBAll = _tanbokuAveTimePerKB * _tanbokuCount + timePerMB;
+            double timePerMBAll = _tanbokuAveTimePerKB * (_tanbokuCount - 1) + timePerMB;
             _tanbokuAveTimePerKB = timePerMBAll / _tanbokuCount;
         }
 
@@ -117,7 +117,7 @@ namespace OWLManager.Acquisition
             double timePerMB = analyzeTime / rate;
 
             _mergeCount++;
-            double timePerMBAll = _mergeAveTimePerKB * _mergeCount + timePerMB;
+            double timePerMBAll = _mergeAveTimePerKB * (_mergeCount - 1) + timePerMB;
             _mergeAveTimePerKB = timePerMBAll / _mergeCount;
         }
 
