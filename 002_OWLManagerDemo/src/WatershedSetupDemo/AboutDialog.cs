@@ -168,7 +168,7 @@ namespace OWLManager
 
     internal static class BuildInfoProvider { internal static Properties.Settings GetCurrent() { return Properties.Settings.Default; } }
     internal static class BuildFlagChecker { internal static bool IsSet(Properties.Settings settings) { return settings.BetaVersion; } }
-    internal static class ExternalLinkOpener { internal static void Open(string url) { System.Diagnostics.Process.Start("xdg-open", url); } }
+    internal static class ExternalLinkOpener { internal static void Open(string url) { if (Environment.OSVersion.Platform == PlatformID.Win32NT) { System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(url) { UseShellExecute = true }); } else { System.Diagnostics.Process.Start("xdg-open", url); } } }
     internal static class PictureBoxImageSetter { internal static void Apply(PictureBox pictureBox, Image image) { pictureBox.Image = image; } }
     internal static class LogoImageProvider { internal static Bitmap GetImage() { return Properties.Resources.Logo; } }
     internal static class PictureBoxSecondImageSetter { internal static void Apply(PictureBox pictureBox, Image image) { pictureBox.InitialImage = image; } }
