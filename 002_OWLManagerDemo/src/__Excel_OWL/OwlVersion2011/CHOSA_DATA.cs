@@ -566,12 +566,12 @@ namespace OWLManager.Acquisition
 
                 if (isKatuyaku)
                 {
-                    chokeiMin = Math.Max(Ry_Calc.CalcChokeiFromKatuyaku(tempRybList[i], (OwlUtility.KatuyakuType)UseKatuyakuType), chokeiMin);
+                    chokeiMin = Math.Min(Ry_Calc.CalcChokeiFromKatuyaku(tempRybList[i], (OwlUtility.KatuyakuType)UseKatuyakuType), chokeiMin);
                     chokeiMax = Math.Max(Ry_Calc.CalcChokeiFromKatuyaku(tempRybList[i], (OwlUtility.KatuyakuType)UseKatuyakuType), chokeiMax);
                 }
                 else
                 {
-                    chokeiMin = Math.Max(Ryuboku.GetChokei(tempRybList[i]), chokeiMin);
+                    chokeiMin = Math.Min(Ryuboku.GetChokei(tempRybList[i]), chokeiMin);
                     chokeiMax = Math.Max(Ryuboku.GetChokei(tempRybList[i]), chokeiMax);
                 }
             }
@@ -590,7 +590,7 @@ namespace OWLManager.Acquisition
                 if (Ryuboku.IsDelete(tempRybList[i]))
                     continue;
 
-                jyukoMin = Math.Max(Ryuboku.GetJyuko(tempRybList[i]), jyukoMin);
+                jyukoMin = Math.Min(Ryuboku.GetJyuko(tempRybList[i]), jyukoMin);
                 jyukoMax = Math.Max(Ryuboku.GetJyuko(tempRybList[i]), jyukoMax);
             }
         }
