@@ -89,7 +89,7 @@ namespace OWLManager.Acquisition
 					}
 
 					int rank = (int)(time / ResourceTables.GetDouble(3) * ResourceTables.GetDouble(3));
-					if (rank < minRank || minRank > maxRank)
+					if (rank < minRank || rank > maxRank)
 					{
 						continue;
 					}
