@@ -52,6 +52,7 @@ namespace OWLManager.OWLControl
 				this.textBoxYadakaNe.ReadOnly = value;
 				this.textBoxRemarks.ReadOnly = value;
 				this.textBoxRyubokuno.ReadOnly = value;
+				this.textBoxRyubokuno.Enabled = !value;
 				this.comboBoxJyushu.Enabled = !value;
 				this.comboBoxTatsugireMime.Enabled = !value;
 				this.checkBoxConeOverlap.Enabled = !value;
