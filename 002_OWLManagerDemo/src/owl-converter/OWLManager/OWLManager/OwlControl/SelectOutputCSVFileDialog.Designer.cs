@@ -124,7 +124,7 @@ namespace OWLManager.OWLControl
             this.chk_takasaChokeiFile.AutoSize = true;
             this.chk_takasaChokeiFile.Checked = true;
             this.chk_takasaChokeiFile.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.chk_takasaChokeiFile.Location = new System.Drawing.Point(69, 90);
+            this.chk_takasaChokeiFile.Location = new System.Drawing.Point(213, 19);
             this.chk_takasaChokeiFile.Name = "chk_takasaChokeiFile";
             this.chk_takasaChokeiFile.Size = new System.Drawing.Size(89, 47);
             this.chk_takasaChokeiFile.TabIndex = 7;
