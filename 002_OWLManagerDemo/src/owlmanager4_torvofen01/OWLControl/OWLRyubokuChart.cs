@@ -52,7 +52,7 @@ namespace OWLManager.OWLControl
         private static void HandleComboCellClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
-            if (InstanceHolder406.jto(grid) == null)
+            if (InstanceHolder406.jto(grid) == null || aay.iht(e) < 0)
             {
                 return;
             }
