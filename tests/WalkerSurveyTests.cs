@@ -202,8 +202,21 @@ namespace OWL.Tests
                     box.Close();
                 };
                 timer.Start();
-                PointCloud cloud = new PointCloud(Path.Combine(folder, "pcd.txt"));
-                Assert.False(cloud.ReadPcd);
+                // a last line without a newline is read
+                File.WriteAllText(Path.Combine(folder, "last.txt"), "POINTS 1\nDATA ascii\n1 2 3 65280");
+                Assert.True(new PointCloud(Path.Combine(folder, "last.txt")).ReadPcd);
+                // a file that fails leaves no decimation cache
+                PointCloud.SetPcdStep(1f);
+                try
+                {
+                    PointCloud cloud = new PointCloud(Path.Combine(folder, "pcd.txt"));
+                    Assert.False(cloud.ReadPcd);
+                    Assert.False(File.Exists(PointCloud.CreateStepPcdFileName(Path.Combine(folder, "pcd.txt"))));
+                }
+                finally
+                {
+                    PointCloud.SetPcdStep(0f);
+                }
             }, () => shown != null, 10);
             Assert.Equal("Walker", shown);
         }

@@ -212,7 +212,7 @@ namespace Owl.Walker.Data
 			}
 
 			// PCDステップ実施時
-			if ( doStep )
+			if ( doStep && this.ReadPcd )
 			{
 				string dataType = bPcdBinary ? StringResources.GetString(18572) : StringResources.GetString(18582);
 
@@ -360,6 +360,7 @@ namespace Owl.Walker.Data
             do
             {
                value = stream.ReadByte();
+               if ( value < 0 ) break;
                buffer[length] = (byte)value;
                length += 1;
             } while ( value != '\n' );
