@@ -91,6 +91,9 @@ namespace OWL.Tests
             string file = Path.Combine(TempFolder(), "g.vtk");
             File.WriteAllText(file, "CELLS 3\n0 0 0\n4 0 0\n0 4 0\nLINES 2\n3 0 1 2\n3 0 -1 2\n");
             Assert.Equal(6, new GroundVtk(file).Indices.Length);
+            // the lines end at the next section
+            File.WriteAllText(file, "CELLS 3\n0 0 0\n4 0 0\n0 4 0\nLINES 1\n3 0 1 2\nCELL_TYPES 1\n5\n");
+            Assert.Equal(6, new GroundVtk(file).Indices.Length);
         }
 
         [Fact]

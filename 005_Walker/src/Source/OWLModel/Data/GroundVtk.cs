@@ -136,6 +136,7 @@ namespace Owl.Walker.Data
                                 indexList.Add(vertex0);
                             }
                             Indices = indexList.ToArray();
+                            isReading = false;
                             break;
                     }
                 }
