@@ -187,6 +187,48 @@ namespace OWL.Tests
             Assert.Equal(next, view.SelectedScanPosition.PosName);
         }
 
+        // a move while the tour is paused leaves the walk-through point: the resumed tour turns from there to its target
+        [Fact]
+        public void AMoveWhileTheTourIsPausedTurnsTheResumedTourFromThere()
+        {
+            FormMain form = null;
+            View3D view = null;
+            var keys = new System.Collections.Generic.Queue<View3D.eKeyOpe>(new[] { View3D.eKeyOpe.WalkThroughPauseResume, View3D.eKeyOpe.MOVE_RIGHT, View3D.eKeyOpe.WalkThroughPauseResume });
+            View3D.eStatus resumed = View3D.eStatus.STOP;
+            RunUi(() =>
+            {
+                form = new FormMain(Survey, 0, true, -999998f);
+                view = form.Controls.OfType<View3D>().Single();
+                form.Show();
+                Application.DoEvents();
+                view.KeyOpe = View3D.eKeyOpe.WalkThroughStart;
+                view.Refresh();
+            }, () =>
+            {
+                // the first key goes to the running tour, the others (as the menu's) to the paused view
+                if (keys.Count == 3 ? view.Status != View3D.eStatus.TOUR_WALK : view.KeyOpe != View3D.eKeyOpe.None || keys.Count > 0 && view.Running) return false;
+                if (keys.Count > 0)
+                {
+                    View3D.eKeyOpe key = keys.Dequeue();
+                    if (key == View3D.eKeyOpe.MOVE_RIGHT)
+                    {
+                        // the right arrow key, as the view takes it
+                        typeof(View3D).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { Keys.Right });
+                    }
+                    else
+                    {
+                        view.KeyOpe = key;
+                        view.Refresh();
+                    }
+                    return false;
+                }
+                resumed = view.Status;
+                form.Close();
+                return true;
+            }, 30);
+            Assert.Equal(View3D.eStatus.TOUR_TURN, resumed);
+        }
+
         [Fact]
         public void AnUnreadablePcdShowsTheReadError()
         {

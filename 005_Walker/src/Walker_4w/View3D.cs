@@ -418,6 +418,7 @@ namespace Owl.Walker
 			UpdateGroundPoint();
 			UpdateCamera();
 			UpdatePositionState();
+			leavePausedWalkThroughPoint();
 
 			//////////////////////////////////////////////////////////////////////////
 			// 移動判定   常時描かれる状態になるのでRefreshの仕方を注意すること
