@@ -80,7 +80,7 @@ internal static class Launcher
                         continue;
                     }
 
-                    string value = arg.Substring(baseHeightOption.Length);
+                    string value = arg.Substring(position + baseHeightOption.Length);
                     if (float.TryParse(value, out parsedHeight))
                     {
                         baseHeight = parsedHeight;
