@@ -38,23 +38,22 @@ namespace OWLManager.OWLControl
                     || columnName == OWLRyubokuChart.DepthLabel)
                 {
                     float diameter;
-                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.ChosaSortColumn, rowIndex, e), out diameter);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.ChosaSortColumn, rowIndex), out diameter);
                     float height;
-                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.DiameterLabel, rowIndex, e), out height);
-                    FillEmptyCell(grid, OWLRyubokuChart.AxisTitle, rowIndex, e);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.DiameterLabel, rowIndex), out height);
                     float reading;
-                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.ExportFileName, rowIndex, e), out reading);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.ExportFileName, rowIndex), out reading);
                     int grade;
-                    int.TryParse(FillEmptyCell(grid, OWLRyubokuChart.NumericSortKey, rowIndex, e), out grade);
+                    int.TryParse(GetCellText(grid, OWLRyubokuChart.NumericSortKey, rowIndex), out grade);
                     if (grade < -1)
                     {
                         grade = -1;
                         grid.Rows[rowIndex].Cells[OWLRyubokuChart.NumericSortKey].Value = StringResources.GetString(30186);
                     }
                     float positionX;
-                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.StatusText, rowIndex, e), out positionX);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.StatusText, rowIndex), out positionX);
                     float positionY;
-                    float.TryParse(FillEmptyCell(grid, OWLRyubokuChart.DepthLabel, rowIndex, e), out positionY);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.DepthLabel, rowIndex), out positionY);
 
                     int diameterClass = OwlUtility.GetKatuyakuValue(diameter, (OwlUtility.KatuyakuType)this.Owner.chosaData.UseKatuyakuType);
                     grid.Rows[rowIndex].Cells[OWLRyubokuChart.AreaColumn].Value = diameterClass;
@@ -118,7 +117,7 @@ namespace OWLManager.OWLControl
             }
 
             // Returns the text of a cell of the row, or an empty string when the cell is empty.
-            private static string FillEmptyCell(DataGridView grid, string columnName, int rowIndex, DataGridViewCellEventArgs e)
+            private static string GetCellText(DataGridView grid, string columnName, int rowIndex)
             {
                 return Convert.ToString(grid.Rows[rowIndex].Cells[columnName].Value);
             }
