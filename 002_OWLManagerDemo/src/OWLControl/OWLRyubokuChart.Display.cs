@@ -53,7 +53,7 @@ namespace OWLManager.OWLControl
                 RefreshGridRow(ryuboku, ryuboku.GetFlag(Ryuboku.Flag.SODLineDrawn) != 0);
             }
             // 初期化中の RefreshGridRow は並べ替えないので、ここで一度だけ並べ替える
-            ryubokuGrid.Sort(ryubokuGrid.Columns[CellNameKey], ListSortDirection.Ascending);
+            ryubokuGrid.Sort(ryubokuGrid.Columns[IdColumn], ListSortDirection.Ascending);
             ryubokuGrid.ClearSelection();
             SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.AllCells);
 

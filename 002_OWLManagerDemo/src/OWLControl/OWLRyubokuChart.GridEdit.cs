@@ -26,39 +26,39 @@ namespace OWLManager.OWLControl
                     return;
                 }
                 string columnName = grid.Columns[columnIndex].Name;
-                if (columnName == OWLRyubokuChart.DiameterLabel
-                    || columnName == OWLRyubokuChart.ChosaSortColumn
-                    || columnName == OWLRyubokuChart.ColorName
-                    || columnName == OWLRyubokuChart.AxisTitle
-                    || columnName == OWLRyubokuChart.ExemptColumnAlt
-                    || columnName == OWLRyubokuChart.ExportFileName
-                    || columnName == OWLRyubokuChart.AreaColumn
-                    || columnName == OWLRyubokuChart.NumericSortKey
-                    || columnName == OWLRyubokuChart.StatusText
-                    || columnName == OWLRyubokuChart.DepthLabel)
+                if (columnName == OWLRyubokuChart.JyukoColumn
+                    || columnName == OWLRyubokuChart.ChokeiColumn
+                    || columnName == OWLRyubokuChart.JyushuColumn
+                    || columnName == OWLRyubokuChart.EdashitakoColumn
+                    || columnName == OWLRyubokuChart.StatusColumn
+                    || columnName == OWLRyubokuChart.JissokuChokeiColumn
+                    || columnName == OWLRyubokuChart.KatuyakuChokeiColumn
+                    || columnName == OWLRyubokuChart.YachoNoColumn
+                    || columnName == OWLRyubokuChart.XColumn
+                    || columnName == OWLRyubokuChart.YColumn)
                 {
                     float diameter;
-                    float.TryParse(GetCellText(grid, OWLRyubokuChart.ChosaSortColumn, rowIndex), out diameter);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.ChokeiColumn, rowIndex), out diameter);
                     float height;
-                    float.TryParse(GetCellText(grid, OWLRyubokuChart.DiameterLabel, rowIndex), out height);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.JyukoColumn, rowIndex), out height);
                     float reading;
-                    float.TryParse(GetCellText(grid, OWLRyubokuChart.ExportFileName, rowIndex), out reading);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.JissokuChokeiColumn, rowIndex), out reading);
                     int grade;
-                    int.TryParse(GetCellText(grid, OWLRyubokuChart.NumericSortKey, rowIndex), out grade);
+                    int.TryParse(GetCellText(grid, OWLRyubokuChart.YachoNoColumn, rowIndex), out grade);
                     if (grade < -1)
                     {
                         grade = -1;
-                        grid.Rows[rowIndex].Cells[OWLRyubokuChart.NumericSortKey].Value = StringResources.GetString(30186);
+                        grid.Rows[rowIndex].Cells[OWLRyubokuChart.YachoNoColumn].Value = StringResources.GetString(30186);
                     }
                     float positionX;
-                    float.TryParse(GetCellText(grid, OWLRyubokuChart.StatusText, rowIndex), out positionX);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.XColumn, rowIndex), out positionX);
                     float positionY;
-                    float.TryParse(GetCellText(grid, OWLRyubokuChart.DepthLabel, rowIndex), out positionY);
+                    float.TryParse(GetCellText(grid, OWLRyubokuChart.YColumn, rowIndex), out positionY);
 
                     int diameterClass = OwlUtility.GetKatuyakuValue(diameter, (OwlUtility.KatuyakuType)this.Owner.chosaData.UseKatuyakuType);
-                    grid.Rows[rowIndex].Cells[OWLRyubokuChart.AreaColumn].Value = diameterClass;
-                    int speciesIndex = (int)grid.Rows[rowIndex].Cells[OWLRyubokuChart.ColorName].Value;
-                    int category = (int)grid.Rows[rowIndex].Cells[OWLRyubokuChart.ExemptColumnAlt].Value;
+                    grid.Rows[rowIndex].Cells[OWLRyubokuChart.KatuyakuChokeiColumn].Value = diameterClass;
+                    int speciesIndex = (int)grid.Rows[rowIndex].Cells[OWLRyubokuChart.JyushuColumn].Value;
+                    int category = (int)grid.Rows[rowIndex].Cells[OWLRyubokuChart.StatusColumn].Value;
 
                     Ryuboku ryuboku = (Ryuboku)grid.Rows[rowIndex].Tag;
                     ryuboku.Height = height;
@@ -71,7 +71,7 @@ namespace OWLManager.OWLControl
                     ryuboku.PosY = positionY;
 
                     float roundedValue = (float)Math.Round((float)(ryuboku.Diameter * ResourceTables.GetDouble(13)), 1);
-                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.DefaultLabel].Value = roundedValue;
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.ShuiColumn].Value = roundedValue;
 
                     if (speciesIndex == 0)
                     {
@@ -92,21 +92,21 @@ namespace OWLManager.OWLControl
                     }
 
                     ryuboku.Volume = (float)this.BaseValue;
-                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.AgeLabel].Value = ryuboku.Volume;
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.ZaisekiColumn].Value = ryuboku.Volume;
                     ryuboku.ClassVolume = (float)this.MaxX;
-                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.DetailFileName].Value = ryuboku.ClassVolume;
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.KatuyakuZaisekiColumn].Value = ryuboku.ClassVolume;
                     ryuboku.ConvertedVolume = (float)this.MinY;
-                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.ErrorMessageText].Value = ryuboku.ConvertedVolume;
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.TansoColumn].Value = ryuboku.ConvertedVolume;
                     ryuboku.ClassConvertedVolume = (float)this.FourthValue;
-                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.InfoText].Value = ryuboku.ClassConvertedVolume;
+                    this.Owner.ryubokuGrid.Rows[rowIndex].Cells[OWLRyubokuChart.KatuyakuTansoColumn].Value = ryuboku.ClassConvertedVolume;
 
                     this.Owner.BuildSummaryItems();
                     this.Owner.ryubokuPlot.Invalidate();
                 }
-                else if (columnName == OWLRyubokuChart.DialogCaption)
+                else if (columnName == OWLRyubokuChart.CommentColumn)
                 {
                     Ryuboku ryuboku = (Ryuboku)grid.Rows[rowIndex].Tag;
-                    ryuboku.Note = Convert.ToString(grid.Rows[rowIndex].Cells[OWLRyubokuChart.DialogCaption].Value);
+                    ryuboku.Note = Convert.ToString(grid.Rows[rowIndex].Cells[OWLRyubokuChart.CommentColumn].Value);
                 }
 
                 if (this.Owner.currentColumnKey == columnName)
@@ -129,7 +129,7 @@ namespace OWLManager.OWLControl
 
             public bool MatchesRow(DataGridViewRow row)
             {
-                return object.Equals(row.Cells[OWLRyubokuChart.CellNameKey].Value, (object)this.Target.RyubokuId);
+                return object.Equals(row.Cells[OWLRyubokuChart.IdColumn].Value, (object)this.Target.RyubokuId);
             }
         }
 
@@ -183,7 +183,7 @@ namespace OWLManager.OWLControl
 
             public bool MatchesIndex(DataGridViewRow row)
             {
-                return (int)row.Cells[OWLRyubokuChart.CellNameKey].Value == this.Holder.RyubokuList[this.Index].RyubokuId;
+                return (int)row.Cells[OWLRyubokuChart.IdColumn].Value == this.Holder.RyubokuList[this.Index].RyubokuId;
             }
         }
     }

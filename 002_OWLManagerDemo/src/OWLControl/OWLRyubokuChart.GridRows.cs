@@ -139,7 +139,7 @@ namespace OWLManager.OWLControl
             //for view
             ApplyRowStyle(row);
 
-            ryubokuGrid[CityLabel, index].Value = ryuboku.RyubokuId;
+            ryubokuGrid[NoColumn, index].Value = ryuboku.RyubokuId;
 
             // while the chart is being filled (ShowChart), it sorts once at the end
             if (isInitialized) return;
@@ -198,12 +198,12 @@ namespace OWLManager.OWLControl
 
                 if (row != null)
                 {
-                    row.Cells[BaseFlagColumn].Value = ryubokuList[counter].BaseFlag;
-                    row.Cells[AreaColumnKey].Value = ryubokuList[counter].AreaKey;
-                    row.Cells[ColumnTitleDepth].Value = ryubokuList[counter].Depth;
-                    row.Cells[ColumnTitleWidth].Value = ryubokuList[counter].Width;
-                    row.Cells[ColorName].Value = ryubokuList[counter].ColorIndex;
-                    row.Cells[ExemptColumnAlt].Value = ryubokuList[counter].ExemptType;
+                    row.Cells[KanbatuColumn].Value = ryubokuList[counter].BaseFlag;
+                    row.Cells[DeleteColumn].Value = ryubokuList[counter].AreaKey;
+                    row.Cells[PendingColumn].Value = ryubokuList[counter].Depth;
+                    row.Cells[KyokaiColumn].Value = ryubokuList[counter].Width;
+                    row.Cells[JyushuColumn].Value = ryubokuList[counter].ColorIndex;
+                    row.Cells[StatusColumn].Value = ryubokuList[counter].ExemptType;
 
                     ApplyRowStyle(row);
                 }

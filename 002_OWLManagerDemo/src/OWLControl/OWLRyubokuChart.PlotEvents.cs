@@ -117,9 +117,9 @@ namespace OWLManager.OWLControl
             for (int row = 0; row < grid.RowCount; row++)
             {
                 float area = ResourceTables.GetFloat(3);
-                float.TryParse(Convert.ToString(grid[ChosaSortColumn, row].Value), out area);
+                float.TryParse(Convert.ToString(grid[ChokeiColumn, row].Value), out area);
                 int areaValue = OwlUtility.GetKatuyakuValue(area, (OwlUtility.KatuyakuType)this.chosaData.UseKatuyakuType);
-                grid[AreaColumn, row].Value = areaValue;
+                grid[KatuyakuChokeiColumn, row].Value = areaValue;
             }
 
             this.SetColumnAutoSize(DataGridViewAutoSizeColumnsMode.AllCells);

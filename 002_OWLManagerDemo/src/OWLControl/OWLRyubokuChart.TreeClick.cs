@@ -51,7 +51,7 @@ namespace OWLManager.OWLControl
                     {
                         for (int rowIndex = 0; rowIndex < GridRowCounter.hrz(Owner.ryubokuGrid); rowIndex++)
                         {
-                            if ((int)ObjectUnwrapper.hqx(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.CellNameKey, rowIndex)) == adq.inb(SingletonHolder424.loe(context.hitTestArgs), idIndex))
+                            if ((int)ObjectUnwrapper.hqx(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.IdColumn, rowIndex)) == adq.inb(SingletonHolder424.loe(context.hitTestArgs), idIndex))
                             {
                                 RowHighlighter.ibb(ColumnAccessor.hnp(GridCellsAccessor.hnj(Owner.ryubokuGrid), rowIndex), true);
                                 if (SingletonHolder428.lom(Owner.ryubokuGrid, true) > 0)
@@ -84,7 +84,7 @@ namespace OWLManager.OWLControl
                                 match.target = RyubokuAccess.gwp(SingletonHolder361.lji(dialog), editIndex);
                                 for (int rowIndex = 0; rowIndex < GridRowCounter.hrz(Owner.ryubokuGrid); rowIndex++)
                                 {
-                                    if ((int)ObjectUnwrapper.hqx(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.CellNameKey, rowIndex)) != InstanceHolder242.jgy(match.target))
+                                    if ((int)ObjectUnwrapper.hqx(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.IdColumn, rowIndex)) != InstanceHolder242.jgy(match.target))
                                     {
                                         continue;
                                     }
@@ -106,33 +106,33 @@ namespace OWLManager.OWLControl
                                     string depthText = SingletonHolder178.kve(match.target);
 
                                     bool unchanged = true;
-                                    if (StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ChosaSortColumn, rowIndex))), chosaText)
-                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.DiameterLabel, rowIndex))), diameterText)
-                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.AxisTitle, rowIndex))), axisText)
-                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ExportFileName, rowIndex))), exportText)
-                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.NumericSortKey, rowIndex))), numericText)
-                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.StatusText, rowIndex))), statusText)
-                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.DepthLabel, rowIndex))), depthText))
+                                    if (StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ChokeiColumn, rowIndex))), chosaText)
+                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.JyukoColumn, rowIndex))), diameterText)
+                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.EdashitakoColumn, rowIndex))), axisText)
+                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.JissokuChokeiColumn, rowIndex))), exportText)
+                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.YachoNoColumn, rowIndex))), numericText)
+                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.XColumn, rowIndex))), statusText)
+                                        || StringChecks.huh(StringConverter.gqd(InstanceHolder445.jwo(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.YColumn, rowIndex))), depthText))
                                     {
                                         unchanged = false;
                                     }
 
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ChosaSortColumn, rowIndex), chosaText);
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.DiameterLabel, rowIndex), diameterText);
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.AxisTitle, rowIndex), axisText);
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ExportFileName, rowIndex), exportText);
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.NumericSortKey, rowIndex), numericText);
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.StatusText, rowIndex), statusText);
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.DepthLabel, rowIndex), depthText);
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.BaseFlagColumn, rowIndex), SingletonHolder085.koa(match.target));
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.AreaColumnKey, rowIndex), FlagCheckerD.hgl(match.target));
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ColumnTitleDepth, rowIndex), SingletonHolder086.koc(match.target));
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ColumnTitleWidth, rowIndex), SingletonHolder087.koe(match.target));
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ColorName, rowIndex), RyubokuCounter.hgp(match.target));
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ExemptColumnAlt, rowIndex), RyubokuStatus.hgr(match.target));
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.DialogCaption, rowIndex), SingletonHolder094.kos(match.target));
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ChokeiColumn, rowIndex), chosaText);
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.JyukoColumn, rowIndex), diameterText);
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.EdashitakoColumn, rowIndex), axisText);
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.JissokuChokeiColumn, rowIndex), exportText);
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.YachoNoColumn, rowIndex), numericText);
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.XColumn, rowIndex), statusText);
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.YColumn, rowIndex), depthText);
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.KanbatuColumn, rowIndex), SingletonHolder085.koa(match.target));
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.DeleteColumn, rowIndex), FlagCheckerD.hgl(match.target));
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.PendingColumn, rowIndex), SingletonHolder086.koc(match.target));
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.KyokaiColumn, rowIndex), SingletonHolder087.koe(match.target));
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.JyushuColumn, rowIndex), RyubokuCounter.hgp(match.target));
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.StatusColumn, rowIndex), RyubokuStatus.hgr(match.target));
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.CommentColumn, rowIndex), SingletonHolder094.kos(match.target));
                                     float roundedValue = InstanceHolder17.ipq((float)(ChokeiValues.hht(match.target) * ResourceTables.GetDouble(13)), 1);
-                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.DefaultLabel, rowIndex), roundedValue);
+                                    CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ShuiColumn, rowIndex), roundedValue);
 
                                     Ryuboku item = SingletonHolder436.lpd(Items, match.MatchesTarget);
                                     RyubokuFlags.gxl(item, (Ryuboku.Flag)ResourceTables.GetInt(17), SingletonHolder085.koa(match.target));
@@ -150,7 +150,7 @@ namespace OWLManager.OWLControl
                                         InstanceHolder194.jdg(item, RyubokuCounter.hgp(match.target));
                                         InstanceHolder203.jdy(item, RyubokuStatus.hgr(match.target));
                                         InstanceHolder188.jcu(item, ChokeiValues.hht(match.target));
-                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.AreaColumn, rowIndex), item.GetKatuyakuText((OwlUtility.KatuyakuType)acj.ikp(SingletonHolder133.krs(Owner))));
+                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.KatuyakuChokeiColumn, rowIndex), item.GetKatuyakuText((OwlUtility.KatuyakuType)acj.ikp(SingletonHolder133.krs(Owner))));
                                         SingletonHolder439.lpj(item, SingletonHolder438.lph(match.target));
                                         double baseVolume = ResourceTables.GetDouble(0);
                                         double selectedVolume = ResourceTables.GetDouble(0);
@@ -171,13 +171,13 @@ namespace OWLManager.OWLControl
                                             InstanceHolder195.jdi(item, speciesName);
                                         }
                                         InstanceHolder196.jdk(item, (float)baseVolume);
-                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.AgeLabel, rowIndex), SingletonHolder171.kuq(item));
+                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ZaisekiColumn, rowIndex), SingletonHolder171.kuq(item));
                                         InstanceHolder198.jdo(item, (float)selectedVolume);
-                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.DetailFileName, rowIndex), SingletonHolder172.kus(item));
+                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.KatuyakuZaisekiColumn, rowIndex), SingletonHolder172.kus(item));
                                         InstanceHolder200.jds(item, (float)baseResult);
-                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.ErrorMessageText, rowIndex), SingletonHolder173.kuu(item));
+                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.TansoColumn, rowIndex), SingletonHolder173.kuu(item));
                                         InstanceHolder201.jdu(item, (float)selectedResult);
-                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.InfoText, rowIndex), SingletonHolder174.kuw(item));
+                                        CellValueSetter.hnv(CellValueLookup.ibt(Owner.ryubokuGrid, OWLRyubokuChart.KatuyakuTansoColumn, rowIndex), SingletonHolder174.kuw(item));
                                         SingletonHolder198.kws(Owner);
                                     }
 

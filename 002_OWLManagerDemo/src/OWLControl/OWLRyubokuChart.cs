@@ -18,33 +18,33 @@ namespace OWLManager.OWLControl
     public partial class OWLRyubokuChart : UserControl
     {
         private readonly string chartKeyName = StringResources.gju(4803);
-        private static string CellNameKey;
-        private static string CityLabel;
-        private static string ChosaSortColumn;
-        private static string AreaColumn;
-        private static string ExportFileName;
-        private static string NumericSortKey;
-        private static string StatusText;
-        private static string DepthLabel;
-        private static string DiameterLabel;
-        private static string HeightLabel;
-        private static string GirthLabel;
-        private static string AgeLabel;
-        private static string DetailFileName;
-        private static string ColorName;
-        private static string ExemptColumnAlt;
-        private static string AxisTitle;
-        private static string AreaColumnKey;
-        private static string ColumnTitleDepth;
-        private static string ColumnTitleWidth;
-        private static string BaseFlagColumn;
-        private static string ButtonTextCancel;
-        private static string DialogCaption;
-        private static string ErrorMessageText;
-        private static string InfoText;
-        private static string ConfirmText;
-        private static string EmptyListText;
-        private static string DefaultLabel;
+        private static string IdColumn;
+        private static string NoColumn;
+        private static string ChokeiColumn;
+        private static string KatuyakuChokeiColumn;
+        private static string JissokuChokeiColumn;
+        private static string YachoNoColumn;
+        private static string XColumn;
+        private static string YColumn;
+        private static string JyukoColumn;
+        private static string TakasaColumn;
+        private static string KyokoShuiColumn;
+        private static string ZaisekiColumn;
+        private static string KatuyakuZaisekiColumn;
+        private static string JyushuColumn;
+        private static string StatusColumn;
+        private static string EdashitakoColumn;
+        private static string DeleteColumn;
+        private static string PendingColumn;
+        private static string KyokaiColumn;
+        private static string KanbatuColumn;
+        private static string ChushiColumn;
+        private static string CommentColumn;
+        private static string TansoColumn;
+        private static string KatuyakuTansoColumn;
+        private static string KakuninColumn;
+        private static string VisibleColumn;
+        private static string ShuiColumn;
         public static readonly string WALKTHROUGH_TMP_FILENAME;
         public static readonly string CSV_FILE_SCAN_POS;
         public static readonly string CSV_FILE_RYUBOKU;
@@ -446,7 +446,7 @@ namespace OWLManager.OWLControl
             this.ryubokuGrid.Name = "ryubokuGrid";
             this.ryubokuGrid.RowHeadersVisible = false;
             this.ryubokuGrid.TabIndex = 0;
-            foreach (string columnName in new string[] { CellNameKey, CityLabel, ChosaSortColumn, AreaColumn, ExportFileName, NumericSortKey, DiameterLabel, AxisTitle, AgeLabel, DetailFileName, ColorName, ExemptColumnAlt, ErrorMessageText, InfoText, GirthLabel, ButtonTextCancel, BaseFlagColumn, ColumnTitleDepth, ColumnTitleWidth, AreaColumnKey, ConfirmText, DialogCaption, DefaultLabel, StatusText, DepthLabel, HeightLabel, EmptyListText })
+            foreach (string columnName in new string[] { IdColumn, NoColumn, ChokeiColumn, KatuyakuChokeiColumn, JissokuChokeiColumn, YachoNoColumn, JyukoColumn, EdashitakoColumn, ZaisekiColumn, KatuyakuZaisekiColumn, JyushuColumn, StatusColumn, TansoColumn, KatuyakuTansoColumn, KyokoShuiColumn, ChushiColumn, KanbatuColumn, PendingColumn, KyokaiColumn, DeleteColumn, KakuninColumn, CommentColumn, ShuiColumn, XColumn, YColumn, TakasaColumn, VisibleColumn })
             {
                 DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
                 column.HeaderText = columnName;
