@@ -83,7 +83,7 @@ internal sealed class DeflateDecompressor
 			else if (this.blockType == 4)
 			{
 				this.storedRemaining = 0;
-				this.trees = bm.pz;
+				this.trees = DeflateTables.FixedCodeTrees;
 				this.blockDone = false;
 			}
 			else if (this.blockType == 6)
@@ -92,7 +92,7 @@ internal sealed class DeflateDecompressor
 				CodeEntry[] distanceCodes;
 				this.ReadDynamicCodes(this.bitReader, out literalCodes, out distanceCodes);
 				this.storedRemaining = 0;
-				this.trees = bm.qj(literalCodes, distanceCodes);
+				this.trees = DeflateTables.BuildTrees(literalCodes, distanceCodes);
 				this.blockDone = false;
 			}
 			this.blockEndBits = this.bitReader.bitPosition;
@@ -201,7 +201,7 @@ internal sealed class DeflateDecompressor
 		{
 			int baseValue;
 			int extraBits;
-			bm.qm(symbol, out baseValue, out extraBits);
+			DeflateTables.GetLengthBase(symbol, out baseValue, out extraBits);
 			if (extraBits > 0)
 			{
 				return baseValue + reader.ReadBits(extraBits);
@@ -212,8 +212,8 @@ internal sealed class DeflateDecompressor
 		private static int ReadDistance(DeflateDecompressor.BitReader reader, HuffmanNode node)
 		{
 			int code = DecodeSymbol(reader, node);
-			int baseValue = bm.qd[code];
-			int extraBits = bm.qe[code];
+			int baseValue = DeflateTables.DistanceBase[code];
+			int extraBits = DeflateTables.DistanceExtraBits[code];
 			if (extraBits > 0)
 			{
 				return baseValue + reader.ReadBits(extraBits);
@@ -226,26 +226,26 @@ internal sealed class DeflateDecompressor
 			int literalCount = reader.ReadBits(5) + 257;
 			int distanceCount = reader.ReadBits(5) + 1;
 			int codeLengthCount = reader.ReadBits(4) + 4;
-			int[] order = bm.qa;
+			int[] order = DeflateTables.CodeLengthOrder;
 			int[] codeLengthLengths = new int[19];
 			for (int i = 0; i < codeLengthCount; i++)
 			{
 				codeLengthLengths[order[i]] = reader.ReadBits(3);
 			}
-			HuffmanNode codeLengthTree = bm.qk(bm.qh(codeLengthLengths));
+			HuffmanNode codeLengthTree = DeflateTables.BuildTree(DeflateTables.CodesFromLengths(codeLengthLengths));
 			int[] lengths = ReadCodeLengths(reader, codeLengthTree, literalCount + distanceCount);
 			literalCodes = new CodeEntry[literalCount];
 			for (int j = 0; j < literalCount; j++)
 			{
 				literalCodes[j].length = lengths[j];
 			}
-			bm.qi(literalCodes);
+			DeflateTables.AssignCanonicalCodes(literalCodes);
 			distanceCodes = new CodeEntry[distanceCount];
 			for (int k = 0; k < distanceCount; k++)
 			{
 				distanceCodes[k].length = lengths[k + literalCount];
 			}
-			bm.qi(distanceCodes);
+			DeflateTables.AssignCanonicalCodes(distanceCodes);
 		}
 
 		private static int[] ReadCodeLengths(DeflateDecompressor.BitReader reader, HuffmanNode tree, int count)
