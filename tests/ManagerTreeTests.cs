@@ -88,9 +88,8 @@ namespace OWL.Tests
                 File.WriteAllText(Path.Combine(work, "林班2"), "");
                 using (var dialog = new ParentNodeDialog(Nodes(view.Nodes).OfType<OWLRootNode>().Single()))
                 {
-                    Func<string, object> field = name => typeof(ParentNodeDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                    ((TextBox)field("nameTextBox")).Text = "林班2";
-                    var options = (ListView)field("optionListView");
+                    ((TextBox)ManagerDialogsTests.Find(dialog, "nameTextBox")).Text = "林班2";
+                    var options = (ListView)ManagerDialogsTests.Find(dialog, "optionListView");
                     options.Items[1].SubItems[1].Text = "北海道";
                     options.Items[2].SubItems[1].Text = "道央";
                     typeof(ParentNodeDialog).GetMethod("okButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
