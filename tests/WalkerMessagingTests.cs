@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.Threading;
 using System.Windows.Forms;
 using OwlMessaging;
@@ -91,6 +92,29 @@ namespace OWL.Tests
             }, () => true, 0);
             Assert.Equal("", sentInDemo);
             Assert.Equal("2 7 True " + Survey, manager.Status);
+        }
+
+        // each call ends its session on the Manager: one that takes a single session at a time answers every call in turn
+        [Fact]
+        public void EachCallEndsItsSessionSoAManagerTakingOneSessionAnswersTheNextCall()
+        {
+            Manager manager = new Manager();
+            ServiceHost host = new ServiceHost(manager, new Uri[0]);
+            host.AddServiceEndpoint(typeof(IOwlManager), new NetTcpBinding(), "net.tcp://manager.example/OwlManager");
+            host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 1 });
+            host.Open();
+            try
+            {
+                Thread walker = new Thread(() => { for (int id = 1; id <= 3; id++) ManagerClient.SetRyubokuStatus(id, 1, true, ""); });
+                walker.IsBackground = true;
+                walker.Start();
+                walker.Join(TimeSpan.FromSeconds(20));
+                Assert.Equal("1 1 True 2 1 True 3 1 True ", manager.Status);
+            }
+            finally
+            {
+                host.Abort();
+            }
         }
     }
 }

@@ -10,10 +10,11 @@ namespace OwlMessaging
         public static ansKind SetPcdfileInfo(WalkerMessageInfo info)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+            IOwlWalker service1 = null;
 
             try
             {
-                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetPcdfileInfo(info);
 
             }
@@ -21,15 +22,20 @@ namespace OwlMessaging
             {
                 return ansKind.ERROR;
             }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
+            }
         }
 
         public static ansKind SetPcdfile(string filename)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+            IOwlWalker service1 = null;
 
             try
             {
-                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetPcdfile(filename);
 
             }
@@ -37,16 +43,21 @@ namespace OwlMessaging
             {
                 return ansKind.ERROR;
             }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
+            }
             
         }
 
         public static ansKind SetRyubokuId(int id)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+            IOwlWalker service1 = null;
 
             try
             {
-                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 service1.SetRyubokuId(id);
                 return ansKind.SUCCESS;
             }
@@ -54,16 +65,21 @@ namespace OwlMessaging
             {
                 return ansKind.ERROR;
             }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
+            }
 
         }
 
         public static ansKind SetRyubokuStatus(int id, int flag)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+            IOwlWalker service1 = null;
 
             try
             {
-                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetRyubokuStatus(id, flag);
 
             }
@@ -71,16 +87,21 @@ namespace OwlMessaging
             {
                 return ansKind.ERROR;
             }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
+            }
 
         }
 
         public static ansKind SendMessage(string msg)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+            IOwlWalker service1 = null;
 
             try
             {
-                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SendMessage(msg);
 
             }
@@ -88,15 +109,20 @@ namespace OwlMessaging
             {
                 return ansKind.ERROR;
             }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
+            }
         }
 
         public static ansKind AskOpenFile(string PcdFolderPath)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+            IOwlWalker service1 = null;
 
             try
             {
-                IOwlWalker service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlWalker>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.AskOpenFile(PcdFolderPath);
 
             }
@@ -104,8 +130,30 @@ namespace OwlMessaging
             {
                 return ansKind.ERROR;
             }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
+            }
         }
         
+        // ends a call's session on the service by closing its channel; a channel that cannot close (its service is not
+        // there, or it failed) is aborted
+        internal static void CloseChannel(object channel)
+        {
+            ICommunicationObject communication = channel as ICommunicationObject;
+            if (communication == null)
+            {
+                return;
+            }
+            try
+            {
+                communication.Close();
+            }
+            catch (Exception e) when (e is CommunicationException || e is TimeoutException)
+            {
+                communication.Abort();
+            }
+        }
 
     }
 
@@ -116,10 +164,11 @@ namespace OwlMessaging
         public static ansKind SetPcdfileInfo(WalkerMessageInfo info)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+            IOwlManager service1 = null;
 
             try
             {
-                IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetPcdfileInfo(info);
 
             }
@@ -127,15 +176,20 @@ namespace OwlMessaging
             {
                 return ansKind.ERROR;
             }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
+            }
         }
 
         public static ansKind SetPcdfile(string filename)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+            IOwlManager service1 = null;
 
             try
             {
-                IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
                 return service1.SetPcdfile(filename);
 
             }
@@ -143,16 +197,21 @@ namespace OwlMessaging
             {
                 return ansKind.ERROR;
             }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
+            }
 
         }
 
         public static ansKind SetRyubokuId(int id, String folderPath)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+            IOwlManager service1 = null;
 
             try
             {
-                IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
                 service1.SetRyubokuId(id, folderPath);
                 return ansKind.SUCCESS;
             }
@@ -160,22 +219,31 @@ namespace OwlMessaging
             {
                 return ansKind.ERROR;
             }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
+            }
 
         }
 
         public static ansKind SetRyubokuStatus(int id, int flag, bool isState, String folderPath)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+            IOwlManager service1 = null;
 
             try
             {
-                IOwlManager service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
+                service1 = ChannelFactory<IOwlManager>.CreateChannel(new NetTcpBinding(), ep);
                 service1.SetRyubokuStatus(id, flag, isState, folderPath);
                 return ansKind.SUCCESS;
             }
             catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
             {
                 return ansKind.ERROR;
+            }
+            finally
+            {
+                WalkerClient.CloseChannel(service1);
             }
 
         }
