@@ -68,5 +68,56 @@ namespace OWL.Tests
                 Directory.Delete(work, true);
             }
         }
+
+        // 幅と長さで面積を入力: the typed area stays when the mode is changed, so OK takes the trees then clicked in with it
+        [Fact]
+        public void AnAreaTypedInStaysWhenTheModeChangesAndOkTakesTheTreesClickedInWithIt()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "owl-area-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                string survey = ManagerChartTests.WriteSurvey(work, ManagerAreaTests.Trees);
+                ChosaData data = ChosaData.Load(Path.Combine(survey, "調査01.xml"));
+                // a refused OK would show its warning, and closing would ask: both are answered
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        box.DialogResult = box.Controls.OfType<Button>().Count() > 1 ? DialogResult.Yes : DialogResult.OK;
+                    }
+                };
+                answer.Start();
+                using (new ManagerChartTests.SettingsFolder(work))
+                using (var dialog = new ChosaAreaDialog())
+                {
+                    RyubokuFeatureSelectEndEventArgs selected = null;
+                    dialog.RyubokuFeatureSelectEndHandler += (sender, e) => selected = (RyubokuFeatureSelectEndEventArgs)e;
+                    dialog.Initialize(data);
+                    dialog.Show();
+                    Application.DoEvents();
+                    Control[] controls = ManagerChartTests.All(dialog).ToArray();
+                    controls.OfType<CheckBox>().Single(box => box.Name == "checkBoxInputArea").Checked = true;
+                    controls.OfType<TextBox>().Single(box => box.Name == "textBoxWidth").Text = "10";
+                    controls.OfType<TextBox>().Single(box => box.Name == "textBoxLength").Text = "20";
+                    foreach (string mode in new[] { "多角形", "立木を加える" })
+                    {
+                        controls.OfType<RadioButton>().Single(button => button.Text == mode).Checked = true;
+                    }
+                    controls.OfType<OWLRyubokuPlot>().Single().RyubokuHitFromRemote(data.RyubokuList[0].RyubokuId);
+                    Application.DoEvents();
+
+                    Assert.Equal("200.0", ManagerChartTests.Summary(dialog)["面積（m2）"]);
+                    controls.OfType<Button>().Single(button => button.Text == "OK").PerformClick();
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                    Assert.Equal(200f, selected.Area);
+                }
+                answer.Dispose();
+            }
+            finally
+            {
+                Directory.Delete(work, true);
+            }
+        }
     }
 }

@@ -387,7 +387,10 @@ namespace OWLManager.Acquisition
             UpdateArea();
             UpdateGuideLabel();
             listViewInfo.Items[rowIndexLength].SubItems[1].Text = string.Empty;
-            listViewInfo.Items[rowIndexArea].SubItems[1].Text = string.Empty;
+            if (!checkBoxInputArea.Checked)
+            {
+                listViewInfo.Items[rowIndexArea].SubItems[1].Text = string.Empty;
+            }
             listViewInfo.Items[rowIndexCount].SubItems[1].Text = string.Empty;
             listViewInfo.Items[rowIndexCountDensity].SubItems[1].Text = string.Empty;
             listViewInfo.Items[rowIndexVolumeDensity].SubItems[1].Text = string.Empty;
