@@ -10,6 +10,7 @@ namespace OwlMessaging
         public static ansKind SetPcdfileInfo(WalkerMessageInfo info)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
             IOwlWalker service1 = null;
 
             try
@@ -24,13 +25,14 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
         }
 
         public static ansKind SetPcdfile(string filename)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
             IOwlWalker service1 = null;
 
             try
@@ -45,7 +47,7 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
             
         }
@@ -53,6 +55,7 @@ namespace OwlMessaging
         public static ansKind SetRyubokuId(int id)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
             IOwlWalker service1 = null;
 
             try
@@ -67,7 +70,7 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
 
         }
@@ -75,6 +78,7 @@ namespace OwlMessaging
         public static ansKind SetRyubokuStatus(int id, int flag)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
             IOwlWalker service1 = null;
 
             try
@@ -89,7 +93,7 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
 
         }
@@ -97,6 +101,7 @@ namespace OwlMessaging
         public static ansKind SendMessage(string msg)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
             IOwlWalker service1 = null;
 
             try
@@ -111,13 +116,14 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
         }
 
         public static ansKind AskOpenFile(string PcdFolderPath)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://walker.example/OwlWalker");
+
             IOwlWalker service1 = null;
 
             try
@@ -132,28 +138,10 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
         }
         
-        // ends a call's session on the service by closing its channel; a channel that cannot close (its service is not
-        // there, or it failed) is aborted
-        internal static void CloseChannel(object channel)
-        {
-            ICommunicationObject communication = channel as ICommunicationObject;
-            if (communication == null)
-            {
-                return;
-            }
-            try
-            {
-                communication.Close();
-            }
-            catch (Exception e) when (e is CommunicationException || e is TimeoutException)
-            {
-                communication.Abort();
-            }
-        }
 
     }
 
@@ -164,6 +152,7 @@ namespace OwlMessaging
         public static ansKind SetPcdfileInfo(WalkerMessageInfo info)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+
             IOwlManager service1 = null;
 
             try
@@ -178,13 +167,14 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
         }
 
         public static ansKind SetPcdfile(string filename)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+
             IOwlManager service1 = null;
 
             try
@@ -199,7 +189,7 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
 
         }
@@ -207,6 +197,7 @@ namespace OwlMessaging
         public static ansKind SetRyubokuId(int id, String folderPath)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+
             IOwlManager service1 = null;
 
             try
@@ -221,7 +212,7 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
 
         }
@@ -229,6 +220,7 @@ namespace OwlMessaging
         public static ansKind SetRyubokuStatus(int id, int flag, bool isState, String folderPath)
         {
             EndpointAddress ep = new EndpointAddress("net.tcp://manager.example/OwlManager");
+
             IOwlManager service1 = null;
 
             try
@@ -243,7 +235,7 @@ namespace OwlMessaging
             }
             finally
             {
-                WalkerClient.CloseChannel(service1);
+                ChannelCloser.Close(service1);
             }
 
         }
