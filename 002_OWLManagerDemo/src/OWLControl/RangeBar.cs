@@ -124,13 +124,13 @@ namespace OWLManager.OWLControl
             }
         }
 
-        private string _toolTipFormat = "{0}";
+        private string _toolTipFormat = "G";
         public string ToolTipFormat
         {
             get { return _toolTipFormat; }
             set
             {
-                _toolTipFormat = ((!string.IsNullOrEmpty(value)) ? value : "{0}");
+                _toolTipFormat = ((!string.IsNullOrEmpty(value)) ? value : "G");
                 OnPropertyChanged("ToolTipFormat");
             }
         }
