@@ -19,19 +19,11 @@ namespace OWL.Tests
     public class ManagerAreaDialogTests
     {
         // the dialog on a survey of ManagerAreaTests.Trees, shown; test gets it, its controls, the survey's data and the arguments
-        // that OK hands to the select-end event (null before). A refused OK's warning and the question on closing are answered.
+        // that OK hands to the select-end event (null before). A refused OK's warning and the question on closing are closed.
         static void WithDialog(Action<ChosaAreaDialog, Control[], ChosaData, Func<RyubokuFeatureSelectEndEventArgs>> test)
         {
             string work = Path.Combine(Path.GetTempPath(), "owl-area-" + Guid.NewGuid().ToString("N"));
-            var answer = new Timer { Interval = 100 };
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    box.DialogResult = box.Controls.OfType<Button>().Count() > 1 ? DialogResult.Yes : DialogResult.OK;
-                }
-            };
-            answer.Start();
+            var closer = ManagerDialogsTests.CloseForms(f => f.GetType().Name == "MessageBoxForm", null, 100);
             try
             {
                 string survey = ManagerChartTests.WriteSurvey(work, ManagerAreaTests.Trees);
@@ -50,7 +42,7 @@ namespace OWL.Tests
             }
             finally
             {
-                answer.Dispose();
+                closer.Dispose();
                 Directory.Delete(work, true);
             }
         }
